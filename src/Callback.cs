@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public delegate void CallbackRegistryDelegate(int index, GameObject game_object);
+
+public interface ICallbackRegistry
+{
+    void register_callback(string name, CallbackRegistryDelegate callback);
+    bool call(string name, int index, GameObject game_object);
+}

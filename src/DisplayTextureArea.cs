@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class DisplayTextureArea : MonoBehaviour
+{
+    public void create_display_texture(Texture2D texture) { }
+}

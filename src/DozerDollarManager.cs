@@ -1,0 +1,73 @@
+using UnityEngine;
+using System;
+
+public class DozerDollarManager : Singleton<DozerDollarManager> {
+    #region Constants
+
+    public enum EarnType{
+        InAppPurchase,
+        PuzzleBoardReward,
+        PuzzlePieceReward,
+        Notification,
+        PlayHaven,
+        VersionPatch,
+        DebugCheat
+    }
+
+    public enum SpendType {
+        UnlockPuzzleBoard,
+        SpawnPuzzlePiece,
+        UnlockPrizeLineTier,
+        ActivateBonusItem
+    }
+
+    private const int STARTING_DOZER_DOLLARS = 5;
+
+    #endregion // Constants
+
+    #region Public Events
+
+    // Client event broadcast when unlocked via Epic Popup.
+    public event Action on_dozer_dollars_unlocked_event = delegate{};
+
+    #endregion // Public Events
+
+    #region Public Methods
+
+    public void save() {
+        save_dozer_dollar_locked();
+
+        DebugUtil.assert(PlayerDataManager.getSettings().shared_dozer_dollars != null, "amount is null");
+
+        PlayerDataManager.save();
+    }
+
+    public void load() {
+        load_dozer_dollars_feature_unlocked();
+    }
+
+    private void load_dozer_dollars_feature_unlocked() {
+    }
+
+    private void save_dozer_dollar_locked() {
+    }
+
+    // Key used to lock Dozer Dollar feature until player reaches some milestone.
+    public void set_dozer_dollars_locked(bool is_locked) {
+        PlayerSettings settings = PlayerDataManager.getSettings();
+
+        if (!settings.dozer_dollars_unlocked) {
+            settings.dozer_dollars_unlocked = true;
+
+            on_dozer_dollars_unlocked_event();
+        }
+    }
+
+    public void spend_dozer_dollars(int cost, SpendType spend_type, string name_for_metrics) {
+        add_dozer_dollars(-Mathf.Abs(cost), EarnType.PuzzleBoardReward, name_for_metrics);
+    }
+
+    public void add_dozer_dollars(int amount, EarnType earn_type, string name_for_metrics) {
+    }
+    #endregion // Public Methods
+}

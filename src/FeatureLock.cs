@@ -1,0 +1,39 @@
+using System;
+using System.Diagnostics;
+using UnityEngine;
+
+public class FeatureLock : MonoBehaviour
+{
+	[SerializeField] private GameSaveKeys.Ids m_save_key_id;
+	[SerializeField] private GameSaveKeys.Ids m_legacy_save_key_id_to_migrate;
+
+	private SmartValue<bool> m_is_locked;
+	private bool m_loaded;
+
+	public event Action<bool> on_feature_lock_change_event;
+
+	public bool IsLocked
+	{
+		set
+		{
+		}
+	}
+
+	private void Awake()
+	{
+		validity_checks();
+	}
+
+	[Conditional("UNITY_EDITOR")]
+	private void validity_checks()
+	{
+	}
+
+	public void save()
+	{
+	}
+
+	public void load()
+	{
+	}
+}

@@ -1,0 +1,46 @@
+using System;
+
+public partial class FirstCoinDropTracking : GameTimeTrackingData
+{
+	private static Action<float> s_on_first_coin_dropped_event = null;
+	public static event Action<float> on_first_coin_dropped_event
+	{
+		add
+		{
+			s_on_first_coin_dropped_event += value;
+		}
+		remove
+		{
+			s_on_first_coin_dropped_event -= value;
+		}
+	}
+
+	private void Start()
+	{
+		CoinDispenser.add_trigger_coin_drop_event(on_coin_drop_listener);
+	}
+
+	private void load()
+	{
+		GameSaveManager.Instance.get_float(BaseSaveKey + START_KEY_SUFFIX, float.MinValue);
+		GameSaveManager.Instance.get_float(BaseSaveKey + STOP_KEY_SUFFIX, float.MinValue);
+	}
+
+	private void on_coin_drop_listener()
+	{
+		CoinDispenser.remove_trigger_coin_drop_event(on_coin_drop_listener);
+
+		// Rely on the stopwatch to save after we've logged the time.
+		if (m_tracking_start_time.HasValue)
+		{
+			m_tracking_stop_time = GameTimeTracking.TotalSecondsInGame - m_tracking_start_time.Value;
+
+			if (s_on_first_coin_dropped_event != null)
+			{
+				s_on_first_coin_dropped_event(m_tracking_stop_time.Value);
+			}
+
+			on_tracking_stopped();
+		}
+	}
+}

@@ -1,0 +1,151 @@
+using UnityEngine;
+using System.Collections.Generic;
+using System;
+using PelraRel.HitItRich.Metrics;
+using P31RestKit;
+
+public class GiftManager
+{
+    public enum GiftType
+    {
+        FriendCoin = 0,
+        MaxGiftTypes
+    }
+    
+    class InboxGift
+    {
+        public string from_user;
+        public GiftType gift_type;
+        public int gift_amount;
+    }
+
+    private List<String> m_pending_send_user_ids;
+    private int[] m_gift_amounts;
+
+    private const string FACEBOOK_REQUEST_TYPE_GIFT = "GIFT";
+    private const string SENT_USER_IDS_KEY = "GiftManager:SentUserIDs";
+    private const string SENT_USER_ID_TIME_KEY = "GiftManager:Sent:";
+    private const string GIFT_AMOUNT_KEY = "GiftManager:GiftType:";
+    private const string GIFT_REQUEST_TITLE = "Send a Gift";
+    private const string GIFT_REQUEST_MESSAGE = "Here's a Gift Coin just for you!";
+    private const string RECEIVED_GIFTS_RESET_DATE_KEY = "GiftManager:ReceivedGiftsResetDate";
+    private const string GIFTS_RECEIVED_IN_INTERVAL_KEY = "GiftManager:GiftsReceivedInInterval";
+    private const string INBOX_GIFT_SIZE_KEY = "GIFT_INBOX_SIZE";
+    private const string INBOX_GIFT_DATA_TYPE_KEY = "INBOX_GIFT_TYPE:";
+    private const string INBOX_GIFT_DATA_AMOUNT_KEY = "INBOX_GIFT_AMOUNT:";
+    private const string INBOX_GIFT_FROM_KEY = "INBOX_GIFT_FROM:";
+    private const string LESTER_TESTER_USER_ID = "100000000000001";
+
+    private const string GIFT_REQUEST_REQUEST_TYPE_KEY = "rt";
+    private const string GIFT_REQUEST_VERSION_KEY = "gv";
+    private const string GIFT_REQUEST_TYPE_KEY = "gt";
+    private const string GIFT_REQUEST_AMOUNT_KEY = "ga";
+
+    private const int GIFT_SEND_INTERVAL_IN_DAYS = 1;
+    private const int FACEBOOK_REQUEST_GIFT_VERSION = 1;
+    private const int MAX_GIFT_INBOX_SIZE = 5;
+    private const int GIFTS_INBOX_RESET_INTERVAL_IN_DAYS = 1;
+    private const double REQUEST_TIMEOUT_SECONDS = 10.0d;
+    private const double SEND_GIFT_COOLDOWN_EXTRA_SECONDS = 5.0d;
+
+    private static List<InboxGift> s_gift_inbox = null;
+    private static int s_gifts_received_in_interval;
+    private static int s_gifts_received_in_session;
+
+    private bool m_enable_unlimited_gifting;
+
+    private static GiftManager s_instance = null;
+
+    public static event System.Action on_gift_amounts_updated_event = delegate { };
+    public static event System.Action<int> on_gifts_sent_event = delegate { };
+    public static event System.Action<int> on_gifts_received_event = delegate { };
+
+    private GiftManager()
+    {
+    }
+
+    /// <summary>
+    /// Record that a gift has been received. Gifts are only redeemable during facebook connect sessions.
+    /// So if we're logged into facebook, subtract gift count immediately. If not, inbox it.
+    /// </summary>
+    public void record_gift_received(GiftType type, int amount = 1)
+    {
+    }
+
+    public void consume_gift_by_type(GiftType type, int amount = 1)
+    {
+    }
+
+    public void update_gift_amount(GiftType type, int new_amount)
+    {
+    }
+
+    private void send_gift_to_facebook_users(List<String> users, GiftType gift_type, int gift_amount)
+    {
+    }
+
+    private void dialog_failed_listener(string error)
+    {
+    }
+
+    private void dialog_did_not_complete_listener()
+    {
+    }
+
+    private void dialog_completed_with_url_listener(string data)
+    {
+    }
+
+    private void process_gift_request_listener(FacebookReceivedRequest request)
+    {
+    }
+
+    private static void finished_processing_gifts_listener()
+    {
+    }
+
+    private void record_gift_sent_to_users(List<String> user_ids)
+    {
+    }
+
+    private void save_sent_gift_data()
+    {
+    }
+
+    private void load_gift_sent_data()
+    {
+    }
+
+    private void save_gift_amount_data()
+    {
+    }
+
+    private void load_gift_amount_data()
+    {
+    }
+
+    private void redeem_gift(InboxGift gift)
+    {
+    }
+
+    private void redeem_all_gifts()
+    {
+    }
+
+    private static void save_gift_received_data()
+    {
+    }
+
+    private static void load_gift_received_data()
+    {
+    }
+
+    //Debug Functions
+    public void enable_unlimited_gifting_debug()
+    {
+    }
+
+    public void add_gift_debug()
+    {
+    }
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+
+[IAPOfferActionName("Coins")]
+public class IAPOfferActionCoins : IAPOfferActionConsumable
+{
+    [SerializeField]
+    [HideInInspector]
+    private int m_amount;
+
+    private static ItemHandler s_item_handler = null;
+
+    public static void set_handlers(ItemHandler item_handler)
+    {
+    }
+
+    public override void unlock_from_purchase()
+    {
+    }
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+/// <summary>
+/// IAPOfferActionDollars related to IAPOfferActionCoins.cs
+/// </summary>
+[IAPOfferActionName("Dollars")]
+public class IAPOfferActionDozerDollars : IAPOfferActionConsumable
+{
+    [SerializeField]
+    [HideInInspector]
+    private int m_amount;
+
+    public override void unlock_from_purchase()
+    {
+    }
+}

@@ -1,0 +1,144 @@
+using UnityEngine;
+using System.Diagnostics;
+
+public class LevelBonus : MonoBehaviour
+{
+	public enum Type
+	{
+		Default,
+		CoinWall,
+		CoinShower,
+		GiantCoin,
+		SilverBurst,
+		RegenLimit,
+		GiftCoin
+	};
+
+	[SerializeField] private Type m_bonus_type;
+    [SerializeField] private string m_sprite_name;
+
+	private int m_total_bonuses_rewarded = 0;
+
+	private Progression m_progression;
+	private Spawner m_spawner;
+	private Machine m_machine;
+
+	[Conditional("UNITY_EDITOR")]
+	private void validity_checks()
+	{
+		switch (this.m_bonus_type)
+		{
+			case Type.GiftCoin:
+				if (this.m_spawner == null) { UnityEngine.Debug.LogError("Error: No spawner script was set in inspector!"); }
+				break;
+		} // switch
+
+		return;
+	} // validity_checks()
+
+	public void init(Progression progression, Spawner spawner, Machine machine)
+	{
+		this.m_progression = progression;
+		this.m_spawner = spawner;
+		this.m_machine = machine;
+
+		return;
+	} // init()
+
+	// Rewards bonuses to make up for times that the player might have skipped from
+	// level A to level B
+	// E.g. when regen limit was inserted into level 4, players that had skipped from 3 to 5 or above
+	// Would have skipped the level 4 bonus, this is used to reward skipped bonuses.
+	public void set_total_bonuses_rewarded(int total_rewards)
+	{
+		this.m_total_bonuses_rewarded = total_rewards;
+		return;
+	} // set_total_bonuses_rewarded()
+
+	public void give_bonus()
+	{
+		switch (this.m_bonus_type)
+		{
+		case Type.CoinWall:
+			this.do_coin_wall_bonus();
+			break;
+		case Type.CoinShower:
+			this.do_coin_shower_bonus();
+			break;
+		case Type.GiantCoin:
+			this.do_giant_coin_bonus();
+			break;
+		case Type.SilverBurst:
+			this.do_silver_burst_bonus();
+			break;
+		case Type.RegenLimit:
+			this.do_regen_limit_bonus();
+			break;
+		case Type.GiftCoin:
+			this.do_gift_coin_bonus();
+			break;
+		default:
+            UnityEngine.Debug.LogError("Error: No bonus type specified to award!");
+            break;
+		} // switch
+		
+		return;
+	} // give_bonus()
+
+	private void do_coin_wall_bonus()
+	{
+		CoinWall.add_extra_walls_by_level_up(this.m_total_bonuses_rewarded);
+		CoinWall.destroy_walls_over_limit_dueto_level_down();
+		return;
+	} // do_coin_wall_bonus()
+
+	private void do_coin_shower_bonus()
+	{
+		if (m_machine != null)
+		{
+			m_machine.gameObject.GetComponent<AutoCoinDropper>().update_delay();
+		} // if
+
+		return;
+	} // do_coin_shower_bonus()
+
+	private void do_giant_coin_bonus()
+	{
+		return;
+	} // do_giant_coin_bonus()
+
+	private void do_silver_burst_bonus()
+	{
+		return;
+	} // do_silver_burst_bonus()
+
+	private void do_regen_limit_bonus()
+	{
+		NGUIBlockingCollider.Instance.enabled = false;
+		return;
+	} // do_regen_limit_bonus()
+
+	private void do_gift_coin_bonus()
+	{
+		if (this.m_spawner == null)
+		{
+			return;
+		} // if
+		
+		Vector3 gift_card_position = new Vector3((float)ConfigData.ms_instance.m_gift_card_bonus.spawn_position.x,
+												 (float)ConfigData.ms_instance.m_gift_card_bonus.spawn_position.y,
+												 (float)ConfigData.ms_instance.m_gift_card_bonus.spawn_position.z);
+
+		string giant_coin_name = ConfigData.ms_instance.m_gift_card_bonus.coin_type_initial + GiantCoiner.get_static_tag();
+
+		GameObject giant_coin_object_clone = GiantCoin.StaticInstantiate(giant_coin_name.GetHashCode(), gift_card_position, Quaternion.identity, true, true);
+		Coin script_giant_coin = giant_coin_object_clone.GetComponent<Coin>();
+
+		GiantCoiner.gift_card_coin_id = script_giant_coin.ID;
+
+		script_giant_coin.init(false);
+
+		this.m_machine.addCoinToDispenserQueue(script_giant_coin.transform);
+		return;
+	} // do_gift_coin_bonus()
+} // public class LevelBonus : MonoBehaviour

@@ -1,0 +1,27 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+[Serializable]
+public class NguiMultiBinding : MonoBehaviour, EZData.IBinding
+{
+    public List<string> Paths = new List<string>();
+
+    private Dictionary<int, NguiDataContext> _contexts = null;
+
+    public virtual void Awake()
+    {
+    }
+
+    public void OnContextChange()
+    {
+    }
+
+    public virtual void UpdateBinding()
+    {
+    }
+
+    public virtual void Start()
+    {
+    }
+}

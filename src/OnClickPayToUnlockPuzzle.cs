@@ -1,0 +1,61 @@
+using UnityEngine;
+using System.Collections.Generic;
+using EZData;
+
+public class OnClickPayToUnlockPuzzle : MonoBehaviour, IDialogCallbacks
+{
+	private const string TOP_LEVEL_PUZZLE_BOARD_DIALOG_NAME = "PuzzleCarnivalScrollBase";
+
+	[SerializeField] private GameObject m_insufficient_dozer_dollars_dialog_prefab = null;
+
+	private static DialogManager s_dialog_manager = null;
+
+	private System.Action m_purchase_complete_callback;
+
+	private string m_puzzle_board_identifier;
+	private int m_dozer_dollar_cost;
+	private ResourceManager.ResourceId m_puzzle_board_ui;
+	
+	void IDialogCallbacks.on_create() {}
+	void IDialogCallbacks.on_destroy() {}
+	void IDialogCallbacks.on_parameters(Dictionary<DialogParamType, object> param_list) {}
+
+	void IDialogCallbacks.on_enable() {}
+	void IDialogCallbacks.on_disable() {}
+	
+	void IDialogCallbacks.on_showing() {}
+	void IDialogCallbacks.on_shown() {}
+	
+	void IDialogCallbacks.on_covering() {}
+	void IDialogCallbacks.on_covered() {}
+	
+	void IDialogCallbacks.on_uncovering() {}
+	void IDialogCallbacks.on_uncovered() {}
+	
+	void IDialogCallbacks.on_hiding() {}
+	void IDialogCallbacks.on_hidden() {}
+
+	private void Awake()
+	{
+		validity_checks();
+	}
+
+	[System.Diagnostics.Conditional("UNITY_EDITOR")]
+	private void validity_checks()
+	{
+	}
+
+	public static void init(DialogManager dialog_manager)
+	{
+		s_dialog_manager = dialog_manager;
+	}
+
+	public void OnClick()
+	{
+		if (s_dialog_manager == null)
+		{
+			Debug.LogError("s_dialog_manager is null! Have you called init?");
+			return;
+		}
+	}
+}

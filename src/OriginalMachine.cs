@@ -1,0 +1,40 @@
+using UnityEngine;
+
+public class OriginalMachine : Machine
+{
+	private CoinWall[] m_walls;
+	private AutoCoinDropper m_auto_coin_dropper;
+	private FloorFriction m_floor_friction;
+	private BonusTestTimer m_bonus_test_timer;
+	private BonusItemsManager m_bonus_items_manager;
+	private BonusItemSlideInButtonsManager m_bonus_item_button_manager;
+
+	public override bool IsAutodropOn
+	{
+		set {}
+	}
+
+	public override void init(SmartValue<float> barrier_duration, BonusSystem bonus_system,
+							  CoinDropSystem coin_drop_system, BonusItemsManager bonus_items_manager,
+							  BonusItemSlideInButtonsManager bonus_item_button_manager)
+	{
+		return;
+	} // init
+
+	private void on_gutter_collider_listener(Collider collider) {}
+
+	private void on_collect_collider_listener(Collider collider) {}
+
+	private void on_drop_coin_button_listener(Vector3 intersection_point_vector3) {}
+
+	public override void shutdown() {}
+
+	public override void pause(bool on_off) {}
+
+	public override void raise_walls() {}
+
+	public override void set_total_coins(int total_coins)
+	{
+		return;
+	} // set_total_coins()
+} // public class OriginalMachine : Machine

@@ -1,0 +1,68 @@
+/*
+ * Static helpers that store a transform's position, rotation and scale as nine float entries in
+ * Unity's PlayerPrefs and read them back. save_transform and load_transform cover all three parts,
+ * while the narrower methods handle one part each.
+ */
+using UnityEngine;
+
+/// <summary>
+/// Helper class for Transform component that serializes all local values for
+/// position, rotation, and scale.
+/// </summary>
+public static class PlayerPrefHelper
+{
+    /// <summary>
+    /// Each suffix marks one axis of one part; nine distinct suffixes keep the nine floats from
+    /// overwriting each other under a shared base string.
+    /// </summary>
+    private const string POSITION_X_SAVE_KEY_SUFFIX = "_TX";
+    private const string POSITION_Y_SAVE_KEY_SUFFIX = "_TY";
+    private const string POSITION_Z_SAVE_KEY_SUFFIX = "_TZ";
+    
+    private const string ROTATION_X_SAVE_KEY_SUFFIX = "_RX";
+    private const string ROTATION_Y_SAVE_KEY_SUFFIX = "_RY";
+    private const string ROTATION_Z_SAVE_KEY_SUFFIX = "_RZ";
+    
+    private const string SCALE_X_SAVE_KEY_SUFFIX = "_SX";
+    private const string SCALE_Y_SAVE_KEY_SUFFIX = "_SY";
+    private const string SCALE_Z_SAVE_KEY_SUFFIX = "_SZ";
+
+    public static void save_transform(Transform transform, string save_key_base_string)
+    {
+    }
+
+    /// <summary>
+    /// Takes raw floats, so a position can be saved without a Transform at hand.
+    /// </summary>
+    public static void save_position(float position_x, float position_y, float position_z, string save_key_base_string)
+    {
+    }
+
+    public static void save_rotation(float rotation_x, float rotation_y, float rotation_z, string save_key_base_string)
+    {
+    }
+
+    public static void save_scale(float scale_x, float scale_y, float scale_z, string save_key_base_string)
+    {
+    }
+    
+    /// <summary>
+    /// Transform is a reference type, so ref only allows the caller's variable to be replaced; its
+    /// position, rotation and scale can be changed without ref.
+    /// </summary>
+    public static void load_transform(ref Transform transform, string save_key_base_string)
+    {
+    }
+
+    public static void load_transform_position(ref Transform transform, string save_key_base_string)
+    {
+    }
+
+    public static void load_transform_rotation(ref Transform transform, string save_key_base_string)
+    {
+    }
+
+    public static void load_transform_scale(ref Transform transform, string save_key_base_string)
+    {
+    }
+}

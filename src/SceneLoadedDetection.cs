@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class SceneLoadedDetection : MonoBehaviour
+{
+    void Start()
+    {
+    }
+
+    public void shut_down()
+    {
+    }
+}

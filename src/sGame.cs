@@ -1,0 +1,53 @@
+using UnityEngine;
+using System;
+using System.Diagnostics;
+
+//////////////////////////////
+// Game manager singleton object class.
+//////////////////////////////
+public class sGame : MonoBehaviour
+{
+    public const string DEFAULT_GAME_OBJECT_TAG  = "Untagged";
+    private const string APP_INFO_RESOURCE_PATH_NAME= "AppInfo";         
+    private const string VERSION_NUMBER_SAVE_KEY = "Version";
+
+    private static float s_previous_version;
+    private static float s_current_version;
+    private static bool s_first_session_since_versioning    = false;
+    private static bool s_first_session_with_new_update     = false;
+
+    private static bool                         s_loaded_version        = false;
+    private static AppInfo                      s_app_info            = null;
+
+    private TutorialPopup   m_tutorial_popup;
+    private Spawner    m_spawner;
+    private CoinDropSystem m_coin_drop_system;
+
+    // "Cached" data (for performance)
+    private static readonly EZData.Property<string> _privateVersionStringProperty = new EZData.Property<string>();
+    private static string VersionString { set { sGame._privateVersionStringProperty.Value = value; } }
+
+    [Conditional("UNITY_EDITOR")]
+    private void state_validity_checks() { }
+
+    public void init(DialogManager dialog_manager, Spawner spawner, RegenManager regen_manager, ItemHandler item_handler, AdSystem ad_system, GameSpeed game_speed, CoinDropSystem coin_drop_system, TutorialPopup tutorial_popup, Machine machine) { }
+
+    public void show_first_player_interaction() { }
+
+    //////////////////////////////
+    // Version Handling
+    //////////////////////////////
+    private static void load_version_data() { }
+
+    private static void play_coin_regen_sound() { }
+
+    private void Update() { }
+
+    private static void save_version() { }
+
+    private static void calculate_version_update_data() { }
+
+    private void on_application_pause_listener(bool is_session_ending) { }
+    private void on_new_session_clean_up_listener() { }
+    private void on_application_quit_listener() { }
+}
