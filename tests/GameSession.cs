@@ -1,0 +1,36 @@
+// Starts the scene through play/ in a data folder of its own and drives it with play's commands,
+// keeping what the game printed.
+using System;
+using System.IO;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public sealed class GameSession : IDisposable
+{
+	private readonly StringWriter m_output = new StringWriter();
+	private readonly TextWriter m_console = Console.Out;
+
+	public string DataDir { get; }
+
+	public GameSession(string data_dir = null)
+	{
+		DataDir = data_dir ?? Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
+		Environment.SetEnvironmentVariable("GAME_DATA_DIR", DataDir);
+		Environment.SetEnvironmentVariable("GAME_SEED", "7");
+		Console.SetOut(m_output);
+		Play.start();
+	}
+
+	// Runs commands, one a line; returns what the game printed while they ran.
+	public string Run(params string[] commands)
+	{
+		int from = m_output.GetStringBuilder().Length;
+		foreach (string command in commands) { Play.run(command); }
+		return m_output.ToString().Substring(from);
+	}
+
+	public string Output { get { return m_output.ToString(); } }
+
+	public void Dispose() { Console.SetOut(m_console); }
+} // GameSession
