@@ -32,6 +32,10 @@ namespace UnityEngine
 		public Transform transform { get { return m_transform; } }
 		public GameObject gameObject { get { return this; } }
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
+		public Renderer renderer { get { return GetComponent<Renderer>(); } }
+		public Collider collider { get { return GetComponent<Collider>(); } }
+		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
+		public Camera camera { get { return GetComponent<Camera>(); } }
 
 		public bool activeSelf { get { return m_active_self; } }
 		public bool activeInHierarchy
@@ -149,6 +153,10 @@ namespace UnityEngine
 		public override string name { get { return m_game_object.name; } set { m_game_object.name = value; } }
 		public string tag { get { return m_game_object.tag; } set { m_game_object.tag = value; } }
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
+		public Renderer renderer { get { return GetComponent<Renderer>(); } }
+		public Collider collider { get { return GetComponent<Collider>(); } }
+		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
+		public Camera camera { get { return GetComponent<Camera>(); } }
 
 		public bool CompareTag(string t) { return m_game_object.CompareTag(t); }
 		public T GetComponent<T>() { return m_game_object.GetComponent<T>(); }

@@ -1,6 +1,11 @@
 // Stand-ins for the Unity engine's Rigidbody and colliders: a body that is not kinematic moves by its velocity
 // each fixed step (no gravity, no contacts); AddForce changes the velocity by force / mass. Contacts are not
-// simulated: the start program delivers OnTriggerEnter and OnCollisionEnter when told to.
+// simulated: the start program delivers OnTriggerEnter and OnCollisionEnter when told to. Raycast and OverlapSphere
+// test against the bounds of the active colliders.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
 namespace UnityEngine
 {
 	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
@@ -33,6 +38,9 @@ namespace UnityEngine
 	public class Collider : Component
 	{
 		public bool isTrigger;
+		public bool enabled = true;
+		public PhysicMaterial material;
+		public virtual Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
 		public Rigidbody attachedRigidbody { get { return GetComponentsInParent<Rigidbody>(true).Length > 0 ? GetComponentsInParent<Rigidbody>(true)[0] : null; } }
 	} // Collider
 
@@ -40,7 +48,105 @@ namespace UnityEngine
 	{
 		public Vector3 center;
 		public Vector3 size = Vector3.one;
+		public override Bounds bounds { get { return new Bounds(transform.TransformPoint(center), Vector3.Scale(size, transform.lossyScale)); } }
 	} // BoxCollider
+
+	public class SphereCollider : Collider
+	{
+		public Vector3 center;
+		public float radius = 0.5f;
+		public override Bounds bounds
+		{
+			get
+			{
+				Vector3 scale = transform.lossyScale;
+				float r = radius * Mathf.Max(Mathf.Abs(scale.x), Mathf.Max(Mathf.Abs(scale.y), Mathf.Abs(scale.z)));
+				return new Bounds(transform.TransformPoint(center), Vector3.one * (2f * r));
+			}
+		}
+	} // SphereCollider
+
+	public enum PhysicMaterialCombine { Average, Multiply, Minimum, Maximum }
+
+	public class PhysicMaterial : Object
+	{
+		public float dynamicFriction;
+		public float staticFriction;
+		public float bounciness;
+		public PhysicMaterialCombine frictionCombine;
+		public PhysicMaterialCombine bounceCombine;
+	} // PhysicMaterial
+
+	public struct Bounds
+	{
+		public Vector3 center;
+		public Vector3 size;
+		public Bounds(Vector3 center, Vector3 size) { this.center = center; this.size = size; }
+		public Vector3 extents { get { return size * 0.5f; } }
+		public Vector3 min { get { return center - extents; } }
+		public Vector3 max { get { return center + extents; } }
+		public bool Contains(Vector3 p) { return p.x >= min.x && p.x <= max.x && p.y >= min.y && p.y <= max.y && p.z >= min.z && p.z <= max.z; }
+	} // Bounds
+
+	public struct Ray
+	{
+		public Vector3 origin;
+		public Vector3 direction;
+		public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction.normalized; }
+		public Vector3 GetPoint(float distance) { return origin + direction * distance; }
+	} // Ray
+
+	public struct RaycastHit
+	{
+		public Collider collider;
+		public Vector3 point;
+		public float distance;
+		public Transform transform { get { return collider.transform; } }
+	} // RaycastHit
+
+	public static class Physics
+	{
+		private static IEnumerable<Collider> active(int layer_mask)
+		{
+			return Object.FindObjectsOfType<Collider>().Where(c => c.enabled && (layer_mask & (1 << c.gameObject.layer)) != 0);
+		}
+
+		// The nearest collider whose bounds the ray meets (slab test).
+		public static bool Raycast(Ray ray, out RaycastHit hit, float distance = float.PositiveInfinity, int layer_mask = -1)
+		{
+			hit = new RaycastHit { distance = float.PositiveInfinity };
+			foreach (Collider c in active(layer_mask))
+			{
+				Bounds b = c.bounds;
+				float near = 0f, far = distance;
+				bool missed = false;
+				for (int axis = 0; axis < 3 && !missed; axis++)
+				{
+					float o = axis == 0 ? ray.origin.x : axis == 1 ? ray.origin.y : ray.origin.z;
+					float d = axis == 0 ? ray.direction.x : axis == 1 ? ray.direction.y : ray.direction.z;
+					float lo = axis == 0 ? b.min.x : axis == 1 ? b.min.y : b.min.z;
+					float hi = axis == 0 ? b.max.x : axis == 1 ? b.max.y : b.max.z;
+					if (Math.Abs(d) < 1e-8f) { missed = o < lo || o > hi; continue; }
+					float t1 = (lo - o) / d, t2 = (hi - o) / d;
+					near = Math.Max(near, Math.Min(t1, t2));
+					far = Math.Min(far, Math.Max(t1, t2));
+					missed = near > far;
+				}
+				if (!missed && near < hit.distance) { hit = new RaycastHit { collider = c, distance = near, point = ray.GetPoint(near) }; }
+			}
+			return hit.collider != null;
+		}
+
+		public static Collider[] OverlapSphere(Vector3 position, float radius, int layer_mask = -1)
+		{
+			return active(layer_mask).Where(c =>
+			{
+				Bounds b = c.bounds;
+				Vector3 nearest = new Vector3(Mathf.Clamp(position.x, b.min.x, b.max.x), Mathf.Clamp(position.y, b.min.y, b.max.y), Mathf.Clamp(position.z, b.min.z, b.max.z));
+				return (nearest - position).sqrMagnitude <= radius * radius;
+			}).ToArray();
+		}
+	} // Physics
 
 	public class Collision
 	{

@@ -1,0 +1,161 @@
+// Stand-ins for the Unity engine's cameras, screen, renderers, materials, textures, meshes, text meshes, fonts and
+// particle systems: they keep their values; nothing is drawn. Camera does the plain camera math.
+using System;
+
+namespace UnityEngine
+{
+	public enum CameraClearFlags { Skybox = 1, Color = 2, SolidColor = 2, Depth = 3, Nothing = 4 }
+
+	public static class Screen
+	{
+		public static int width { get { return 640; } }
+		public static int height { get { return 960; } }
+	} // Screen
+
+	public class Camera : Behaviour
+	{
+		public bool orthographic;
+		public float orthographicSize = 1f;
+		public float fieldOfView = 60f;
+		public float nearClipPlane = 0.3f;
+		public float farClipPlane = 1000f;
+		public CameraClearFlags clearFlags = CameraClearFlags.Skybox;
+		public Color backgroundColor;
+		public int cullingMask = -1;
+
+		public static Camera main
+		{
+			get
+			{
+				foreach (Camera camera in FindObjectsOfType<Camera>())
+				{
+					if (camera.enabled && camera.CompareTag("MainCamera")) { return camera; }
+				}
+				return null;
+			}
+		}
+
+		public float aspect { get { return (float)Screen.width / Screen.height; } }
+
+		// The point at `distance` along the view, in world space: screen x,y in pixels, z the distance.
+		public Vector3 ScreenToWorldPoint(Vector3 screen)
+		{
+			Ray ray = ScreenPointToRay(screen);
+			return orthographic ? ray.origin + ray.direction * (screen.z - nearClipPlane) : ray.origin + ray.direction * screen.z / Vector3.Dot(ray.direction, transform.forward);
+		}
+
+		public Ray ScreenPointToRay(Vector3 screen)
+		{
+			float nx = screen.x / Screen.width * 2f - 1f;
+			float ny = screen.y / Screen.height * 2f - 1f;
+			if (orthographic)
+			{
+				Vector3 local = new Vector3(nx * orthographicSize * aspect, ny * orthographicSize, nearClipPlane);
+				return new Ray(transform.TransformPoint(Vector3.Scale(local, inverse(transform.lossyScale))), transform.forward);
+			}
+			float half = (float)Math.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
+			Vector3 direction = transform.rotation * new Vector3(nx * half * aspect, ny * half, 1f);
+			return new Ray(transform.position, direction);
+		}
+
+		private static Vector3 inverse(Vector3 v) { return new Vector3(1f / v.x, 1f / v.y, 1f / v.z); }
+	} // Camera
+
+	public class Renderer : Component
+	{
+		public bool enabled = true;
+		private Material m_material;
+		public Material sharedMaterial;
+
+		public Material material
+		{
+			get { return m_material ?? (m_material = sharedMaterial ?? new Material()); }
+			set { m_material = value; }
+		}
+		public Material[] materials { get { return new[] { material }; } set { material = value.Length > 0 ? value[0] : null; } }
+		public Bounds bounds { get { return new Bounds(transform.position, transform.lossyScale); } }
+	} // Renderer
+
+	public class MeshRenderer : Renderer { }
+
+	public class Material : Object
+	{
+		public Color color = Color.white;
+		public Texture mainTexture;
+		public int renderQueue = 2000;
+
+		public Material() { }
+		public Material(Material source)
+		{
+			name = source.name;
+			color = source.color;
+			mainTexture = source.mainTexture;
+			renderQueue = source.renderQueue;
+		}
+	} // Material
+
+	public class Texture : Object
+	{
+		public int width;
+		public int height;
+	} // Texture
+
+	public class Texture2D : Texture
+	{
+		public Texture2D() { }
+		public Texture2D(int width, int height) { this.width = width; this.height = height; }
+		public void LoadImage(byte[] data) { }
+	} // Texture2D
+
+	public class Font : Object { }
+
+	public class TextMesh : Component
+	{
+		public string text = "";
+		public Color color = Color.white;
+		public Font font;
+	} // TextMesh
+
+	public class Mesh : Object
+	{
+		public Vector3[] vertices = new Vector3[0];
+		public Vector3[] normals = new Vector3[0];
+		public Vector4[] tangents = new Vector4[0];
+		public Vector2[] uv = new Vector2[0];
+		public int[] triangles = new int[0];
+		public int vertexCount { get { return vertices.Length; } }
+	} // Mesh
+
+	public class MeshFilter : Component
+	{
+		public Mesh mesh;
+		public Mesh sharedMesh { get { return mesh; } set { mesh = value; } }
+	} // MeshFilter
+
+	public class ParticleSystem : Component
+	{
+		public bool isPlaying { get; private set; }
+		public void Play() { isPlaying = true; }
+		public void Stop() { isPlaying = false; }
+		public void Clear() { }
+	} // ParticleSystem
+
+	public class ScriptableObject : Object
+	{
+		public static T CreateInstance<T>() where T : ScriptableObject { return (T)Activator.CreateInstance(typeof(T), true); }
+	} // ScriptableObject
+
+	public struct Matrix4x4
+	{
+		public float m00, m01, m02, m03, m10, m11, m12, m13, m20, m21, m22, m23, m30, m31, m32, m33;
+
+		public Vector3 MultiplyPoint(Vector3 v)
+		{
+			return new Vector3(m00 * v.x + m01 * v.y + m02 * v.z + m03, m10 * v.x + m11 * v.y + m12 * v.z + m13, m20 * v.x + m21 * v.y + m22 * v.z + m23);
+		}
+		public Vector3 MultiplyVector(Vector3 v)
+		{
+			return new Vector3(m00 * v.x + m01 * v.y + m02 * v.z, m10 * v.x + m11 * v.y + m12 * v.z, m20 * v.x + m21 * v.y + m22 * v.z);
+		}
+	} // Matrix4x4
+} // UnityEngine
