@@ -1,0 +1,108 @@
+// Stand-in for NGUI's controls: UIButton, UICheckbox (a click toggles it), UISlider and UIInput (Return submits
+// it while it is selected). Each keeps its value and tells its listeners when the value changes.
+using UnityEngine;
+
+public class UIButton : MonoBehaviour
+{
+} // UIButton
+
+public class UICheckbox : MonoBehaviour
+{
+	public delegate void OnStateChange(bool state);
+
+	public bool startsChecked = true;
+	public OnStateChange onStateChange;
+	public OnStateChange onChange;
+	private bool m_checked;
+
+	public bool isChecked
+	{
+		get { return m_checked; }
+		set
+		{
+			if (m_checked == value) { return; }
+			m_checked = value;
+			if (onStateChange != null) { onStateChange(m_checked); }
+			if (onChange != null) { onChange(m_checked); }
+		}
+	}
+
+	private void Awake()
+	{
+		m_checked = startsChecked;
+	}
+
+	private void OnClick()
+	{
+		if (enabled) { isChecked = !isChecked; }
+	}
+} // UICheckbox
+
+public class UISlider : MonoBehaviour
+{
+	public delegate void OnValueChange(float value);
+
+	public OnValueChange onValueChange;
+	[SerializeField] private float rawValue = 1f;
+
+	public float value
+	{
+		get { return rawValue; }
+		set
+		{
+			float clamped = Mathf.Clamp01(value);
+			if (rawValue == clamped) { return; }
+			rawValue = clamped;
+			if (onValueChange != null) { onValueChange(rawValue); }
+		}
+	}
+} // UISlider
+
+public class UIInput : MonoBehaviour
+{
+	public UILabel label;
+	[SerializeField] private string mValue = "";
+	private bool m_selected;
+	private int m_caret_pos_at_last_frame;
+
+	// The text; its label shows it.
+	public string value
+	{
+		get { return mValue; }
+		set
+		{
+			mValue = value ?? "";
+			if (caretPos > mValue.Length) { caretPos = mValue.Length; }
+			if (label != null) { label.text = mValue; }
+		}
+	}
+
+	public bool isSelected { get { return m_selected; } }
+	public int caretPos { get; set; }
+	public int caretPosAtLastFrame { get { return m_caret_pos_at_last_frame; } }
+
+	private void Start()
+	{
+		if (label != null) { label.text = mValue; }
+	}
+
+	// UICamera selects the input that is clicked and deselects it when something else is pressed.
+	private void OnSelect(bool selected)
+	{
+		m_selected = selected;
+		if (selected) { caretPos = mValue.Length; }
+	}
+
+	private void Update()
+	{
+		if (m_selected && Input.GetKeyDown(KeyCode.Return))
+		{
+			SendMessage("OnSubmit", mValue, SendMessageOptions.DontRequireReceiver);
+		}
+	}
+
+	private void LateUpdate()
+	{
+		m_caret_pos_at_last_frame = caretPos;
+	}
+} // UIInput
