@@ -104,9 +104,7 @@ public static class Play
 	{
 		GameObject target = find(name);
 		if (target == null) { Console.WriteLine("no active object: " + name); return; }
-		target.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
-		target.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
-		target.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+		UICamera.deliver_click(target);
 		frames(1);
 	} // click()
 

@@ -3,6 +3,8 @@ using System;
 
 namespace UnityEngine
 {
+	public enum AudioRolloffMode { Logarithmic, Linear, Custom }
+
 	public class AudioClip : Object
 	{
 		public float length;
@@ -15,6 +17,11 @@ namespace UnityEngine
 		public float pitch = 1f;
 		public bool loop;
 		public bool mute;
+		public bool playOnAwake = true;
+		public AudioRolloffMode rolloffMode;
+		public float maxDistance = 500f;
+		public int priority = 128;
+		public float time;
 		public bool isPlaying { get; private set; }
 
 		public void Play()

@@ -163,6 +163,7 @@ namespace UnityEngine
 		public Component GetComponent(Type type) { return m_game_object.GetComponent(type); }
 		public Component GetComponent(string type) { return m_game_object.GetComponent(type); }
 		public T[] GetComponents<T>() { return m_game_object.GetComponents<T>(); }
+		public Component[] GetComponents(Type type) { return m_game_object.GetComponents(type); }
 		public T GetComponentInChildren<T>() { return m_game_object.GetComponentInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>() { return m_game_object.GetComponentsInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>(bool include_inactive) { return m_game_object.GetComponentsInChildren<T>(include_inactive); }

@@ -148,9 +148,17 @@ namespace UnityEngine
 		}
 	} // Physics
 
+	public struct ContactPoint
+	{
+		public Vector3 point;
+		public Vector3 normal;
+	} // ContactPoint
+
+	// The contact points are the collider's position, as no contact is simulated.
 	public class Collision
 	{
 		public Collider collider;
+		public ContactPoint[] contacts { get { return new[] { new ContactPoint { point = collider.transform.position } }; } }
 		public GameObject gameObject { get { return collider.gameObject; } }
 		public Rigidbody rigidbody { get { return collider.attachedRigidbody; } }
 		public Transform transform { get { return collider.transform; } }

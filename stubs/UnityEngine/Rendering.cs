@@ -114,6 +114,7 @@ namespace UnityEngine
 		public string text = "";
 		public Color color = Color.white;
 		public Font font;
+		public float characterSize = 1f;
 	} // TextMesh
 
 	public class Mesh : Object
@@ -135,8 +136,8 @@ namespace UnityEngine
 	public class ParticleSystem : Component
 	{
 		public bool isPlaying { get; private set; }
-		public void Play() { isPlaying = true; }
-		public void Stop() { isPlaying = false; }
+		public void Play(bool with_children = true) { isPlaying = true; }
+		public void Stop(bool with_children = true) { isPlaying = false; }
 		public void Clear() { }
 	} // ParticleSystem
 

@@ -143,6 +143,7 @@ namespace UnityEngine
 		public static void LogException(Exception exception) { Console.WriteLine("exception: " + exception); }
 		public static void Assert(bool condition) { if (!condition) { LogError("Assertion failed"); } }
 		public static void Assert(bool condition, object message) { if (!condition) { LogError("Assertion failed: " + message); } }
+		public static void Assert(bool condition, object message, Object context) { Assert(condition, message); }
 		public static void Break() { }
 	} // Debug
 
