@@ -17,7 +17,7 @@ public partial class AdMobScript : MonoBehaviour
     {
         // Dispatcher setup
         GlobalEventDelegateList delegate_list = EventManager.get_global_event_delegate_list();
-        delegate_list.on_connection_changed_event += on_connection_changed_listener;
+        ConnectionMonitor.on_connection_changed_event += on_connection_changed_listener;
     }
 
     private static bool s_banner_received = false;
@@ -53,7 +53,7 @@ public partial class AdMobScript : MonoBehaviour
 
     public static void set_banner_visible(bool visible)
     { 
-        if (NetworkUtils.is_connected())
+        if (ConnectionMonitor.is_connected)
         {
             if (visible)
             {
@@ -90,6 +90,19 @@ public partial class AdMobScript : MonoBehaviour
     {
         AndroidAdMobInterface.createBanner();
     }
+
+    //==============================================================================================
+
+    /// <summary>
+    /// Tells the ad plug-in, before a banner is created, whether the player bought remove-ads.
+    /// </summary>
+    private static void append_ad_manager_application_purchased_info_ext()
+    {
+        bool application_purchased = PlayerPrefs.GetInt(IAPOfferActionRemoveAds.REMOVE_ADS_PURCHASED_PLAYER_PREF_KEY, 0) != 0;
+        AndroidAdMobInterface.appendApplicationPurchasedInfo(application_purchased);
+
+        return;
+    } // append_ad_manager_application_purchased_info_ext()
 
     IEnumerator init_and_create_banner_coroutine()
     {

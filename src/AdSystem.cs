@@ -86,6 +86,7 @@ public partial class AdSystem : MonoBehaviour {
         CoinDozerPro         = 9,
         Songz                = 10,
         Moviez               = 11,
+        GET_MORE_PUZZLE_PIECES = 12,
     }
     
     /// <summary>
@@ -263,9 +264,80 @@ public partial class AdSystem : MonoBehaviour {
         );
     }
     
+    /// <summary>
+    /// The scene's AdSystem, set in Awake; BannerCount hands its banners to it.
+    /// </summary>
+    public static AdSystem instance { get; private set; }
+
+    /// <summary>
+    /// Set by the game once the intro video info has arrived; until then Chartboost requests are
+    /// dropped and PlayHaven requests wait for the intro video timeout.
+    /// </summary>
+    public static bool HasReceivedIntroVideoInfo { get; set; }
+
     private void Awake() {
+        instance = this;
         reset_static_variables();
     }
+
+    //==============================================================================================
+
+    /// <summary>
+    /// Static state outlives a scene reload, so Awake puts every shared flag back to its start value.
+    /// </summary>
+    private static void reset_static_variables()
+    {
+        s_is_interstitial_active                = false;
+        s_is_waiting_for_more_games_content     = false;
+        s_more_games_content_request_timestamp  = 0f;
+        s_use_interstitial_failure_fallback     = false;
+        s_idle_interstitial_enabled             = false;
+        AreBannersTempDisabled                  = false;
+
+        return;
+    } // reset_static_variables()
+
+    //==============================================================================================
+
+    /// <summary>
+    /// Called by Main once the game is set up: players who bought remove-ads keep the banners
+    /// hidden; everyone else gets the banners and the idle interstitial check.
+    /// </summary>
+    public void initialize_ad_if_player_can_see_ads()
+    {
+        if (PlayerPrefs.GetInt(IAPOfferActionRemoveAds.REMOVE_ADS_PURCHASED_PLAYER_PREF_KEY, 0) != 0)
+        {
+            this.disable_ads();
+        }
+        else
+        {
+            this.enable_ads();
+            set_idle_interstitial_counter_active(true);
+        }
+
+        return;
+    } // initialize_ad_if_player_can_see_ads()
+
+    //==============================================================================================
+
+    /// <summary>
+    /// Started on Android when a Chartboost request fails: on the next frame, if the failure is
+    /// still waiting, the back-button PlayHaven placement is shown in its place.
+    /// </summary>
+    private System.Collections.IEnumerator show_playhaven_interstitial_callback()
+    {
+        yield return null;
+
+        if (this.m_chartboost_failed_and_waiting)
+        {
+            this.m_chartboost_failed_and_waiting = false;
+
+            if (!String.IsNullOrEmpty(this.m_playhaven_placement_id))
+            {
+                show_playhaven_content(this.m_playhaven_placement_id);
+            }
+        }
+    } // show_playhaven_interstitial_callback()
 
     /// <summary>
     /// Stores the Machine and ShakeSystem, zeroes the idle counter and banner count, and subscribes
@@ -289,12 +361,12 @@ public partial class AdSystem : MonoBehaviour {
         ConnectionMonitor.on_connection_changed_event += on_connection_changed_listener;
     
         PreferencesBase prefs = SlotsPlayer.instance.prefs;
-        PauseManager.register_before_pause_event(prefs.get_int("new_state", 0) != 0, this.on_before_pause_event);
+        PauseManager.register_before_pause_event(prefs.GetInt("new_state", 0) != 0, this.on_before_pause_event);
         PauseManager.register_after_pause_event(this.on_after_pause_event);
 
         // Screen changes drive both banner rotation and the interstitial shown after leaving the
         // slots screen.
-        this.m_machine.on_before_screen_change_event += this.on_before_screen_change_listener;
+        Menus.on_before_screen_change_event += this.on_before_screen_change_listener;
     }
 
     // Remove ads if they purchased ads free
@@ -546,7 +618,7 @@ public partial class AdSystem : MonoBehaviour {
     /// checked here and again in show_playhaven_content_internal, because the delayed path runs
     /// after INTRO_VIDEO_TIMEOUT, when another ad may have started.
     /// </summary>
-    private static void show_playhaven_content(String placement_id) {
+    public static void show_playhaven_content(String placement_id) {
         const float INTRO_VIDEO_TIMEOUT = 2f; // Amount of time to wait for the game start video before continuing.
 
         if (AdSystem.s_is_interstitial_active) {
@@ -557,7 +629,7 @@ public partial class AdSystem : MonoBehaviour {
         if (HasReceivedIntroVideoInfo) {
             show_playhaven_content_internal(placement_id);
         } else {
-            Coroutine.start(
+            AdSystem.instance.StartCoroutine(
                 CommonCoroutines.wait_then_close_funct(
                     INTRO_VIDEO_TIMEOUT,
                     () => show_playhaven_content_internal(placement_id)
@@ -610,7 +682,7 @@ public partial class AdSystem : MonoBehaviour {
         this.m_show_interstitial_on_back_button_press = true;
         
         // Uses +=, so each call adds another resume subscription.
-        SlotsPlayer.instance.on_application_resume_event += this.on_application_resume_listener;
+        EventManager.get_global_event_delegate_list().on_application_resume_event += this.on_application_resume_listener;
     }
     
     // This is a global function we call from promos to transfer to another app, assumes the promo has a link to the app from the promo package
@@ -765,13 +837,13 @@ public partial class AdSystem : MonoBehaviour {
     public void out_of_coins_interstitial_ios() {
         const string placement = "PH_OUT_OF_COINS_IOS";
 
-        if (DateTime.Now.ToOADate().get_hours() >= 6) {
+        if (DateTime.Now.TimeOfDay.TotalHours >= 6) {
             double time_since_last_iap_dialog = Service.Get<BaseDialogManager>().get_hours_since_last_shown(DialogType.PURCHASE_STANDARD);
             // Hours until the purchase offer returns: 10 hours since the last PURCHASE_STANDARD
             // dialog gives 24 - 10 = 14, while 24 or more gives a flat 6.
             double hours_until_show_iap_dialog = time_since_last_iap_dialog >= 24 ? 6 : 24 - time_since_last_iap_dialog;
             Service.Get<NotificationQueueManager>().clear_notification_queue();
-            Service.Get<IDialogManager>().showNotification((int)NotificationType.NO_COINS_INTERSTITIAL_IOS, hours_until_show_iap_dialog.to_string() + " hours until cash deal appears", 10f);
+            Service.Get<IDialogManager>().showNotification(NotificationType.NO_COINS_INTERSTITIAL_IOS, hours_until_show_iap_dialog.ToString() + " hours until cash deal appears", 10f);
         } else if (!ExperimentWrapper.SlotsLeftSideAdvertising.is_in_control_group()) {
             // Outside the experiment's control group, a missing cached cross-promo interstitial
             // queues a notification pointing to More Games; otherwise the Menu more-games page
@@ -813,7 +885,7 @@ public partial class AdSystem : MonoBehaviour {
     /// changes that get through refresh the internal banner for the screen being left.
     /// </summary>
     private void on_before_screen_change_event_playhaven_listener(ScreenType screen_before_change, ScreenType screen_after_change, bool forced_transition) {
-        if (screen_after_change != ScreenType.MAIN && screen_after_change != ScreenType.SLOTS) {
+        if (screen_after_change != ScreenType.Main && screen_after_change != ScreenType.SLOTS) {
             return;                     // From playhaven we only want ads to show on main and reels, to keep within their terms of service.
         }
 
@@ -832,7 +904,7 @@ public partial class AdSystem : MonoBehaviour {
     /// </summary>
     private void on_before_screen_change_listener(ScreenType screen_before_change, ScreenType screen_after_change, bool forced_transition) {
         ScreenType[] allowed_screens = { 
-                                        ScreenType.MAIN,
+                                        ScreenType.Main,
                                         ScreenType.SLOTS,
                                         ScreenType.COLLECTIONS,
                                         ScreenType.POST_SPIN,
@@ -877,10 +949,10 @@ public partial class AdSystem : MonoBehaviour {
                 goto_next_internal_ad();
 
                 // Fetch the value for the current app
-                ScreenType after_change_screen = (ScreenType)SlotsPlayer.instance.prefs.GetInt("new_state", (int)ScreenType.MAIN);
+                ScreenType after_change_screen = (ScreenType)SlotsPlayer.instance.prefs.GetInt("new_state", (int)ScreenType.Main);
                 
                 // Show an advert from the rotation if we are on the main screen
-                if (after_change_screen == ScreenType.MAIN) {
+                if (after_change_screen == ScreenType.Main) {
                     // The banner shown depends on the saved new_state preference, not on the
                     // screen parameter; the lookup uses BannerIndex, which goto_next_internal_ad
                     // has just moved into 0 to count - 1.
@@ -968,9 +1040,9 @@ public partial class AdSystem : MonoBehaviour {
     public void show_new_session_interstitial() {
         // Reads the saved new_state rather than a screen parameter; only MAIN, without
         // App.suppress_interstitials, proceeds.
-        ScreenType new_state = (ScreenType)SlotsPlayer.instance.prefs.GetInt("new_state", (int)ScreenType.MAIN);
+        ScreenType new_state = (ScreenType)SlotsPlayer.instance.prefs.GetInt("new_state", (int)ScreenType.Main);
 
-        if((new_state == ScreenType.MAIN) && !App.suppress_interstitials) {
+        if((new_state == ScreenType.Main) && !App.suppress_interstitials) {
 			// Note: Playhaven doesn't like being called when there is no internet connection. We chance this being called when the machine is also trying to initialize, so this order is a fallback to make sure the currently
 			// Active content gets shown first, if that content is Playhaven.
 			if (Data.debug_menu != null && Data.debug_menu.getDisplayMysteryGift()) {

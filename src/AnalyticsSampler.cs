@@ -21,10 +21,10 @@ public class AnalyticsSampler {
     }
 
     public void set_field(string field_key, object field_value) {
-        if (m_samples.IsEmpty()) {
+        if (m_samples == null || m_samples.Count == 0) {
             create_new_sample();
         }
-        m_samples[m_num_samples - 1].set(field_key, field_value);
+        m_samples[m_num_samples - 1][field_key] = field_value;
     }
 
     public void output_csv() {
@@ -53,7 +53,7 @@ public class AnalyticsSampler {
                 csv_string.Append(joint_fields);
                 csv_string.Append(Environment.NewLine.ToCharArray());
             } else {
-                DebugUtil.assert(false, "Data fields didn't match header fields - some sample data is missing");
+                UnityEngine.Debug.Assert(false, "Data fields didn't match header fields - some sample data is missing");
             }
         }
         GJCommonFunctions.create_text_file_on_device("LevelProgress.csv", csv_string.ToString());

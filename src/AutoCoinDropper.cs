@@ -15,6 +15,13 @@ public class AutoCoinDropper : MonoBehaviour
 
 	public bool IsOn { set { m_on = value; } }
 
+	// Draws a new delay before the next drop, from now.
+	public void update_delay()
+	{
+		float new_delay = Random.Range(m_min_delay, m_max_delay);
+		m_next_drop_time = Time.time + new_delay;
+	}
+
 	private void Update()
 	{
 		if (!m_on)

@@ -13,6 +13,11 @@ public class Bonus<T> : SmartValue<T> where T : IComparable
 	private T[] m_lookup_table;
 	public T[] LookupTable { set { m_lookup_table = value; } }
 
+	public Bonus(string name) : base(name)
+	{
+		m_level = 0;
+	}
+
 	public void on_level_changed_listener(int level_in)
 	{
 		if(level_in < 0)
@@ -25,6 +30,16 @@ public class Bonus<T> : SmartValue<T> where T : IComparable
 			Debug.LogErrorFormat("level_in must be < m_lookup_table.Length. level_in = {0}, m_lookup_table.Length = {1}", level_in, m_lookup_table.Length);
 		}
 
-		Set(m_lookup_table[level_in]);
+		Value = m_lookup_table[level_in];
 	}
+}
+
+/// <summary>
+/// The bonus game of a machine; AdsDisabled tells whether ads are kept off while it is on the machine.
+/// </summary>
+public class Bonus : MonoBehaviour
+{
+	[SerializeField] private bool m_ads_disabled = false;
+
+	public bool AdsDisabled { get { return m_ads_disabled; } }
 }

@@ -50,11 +50,32 @@ public class BonusItemButton : MonoBehaviour, ICallbackRegistry, INamedValueRegi
 		this.m_named_values.output_debug_info();
 	}
 
+	bool ICallbackRegistry.call(string name, int index, GameObject game_object) {
+		return ((ICallbackRegistry)this.m_callbacks).call(name, index, game_object);
+	}
+
+	NamedValue INamedValueRegistry.get_named_value(string name) {
+		return ((INamedValueRegistry)this.m_named_values).get_named_value(name);
+	}
+
+	T INamedValueRegistry.get_named_value<T>(string name) {
+		return ((INamedValueRegistry)this.m_named_values).get_named_value<T>(name);
+	}
+
+	//==========================================================================
+	// Shows the cost that the server sent for the bonus item.
+	public void set_cost_from_slot(SmartValue<string> cost_slot)
+	{
+		this.m_cost_text.Value = cost_slot.Value;
+
+		return;
+	} // set_cost_from_slot()
+
 	public virtual void init() {
 		// amount_in_cents goes through Currency.get_amount and is formatted with commas;
 		// update_cost repeats the same steps.
-		string initialCoin = UINumberFormatCoins.format_commas(new Currency(this.m_confirmation_dialog_info.amount_in_cents).get_amount());
-		this.m_cost_text.SetValue(initialCoin);
+		string initialCoin = Localization.localizeNumber(new Currency(this.m_confirmation_dialog_info.amount_in_cents).get_amount());
+		this.m_cost_text.Value = initialCoin;
 	}
 
 	/// <summary>
@@ -92,8 +113,8 @@ public class BonusItemButton : MonoBehaviour, ICallbackRegistry, INamedValueRegi
 	}
 
 	protected virtual void update_cost() {
-		string format_commas = UINumberFormatCoins.format_commas(new Currency(m_confirmation_dialog_info.amount_in_cents).get_amount());
-        m_cost_text.SetValue(format_commas);
+		string format_commas = Localization.localizeNumber(new Currency(m_confirmation_dialog_info.amount_in_cents).get_amount());
+        m_cost_text.Value = format_commas;
 	}
 
 	/// <summary>
@@ -147,7 +168,7 @@ public class BonusItemButton : MonoBehaviour, ICallbackRegistry, INamedValueRegi
 		if (this.m_confirmation_dialog_info is BonusItemConfirmationInfoLottery) {
 			BonusItemConfirmationInfoLottery lottery_info = (BonusItemConfirmationInfoLottery)this.m_confirmation_dialog_info;
 			Dialog.instance.G2U_CreateDialog<DialogBoxAdvertiserRewardMessage>(
-				new AdvertiserRewardMessageDialogBoxScreenData(null, true, UINumberFormatCoins.format_commas(lottery_info.amount_in_cents), LocalizableText.localized_text_key("lottery")));
+				new AdvertiserRewardMessageDialogBoxScreenData(null, true, Localization.localizeNumber(lottery_info.amount_in_cents), Localization.Get("lottery")));
 			s_bonus_items_manager.purchase_bonus_item(this.m_identifier, null);
 		} else {
 			// Other items go through the dialog manager, which reports success to
@@ -155,7 +176,7 @@ public class BonusItemButton : MonoBehaviour, ICallbackRegistry, INamedValueRegi
 			s_dialog_manager.purchase_button_pressed(
 				m_confirmation_dialog_info.amount_in_cents,
 				m_identifier,
-				UINumberFormatCoins.format_commas(m_confirmation_dialog_info.amount_in_cents),
+				Localization.localizeNumber(m_confirmation_dialog_info.amount_in_cents),
 				this.bonus_item_purchased_listener);
 		}
 	}

@@ -33,7 +33,7 @@ public class BonusItemConfirmationDialog : MonoBehaviour, INamedValueRegistry
 	/// </summary>
 	void INamedValueRegistry.register_value(string name, NamedValue value_in)
 	{
-		m_named_values.put_value(name, value_in);
+		m_named_values.register_value(name, value_in);
 		
 		value_in.add_observer(() =>
 		{
@@ -48,6 +48,16 @@ public class BonusItemConfirmationDialog : MonoBehaviour, INamedValueRegistry
 	{	
 		m_named_values.output_debug_info();	
 	}	
+
+	NamedValue INamedValueRegistry.get_named_value(string name)
+	{
+		return ((INamedValueRegistry)m_named_values).get_named_value(name);
+	}
+
+	T INamedValueRegistry.get_named_value<T>(string name)
+	{
+		return ((INamedValueRegistry)m_named_values).get_named_value<T>(name);
+	}
 	
 	void Awake()
 	{
@@ -62,21 +72,21 @@ public class BonusItemConfirmationDialog : MonoBehaviour, INamedValueRegistry
 	
 	public void set_info(BonusItemConfirmationInfo info)
 	{
-		set_header(info.header, info.secondary_header_text);
-		set_button(ResourceManager.create_id_from_path(info.button));	
+		set_header(info.header_text, info.secondary_header_text);
+		set_button(info.button_id);	
 		// Each call adds another subscription, and only one is removed in `OnDestroy`.
 		Data.bonus_item_delegate_holder.on_purchase_made_event += bonus_item_purchased_listener;
 	}
 	
 	public void set_header(string header, string secondary_header = "")
 	{
-		m_header_text.value = header;
-		m_secondary_header_text.value = secondary_header;
+		m_header_text.Value = header;
+		m_secondary_header_text.Value = secondary_header;
 		
 		// An empty or null secondary header falls back to the localized default.
-		if (string.IsNullOrEmpty(m_secondary_header_text.value))
+		if (string.IsNullOrEmpty(m_secondary_header_text.Value))
 		{
-			m_secondary_header_text.value = Localize.text("from_your_pet");
+			m_secondary_header_text.Value = Localization.Get("from_your_pet");
 		}
 	}
 

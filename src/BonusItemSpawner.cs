@@ -83,6 +83,12 @@ public abstract partial class BonusItemSpawner : PremiumItem
 		yield break;
 	}
 
+	// Makes the items that a purchase spawns.
+	protected abstract GameObject[] create_items(int num_items);
+
+	// Pushes a spawned item with the given force.
+	protected abstract void apply_spawn_forces(GameObject item, Vector3 spawn_force);
+
 	protected virtual void finish_spawning()
 	{
 

@@ -15,6 +15,72 @@ public class BonusItemsManager : MonoBehaviour
 		 * should be cleared when we're done with purchasing (otherwise they'll receive purchase events when they should not)										
 		 */
 	private PremiumItem[] m_available_items; 
+
+	[SerializeField] private ItemCollector m_collector;
+	private Machine m_machine;
+	private ItemHandler m_item_handler;
+
+	public ItemCollector Collector
+	{
+		get { return m_collector; }
+	} // Collector
+
+	//==========================================================================
+	public void init(Machine machine, ItemHandler item_handler)
+	{
+		m_machine = machine;
+		m_item_handler = item_handler;
+
+		return;
+	} // init()
+
+	//==========================================================================
+	// The available item of the identifier, or null.
+	private PremiumItem find_item(string identifier)
+	{
+		if (m_available_items == null)
+		{
+			return null;
+		} // if
+
+		foreach (PremiumItem item in m_available_items)
+		{
+			if (item != null && item.Identifier == identifier)
+			{
+				return item;
+			} // if
+		} // foreach
+
+		return null;
+	} // find_item()
+
+	//==========================================================================
+	public bool is_premium_item_active(string identifier)
+	{
+		PremiumItem item = find_item(identifier);
+		return item != null && item.IsActive;
+	} // is_premium_item_active()
+
+	//==========================================================================
+	// Buys the available item of the identifier, then tells the caller which one was bought.
+	public void purchase_bonus_item(string identifier, System.Action<string> on_purchased)
+	{
+		PremiumItem item = find_item(identifier);
+		if (item == null)
+		{
+			Debug.LogError("No available bonus item '" + identifier + "' to purchase.");
+			return;
+		} // if
+
+		item.purchase();
+
+		if (on_purchased != null)
+		{
+			on_purchased(identifier);
+		} // if
+
+		return;
+	} // purchase_bonus_item()
 	
 	public void set_items(PremiumItem[] items)
 	{

@@ -1,5 +1,4 @@
 using UnityEngine;
-using EZDataDefines;
 
 public class BonusSystem
 {
@@ -22,8 +21,45 @@ public class BonusSystem
         GiantCoinReward,
         ChanceToChangeBasicToSilverOnLanding,
         ExtraCoinsAfterGiantBonus,
-        SilverBurst
+        SilverBurst,
+        Unassigned,
+        No_bonus,
+        High_Five_1,
+        High_Five_3,
+        High_Five_5,
+        High_Five_7,
+        Free_Spin_1A,
+        Free_Spin_1B,
+        Free_Spin_2,
+        Free_Spin_3,
+        Mummy_Times_2,
+        Mummy_Times_3,
+        Win_Random_Bonus_1,
+        Win_Random_Bonus_2,
+        Win_Random_Bonus_3,
+        Fake_Outline_1,
+        Fake_Outline_2,
+        Coin_Trail_1,
+        Coin_Trail_2,
+        Coin_Trail_3,
+        Heavy_Trinket
     }
+
+    private const string BONUS_LEVEL_SAVE_KEY_PREFIX = "BonusSystem.Level.";
+
+    private Machine m_machine;
+    private Spawner m_spawner;
+    private ItemHandler m_item_handler;
+    private Sound m_sound;
+    private State m_state;
+
+    // Bonus level of each bonus type, 0 when never set
+    private readonly System.Collections.Generic.Dictionary<Type, int> m_bonus_levels = new System.Collections.Generic.Dictionary<Type, int>();
+
+    private long m_total_coins_collected = 0;
+
+    // Number of special (non copper) coins collected
+    public int prize_coins_collected { get; private set; }
 
     public int Version
     {
@@ -149,8 +185,94 @@ public class BonusSystem
     {
     }
 
-    public void init()
+    public void init(Machine machine, Spawner spawner, ItemHandler item_handler, Sound sound)
     {
+        m_machine = machine;
+        m_spawner = spawner;
+        m_item_handler = item_handler;
+        m_sound = sound;
+    }
+
+    // Starts the bonus system for the game state, with the bonus levels saved before.
+    public void start(State state)
+    {
+        m_state = state;
+
+        foreach (Type type in System.Enum.GetValues(typeof(Type)))
+        {
+            string save_key = BONUS_LEVEL_SAVE_KEY_PREFIX + type;
+
+            if (PlayerPrefs.HasKey(save_key))
+            {
+                m_bonus_levels[type] = PlayerPrefs.GetInt(save_key);
+            }
+        }
+    }
+
+    public int get_bonus_level(Type type)
+    {
+        int level;
+
+        if (m_bonus_levels.TryGetValue(type, out level))
+        {
+            return level;
+        }
+
+        return 0;
+    }
+
+    public void set_bonus_level(Type type, int level)
+    {
+        m_bonus_levels[type] = level;
+    }
+
+    // Doubles the bonus level (0 goes to 1), saving it when should_save is set.
+    public void double_bonus(Type type, bool should_save)
+    {
+        set_bonus_level(type, Mathf.Max(1, get_bonus_level(type) * 2));
+
+        if (should_save)
+        {
+            save_bonus_level(type);
+        }
+    }
+
+    // Sets the bonus level back to 0, saving it when should_save is set.
+    public void reset_bonus(Type type, bool should_save)
+    {
+        set_bonus_level(type, 0);
+
+        if (should_save)
+        {
+            save_bonus_level(type);
+        }
+    }
+
+    private void save_bonus_level(Type type)
+    {
+        PlayerPrefs.SetInt(BONUS_LEVEL_SAVE_KEY_PREFIX + type, get_bonus_level(type));
+    }
+
+    // Puzzle counter rate modifier: the special drop frequency bonus level.
+    public int get_puzzle_count()
+    {
+        return get_bonus_level(Type.SpecialDropFrequencyModifier);
+    }
+
+    // Counts a coin collected by the machine.
+    public void process_machine_coin(Coin coin)
+    {
+        m_total_coins_collected += coin.Value;
+
+        if (coin._type != Coin.Type.COPPER)
+        {
+            ++prize_coins_collected;
+        }
+    }
+
+    public long get_total_coins_stat_value_for_leaderboard_and_achievements()
+    {
+        return m_total_coins_collected;
     }
 
     private void load_all_bonus_levels()

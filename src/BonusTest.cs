@@ -48,6 +48,6 @@ public class BonusTest : MonoBehaviour
 	
 	private void save()
 	{
-		PlayerPrefsCache.SetInt("HACK: " + s_base_save_key + "weight", m_weight);
+		PlayerPrefs.SetInt("HACK: " + s_base_save_key + "weight", m_weight);
 	}
 }

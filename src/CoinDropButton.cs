@@ -75,6 +75,6 @@ public class CoinDropButton : MonoBehaviour
 	{
 		// This call won't be executed when tutorial is playing
 		// and the user is not allowed to drop coins during the tutorial period
-		PayloadManager.instance.add_coin(intersection_point_vector3);
+		CoinDropSystem.instance.drop_coin(intersection_point_vector3);
 	}
 }

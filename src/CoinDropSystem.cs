@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using EZDataDefines;
 
 /// The Coin Drop System has three main responsibilities:
 /// (a) Handle the dropping of coins, that is, instantiating a new coin GameObject when 
@@ -45,6 +44,11 @@ public class CoinDropSystem : MonoBehaviour
     public static event System.Action coin_drop_event = delegate { };
     public static event System.Action on_out_of_coins_event = delegate { };
 
+    public event System.Action on_all_coins_dropped_event = delegate { };
+    public event System.Action on_collectible_landed_event = delegate { };
+
+    public static CoinDropSystem instance = null;
+
     public static bool OutOfDropsEffectActive
     {
         set
@@ -53,7 +57,7 @@ public class CoinDropSystem : MonoBehaviour
         }
     }
 
-    static readonly EZData.Property<bool> _privateOutOfDropsEffectActiveProperty = null;
+    static readonly EZData.Property<bool> _privateOutOfDropsEffectActiveProperty = new EZData.Property<bool>();
 
     public static int MaxCoinDrops
     {
@@ -63,7 +67,7 @@ public class CoinDropSystem : MonoBehaviour
         }
     }
 
-    private static readonly EZData.Property<int> _privateMaxCoinDropsProperty;
+    private static readonly EZData.Property<int> _privateMaxCoinDropsProperty = new EZData.Property<int>();
 
     public static int AvailableCoinDrops
     {
@@ -73,7 +77,7 @@ public class CoinDropSystem : MonoBehaviour
         }
     }
 
-    private static readonly EZData.Property<int> _privateAvailableCoinDropsProperty;
+    private static readonly EZData.Property<int> _privateAvailableCoinDropsProperty = new EZData.Property<int>();
 
     bool m_tap_here_hidden;
     public bool TapHereHidden
@@ -83,6 +87,14 @@ public class CoinDropSystem : MonoBehaviour
         }
     }
 
+
+    //===========================================================
+    private void Awake()
+    {
+        instance = this;
+
+        return;
+    } // Awake()
 
     public void init(DialogManager dialog_manager, ItemHandler item_handler, ItemHandlerUI item_handler_ui, Machine machine, Spawner spawner, ShakeSystem shake_system)
     {

@@ -9,6 +9,9 @@ public class CoinWall : MonoBehaviour {
     // Time from the being active to specify to send client event and dispatch audio cue.
     private const float WARNING_TIME_SECONDS = 10.0f;
 
+    // Most extra walls the level-up bonuses can give.
+    private const int MAX_EXTRA_WALLS = 2;
+
     #endregion // Constants
 
     #region Public Fields
@@ -38,6 +41,8 @@ public class CoinWall : MonoBehaviour {
     private Transform m_cached_transform;
     private bool m_warning_fired;
 
+    private static int s_extra_wall_count = 0;
+
     #endregion // Private Fields
 
     #region Public Events
@@ -61,8 +66,8 @@ public class CoinWall : MonoBehaviour {
 
     [System.Diagnostics.Conditional("UNITY_EDITOR")]
     private void validity_checks() {
-        DebugUtil.assert(m_active_position != null, "m_active_position was NULL");
-        DebugUtil.assert(m_inactive_position != null, "m_inactive_position was NULL");
+        DebugDispatch.assert(m_active_position != null, "m_active_position was NULL");
+        DebugDispatch.assert(m_inactive_position != null, "m_inactive_position was NULL");
     }
 
     #endregion // Unity Methods
@@ -87,7 +92,7 @@ public class CoinWall : MonoBehaviour {
 
         m_normalized_time = 0.0f;
 
-        m_remaining_time = m_barrier_duration.value;
+        m_remaining_time = m_barrier_duration.Value;
 
         m_last_frame_time = Time.time;
 
@@ -119,7 +124,7 @@ public class CoinWall : MonoBehaviour {
 
             if (m_warning_fired == false && // Avoid sending warning event multiple times in same level.
                 m_remaining_time <= WARNING_TIME_SECONDS &&
-                m_barrier_duration.value > WARNING_TIME_SECONDS) {
+                m_barrier_duration.Value > WARNING_TIME_SECONDS) {
                 m_warning_fired = true;
                 coin_wall_warning_time_event();
             }
@@ -142,7 +147,7 @@ public class CoinWall : MonoBehaviour {
                 state = WallState.Inactive;
             }
 
-            PlatformFloat raise_amount = (1.0f - m_normalized_time) * m_movement_distance * direction;
+            float raise_amount = (1.0f - m_normalized_time) * m_movement_distance * direction;
 
             m_cached_transform.SetPosition(
                 yAdd: raise_amount);
@@ -152,9 +157,9 @@ public class CoinWall : MonoBehaviour {
 
                 if (m_state == WallState.Active) {
                     // Play barrier's clank sound.
-                    Audio.play(Audio.Singleton, MasterAudio.Symbols.BarrierWallClank, ACTIVATION_SOUND_DELAY);
+                    Sound.instance.play_sfx(Sound.SoundFX.Barriers, ACTIVATION_SOUND_DELAY);
 
-                    m_remaining_time = m_barrier_duration.value;
+                    m_remaining_time = m_barrier_duration.Value;
 
                     m_last_frame_time = Time.time;
                 }
@@ -164,6 +169,16 @@ public class CoinWall : MonoBehaviour {
 
     public void pause_timer(bool on_off) {
         m_paused_timer = on_off;
+    }
+
+    // Each level-up bonus gives an extra wall.
+    public static void add_extra_walls_by_level_up(int num_walls) {
+        s_extra_wall_count += num_walls;
+    }
+
+    // Walls above the limit go.
+    public static void destroy_walls_over_limit_dueto_level_down() {
+        s_extra_wall_count = Mathf.Min(s_extra_wall_count, MAX_EXTRA_WALLS);
     }
 
     #endregion // Public Methods

@@ -140,10 +140,10 @@ public partial class Collection : MonoBehaviour {
 
     [System.Diagnostics.Conditional("UNITY_EDITOR")]
     private void validity_checks() {
-        DebugUtil.assert(m_item_prefabs != null, "m_item_prefabs was NULL");
-        DebugUtil.assert(m_prize_line_type != null, "m_prize_line_type was NULL");
-        DebugUtil.assert(m_bonus_type != BonusSystem.Type.Unassigned, "m_bonus_type was Unassigned");
-        DebugUtil.assert(m_metric_name != null, "m_metric_name was NULL");
+        DebugDispatch.assert(m_item_prefabs != null, "m_item_prefabs was NULL");
+        DebugDispatch.assert(m_prize_line_type != null, "m_prize_line_type was NULL");
+        DebugDispatch.assert(m_bonus_type != BonusSystem.Type.Unassigned, "m_bonus_type was Unassigned");
+        DebugDispatch.assert(m_metric_name != null, "m_metric_name was NULL");
     }
 
     // Called through collection_manager from prize UI.
@@ -162,14 +162,14 @@ public partial class Collection : MonoBehaviour {
     // Change count of tier.
     public void modify_prize_count(int prize_index, int signed_delta) {
         int new_value = m_prize_counts[prize_index] + signed_delta;
-        DebugUtil.assert(new_value >= 0, "Collection sell (" + new_value + ") <= stored items (" + m_prize_counts[prize_index] + ")");
+        DebugDispatch.assert(new_value >= 0, "Collection sell (" + new_value + ") <= stored items (" + m_prize_counts[prize_index] + ")");
 
         set_prize_count(prize_index, new_value);
         save_prize_count_for_single_prize_type(prize_index);
     }
 
     private void set_prize_count(int prize_index, int new_value) {
-        DebugUtil.assert(m_prize_counts[prize_index] != new_value, "You're setting a prize count to its current value, this may have unwanted behaviors due to the event being called when it's unchanged");
+        DebugDispatch.assert(m_prize_counts[prize_index] != new_value, "You're setting a prize count to its current value, this may have unwanted behaviors due to the event being called when it's unchanged");
         m_prize_counts[prize_index] = new_value;
 
         on_prize_count_changed_event();
@@ -228,7 +228,7 @@ public partial class Collection : MonoBehaviour {
         // Use update function to get access to tier unlock limit for prize line.
         SmartValue<int> unlocked_tier_count = 
             MetricsTracker.Instance.load_smart_value(SmartDictionary.MetricsIdentifier.TrinketTiersUnlocked);
-        AvailableTierUnlockLevel = unlocked_tier_count.value;
+        AvailableTierUnlockLevel = unlocked_tier_count.Value;
 
         // Load counters for each collection index.
         m_prize_counts[0] = settings.bear_count.value;
@@ -315,7 +315,7 @@ public partial class Collection : MonoBehaviour {
                 saved_tier = settings.car_tier.value;
                 break;
             default:
-                DebugUtil.assert(false, "Prize was TOTALLY unknown (" + m_prize_line_type + ")");
+                DebugDispatch.assert(false, "Prize was TOTALLY unknown (" + m_prize_line_type + ")");
                 break;
         }
 
@@ -325,7 +325,7 @@ public partial class Collection : MonoBehaviour {
         // The condition behind 'saved_tier == 0' is it was possible to save the tier_limit unlocked as 0, but whatever 
         // the save value would be, it wold mean that the minimum would be one, thus, the code was doing that, here is 
         // a shortcute to a logical test.
-        CurrentTierUnlockLevel = saved_tier <= 0 || unlocked_tier_count.value == 0 ? 1 : saved_tier;
+        CurrentTierUnlockLevel = saved_tier <= 0 || unlocked_tier_count.Value == 0 ? 1 : saved_tier;
 
         on_tier_limit_loaded_event(m_tier);
     }
@@ -371,7 +371,7 @@ public partial class Collection : MonoBehaviour {
                 settings.car_tier.value = m_tier;
                 break;
             default:
-                DebugUtil.assert(false, "Prize was TOTALLY unknown (" + m_prize_line_type + ")");
+                DebugDispatch.assert(false, "Prize was TOTALLY unknown (" + m_prize_line_type + ")");
                 break;
         }
     }
@@ -418,6 +418,37 @@ public partial class Collection : MonoBehaviour {
             default:
                 break;
         }
+    }
+
+    // Count of one prize of the collection.
+    public int get_prize_count(uint prize_index) {
+        return m_prize_counts[prize_index];
+    }
+
+    // Count of all prizes of the collection.
+    public int get_total_prize_count() {
+        int total = 0;
+
+        for (int i = 0; i < m_prize_counts.Length; i++) {
+            total += m_prize_counts[i];
+        }
+
+        return total;
+    }
+
+    // Creates one prize of the collection, picked at random, to be put into play.
+    public GameObject spawn_trinket(CollectionsManager.PrizeSpawnType spawn_type) {
+        int prize_index = Random.Range(0, m_item_prefabs.Length);
+
+        return (GameObject)Instantiate(m_item_prefabs[prize_index]);
+    }
+
+    // Raises the tier limit of the collection by one.
+    private void unlock_tier() {
+        CurrentTierUnlockLevel = m_current_tier_unlock_level + 1;
+        AvailableTierUnlockLevel = s_available_tier_unlock_level + 1;
+
+        on_tier_limit_unlock_event(m_tier);
     }
 
     #endregion // Public Methods

@@ -70,6 +70,18 @@ public class CollectionUI : MonoBehaviour, ICallbackRegistry, INamedValueRegistr
         m_callbacks.register_callback(name, callback);
     }
 
+    bool ICallbackRegistry.call(string name, int index, UnityEngine.GameObject game_object) {
+        return m_callbacks.call(name, index, game_object);
+    }
+
+    NamedValue INamedValueRegistry.get_named_value(string name) {
+        return m_named_values.get_named_value(name);
+    }
+
+    T INamedValueRegistry.get_named_value<T>(string name) {
+        return m_named_values.get_named_value<T>(name);
+    }
+
     void INamedValueRegistry.register_value(string name, NamedValue value_in) {
         m_named_values.register_value(name, value_in);
     }
@@ -85,7 +97,7 @@ public class CollectionUI : MonoBehaviour, ICallbackRegistry, INamedValueRegistr
     #region Handlers
 
     public void init(Collection collection_script) {
-        DebugUtil.assert(collection_script != null, "Collection script was null.");
+        DebugDispatch.assert(collection_script != null, "Collection script was null.");
 
         reset();
 
@@ -111,13 +123,13 @@ public class CollectionUI : MonoBehaviour, ICallbackRegistry, INamedValueRegistr
 
     // Use to reset member values.
     private void update_tier_values() {
-        DebugUtil.assert(m_collection != null, "No collection attached yet");
+        DebugDispatch.assert(m_collection != null, "No collection attached yet");
 
         CurrentTier = m_collection.Tier;
 
         m_prize_line_name = m_collection.name;
 
-        m_upgrade_available_value.value = m_collection.Tier != Collection.UNLOCKED_MAX_TIER[m_collection.Tier - 1];
+        m_upgrade_available_value.Value = m_collection.Tier != Collection.UNLOCKED_MAX_TIER[m_collection.Tier - 1];
     }
 
     #endregion // Handlers
@@ -157,13 +169,13 @@ public class CollectionUI : MonoBehaviour, ICallbackRegistry, INamedValueRegistr
     }
 
     private void attach_collection(Collection collection) {
-        DebugUtil.assert(m_collection == null, "Collection already assigned.");
+        DebugDispatch.assert(m_collection == null, "Collection already assigned.");
 
         m_collection = collection;
 
         PrizeLineName = m_collection.name;
 
-        m_selection_value.value = s_static_init_done ? 0 : 3;
+        m_selection_value.Value = s_static_init_done ? 0 : 3;
     }
 
     private void setup_named_values() {
@@ -192,8 +204,8 @@ public class CollectionUI : MonoBehaviour, ICallbackRegistry, INamedValueRegistr
     }
 
     public void select_prize(int index, UnityEngine.GameObject game_object) {
-        DebugUtil.assert(index >= 0 && index < m_prize_count_value.Length, "Index " + index + " of prize isn't within the acceptable limits");
-        m_selection_value.value = index;
+        DebugDispatch.assert(index >= 0 && index < m_prize_count_value.Length, "Index " + index + " of prize isn't within the acceptable limits");
+        m_selection_value.Value = index;
 
         UnityEngine.Vector4 oldSparkleColor = game_object.GetComponent<ObjectHighlighter>().GetTierLevelOutlineColor(m_current_tier - 1);
         UnityEngine.Vector4 oldHighlightColor = game_object.GetComponent<ObjectHighlighter>().GetTierLevelHighlightColor(m_current_tier - 1);
@@ -207,10 +219,10 @@ public class CollectionUI : MonoBehaviour, ICallbackRegistry, INamedValueRegistr
                                                                         0.5f);
 
         for (int i = 0; i < Collection.COLLECTION_SIZE; ++i) {
-            m_prize_color_value[i].set_value(newHighlightColor);
+            m_prize_color_value[i].Value = new ComparableColor(newHighlightColor);
         }
 
-        m_prize_color_value[index].set_value(newSparkleColor);
+        m_prize_color_value[index].Value = new ComparableColor(newSparkleColor);
     }
 
     public void on_selection_change(string collection_name, int prize_index) {
@@ -219,7 +231,7 @@ public class CollectionUI : MonoBehaviour, ICallbackRegistry, INamedValueRegistr
 
     public void refresh_count_display() {
         for (int i = 0; i < m_collection.m_item_prefabs.Length; ++i) {
-            m_prize_prefab_value[i].value = m_collection.m_item_prefabs[i];
+            m_prize_prefab_value[i].Value = m_collection.m_item_prefabs[i];
         }
     }
 

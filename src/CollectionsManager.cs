@@ -19,6 +19,9 @@ public partial class CollectionsManager : MonoBehaviour {
     private ItemHandler m_item_handler;
     private GameSpeed m_game_speed;
     private bool m_loaded_saved_trinkets;
+    private Dictionary<Coin.Type, int> m_coins_collected_counts = new Dictionary<Coin.Type, int>();
+
+    [SerializeField] private Transform[] m_coin_button_pads = new Transform[0];
 
     public enum PrizeSpawnType {
         Normal,
@@ -106,6 +109,8 @@ public partial class CollectionsManager : MonoBehaviour {
         m_game_speed = game_speed;
         m_prizes_in_play_data = new List<PrizeIndexData>();
         m_prizes_in_play = new List<GameObject>();
+        m_collections = GetComponentsInChildren<Collection>();
+        LookUpScript.s_prize_line_collections = m_collections;
 
         setup_first_time_playing();
         patch_save_data();
@@ -113,8 +118,8 @@ public partial class CollectionsManager : MonoBehaviour {
 
     [System.Diagnostics.Conditional("UNITY_EDITOR")]
     private void validity_checks() {
-        DebugUtil.assert(m_trinket_spawn_transform != null, "m_trinket_spawn_transform was NULL");
-        DebugUtil.assert(PREFAB_FX_NEW_TRINKET_SPARKLE != null, "PREFAB_FX_NEW_TRINKET_SPARKLE was NULL");
+        DebugDispatch.assert(m_trinket_spawn_transform != null, "m_trinket_spawn_transform was NULL");
+        DebugDispatch.assert(PREFAB_FX_NEW_TRINKET_SPARKLE != null, "PREFAB_FX_NEW_TRINKET_SPARKLE was NULL");
     }
 
     private void patch_save_data() {
@@ -221,7 +226,7 @@ public partial class CollectionsManager : MonoBehaviour {
         m_prizes_in_play.Add(trinket);     // Keep a record of the new prize.
         on_trinket_received_event();     // Fires event to get PrizeButtons (character attractor) to feel gravity return
 
-        Audio.play_oneshot_unity(Audio.Singleton, m_prizes_in_play[m_prizes_in_play.Count - 1].GetComponent<Prize>().PREFAB_COIN_BOUNCE_SFX);
+        Sound.instance.play_oneshot(m_prizes_in_play[m_prizes_in_play.Count - 1].GetComponent<Prize>().PREFAB_COIN_BOUNCE_SFX);
 
         // Count 'Trinkets Tapped' to unlock other systems.
         MetricsTracker.Instance.increment_value(SmartDictionary.MetricsIdentifier.TrinketsTapped, 1, true);
@@ -273,7 +278,7 @@ public partial class CollectionsManager : MonoBehaviour {
 
     private void remove_from_collection(int collection_index, int item_index) {
         Collection collection = m_collections[collection_index];
-        DebugUtil.assert(collection != null, "Failed to find collection");
+        DebugDispatch.assert(collection != null, "Failed to find collection");
     }
 
     public void save() {
@@ -307,7 +312,7 @@ public partial class CollectionsManager : MonoBehaviour {
         bool out_of_bounds = (Mathf.Abs(trinket_position.x) > 0.5f);
 
         GameObject trinket_owner = trinket_transform.gameObject;
-        DebugUtil.assert(trinket_owner != null, "No trinket associated");
+        DebugDispatch.assert(trinket_owner != null, "No trinket associated");
 
         if (below_play_area || out_of_bounds) {
             Destroy(trinket_owner);
@@ -335,6 +340,98 @@ public partial class CollectionsManager : MonoBehaviour {
         foreach (Collection collection in m_collections) {
             for (int i = 0; i < prizes_to_give; i++) {
                 trinket_received(collection.spawn_trinket(CollectionsManager.PrizeSpawnType.DebugCheat));
+            }
+        }
+    }
+
+    public Collection[] get_collections() {
+        return m_collections;
+    }
+
+    // Counts the coins collected, by coin type.
+    public void coin_collected(Coin.Type coin_type) {
+        int count;
+        m_coins_collected_counts.TryGetValue(coin_type, out count);
+        m_coins_collected_counts[coin_type] = count + 1;
+    }
+
+    // Position above one of the coin button pads, picked at random.
+    private Vector3 position_on_random_coin_button_pad(Collection collection) {
+        if (m_coin_button_pads.Length == 0) {
+            return m_trinket_spawn_transform.position;
+        }
+
+        Transform pad = m_coin_button_pads[Random.Range(0, m_coin_button_pads.Length)];
+        return pad.position;
+    }
+
+    // Remembers that the player has spawned the first prize type, the first time it happens.
+    private void check_if_prize_spawned_for_first_time() {
+        PrizeIndexData newest_prize = m_prizes_in_play_data[m_prizes_in_play_data.Count - 1];
+
+        if (newest_prize.m_collection_name == FIRST_PRIZE_TYPE &&
+            PlayerPrefs.GetInt(HAS_PLAYER_SPAWNED_A_WATCH_SAVE_KEY, PLAYER_HAS_NOT_SPAWNED_A_CAR_SAVE_VALUE) == PLAYER_HAS_NOT_SPAWNED_A_CAR_SAVE_VALUE) {
+            PlayerPrefs.SetInt(HAS_PLAYER_SPAWNED_A_WATCH_SAVE_KEY, PLAYER_HAS_SPAWNED_A_CAR_SAVE_VALUE);
+            PlayerPrefs.Save();
+        }
+    }
+
+    // Saves the prizes in play: their collection, item index, position and rotation.
+    private void save_prizes_in_play() {
+        int num_saved = 0;
+
+        for (int i = 0; i < m_prizes_in_play.Count && i < m_prizes_in_play_data.Count; i++) {
+            if (m_prizes_in_play[i] == null) {
+                continue;
+            }
+
+            Transform trinket_transform = m_prizes_in_play[i].transform;
+            Vector3 euler_angles = trinket_transform.rotation.eulerAngles;
+
+            PlayerPrefs.SetString(TRINKET_SET_SAVE_KEY + num_saved, m_prizes_in_play_data[i].m_collection_name);
+            PlayerPrefs.SetInt(TRINKET_MEMBER_SAVE_KEY + num_saved, m_prizes_in_play_data[i].m_item_index);
+            PlayerPrefs.SetFloat(TRINKET_POS_X_SAVE_KEY + num_saved, trinket_transform.position.x);
+            PlayerPrefs.SetFloat(TRINKET_POS_Y_SAVE_KEY + num_saved, trinket_transform.position.y);
+            PlayerPrefs.SetFloat(TRINKET_POS_Z_SAVE_KEY + num_saved, trinket_transform.position.z);
+            PlayerPrefs.SetFloat(TRINKET_EULER_X_SAVE_KEY + num_saved, euler_angles.x);
+            PlayerPrefs.SetFloat(TRINKET_EULER_Y_SAVE_KEY + num_saved, euler_angles.y);
+            PlayerPrefs.SetFloat(TRINKET_EULER_Z_SAVE_KEY + num_saved, euler_angles.z);
+            num_saved++;
+        }
+
+        PlayerPrefs.SetInt(NUM_TRINKETS_SAVED_SAVE_KEY, num_saved);
+        PlayerPrefs.Save();
+    }
+
+    // Puts the saved prizes back into play.
+    private void spawn_stored_prizes() {
+        int num_saved = PlayerPrefs.GetInt(NUM_TRINKETS_SAVED_SAVE_KEY, 0);
+
+        for (int i = 0; i < num_saved; i++) {
+            string collection_name = PlayerPrefs.GetString(TRINKET_SET_SAVE_KEY + i, "");
+            int item_index = PlayerPrefs.GetInt(TRINKET_MEMBER_SAVE_KEY + i, 0);
+
+            Vector3 position = new Vector3(PlayerPrefs.GetFloat(TRINKET_POS_X_SAVE_KEY + i, DEFAULT_TRINKET_AXIS_POSITION),
+                                           PlayerPrefs.GetFloat(TRINKET_POS_Y_SAVE_KEY + i, DEFAULT_TRINKET_AXIS_POSITION),
+                                           PlayerPrefs.GetFloat(TRINKET_POS_Z_SAVE_KEY + i, DEFAULT_TRINKET_AXIS_POSITION));
+            Vector3 euler_angles = new Vector3(PlayerPrefs.GetFloat(TRINKET_EULER_X_SAVE_KEY + i, DEFAULT_TRINKET_AXIS_EULER_ROTATION),
+                                               PlayerPrefs.GetFloat(TRINKET_EULER_Y_SAVE_KEY + i, DEFAULT_TRINKET_AXIS_EULER_ROTATION),
+                                               PlayerPrefs.GetFloat(TRINKET_EULER_Z_SAVE_KEY + i, DEFAULT_TRINKET_AXIS_EULER_ROTATION));
+
+            foreach (Collection collection in m_collections) {
+                if (collection.name != collection_name || item_index >= collection.m_item_prefabs.Length) {
+                    continue;
+                }
+
+                GameObject trinket = (GameObject)Instantiate(collection.m_item_prefabs[item_index], position, Quaternion.Euler(euler_angles));
+
+                PrizeIndexData prize_data = new PrizeIndexData();
+                prize_data.m_collection_name = collection_name;
+                prize_data.m_item_index = item_index;
+
+                m_prizes_in_play_data.Add(prize_data);
+                m_prizes_in_play.Add(trinket);
+                break;
             }
         }
     }

@@ -30,6 +30,18 @@ public partial class CollectionsManagerDialog : MonoBehaviour, IDialogCallbacks,
         m_callbacks.register_callback(name, callback);
     }
 
+    bool ICallbackRegistry.call(string name, int index, GameObject game_object) {
+        return m_callbacks.call(name, index, game_object);
+    }
+
+    NamedValue INamedValueRegistry.get_named_value(string name) {
+        return m_named_values.get_named_value(name);
+    }
+
+    T INamedValueRegistry.get_named_value<T>(string name) {
+        return m_named_values.get_named_value<T>(name);
+    }
+
     void INamedValueRegistry.register_value(string name, NamedValue value_in) {
         m_named_values.register_value(name, value_in);
     }
@@ -147,6 +159,41 @@ public partial class CollectionsManagerDialog : MonoBehaviour, IDialogCallbacks,
         m_initialized = true;
     }
 
+    public void set_selected_collection(Collection collection) {
+        m_selected_collection = collection;
+
+        update_smart_values();
+    }
+
+    // Selects the collection whose prize name button was clicked.
+    public void fire_on_prize_name_button_clicked(string collection_name) {
+        foreach (Collection collection in m_collections_manager_serialized.get_collections()) {
+            if (collection.name == collection_name) {
+                set_selected_collection(collection);
+                break;
+            }
+        }
+    }
+
+    // Leaves the dialog for the one about missing Dozer Dollars, keeping the collection to upgrade selected.
+    public void fire_switch_to_insufficient_dozer_dollars(Collection collection) {
+        m_selected_collection = collection;
+
+        NGUITools.FindInParents<UIPanelOnOffScript>(this.gameObject).on_off(false);
+    }
+
+    private void collections_listener() {
+        update_smart_values();
+    }
+
+    // Shows or hides the info box of the collection, with the bonus text of its tier.
+    private void toggle_info_box_for_collection(Collection collection) {
+        CollectionDisplayInfo display_info = collection.GetComponent<CollectionDisplayInfo>();
+
+        m_show_info_widget.Value = !m_show_info_widget.Value;
+        m_tier_reward_text.Value = (collection.Tier > 1) ? display_info.higher_tier_bonus_text : display_info.base_bonus_text;
+    }
+
     private void on_tier_limit_unlock_listener(int tier_level) {
         update_smart_values();
     }
@@ -156,21 +203,21 @@ public partial class CollectionsManagerDialog : MonoBehaviour, IDialogCallbacks,
     }
 
     private void update_smart_values() {
-        m_is_upgrade_available.value = m_selected_collection != null && m_selected_collection.Tier != Collection.UNLOCKED_MAX_TIER[m_selected_collection.Tier - 1];
+        m_is_upgrade_available.Value = m_selected_collection != null && m_selected_collection.Tier != Collection.UNLOCKED_MAX_TIER[m_selected_collection.Tier - 1];
 
-        DebugUtil.assert(m_selected_collection != null, "m_selected_collection shouldn't be null");
+        DebugDispatch.assert(m_selected_collection != null, "m_selected_collection shouldn't be null");
 
-        m_sell_text.value = m_selected_collection != null ? " x" + m_selected_collection.get_prize_count((uint)m_selected_prize_index) : "";
-        m_show_info_widget.value = m_selected_collection != null;
-        m_is_tier_selected.value = m_selected_collection != null;
+        m_sell_text.Value = m_selected_collection != null ? " x" + m_selected_collection.get_prize_count((uint)m_selected_prize_index) : "";
+        m_show_info_widget.Value = m_selected_collection != null;
+        m_is_tier_selected.Value = m_selected_collection != null;
 
         if (m_selected_collection != null) {
-            m_is_prize_selected.value = true;
-            m_selected_prize_prefab.value = m_selected_collection.m_item_prefabs[m_selected_prize_index];
+            m_is_prize_selected.Value = true;
+            m_selected_prize_prefab.Value = m_selected_collection.m_item_prefabs[m_selected_prize_index];
 
             int max_count = (m_collection_uis[0].PrizeLineName == Prize.TRINKET_BEARS) ? 4 : 5;
 
-            m_selling_will_lock.value = ((m_selected_collection.Tier == m_selected_collection.get_prize_count((uint)m_selected_prize_index)) &&
+            m_selling_will_lock.Value = ((m_selected_collection.Tier == m_selected_collection.get_prize_count((uint)m_selected_prize_index)) &&
                                          (m_selected_collection.Tier != Collection.UNLOCKED_MAX_TIER[m_selected_collection.Tier - 1]) &&
                                          ((m_selected_collection.Tier + m_selected_collection.get_total_prize_count()) == max_count));
         }

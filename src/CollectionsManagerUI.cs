@@ -46,6 +46,8 @@ public class CollectionsManagerUI : MonoBehaviour {
     [SerializeField] private GameObject m_unlock_tier_popup_dialog;
 
     private static DialogManager s_dialog_manager = null;
+    private FlurryWrapper m_flurry_wrapper;
+    private Progression m_progression;
     private int m_prizes_received_queue;
     private bool m_display_lists_setup;
 
@@ -89,13 +91,17 @@ public class CollectionsManagerUI : MonoBehaviour {
         s_dialog_manager = dialog_manager;
     }
 
-    public void init() {
+    public void init(FlurryWrapper flurry_wrapper, Progression progression, CollectionsManager collections_manager) {
+        m_flurry_wrapper = flurry_wrapper;
+        m_progression = progression;
+        s_collections_manager = collections_manager;
+
         validity_checks();
     }
 
     [System.Diagnostics.Conditional("UNITY_EDITOR")]
     private void validity_checks() {
-        DebugUtil.assert(m_unlock_tier_popup_dialog != null, "m_unlock_tier_popup_dialog was NULL");
+        DebugDispatch.assert(m_unlock_tier_popup_dialog != null, "m_unlock_tier_popup_dialog was NULL");
     }
 
     public void init_collection_display_lists(Collection[] collections) {
@@ -145,7 +151,7 @@ public class CollectionsManagerUI : MonoBehaviour {
         SmartValue<int> did_player_unlock_extra_tiers = 
             MetricsTracker.Instance.load_smart_value(SmartDictionary.MetricsIdentifier.TrinketTiersUnlockedCount);
 
-        did_player_unlock_extra_tiers.set_with_metrics(did_player_unlock_extra_tiers.value + 1, true);
+        did_player_unlock_extra_tiers.set_with_metrics(did_player_unlock_extra_tiers.Value + 1, true);
 
         did_player_unlock_extra_tiers.do_save();
     }

@@ -10,14 +10,46 @@ using UnityEngine;
 /// </summary>
 public partial class ComparableColor : IComparable
 {
+    private Color m_color;
+
     public ComparableColor(Color color)
     {
+        m_color = color;
     }
 
     public Color Color
     {
-        set {}
+        set { m_color = value; }
     }
 
+    //==========================================================================
+    /// <summary>
+    /// 0 for the same color; otherwise ordered by r, then g, b and a. Anything that is not a
+    /// ComparableColor sorts before it.
+    /// </summary>
+    public int CompareTo(object other)
+    {
+        ComparableColor other_color = other as ComparableColor;
+        if (other_color == null)
+        {
+            return 1;
+        }
+
+        int result = m_color.r.CompareTo(other_color.m_color.r);
+        if (result == 0)
+        {
+            result = m_color.g.CompareTo(other_color.m_color.g);
+        }
+        if (result == 0)
+        {
+            result = m_color.b.CompareTo(other_color.m_color.b);
+        }
+        if (result == 0)
+        {
+            result = m_color.a.CompareTo(other_color.m_color.a);
+        }
+
+        return result;
+    } // CompareTo()
 
 }

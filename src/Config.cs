@@ -17,6 +17,7 @@ public static class Config
         Google                  = 1 << 5,
         Amazon                  = 1 << 6,
         Debug                   = 1 << 10,
+        EXPRESSION              = 1 << 11,   // Shown or hidden by the A/B test the player is in.
 
         AllAttributes           = Debug,
 
@@ -30,4 +31,51 @@ public static class Config
     }
 
     private const DistributionType IS_DEBUG_FLAG = DistributionType.Invalid;
-}
+
+    /// <summary>
+    /// Seconds of regeneration carried over between sessions before the regen timer shows.
+    /// </summary>
+    public static float cross_session_regen_timer_delay = 0.0f;
+
+    /// <summary>
+    /// Whether the daily prize spawn also happens while the player is offline.
+    /// </summary>
+    public static bool per_day_prizespawn_when_offline = false;
+
+    /// <summary>
+    /// Whether the A/B test shows the tilt (in-game) screen rather than the profile screen.
+    /// </summary>
+    public static bool should_show_tilt = false;
+
+    private static readonly System.Collections.Generic.Dictionary<string, bool> s_patch_booleans =
+        new System.Collections.Generic.Dictionary<string, bool>();
+
+    //==========================================================================================
+
+    /// <summary>
+    /// Sets a boolean patched in from live data.
+    /// </summary>
+    public static void set_patch_boolean(string patch_key, bool value)
+    {
+        s_patch_booleans[patch_key] = value;
+
+        return;
+    } // set_patch_boolean()
+
+    //==========================================================================================
+
+    /// <summary>
+    /// The boolean patched in under the key, or default_value when none was.
+    /// </summary>
+    public static bool patch_boolean(string patch_key, bool default_value)
+    {
+        bool value;
+
+        if (s_patch_booleans.TryGetValue(patch_key, out value))
+        {
+            return value;
+        } // if
+
+        return default_value;
+    } // patch_boolean()
+} // Config

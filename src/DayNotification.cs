@@ -52,7 +52,7 @@ public class DayNotification : Notification
 
 	private void randomize_alert_variation(bool unused = false)
 	{
-		this.m_selected_alert_variation_index = GeneralUtils.get_random_int(0, this.m_random_alert_variations.Length);
+		this.m_selected_alert_variation_index = MathHelper.get_random_int(0, this.m_random_alert_variations.Length);
 
 		return;
 	} // randomize_alert_variation()

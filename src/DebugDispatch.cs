@@ -30,4 +30,40 @@ public class DebugDispatch {
         UnityEngine.Debug.LogError(message);
 #endif
     }
-}
+
+    //==========================================================================================
+
+    public static void log_error_format(string format, params object[] args)
+    {
+        log_error(string.Format(format, args));
+
+        return;
+    } // log_error_format()
+
+    //==========================================================================================
+
+    /// <summary>
+    /// Reports the message as an error when the condition does not hold.
+    /// </summary>
+    public static void assert(bool condition, string message)
+    {
+        if (!condition)
+        {
+            log_error("Assertion failed: " + message);
+        } // if
+
+        return;
+    } // assert()
+
+    //==========================================================================================
+
+    /// <summary>
+    /// Reports an error unless exactly one of the two conditions holds.
+    /// </summary>
+    public static void assert_xor(bool first_condition, bool second_condition)
+    {
+        assert(first_condition != second_condition, "Exactly one of the two conditions must hold");
+
+        return;
+    } // assert_xor()
+} // DebugDispatch

@@ -15,6 +15,21 @@ public class DebugHardwareButtons : MonoBehaviour, ICallbackRegistry
     {
     }
 
+    //==========================================================================================
+
+    /// <summary>
+    /// Calls the callback registered under the name in the component's own registry.
+    /// </summary>
+    bool ICallbackRegistry.call(string name, int index, GameObject game_object)
+    {
+        if (m_callbacks == null)
+        {
+            return false;
+        } // if
+
+        return ((ICallbackRegistry)m_callbacks).call(name, index, game_object);
+    } // call()
+
     private void Awake()
     {
     }

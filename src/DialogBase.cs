@@ -49,7 +49,7 @@ public class DialogBase : MonoBehaviour, IDialogCallbacks {
 	private void validity_checks() {
 		string type_name = GetType().Name;
 		if (GetComponents(typeof(IDialogCallbacks)).Length == 0 && !LayeringHelper.is_number_in_end_of_string(type_name)) {
-			RSDebug.LogErrorFormat("DialogCallback class '{0}' has no components which inherit from the IDialogCallbacks interface. Please change the class name to a unique name using the format 'Name#'.", gameObject.name);
+			DebugDispatch.log_error_format("DialogCallback class '{0}' has no components which inherit from the IDialogCallbacks interface. Please change the class name to a unique name using the format 'Name#'.", gameObject.name);
 		}
 	}
 
@@ -63,6 +63,16 @@ public class DialogBase : MonoBehaviour, IDialogCallbacks {
 			m_list_of_callbacks.Add(callback as IDialogCallbacks);
 		} 
 	}
+
+	private bool m_is_covered = false;
+	private bool m_is_open = false;
+	private uint m_layer_index = 0;
+
+	public bool IsUnique {get {return m_is_unique;}}
+	public bool IsBackStop {get {return m_is_back_stop;}}
+	public uint LayerIndex {get {return m_layer_index;} set {m_layer_index = value;}}
+	public bool is_covered {get {return m_is_covered;} set {m_is_covered = value;}}
+	public bool is_open {get {return m_is_open;} set {m_is_open = value;}}
 
 	public bool HasShowing {set {m_has_showing = value;}}
 	public bool HasHiding {set {m_has_hiding = value;}}

@@ -24,6 +24,6 @@ public class DialogDisplayOnShown : MonoBehaviour, IDialogCallbacks {
 	void IDialogCallbacks.on_hidden() {}
 	
 	private void set_visibility(bool is_visible) {
-		GlobalUtilities.set_active_and_propagate_to_children(gameObject, is_visible, true);
+		UnityHelper.set_active_and_propagate_to_children(gameObject, is_visible, true);
 	}
 }

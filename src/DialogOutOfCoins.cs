@@ -35,6 +35,18 @@ public class DialogOutOfCoins : MonoBehaviour, IDialogCallbacks, ICallbackRegist
 		m_named_values.output_debug_info();
 	}
 
+	bool ICallbackRegistry.call(string name, int index, GameObject game_object) {
+		return ((ICallbackRegistry)m_callbacks).call(name, index, game_object);
+	}
+
+	NamedValue INamedValueRegistry.get_named_value(string name) {
+		return ((INamedValueRegistry)m_named_values).get_named_value(name);
+	}
+
+	T INamedValueRegistry.get_named_value<T>(string name) {
+		return ((INamedValueRegistry)m_named_values).get_named_value<T>(name);
+	}
+
 	void IDialogCallbacks.on_parameters(Dictionary<DialogParamType, object> param_list) {}
 	void IDialogCallbacks.on_create() {}
 	void IDialogCallbacks.on_destroy() {}
@@ -62,7 +74,7 @@ public class DialogOutOfCoins : MonoBehaviour, IDialogCallbacks, ICallbackRegist
 		SmartValue<IIAPSale> iap_sale_to_jump_to = ((MainLobbyV2Scaled) WTSUIScaler.dialogMap[ScalableUiRule.MAIN_LOBBY]).iap_sale_to_jump_to;
 		close_dialog();
 
-		IIAPSale sale_to_jump_to = iap_sale_to_jump_to.actual_value;
+		IIAPSale sale_to_jump_to = iap_sale_to_jump_to.Value;
 		if (sale_to_jump_to != null && sale_to_jump_to.TimeLeft>0) {
 			s_dialog_manager.open_dialog("dialog_iap_sale");
 		}

@@ -36,7 +36,7 @@ public class DialogParamTextBinding : MonoBehaviour, IDialogCallbacks {
 	[Conditional("UNITY_EDITOR")]
 	private void validity_checks() {
 		if (GetComponent<UILabel>() == null && GetComponent<TextMesh>() == null) {
-			RSDebug.LogErrorFormat("ERROR: '{0}' does not have either a UILabel or TextMesh component. Attach one to the gameobject to fix this issue.", gameObject.name);
+			DebugDispatch.log_error_format("ERROR: '{0}' does not have either a UILabel or TextMesh component. Attach one to the gameobject to fix this issue.", gameObject.name);
 		}
 	}
 
@@ -46,7 +46,7 @@ public class DialogParamTextBinding : MonoBehaviour, IDialogCallbacks {
 			m_cached_text_mesh = GetComponent<TextMesh>();
 		} else {
 			if ((m_cached_text_mesh = GetComponent<TextMesh>()) != null) {
-				RSDebug.LogErrorFormat("Error: Game object '{0}' cannot have both a UILabel and TextMesh script. Right clock on the game object and delete one of the components.", gameObject.name);
+				DebugDispatch.log_error_format("Error: Game object '{0}' cannot have both a UILabel and TextMesh script. Right clock on the game object and delete one of the components.", gameObject.name);
 			}
 		}
 	}

@@ -31,7 +31,7 @@ public class DialogParamTextureBinding : MonoBehaviour, IDialogCallbacks {
 	private void validity_checks() {
 		var cached_renderer = GetComponent<Renderer>();
 		if (cached_renderer == null) {
-			RSDebug.LogErrorFormat("No renderer found on DialogParamTextureBinding class on game object '{0}'", gameObject.name);
+			DebugDispatch.log_error_format("No renderer found on DialogParamTextureBinding class on game object '{0}'", gameObject.name);
 		}
 	}
 

@@ -37,4 +37,7 @@ public enum DialogParamType
     PuzzleBoardInternalAdType,
     PrizeCollectionName,
     PrizeCollectionTierSelected,
+    TransitionType,
+    DialogString,
+    CollectionIndex,
 };

@@ -105,7 +105,7 @@ public class DialogTransition : MonoBehaviour, IDialogCallbacks {
 	void IDialogCallbacks.on_disable() {}
 
 	void IDialogCallbacks.on_hiding() {
-		RSDebug.Log("HIDING");
+		DebugDispatch.log("HIDING");
 		m_transition_mode = TransitionMode.Hiding;
 		start_scale_animation(m_transition_mode);
 	}
@@ -120,14 +120,14 @@ public class DialogTransition : MonoBehaviour, IDialogCallbacks {
 	[System.Diagnostics.Conditional("UNITY_EDITOR")]
 	private void validity_checks() {
 		if (m_darkened_background_prefab == null) {
-			RSDebug.LogErrorFormat("Your 3D dialog game object is missing a darkened background under the TransitionType field. Either turn off on click to close or attach a DarkenedBackground prefab.");
+			DebugDispatch.log_error_format("Your 3D dialog game object is missing a darkened background under the TransitionType field. Either turn off on click to close or attach a DarkenedBackground prefab.");
 		}
 	}
 
 	void IDialogCallbacks.on_showing() {}
 
 	void IDialogCallbacks.on_shown() {
-		RSDebug.Log("shown");
+		DebugDispatch.log("shown");
 		call_on_shown();
 	}
 

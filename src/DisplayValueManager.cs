@@ -1,6 +1,11 @@
+/*
+ * Drives the HUD's displayed coin count: DisplayCoins is bound to the counter labels, and a
+ * coin change counts the shown value up or down to the new amount over time.
+ */
 using UnityEngine;
 using EZData;
 using System;
+using System.Collections;
 
 public partial class DisplayValueManager : MonoBehaviour {
 	private class IncrementCoroutineInfo {
@@ -67,7 +72,19 @@ public partial class DisplayValueManager : MonoBehaviour {
 	[SerializeField]
 	private int m_coins_before_time_based_mode;
 	
-	public void init() {
+	private Progression m_progression;
+	private ItemHandler m_item_handler;
+	private BonusSystem m_bonus_system;
+	private AnalyticsSamplerCoinDozer m_analytics_sampler;
+	private Menus m_menus;
+
+	public void init(Progression progression, ItemHandler item_handler, BonusSystem bonus_system, AnalyticsSamplerCoinDozer analytics_sampler, Menus menus) {
+		m_progression = progression;
+		m_item_handler = item_handler;
+		m_bonus_system = bonus_system;
+		m_analytics_sampler = analytics_sampler;
+		m_menus = menus;
+
 		m_display_coin_coroutine_info = new IncrementCoroutineInfo(0, set_coin_display_value, () => _privateDisplayCoinsProperty.GetValue());
 		m_display_coin_coroutine_info.set_constants(m_time_step_coin_display, m_total_time_coin_display, m_time_between_pulses_coin_display, m_coins_before_time_based_mode);
 
@@ -98,4 +115,54 @@ public partial class DisplayValueManager : MonoBehaviour {
 
 	public static void pulse_coin_counter() {
 	}
+
+	//==========================================================================
+	/// <summary>
+	/// Moves the shown value to info's target one step every m_time_steps seconds. Within
+	/// m_difference_before_time_based_mode of the target it counts by one; a larger gap is covered
+	/// in m_total_time whatever its size. The periodic call runs every m_time_between_periodic_action
+	/// seconds. A target changed while running is followed by the same coroutine.
+	/// </summary>
+	private IEnumerator increment_value(IncrementCoroutineInfo info) {
+		if (info.m_coroutine_running) {
+			yield break;
+		}
+		info.m_coroutine_running = true;
+
+		int start_value = info.m_get_display_value();
+		int start_target = info.m_target_value;
+		float elapsed_time = 0.0f;
+		float time_since_periodic_call = 0.0f;
+
+		while (info.m_get_display_value() != info.m_target_value) {
+			if (info.m_target_value != start_target) {
+				start_value = info.m_get_display_value();
+				start_target = info.m_target_value;
+				elapsed_time = 0.0f;
+			}
+
+			int current_value = info.m_get_display_value();
+			int difference = info.m_target_value - current_value;
+			int next_value;
+			if (Math.Abs(difference) > info.m_difference_before_time_based_mode) {
+				elapsed_time += info.m_time_steps;
+				float progress = (info.m_total_time > 0.0f) ? Mathf.Clamp01(elapsed_time * info.m_inverse_total_time) : 1.0f;
+				next_value = start_value + (int)((info.m_target_value - start_value) * progress);
+			}
+			else {
+				next_value = current_value + Math.Sign(difference);
+			}
+			info.m_set_display_value(next_value);
+
+			time_since_periodic_call += info.m_time_steps;
+			if (info.m_periodic_function_call != null && time_since_periodic_call >= info.m_time_between_periodic_action) {
+				time_since_periodic_call = 0.0f;
+				info.m_periodic_function_call();
+			}
+
+			yield return new WaitForSeconds(info.m_time_steps);
+		}
+
+		info.m_coroutine_running = false;
+	} // increment_value()
 }

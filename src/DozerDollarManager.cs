@@ -37,7 +37,7 @@ public class DozerDollarManager : Singleton<DozerDollarManager> {
     public void save() {
         save_dozer_dollar_locked();
 
-        DebugUtil.assert(PlayerDataManager.getSettings().shared_dozer_dollars != null, "amount is null");
+        DebugDispatch.assert(PlayerDataManager.getSettings().shared_dozer_dollars != null, "amount is null");
 
         PlayerDataManager.save();
     }

@@ -12,7 +12,11 @@ public partial class EarthquakeSystem : MonoBehaviour
 	private const float EARTHQUAKE_CONVERT_Z_DISTANCE_TO_DELAY = 0.15f;
 	private const float EARTHQUAKE_TOP_LAYER_TY_THRESHOLD = 0.12f;
 
+	private const float EARTHQUAKE_DURATION = 3.0f;
+	private const float BAD_PERFORMANCE_FRAME_TIME = 1.0f / 20.0f;
+
 	[SerializeField] private Camera m_camera_to_shake;
+	public CameraShake m_camera_shake_component;
 	private Transform m_camera_transform;
 
 	private Spawner m_spawner;
@@ -70,5 +74,33 @@ public partial class EarthquakeSystem : MonoBehaviour
 
 	private void apply_earthquake_velocity(GameObject target)
 	{
+	}
+
+	/// <summary>
+	/// Shakes the camera at the large shake level for the length of the earthquake.
+	/// </summary>
+	private System.Collections.IEnumerator earthquake_simulation()
+	{
+		IsEarthquakeInProgress = true;
+
+		yield return new WaitForSeconds(EARTHQUAKE_PAUSE_BEFORE_COIN_SPAWN);
+
+		if (!check_for_bad_performance())
+		{
+			m_camera_shake_component.current_shake_level = ShakeSystem.ShakeLevel.Large;
+		}
+
+		yield return new WaitForSeconds(EARTHQUAKE_DURATION);
+
+		m_camera_shake_component.current_shake_level = ShakeSystem.ShakeLevel.None;
+		IsEarthquakeInProgress = false;
+	}
+
+	/// <summary>
+	/// True when the last frame took longer than a frame at 20 frames per second.
+	/// </summary>
+	public bool check_for_bad_performance()
+	{
+		return Time.deltaTime > BAD_PERFORMANCE_FRAME_TIME;
 	}
 }

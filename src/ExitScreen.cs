@@ -10,13 +10,13 @@ public class ExitScreen : MonoBehaviour
 			Vortex.Instance.stop_playing();	
 		}
 
-		ExternalActivity.quit_app();
+		Application.Quit();
 	}
 
 	// Called by Button "More Games"
 	public void on_more_games_button_click() {
 		on_yes_button_click();
 
-		ExternalActivity.show_more_games();
+		AdSystem.show_more_games(AdSystem.MoreGamesPlacement.Exit);
 	}
 }

@@ -12,10 +12,27 @@ public class FeatureLock : MonoBehaviour
 
 	public event Action<bool> on_feature_lock_change_event;
 
+	private bool m_is_locked_value = true;
+
 	public bool IsLocked
 	{
+		get
+		{
+			return m_is_locked_value;
+		}
 		set
 		{
+			if (m_is_locked_value == value)
+			{
+				return;
+			}
+
+			m_is_locked_value = value;
+
+			if (on_feature_lock_change_event != null)
+			{
+				on_feature_lock_change_event(value);
+			}
 		}
 	}
 

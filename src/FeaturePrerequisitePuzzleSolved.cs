@@ -24,7 +24,7 @@ public class FeaturePrerequisitePuzzleSolved : FeaturePrerequisite
 
 	protected override void init()
 	{
-		TsGameObject.add_on_post_init_event(on_post_init_listener);
+		CoinDozerSessionManager.on_post_init_event += on_post_init_listener;
 	}
 
 	private void on_puzzle_completed_event_listener(string board_name)

@@ -25,7 +25,7 @@ public class FeaturePrerequisiteUnlock : FeaturePrerequisite
 	protected override void init()
 	{
 		m_feature_lock.on_feature_lock_change_event += on_feature_lock_change_listener;
-		TsGameObject.add_on_post_init_event(on_post_init_listener);
+		CoinDozerSessionManager.on_post_init_event += on_post_init_listener;
 	}
 
 	private void on_feature_lock_change_listener(bool is_locked)

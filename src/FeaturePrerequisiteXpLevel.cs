@@ -28,16 +28,16 @@ public class FeaturePrerequisiteXpLevel : FeaturePrerequisite
 
 	protected override void init()
 	{
-		m_progression.add_on_level_change_event(on_level_change_listener);
-		TsGameObject.add_on_post_init_event(on_post_init_listener);
+		Progression.on_level_change_event += on_level_change_listener;
+		CoinDozerSessionManager.on_post_init_event += on_post_init_listener;
 	}
 
-	private void on_level_change_listener(int new_level, int old_level)
+	private void on_level_change_listener(int old_level, int new_level)
 	{
 		if (new_level >= m_xp_level)
 		{
 			IsMet = true;
-			m_progression.remove_on_level_change_event(on_level_change_listener);
+			Progression.on_level_change_event -= on_level_change_listener;
 		}
 	}
 }

@@ -16,7 +16,24 @@ public class FeatureUnlockWithDozerDollars : MonoBehaviour
 	[SerializeField] private string m_is_locked_header_text;
 	[SerializeField] private string m_is_locked_main_text;
 
+	[SerializeField] private int m_dozer_dollar_prize;
+	[SerializeField] private int m_coin_prize;
+
 	private Func<int, int> m_dozer_dollar_cost_adjustment_callback;
+
+	// Dozer dollar cost, after the cost adjustment when one is set
+	public int Cost
+	{
+		get
+		{
+			if (m_dozer_dollar_cost_adjustment_callback != null)
+			{
+				return m_dozer_dollar_cost_adjustment_callback(m_dozer_dollar_cost);
+			}
+
+			return m_dozer_dollar_cost;
+		}
+	}
 
 	private void Awake()
 	{
@@ -41,7 +58,46 @@ public class FeatureUnlockWithDozerDollars : MonoBehaviour
 	public void unlock_feature()
 	{
 		FeatureLock feature = GetComponent<FeatureLock>();
-		assert.AssertNotNull(feature);
+		Debug.Assert(feature != null, "M_COND: feature is null", this);
 		feature.IsLocked = false;
+	}
+
+	public bool is_unlockable()
+	{
+		return GetComponent<FeatureLock>() != null && Cost > 0;
+	}
+
+	public bool locked()
+	{
+		return GetComponent<FeatureLock>().IsLocked;
+	}
+
+	public bool should_give_dozer_dollar_prize()
+	{
+		return m_dozer_dollar_prize > 0;
+	}
+
+	public bool should_give_coin_prize()
+	{
+		return m_coin_prize > 0;
+	}
+
+	// The key of the unlock, also the message shown for it
+	public bool query_key(out string key)
+	{
+		key = m_unlock_message;
+		return !string.IsNullOrEmpty(key);
+	}
+
+	// Unlocks the feature once the player has left the puzzle menu
+	public void unlock_after_pick_puzzle_session()
+	{
+		GameState.instance.on_puzzle_unlocked_event += on_puzzle_unlocked_listener;
+	}
+
+	private void on_puzzle_unlocked_listener()
+	{
+		GameState.instance.on_puzzle_unlocked_event -= on_puzzle_unlocked_listener;
+		unlock_feature();
 	}
 }

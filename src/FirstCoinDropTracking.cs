@@ -17,18 +17,23 @@ public partial class FirstCoinDropTracking : GameTimeTrackingData
 
 	private void Start()
 	{
-		CoinDispenser.add_trigger_coin_drop_event(on_coin_drop_listener);
+		CoinDropSystem.coin_drop_event += on_coin_drop_listener;
 	}
 
-	private void load()
+	protected override string BaseSaveKey
 	{
-		GameSaveManager.Instance.get_float(BaseSaveKey + START_KEY_SUFFIX, float.MinValue);
-		GameSaveManager.Instance.get_float(BaseSaveKey + STOP_KEY_SUFFIX, float.MinValue);
+		get { return "GameTime.FirstCoinDrop"; }
+	} // BaseSaveKey
+
+	public override void load()
+	{
+		SaveLoad.get_float(BaseSaveKey + START_KEY_SUFFIX, float.MinValue);
+		SaveLoad.get_float(BaseSaveKey + STOP_KEY_SUFFIX, float.MinValue);
 	}
 
 	private void on_coin_drop_listener()
 	{
-		CoinDispenser.remove_trigger_coin_drop_event(on_coin_drop_listener);
+		CoinDropSystem.coin_drop_event -= on_coin_drop_listener;
 
 		// Rely on the stopwatch to save after we've logged the time.
 		if (m_tracking_start_time.HasValue)

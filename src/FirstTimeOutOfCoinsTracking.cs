@@ -17,10 +17,15 @@ public partial class FirstTimeOutOfCoinsTracking : GameTimeTrackingData
 
 	void Start()
 	{
-		Store.add_out_of_coins_event(on_out_of_coins_listener);
+		CoinDropSystem.on_out_of_coins_event += on_out_of_coins_listener;
 	}
 
-	private void load()
+	protected override string BaseSaveKey
+	{
+		get { return "GameTime.FirstTimeOutOfCoins"; }
+	} // BaseSaveKey
+
+	public override void load()
 	{
 		become_ineligible();
 	}
@@ -36,9 +41,9 @@ public partial class FirstTimeOutOfCoinsTracking : GameTimeTrackingData
 			{
 				float time_in_game_at_first_coin_drop = 0.0f;
 
-				if (GameSaveManager.Instance != null)
+				if (SaveLoad.has_key(m_first_coin_drop_save_key))
 				{
-					time_in_game_at_first_coin_drop = GameSaveManager.Instance.get_float(m_first_coin_drop_save_key);
+					time_in_game_at_first_coin_drop = SaveLoad.get_float(m_first_coin_drop_save_key);
 				}
 
 				if (s_on_first_out_of_coins_event != null)

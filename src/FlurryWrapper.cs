@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 public class FlurryWrapper : Singleton<FlurryWrapper> {
@@ -17,7 +18,7 @@ public class FlurryWrapper : Singleton<FlurryWrapper> {
 	}
 
 	private void ad_available_for_space_handler(string ad_space) {
-		StdDebug.Log("FlurryWrapper.ad_available_for_space_handler(): " + ad_space);
+		Debug.Log("FlurryWrapper.ad_available_for_space_handler(): " + ad_space);
 
 		if ((m_offerwall_manager != null) && ad_space.Equals(FlurryWrapperCallbackHandler.AD_OFFERWALL)) {
 			m_offerwall_manager.offerwall_ad_loaded(true);
@@ -26,7 +27,7 @@ public class FlurryWrapper : Singleton<FlurryWrapper> {
 	}
 
 	private void ad_not_available_for_space_handler(string ad_space) {
-		StdDebug.Log("FlurryWrapper.ad_not_available_for_space_handler(): " + ad_space);
+		Debug.Log("FlurryWrapper.ad_not_available_for_space_handler(): " + ad_space);
 
 		if ((m_offerwall_manager != null) && ad_space.Equals(FlurryWrapperCallbackHandler.AD_OFFERWALL)) {
 			m_offerwall_manager.offerwall_ad_loaded(false);
@@ -36,7 +37,7 @@ public class FlurryWrapper : Singleton<FlurryWrapper> {
 	}
 
 	private void space_did_receive_ad_handler(string ad_space) {
-		StdDebug.Log("FlurryWrapper.space_did_receive_ad_handler(): " + ad_space);
+		Debug.Log("FlurryWrapper.space_did_receive_ad_handler(): " + ad_space);
 
 		if ((m_offerwall_manager != null) && ad_space.Equals(FlurryWrapperCallbackHandler.AD_OFFERWALL)) {
 			m_offerwall_manager.offerwall_ad_loaded(true);
@@ -45,7 +46,7 @@ public class FlurryWrapper : Singleton<FlurryWrapper> {
 	}
 
 	private void space_did_fail_to_receive_ad_handler(string ad_space) {
-		StdDebug.Log("FlurryWrapper.space_did_fail_to_receive_ad_handler(): " + ad_space);
+		Debug.Log("FlurryWrapper.space_did_fail_to_receive_ad_handler(): " + ad_space);
 
 		if ((m_item_handler != null) && m_is_fetching_ad && ad_space.Equals(FlurryWrapperCallbackHandler.AD_VIDEO_REWARD)) {
 			m_item_handler.play_fallback_video_ad();
@@ -54,7 +55,7 @@ public class FlurryWrapper : Singleton<FlurryWrapper> {
 	}
 
 	private void space_did_fail_to_render_handler(string ad_space) {
-		StdDebug.Log("FlurryWrapper.space_did_fail_to_render_handler(): " + ad_space);
+		Debug.Log("FlurryWrapper.space_did_fail_to_render_handler(): " + ad_space);
 
 		if (m_is_fetching_ad && ad_space.Equals(FlurryWrapperCallbackHandler.AD_VIDEO_REWARD)) {
 			on_ad_display_failure();
@@ -86,14 +87,35 @@ public class FlurryWrapper : Singleton<FlurryWrapper> {
 		}
 	}
 
+	//===========================================================
+	// Records an analytics event with its parameters; a timed event is marked as such.
+	//===========================================================
+	public void logEvent(string event_name, bool is_timed, Dictionary<string, string> parameters) {
+		Analytics events = new Analytics();
+
+		events.setEvent(event_name);
+
+		if (is_timed) {
+			events.setParameter("timed", "true");
+		}
+
+		foreach (KeyValuePair<string, string> parameter in parameters) {
+			events.setParameter(parameter.Key, parameter.Value);
+		}
+
+		events.save();
+
+		return;
+	} // logEvent()
+
 	private void show_ad() {
-		assert.xor(m_offerwall_manager == null, m_item_handler == null);
+		Debug.Assert((m_offerwall_manager == null) ^ (m_item_handler == null));
 		m_is_fetching_ad = true;
 		GetComponent<FlurryWrapperCallbackHandler>().fetch_ad(FlurryWrapperCallbackHandler.AD_VIDEO_REWARD);
 	}
 
 	private void on_ad_display_failure() {
-		assert.xor(m_offerwall_manager == null, m_item_handler == null);
+		Debug.Assert((m_offerwall_manager == null) ^ (m_item_handler == null));
 
 		if (m_item_handler != null) {
 			m_item_handler.play_fallback_video_ad();

@@ -10,6 +10,7 @@ public partial class GCFacebook : MonoBehaviour {
 	private const int NUM_PICTURE_RELOAD_ATTEMPTS = 5;
 	private const string IOS_CANCEL_DIALOG_RESPONSE = "fbconnect://success";
 	private const float LOAD_USER_AND_FRIENDS_WAIT_TIME = 2.0f;
+	private const string USER_PICTURE_URL_FORMAT = "https://graph.facebook.com/{0}/picture";
 
 	[SerializeField] private FacebookFeedPost m_share_post;
 	[SerializeField] private FacebookRequest m_invite_request;
@@ -51,7 +52,7 @@ public partial class GCFacebook : MonoBehaviour {
 	}
 
 	private void init() {
-		NetworkConnectivity.s_finished_checking_connection_event += on_connection_changed_listener;
+		ConnectionMonitor.on_connection_changed_event += on_connection_changed_listener;
 	}
 
 	private void on_connection_changed_listener(bool connected) {
@@ -71,7 +72,48 @@ public partial class GCFacebook : MonoBehaviour {
 		GCFacebookCallbackHandler.add_login_failed_event(login_failed_event);
 
 		GCFacebookCallbackHandler.add_login_succeeded_event(on_session_login_succeded);
+
+		GCFacebookCallbackHandler.add_app_request_success_event(on_app_request_sent);
 	}
+
+	/// <summary>
+	/// What AuthenticateWithFacebook hands its callback.
+	/// </summary>
+	public class AuthenticationResult {
+		public bool Succeeded;
+		public string ErrorCode;
+	}
+
+	//===========================================================
+	// Logs in to Facebook, initializing the SDK first when needed, and hands the outcome to
+	// on_authenticated.
+	//===========================================================
+	private static void AuthenticateWithFacebook(Action<AuthenticationResult> on_authenticated) {
+		if (!FB.IsInitialized) {
+			FB.Init(null);
+		}
+
+		AuthenticationResult result = new AuthenticationResult();
+		result.Succeeded = FB.IsLoggedIn;
+		result.ErrorCode = FB.IsLoggedIn ? null : "Facebook login failed.";
+
+		on_authenticated(result);
+
+		return;
+	} // AuthenticateWithFacebook()
+
+	//===========================================================
+	// A Facebook session has started: load the user (whose arrival raises the login succeeded
+	// event), the friends with their scores, and the app requests.
+	//===========================================================
+	private static void on_session_login_succeded(string error_code, object session_data) {
+		load_current_user();
+		load_friends();
+		load_installed_friends();
+		load_requests();
+
+		return;
+	} // on_session_login_succeded()
 
 	public static void login() {
 		if (Application.isEditor || Application.platform == RuntimePlatform.WindowsPlayer || Application.platform == RuntimePlatform.OSXPlayer) {
@@ -87,7 +129,7 @@ public partial class GCFacebook : MonoBehaviour {
 				if(result.Succeeded){
 					on_session_login_succeded(result.ErrorCode, null);
 				}else{
-					on_session_login_failed(result.ErrorCode);
+					login_failed_event(result.ErrorCode);
 				}
 			});
 		}
@@ -111,7 +153,7 @@ public partial class GCFacebook : MonoBehaviour {
 			if(result.Succeeded){
 				on_session_login_succeded(result.ErrorCode, null);
 			}else{
-				on_session_login_failed(result.ErrorCode);
+				login_failed_event(result.ErrorCode);
 			}
 		});
 	}
@@ -212,7 +254,7 @@ public partial class GCFacebook : MonoBehaviour {
 		return;
 		#endif
 
-		if (NetworkConnectivity.should_send_network_request(NetworkUsageKeys.SEND_FACEBOOK_REQUEST)) {
+		if (ConnectionMonitor.should_send_network_request(NetworkUsageKeys.SEND_FACEBOOK_REQUEST)) {
 			if (s_pending_requests == null) {
 				s_pending_requests = new Queue<FacebookRequest>();
 			}
@@ -224,7 +266,7 @@ public partial class GCFacebook : MonoBehaviour {
 			}
 		} else {
 			Debug.LogFormat("GCFacebook.send_request(): couldn't send request, reason: {0}",
-				NetworkConnectivity.can_send_request_reason);
+				ConnectionMonitor.can_send_request_reason);
 		}
 	}
 
@@ -238,6 +280,38 @@ public partial class GCFacebook : MonoBehaviour {
 		FacebookRequest request_to_send = s_pending_requests.Peek();
 		GCFacebook.send_app_request(request_to_send);
 	}
+
+	//===========================================================
+	// Sends the request to its users through Facebook's request dialog.
+	//===========================================================
+	private static void send_app_request(FacebookRequest request) {
+		FB.AppRequest(request.message, request.to.Split(','), request.data, request.title, on_app_request_sent);
+
+		return;
+	} // send_app_request()
+
+	//===========================================================
+	// The request at the front of the queue has been sent (request_id null: it was not), so
+	// the next one goes out.
+	//===========================================================
+	private static void on_app_request_sent(string request_id) {
+		if (s_pending_requests == null) {
+			return;
+		}
+
+		if (string.IsNullOrEmpty(request_id)) {
+			clear_pending_requests("The app request was not sent.");
+			return;
+		}
+
+		if (s_pending_requests.Count > 0) {
+			s_pending_requests.Dequeue();
+		}
+
+		send_pending_requests();
+
+		return;
+	} // on_app_request_sent()
 
 	private static void check_pending_requests(string result) {
 		if (int.Parse(result) == s_pending_requests.Count) {
@@ -314,6 +388,33 @@ public partial class GCFacebook : MonoBehaviour {
 		s_instance.StartCoroutine(post_open_graph_internal(action, properties, require_token));
 	}
 
+	//===========================================================
+	// Posts the open graph action with its properties for the user; an action that needs the
+	// user's token waits a moment for a login and is dropped without one.
+	//===========================================================
+	private static IEnumerator post_open_graph_internal(string action, Dictionary<string, object> properties, bool require_token) {
+		if (require_token && !FB.IsLoggedIn) {
+			yield return new WaitForSeconds(GCFacebook.LOAD_USER_AND_FRIENDS_WAIT_TIME);
+
+			if (!FB.IsLoggedIn) {
+				Debug.LogFormat("GCFacebook.post_open_graph(): {0} not posted, no user is logged in.", action);
+				yield break;
+			}
+		}
+
+		Dictionary<string, string> form_data = new Dictionary<string, string>();
+
+		foreach (KeyValuePair<string, object> property in properties) {
+			form_data[property.Key] = property.Value.ToString();
+		}
+
+		FB.API(string.Format("/me/{0}", action), HttpMethod.POST, (string error, object result) => {
+			if (!string.IsNullOrEmpty(error)) {
+				Debug.Log("Facebook failure post_open_graph: \n" + error);
+			}
+		}, form_data);
+	} // post_open_graph_internal()
+
 	private static void load_current_user() {
 
 		FB.API("/me?fields=name,picture", HttpMethod.GET, process_user, null);
@@ -365,8 +466,73 @@ public partial class GCFacebook : MonoBehaviour {
 		}
 	}
 
+	//===========================================================
+	// Loads the picture at the front of the queue, gives it to its user, and goes on with the
+	// rest of the queue; a failed load is tried again until its attempts run out.
+	//===========================================================
+	private static void load_single_user_picture() {
+		PictureLoadRequest picture_to_load;
+
+		lock (s_picture_lock) {
+			if (s_pictures_to_load == null || s_pictures_to_load.Count == 0) {
+				s_picture_load_coroutine_running = false;
+				return;
+			}
+
+			s_picture_load_coroutine_running = true;
+			picture_to_load = s_pictures_to_load[0];
+			s_pictures_to_load.RemoveAt(0);
+		}
+
+		if (picture_to_load.attempts_remaining <= 0) {
+			picture_to_load.attempts_remaining = NUM_PICTURE_RELOAD_ATTEMPTS;
+		}
+
+		GCWebCalls.load_texture(string.Format(USER_PICTURE_URL_FORMAT, picture_to_load.id), (WWW www) => {
+			if (www == null) {
+				--picture_to_load.attempts_remaining;
+
+				if (picture_to_load.attempts_remaining > 0) {
+					lock (s_picture_lock) {
+						s_pictures_to_load.Add(picture_to_load);
+					}
+				}
+			} else {
+				picture_to_load.www = www;
+				set_user_picture(picture_to_load.id, www.texture);
+			}
+
+			load_single_user_picture();
+		}, true);
+
+		return;
+	} // load_single_user_picture()
+
+	//===========================================================
+	private static void set_user_picture(string user_id, Texture2D picture) {
+		if (s_current_user != null && s_current_user.id == user_id) {
+			s_current_user.picture = picture;
+		}
+
+		lock (s_friends_lock) {
+			if (s_friends != null) {
+				FacebookFriend facebook_friend = s_friends.Find(x => x.id == user_id);
+
+				if (facebook_friend != null) {
+					facebook_friend.picture = picture;
+				}
+			}
+		}
+
+		if (s_picture_loaded_events != null) {
+			s_picture_loaded_events(user_id);
+		}
+
+		return;
+	} // set_user_picture()
+
 	private static void login_failed_event(string error) {
-		Platform.Instance.login_failed(Platform.PlatformType.FACEBOOK);
+		SocialPlatform.Instance.login_failed(SocialPlatform.PlatformType.FACEBOOK);
 
 		if (s_logged_out_event != null) {
 			s_logged_out_event();
@@ -469,7 +635,7 @@ public partial class GCFacebook : MonoBehaviour {
 
 	private static void process_user(string error, object result) {
 		if (!string.IsNullOrEmpty(error)) {
-			Platform.Instance.login_failed(Platform.PlatformType.FACEBOOK);
+			SocialPlatform.Instance.login_failed(SocialPlatform.PlatformType.FACEBOOK);
 			Debug.Log("Facebook failure process_user: \n" + error + "\n" + result.ToString());
 			s_current_user = null;
 			return;
@@ -511,7 +677,7 @@ public partial class GCFacebook : MonoBehaviour {
 			facebook_user.picture = Resources.Load<Texture2D>("Textures/default_facebook_picture");
 		}
 
-		Platform.Instance.login_completed(facebook_user.name, facebook_user.id, facebook_user.picture);
+		SocialPlatform.Instance.login_completed(facebook_user.name, facebook_user.id, facebook_user.picture);
 
 		s_current_user = facebook_user;
 
@@ -655,7 +821,7 @@ public partial class GCFacebook : MonoBehaviour {
 					int request_level;
 
 					if (int.TryParse(facebook_received_request.message_data, out request_level)) {
-						if ((Store.Level >= request_level) ||
+						if ((Progression.CurrentLevel >= request_level) ||
                             facebook_received_request.facebook_request_type == REQUEST_TYPE_INVITE) {
 							if(s_request_received_event != null)
 								s_request_received_event(facebook_received_request);

@@ -5,8 +5,11 @@ public class GameCenterScript : MonoBehaviour
 {
 	private const string GAME_CENTER_ENABLED_PLAYER_PREF_KEY = "gc_on";
 
-	private static readonly EZData.Property<bool> _privateGameCenterEnabledProperty = null;
+	private static readonly EZData.Property<bool> _privateGameCenterEnabledProperty = new EZData.Property<bool>();
     public static bool GameCenterEnabled { get { return (bool)_privateGameCenterEnabledProperty.Value; } private set { _privateGameCenterEnabledProperty.Value = value; } }
+
+	// The drake type whose stats are reported; Main sets it.
+	private static DrillFacility.type s_drake_type_to_report;
 
 	private bool m_player_authenticated;
 	private BonusSystem m_bonus_system;
@@ -21,6 +24,13 @@ public class GameCenterScript : MonoBehaviour
 		toggle_game_center_enabled_state();
 	}
 
+	public static void set_drake_type_to_report( DrillFacility.type drake_type )
+	{
+		s_drake_type_to_report = drake_type;
+
+		return;
+	} // set_drake_type_to_report()
+
 	public void init( BonusSystem bonus_system, GameCenterItemHandler game_center_item_handler )
 	{
 		m_bonus_system = bonus_system;
@@ -29,7 +39,7 @@ public class GameCenterScript : MonoBehaviour
 	
 	public void toggle_game_center_enabled_state()
 	{
-		GameCenterEnabled = SPlayerPrefs.GetBool(GAME_CENTER_ENABLED_PLAYER_PREF_KEY, true);
+		GameCenterEnabled = SaveLoad.get_bool(GAME_CENTER_ENABLED_PLAYER_PREF_KEY, true);
 
 		if ( GameCenterEnabled ) 
 		{
@@ -137,12 +147,12 @@ public class GameCenterScript : MonoBehaviour
 		GameCenterBinding.reportScore( ( long ) m_bonus_system.get_total_coins_stat_value_for_leaderboard_and_achievements(),
 									   m_game_center_item_handler.coins_leaderboard_id );
 		
-		Log.save_log("posted a score: " );
+		Debug.Log("posted a score: " + s_drake_type_to_report);
 	}
 	
 	private void on_application_pause_listener( bool session_ending )
 	{
 		// For now we need to just save...We are reenabling game center right now because there is no way to detect if it is enabled
-		SPlayerPrefs.Flush();
+		SaveLoad.flush();
 	}
 }

@@ -76,6 +76,35 @@ public static class GameSaveKeys
 	}
 
 	//
+	// Plain save keys
+	//
+
+	public const string Application = "Application";
+	public const string Id = "Id";
+	public const string SCENE_MACH1 = "Mach1";
+	public const string TOTAL_XP = "TotalXp";
+	public const string NEXT_XP_LEVEL_REQ = "NextXpLevelReq";
+	public const string CURRENT_SALE_START_TIME = "CurrentSaleStartTime";
+	public const string TUTORIAL_TRIGGER_COIN_BONUS = "Tutorial.Trigger.CoinBonus";
+	public const string LAST_PLAY_TIME = "LastPlayTime";
+	public const string LAST_SAVE_TIMESTAMP = "LastSaveTimestamp";
+
+	// Puzzle spawn counter save keys, by puzzle board identifier
+	public static readonly Dictionary<string, string> PUZZLE_SPAWN_SAVE_KEYS = new Dictionary<string, string>
+	{
+		{ "CoinDozer"	, "PuzzleSpawnCounter.CoinDozer" },
+		{ "CarnivalA"	, "PuzzleSpawnCounter.CarnivalA" },
+		{ "CarnivalB"	, "PuzzleSpawnCounter.CarnivalB" },
+		{ "CarnivalC"	, "PuzzleSpawnCounter.CarnivalC" },
+		{ "FrogToss"	, "PuzzleSpawnCounter.FrogToss" },
+		{ "HorseFrenzy"	, "PuzzleSpawnCounter.HorseFrenzy" },
+		{ "PrizeClaw"	, "PuzzleSpawnCounter.PrizeClaw" },
+		{ "Paplinko"	, "PuzzleSpawnCounter.Paplinko" },
+		{ "Songz"		, "PuzzleSpawnCounter.Songz" },
+		{ "Moviez"		, "PuzzleSpawnCounter.Moviez" },
+	};
+
+	//
 	// Static members
 	//
 

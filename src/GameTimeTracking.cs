@@ -23,6 +23,32 @@ public partial class GameTimeTracking : MonoBehaviour
 		validity_check_internal();
 	}
 
+	private void Awake()
+	{
+		s_instance = this;
+		m_game_time_tracking_objects = new List<GameTimeTrackingData>(GetComponentsInChildren<GameTimeTrackingData>());
+
+		foreach (GameTimeTrackingData tracking_object in m_game_time_tracking_objects)
+		{
+			tracking_object.on_tracking_stopped_event += destroy_tracked_object;
+		} // foreach
+
+		return;
+	} // Awake()
+
+	//==========================================================================================
+
+	[System.Diagnostics.Conditional("UNITY_EDITOR")]
+	private static void validity_check_internal()
+	{
+		if (s_instance == null)
+		{
+			Debug.LogError("GameTimeTracking.init(): no " + GAME_TIME_TRACKING_NAME + " object is in the scene");
+		} // if
+
+		return;
+	} // validity_check_internal()
+
 	void Update()
 	{
 		// Don't increment tracking if the game is paused.
@@ -36,7 +62,7 @@ public partial class GameTimeTracking : MonoBehaviour
 
 	private void load()
 	{
-		TotalSecondsInGame = GameSaveManager.Instance.get_float(TOTAL_TIME_IN_GAME_SAVE_KEY, 0.0f);
+		TotalSecondsInGame = SaveLoad.get_float(TOTAL_TIME_IN_GAME_SAVE_KEY, 0.0f);
 
 		foreach (GameTimeTrackingData tracking_object in m_game_time_tracking_objects)
 		{
@@ -46,7 +72,7 @@ public partial class GameTimeTracking : MonoBehaviour
 
 	private void save()
 	{
-		GameSaveManager.Instance.Save(TOTAL_TIME_IN_GAME_SAVE_KEY, TotalSecondsInGame);
+		SaveLoad.set_float(TOTAL_TIME_IN_GAME_SAVE_KEY, TotalSecondsInGame);
 	}
 
 	private void on_application_pause_listener(bool is_session_ending)

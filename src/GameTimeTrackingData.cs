@@ -10,6 +10,24 @@ public abstract partial class GameTimeTrackingData : MonoBehaviour
 	protected float? m_tracking_stop_time;
 	protected abstract string BaseSaveKey { get; }
 
+	/// <summary>
+	/// Reads the saved tracking state of the object.
+	/// </summary>
+	public abstract void load();
+
+	/// <summary>
+	/// The object can no longer track what it tracks; it stops for good.
+	/// </summary>
+	protected void become_ineligible()
+	{
+		m_tracking_start_time = null;
+		m_tracking_stop_time = null;
+
+		on_tracking_stopped();
+
+		return;
+	} // become_ineligible()
+
 	public event Action<GameTimeTrackingData> on_tracking_stopped_event;
 	protected virtual void on_tracking_stopped()
 	{

@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 using System.Collections.Generic;
 using System;
 using PelraRel.HitItRich.Metrics;
@@ -48,6 +49,12 @@ public class GiftManager
     private const double REQUEST_TIMEOUT_SECONDS = 10.0d;
     private const double SEND_GIFT_COOLDOWN_EXTRA_SECONDS = 5.0d;
 
+    private const string PRIZES_EARNED_KEY = "GiftManager:PrizesEarned:";
+    // Prizes that complete the dozer dollar collection.
+    private const int DOZER_DOLLAR_COLLECTION_SIZE = 5;
+    // Wait before a given dozer dollar gift starts falling, so its graphic follows the bonus.
+    private const float GIVE_DOZER_DOLLAR_DELAY_SECONDS = 1.0f;
+
     private static List<InboxGift> s_gift_inbox = null;
     private static int s_gifts_received_in_interval;
     private static int s_gifts_received_in_session;
@@ -56,6 +63,10 @@ public class GiftManager
 
     private static GiftManager s_instance = null;
 
+    // Gifts of each prize waiting to fall onto the board.
+    private Dictionary<GiftSaveKeys.Prizes, int> m_falling_gifts = new Dictionary<GiftSaveKeys.Prizes, int>();
+    private int m_combo_count = 0;
+
     public static event System.Action on_gift_amounts_updated_event = delegate { };
     public static event System.Action<int> on_gifts_sent_event = delegate { };
     public static event System.Action<int> on_gifts_received_event = delegate { };
@@ -63,6 +74,108 @@ public class GiftManager
     private GiftManager()
     {
     }
+
+    //===========================================================
+    public static GiftManager instance
+    {
+        get
+        {
+            if (s_instance == null)
+            {
+                s_instance = new GiftManager();
+            } // if
+
+            return s_instance;
+        }
+    } // instance
+
+    //===========================================================
+    // Coins collected in a row.
+    //===========================================================
+    public int combo_count
+    {
+        get { return m_combo_count; }
+    } // combo_count
+
+    //===========================================================
+    // True while gifts are waiting to fall.
+    //===========================================================
+    public bool falling_gift
+    {
+        get
+        {
+            foreach (int gift_count in m_falling_gifts.Values)
+            {
+                if (gift_count > 0)
+                {
+                    return true;
+                } // if
+            } // foreach
+
+            return false;
+        }
+    } // falling_gift
+
+    //===========================================================
+    public void increment_combo_count()
+    {
+        ++m_combo_count;
+
+        return;
+    } // increment_combo_count()
+
+    //===========================================================
+    // Adds quantity gifts of the prize to the gifts waiting to fall.
+    //===========================================================
+    public void add_gift(int quantity, GiftSaveKeys.Prizes prize)
+    {
+        int gift_count;
+
+        m_falling_gifts.TryGetValue(prize, out gift_count);
+        m_falling_gifts[prize] = gift_count + quantity;
+
+        return;
+    } // add_gift()
+
+    //===========================================================
+    // True until the player has earned the whole dozer dollar collection.
+    //===========================================================
+    public bool collection_dozer_dollar_can_be_earned()
+    {
+        return get_prizes_earned(GiftSaveKeys.Prizes.dozer_dollar) < DOZER_DOLLAR_COLLECTION_SIZE;
+    } // collection_dozer_dollar_can_be_earned()
+
+    //===========================================================
+    // Earns one prize toward its collection and drops it as a gift.
+    //===========================================================
+    public void try_to_earn_prize(GiftSaveKeys.Prizes prize)
+    {
+        if (prize == GiftSaveKeys.Prizes.dozer_dollar && collection_dozer_dollar_can_be_earned() == false)
+        {
+            return;
+        } // if
+
+        PlayerPrefs.SetInt(PRIZES_EARNED_KEY + prize, get_prizes_earned(prize) + 1);
+        add_gift(1, prize);
+
+        return;
+    } // try_to_earn_prize()
+
+    //===========================================================
+    // After a short wait, drops amount dozer dollars as gifts.
+    //===========================================================
+    public IEnumerator delayed_give_and_graphic_dozer_dollar(int amount)
+    {
+        yield return new WaitForSeconds(GIVE_DOZER_DOLLAR_DELAY_SECONDS);
+
+        add_gift(amount, GiftSaveKeys.Prizes.dozer_dollar);
+    } // delayed_give_and_graphic_dozer_dollar()
+
+    //===========================================================
+    private int get_prizes_earned(GiftSaveKeys.Prizes prize)
+    {
+        return PlayerPrefs.GetInt(PRIZES_EARNED_KEY + prize, 0);
+    } // get_prizes_earned()
 
     /// <summary>
     /// Record that a gift has been received. Gifts are only redeemable during facebook connect sessions.

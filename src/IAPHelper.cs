@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using EZDataDefines;
 using PelraRel.HitItRich.Metrics;
 
 public class IAPHelper : MonoBehaviour
@@ -14,7 +13,7 @@ public class IAPHelper : MonoBehaviour
         }
     }
 
-    static readonly EZData.Property<bool> _privateSaleActiveProperty = null;
+    static readonly EZData.Property<bool> _privateSaleActiveProperty = new EZData.Property<bool>();
 
     //Remove Ads Property
     public static bool RemoveAdsPurchased
@@ -25,7 +24,7 @@ public class IAPHelper : MonoBehaviour
         }
     }
 
-    static readonly EZData.Property<bool> _privateRemoveAdsPurchasedProperty = null;
+    static readonly EZData.Property<bool> _privateRemoveAdsPurchasedProperty = new EZData.Property<bool>();
 
     public static bool RemoveAdsButtonVisibility
     {
@@ -35,7 +34,7 @@ public class IAPHelper : MonoBehaviour
         }
     }
 
-    static readonly EZData.Property<bool> m_remove_ads_button_visbility_property = null;
+    static readonly EZData.Property<bool> m_remove_ads_button_visbility_property = new EZData.Property<bool>();
 
     public static bool CenterDozerDollarButton
     {
@@ -45,7 +44,7 @@ public class IAPHelper : MonoBehaviour
         }
     }
 
-    static readonly EZData.Property<bool> _privateCenterDozerDollarButtonProperty = null;
+    static readonly EZData.Property<bool> _privateCenterDozerDollarButtonProperty = new EZData.Property<bool>();
 
     private AdSystem m_ad_system;
     private DialogManager m_dialog_manager;

@@ -1,8 +1,10 @@
 using System.Diagnostics;
+using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
+using Debug = UnityEngine.Debug;
 
-using PlayHaven;
+using static PlayHaven;
 
 public partial class ItemBomb : Saveable
 {
@@ -15,7 +17,7 @@ public partial class ItemBomb : Saveable
 	[SerializeField] private float m_explosion_effect_rigid_body_mass = 10f;
 	[SerializeField] private float m_explosion_effect_rigid_body_drag = 1f;
 	[SerializeField] private float m_post_explosion_clean_up_delay = 5f;
-	[SerializeField] private ShakeSystem.ShakeLevel m_shake_level = ShakeSystem.ShakeLevel.Level2;
+	[SerializeField] private ShakeSystem.ShakeLevel m_shake_level = ShakeSystem.ShakeLevel.Medium;
 	
 	[SerializeField] private Sound.SoundFX m_sound_fx = Sound.SoundFX.Special;
 	[SerializeField] private Sound.SoundFX m_sound_fx_with_delay = Sound.SoundFX.Special;
@@ -23,7 +25,7 @@ public partial class ItemBomb : Saveable
 	
 	[SerializeField] private string[] m_special_tags;
 	
-	[SerializeField] private GameSaveKeys.Ids m_instance_data_save_key = GameSaveKeys.Application;
+	[SerializeField] private string m_instance_data_save_key = GameSaveKeys.Application;
 	
 	private List<ObjectPhysicsInfoToRestore> m_object_physics_to_restore = new List<ObjectPhysicsInfoToRestore>();
 	
@@ -202,10 +204,31 @@ public partial class ItemBomb : Saveable
 		if (physics_to_restore != null)
 		{
 			// Start the coroutine to restore it after 5 seconds
+			m_object_physics_to_restore.Add(physics_to_restore);
 			StartCoroutine(WaitThenRestoreC());
 		}
 	}
 	
+	//===========================================================
+	// Gives the oldest object hit its saved mass and drag back after the clean up delay.
+	//===========================================================
+	private IEnumerator WaitThenRestoreC()
+	{
+		yield return new WaitForSeconds(m_post_explosion_clean_up_delay);
+
+		if (m_object_physics_to_restore.Count > 0)
+		{
+			ObjectPhysicsInfoToRestore physics_to_restore = m_object_physics_to_restore[0];
+			m_object_physics_to_restore.RemoveAt(0);
+
+			if (physics_to_restore.game_object != null)
+			{
+				physics_to_restore.game_object.rigidbody.mass = physics_to_restore.saved_mass;
+				physics_to_restore.game_object.rigidbody.drag = physics_to_restore.saved_drag;
+			}
+		}
+	} // WaitThenRestoreC()
+
 	//===========================================================
 	//
 	//===========================================================

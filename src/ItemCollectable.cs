@@ -4,10 +4,18 @@ using UnityEngine;
 
 public class ItemCollectable : MonoBehaviour
 {
+	public const string ITEM_TYPE_SAVE_KEY = "ItemCollectable.ItemType";
+
 	[SerializeField] private string m_system_id;
 	[SerializeField] private string m_group_id;
 	[SerializeField] private string m_item_id;
 	[SerializeField] private string m_metrics_id;
+	[SerializeField] private int m_saved_id = -1;
+	[SerializeField] private int m_value_coins;
+	[SerializeField] private int m_value_xp;
+	[SerializeField] private int m_value_dozer_dollars;
+
+	private ItemState m_state;
 
 	private Transform m_cached_transform;
 
@@ -15,6 +23,7 @@ public class ItemCollectable : MonoBehaviour
 
 	public string GroupId
 	{
+		get { return m_group_id; }
 		set { m_group_id = value; }
 	}
 
@@ -26,6 +35,42 @@ public class ItemCollectable : MonoBehaviour
 	public string MetricsId
 	{
 		set { m_metrics_id = value; }
+	}
+
+	public string Identifier
+	{
+		get { return m_item_id; }
+	}
+
+	public string Metrics_ID
+	{
+		get { return m_metrics_id; }
+	}
+
+	public int saved_id
+	{
+		get { return m_saved_id; }
+	}
+
+	public int value_coins
+	{
+		get { return m_value_coins; }
+	}
+
+	public int value_xp
+	{
+		get { return m_value_xp; }
+	}
+
+	public int value_dozer_dollars
+	{
+		get { return m_value_dozer_dollars; }
+	}
+
+	public ItemState State
+	{
+		get { return m_state; }
+		set { m_state = value; }
 	}
 
 	//===========================================================

@@ -1,8 +1,10 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
 using UnityEngine;
-using PlayHaven;
+using Debug = UnityEngine.Debug;
+using static PlayHaven;
 
 [RequireComponent(typeof(TutorialPopup))]
 public partial class ItemHandler : MonoBehaviour 
@@ -43,6 +45,8 @@ public partial class ItemHandler : MonoBehaviour
 	
 	private const int SHAKE_POINTS_FOR_PRIZES = 90;
 	
+	private const string FALLBACK_VIDEO_AD_PLACEMENT_ID = "fallback_video_ad";
+	
 	private static readonly int[] MULTICOIN_BONUS_INCREMENTS = {5, 15, 35, 75, 115};
 	
 	private static readonly int[] RIDE_PIECE_MULTICOIN_BONUS_INCREMENTS = {5, 15, 25, 35, 45, 55, 65, 75, 85, 95, 215};
@@ -55,6 +59,8 @@ public partial class ItemHandler : MonoBehaviour
 	
 	public static event System.Action<Coin.Type, int> on_coin_guttered_event = delegate {};
 	public static event System.Action<string, int> on_prize_guttered_event = delegate {};
+	
+	public static event System.Action<SlotsItemTypes.trigger_time_travel_slot_type> on_time_travel_boost_triggered_event = delegate {};
 	
 	//===========================================================
 	// PROPERTIES
@@ -180,6 +186,8 @@ public partial class ItemHandler : MonoBehaviour
 	//===========================================================
 	// member variables
 	[SerializeField] private GameObject m_fx_for_giant_coin_bonus_coins;
+	[SerializeField] private int m_prize_coin_value = BASE_COIN_VALUE;
+	[SerializeField] private int m_magnet_interest_coins = 1;
 	
 	//-----------------------------------------------------
 	// modular components
@@ -201,6 +209,13 @@ public partial class ItemHandler : MonoBehaviour
 	
 	private int m_pop_up_count = 0;
 	
+	private bool m_shops_can_be_accessed = true;
+	
+	// objects already counted as collected
+	private HashSet<int> m_collected_object_ids = new HashSet<int>();
+	
+	private List<ItemInterface> m_item_interfaces = new List<ItemInterface>();
+	
 	//-----------------------------------------------------
 	// Singleton references
 	private Progression m_progression = null;
@@ -211,6 +226,13 @@ public partial class ItemHandler : MonoBehaviour
 	private CollectionsManager m_collections_manager = null;
 	private Spawner m_spawner = null;
 	private ShakeSystem m_shake_system = null;
+	
+	//===========================================================
+	public bool ShopsCanBeAccessed
+	{
+		get { return m_shops_can_be_accessed; }
+		set { m_shops_can_be_accessed = value; }
+	}
 	
 	//===========================================================
 	//
@@ -398,6 +420,57 @@ public partial class ItemHandler : MonoBehaviour
 	}
 	
 	//-----------------------------------------------------
+	// Adds the amount still to add to the coin income and tells the listeners.
+	private void there_is_more_to_add_check(int amount, string description = null)
+	{
+		if (amount > 0)
+		{
+			CoinIncome += amount;
+		}
+		
+		on_coin_updated_event(ItemStorage.cents_to_coins(CoinIncome), description);
+	}
+	
+	//-----------------------------------------------------
+	// Value of one coin.
+	public int GetPrizeCoinValue()
+	{
+		return m_prize_coin_value;
+	}
+	
+	//-----------------------------------------------------
+	// Each magnet in the item storage earns its interest coins.
+	public void grant_magnet_interest_coins()
+	{
+		if (m_item_storage == null) return;
+		
+		int interest_coins = m_item_storage.magnets.Count * m_magnet_interest_coins;
+		if (interest_coins > 0)
+		{
+			add_coin_to_player(interest_coins, "MagnetInterest");
+		}
+	}
+	
+	//-----------------------------------------------------
+	public void AddInterface(ItemInterface item_interface)
+	{
+		m_item_interfaces.Add(item_interface);
+	}
+	
+	//-----------------------------------------------------
+	// The video ad could not be had: show an interstitial instead.
+	public void play_fallback_video_ad()
+	{
+		AdSystem.instance.show_interstitial(FALLBACK_VIDEO_AD_PLACEMENT_ID, true);
+	}
+	
+	//-----------------------------------------------------
+	public void handle_trigger_time_travel_boost_for_slot_machine(SlotsItemTypes.trigger_time_travel_slot_type slot_type)
+	{
+		on_time_travel_boost_triggered_event(slot_type);
+	}
+	
+	//-----------------------------------------------------
 	public void add_gift_coin_to_player(int amount)
 	{
 		GiftCoinAmount += amount;
@@ -429,6 +502,7 @@ public partial class ItemHandler : MonoBehaviour
 			// Out of time range, reset
 			m_coins_dropped_since_last_bonus = 0;
 		}
+		m_time_of_last_coin_bonus = Time.time;
 		
 		// Check if it's time for a bonus
 		// The count is different for normal and silver coins
@@ -445,7 +519,7 @@ public partial class ItemHandler : MonoBehaviour
 		if (TutorialManager.instance.TutorialNeededToTrigger(GameSaveKeys.TUTORIAL_TRIGGER_COIN_BONUS)) 
 		{
 			// SFX
-			Sound.instance.PlayShotBluePowerup();
+			Sound.instance.play_sfx(Sound.SoundFX.CreateSpecialCoin);
 			
 			// Pause the drop input and show pop
 			m_tutorial_popup.set_animator(0.1f);
@@ -734,6 +808,53 @@ public partial class ItemHandler : MonoBehaviour
 		StartCoroutine(m_machine.prevent_balls_from_jamming_logic());
 	}
 	//===========================================================
+	// Marks the object as collected; true when it was marked already.
+	//===========================================================
+	private bool gutter_or_collect_state_debug_detect(GameObject item_game_object, bool rescued_from_gutter)
+	{
+		bool was_collected = !m_collected_object_ids.Add(item_game_object.GetInstanceID());
+		
+		if (was_collected && rescued_from_gutter == false)
+		{
+			Debug.LogWarning("ItemHandler: " + item_game_object.name + " was already collected");
+		}
+		
+		return was_collected;
+	}
+	
+	//===========================================================
+	// Clears the progress counter toward the special drop.
+	//===========================================================
+	private void special_drop_clear()
+	{
+		SaveLoad.save_int(0, GameSaveKeys.Application, name, SPECIAL_DROP_COUNTER_SAVE_KEY);
+	}
+	
+	//===========================================================
+	// Runs the trigger action on the objects, a few of them each frame.
+	//===========================================================
+	private IEnumerator coll_all_object_delay_process(List<GameObject> game_objects, Action<Collider> on_trigger_enter)
+	{
+		int processed_this_frame = 0;
+		
+		foreach (GameObject game_object in game_objects)
+		{
+			Collider object_collider = game_object.GetComponent<Collider>();
+			if (object_collider != null)
+			{
+				on_trigger_enter(object_collider);
+			}
+			
+			processed_this_frame++;
+			if (processed_this_frame >= DEBUG_DELAYED_OBJECT_COLLECT_PER_FRAME)
+			{
+				processed_this_frame = 0;
+				yield return null;
+			}
+		}
+	}
+	
+	//===========================================================
 	//
 	//===========================================================
 	private void attach_special_fx_to_parent(GameObject parent, GameObject fx_prefab)
@@ -808,12 +929,12 @@ public partial class ItemHandler : MonoBehaviour
 	
 	private void play_gutter_coin_effect()
 	{
-		Sound.instance.play_wraith_gut_coin();
+		Sound.instance.play_sfx(Sound.SoundFX.CoinSideDrop);
 	}
 
 	private void play_gutter_prize_effect()
 	{
-		Sound.instance.play_wraith_gut_prize();
+		Sound.instance.play_sfx(Sound.SoundFX.GutterPrize);
 	}
 
 	private void process_guttered_coin(Coin coin) 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using EZDataDefines;
 
 public class ItemHandlerUI : MonoBehaviour
 {
@@ -15,7 +14,7 @@ public class ItemHandlerUI : MonoBehaviour
         }
     }
 
-    private static readonly EZData.Property<bool> _privateOutOfCoinsEffectActiveProperty = null;
+    private static readonly EZData.Property<bool> _privateOutOfCoinsEffectActiveProperty = new EZData.Property<bool>();
 
     public static bool CoinShopButtonParticlesActive
     {
@@ -25,9 +24,9 @@ public class ItemHandlerUI : MonoBehaviour
         }
     }
 
-    private static readonly EZData.Property<bool> _privateCoinShopButtonParticlesActiveProperty = null;
+    private static readonly EZData.Property<bool> _privateCoinShopButtonParticlesActiveProperty = new EZData.Property<bool>();
 
-    public void init()
+    public void init(FlurryWrapper flurry_wrapper, Progression progression)
     {
     }
 

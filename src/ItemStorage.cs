@@ -1,10 +1,13 @@
 using System.Collections.Generic;
 using System.Diagnostics;
 using UnityEngine;
+using Debug = UnityEngine.Debug;
 
 public partial class ItemStorage : Singleton<ItemStorage>
 {
 	private const string NUM_COLLECTABLES_ON_FIELD_SAVE_KEY = "ItemStorage.NumCollectables";
+	
+	private const int CENTS_PER_COIN = 100;
 
 	public List<ItemCollectable> CollectablesOnField { private set; get; }
 
@@ -19,6 +22,10 @@ public partial class ItemStorage : Singleton<ItemStorage>
 	private bool m_collectables_loaded = false;
 
 	public bool IsRidePieceOnBoard { private set; get; }
+	
+	// the drill and magnet bonus items the player holds
+	public List<ItemCollectable> drills = new List<ItemCollectable>();
+	public List<ItemCollectable> magnets = new List<ItemCollectable>();
 
 	public void init(string machine_name, ItemCollector item_collector, PuzzleManager puzzle_manager)
 	{
@@ -31,6 +38,7 @@ public partial class ItemStorage : Singleton<ItemStorage>
 		if (game_items_on_field.Length > 0)
 		{
 			s_item_bounds = game_items_on_field[0].collider.bounds;
+			s_item_bounds_initialized = true;
 		}
 		else
 		{
@@ -145,6 +153,32 @@ public partial class ItemStorage : Singleton<ItemStorage>
 			// Disable it after discarding it
 			m_item_collector.discard_item(item_collectable);
 		}
+	}
+	
+	//===========================================================
+	// True when the collectable lies within the bounds of the field (always, while they are not known).
+	//===========================================================
+	private bool collectable_within_bounds(ItemCollectable item_collectable)
+	{
+		if (s_item_bounds_initialized == false)
+		{
+			return true;
+		}
+		
+		return s_item_bounds.Contains(item_collectable.transform.position);
+	}
+	
+	//===========================================================
+	// Coin values: the coin income is counted in cents of a coin.
+	//===========================================================
+	public static int coin_script_to_cents(Coin coin_script)
+	{
+		return coin_script.Value * CENTS_PER_COIN;
+	}
+	
+	public static int cents_to_coins(int cents)
+	{
+		return cents / CENTS_PER_COIN;
 	}
 	
 	public void add_item_collectable(ItemCollectable item_collectable)

@@ -19,6 +19,8 @@ public class LevelBonus : MonoBehaviour
 
 	private int m_total_bonuses_rewarded = 0;
 
+	public Type BonusType { get { return this.m_bonus_type; } }
+
 	private Progression m_progression;
 	private Spawner m_spawner;
 	private Machine m_machine;

@@ -86,6 +86,37 @@ public partial class LevelBonusManager : MonoBehaviour
 		return;
 	} // give_level_bonus()
 
+	// Gives the next level bonus on a level up; false when there is none left to give.
+	public bool levelup_decrease_level_refresh_rate(bool is_level_up)
+	{
+		if (is_level_up == false || this.m_level_bonus_counter >= this.m_all_level_bonuses.Count)
+		{
+			return false;
+		} // if
+
+		LevelBonus.Type bonus_type = this.m_all_level_bonuses[this.m_level_bonus_counter].BonusType;
+
+		this.give_level_bonus();
+
+		if (LevelBonusManager.s_on_level_bonus_rewarded_event != null)
+		{
+			LevelBonusManager.s_on_level_bonus_rewarded_event(bonus_type);
+		} // if
+
+		return true;
+	} // levelup_decrease_level_refresh_rate()
+
+	private static bool is_legacy_regen_limit_system_enabled()
+	{
+		if (LevelBonusManager.s_legacy_regen_limit_system_enabled.HasValue == false)
+		{
+			LevelBonusManager.s_legacy_regen_limit_system_enabled =
+				(PlayerPrefs.GetInt(LEGACY_REGEN_LIMIT_SYSTEM_PLAYER_PREF_KEY, CURRENT_REGEN_SYSTEM_SYSTEM_PLAYER_PREF_VALUE) == LEGACY_REGEN_LIMIT_SYSTEM_PLAYER_PREF_VALUE);
+		} // if
+
+		return LevelBonusManager.s_legacy_regen_limit_system_enabled.Value;
+	} // is_legacy_regen_limit_system_enabled()
+
 	private void update_all_total_bonus_rewarded(int current_level)
 	{
 		foreach (LevelBonus level_bonus in this.m_all_level_bonuses)

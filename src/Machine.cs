@@ -1,15 +1,42 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using UnityEngine;
 
 public class Machine : MonoBehaviour
 {
 	[SerializeField] protected string m_bonus_buttons_loader_name;
 	[SerializeField] protected PremiumItem[] m_available_premium_powers;
+	[SerializeField] protected string m_stage_id;
+	[SerializeField] protected int m_stage_no = 1;
+	[SerializeField] protected ItemStorage m_inventory_item_storage;
+	[SerializeField] protected MonoBehaviour m_bonus_game;
+	[SerializeField] protected Jukebox m_jukebox;
+	[SerializeField] protected Collider m_jam_zone;
+	[SerializeField] protected float m_jam_check_delay = 0.5f;
+	[SerializeField] protected float m_jam_nudge_speed = 0.5f;
+
+	private const float JAMMED_SPEED = 0.01f;
+
+	protected bool m_is_tutorial_active = false;
+	protected bool m_is_input_disabled = false;
+	protected int m_num_coins_collected = 0;
+	protected Queue<Transform> m_coin_dispenser_queue = new Queue<Transform>();
 
 	public Action<Collider> on_gutter_collider_event;
 	public Action<Collider> on_collect_collider_event;
 
 	public virtual bool IsAutodropOn { get; set; }
+
+	public string stage_id
+	{
+		get { return m_stage_id; }
+	}
+
+	public string stage_no_str
+	{
+		get { return m_stage_no.ToString(); }
+	}
 
 	//===========================================================
 	//
@@ -45,4 +72,92 @@ public class Machine : MonoBehaviour
 	public virtual void set_total_coins(int total_coins)
 	{
 	}
+
+	//===========================================================
+	//
+	//===========================================================
+	public virtual void set_tutorial_active(bool is_active)
+	{
+		m_is_tutorial_active = is_active;
+
+		return;
+	} // set_tutorial_active()
+
+	//===========================================================
+	// The machine takes no more input from the player.
+	//===========================================================
+	public virtual void disable_input_entirely()
+	{
+		m_is_input_disabled = true;
+
+		return;
+	} // disable_input_entirely()
+
+	//===========================================================
+	// Counts the coins the machine has given the player.
+	//===========================================================
+	public virtual void coin_collected_feedback(Coin coin_script)
+	{
+		m_num_coins_collected++;
+
+		return;
+	} // coin_collected_feedback()
+
+	//===========================================================
+	// After a short wait, coins standing still in the jam zone get a push forward.
+	//===========================================================
+	public virtual IEnumerator prevent_balls_from_jamming_logic()
+	{
+		yield return new WaitForSeconds(m_jam_check_delay);
+
+		if (m_jam_zone != null)
+		{
+			Bounds jam_bounds = m_jam_zone.bounds;
+
+			foreach (Coin coin in FindObjectsOfType<Coin>())
+			{
+				Rigidbody coin_body = coin.GetComponent<Rigidbody>();
+
+				if (coin_body != null && jam_bounds.Contains(coin.transform.position) &&
+					coin_body.velocity.sqrMagnitude < JAMMED_SPEED * JAMMED_SPEED)
+				{
+					coin_body.velocity += m_jam_zone.transform.forward * m_jam_nudge_speed;
+				}
+			}
+		}
+	} // prevent_balls_from_jamming_logic()
+
+	//===========================================================
+	// Coins waiting to be dispensed on the board, in order.
+	//===========================================================
+	public virtual void addCoinToDispenserQueue(Transform coin_transform)
+	{
+		m_coin_dispenser_queue.Enqueue(coin_transform);
+
+		return;
+	} // addCoinToDispenserQueue()
+
+	//===========================================================
+	//
+	//===========================================================
+	public ItemStorage getInventoryItemStorage()
+	{
+		return m_inventory_item_storage;
+	} // getInventoryItemStorage()
+
+	//===========================================================
+	//
+	//===========================================================
+	public object get_bonus_game()
+	{
+		return m_bonus_game;
+	} // get_bonus_game()
+
+	//===========================================================
+	//
+	//===========================================================
+	public Jukebox get_jukebox()
+	{
+		return m_jukebox;
+	} // get_jukebox()
 }

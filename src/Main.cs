@@ -46,7 +46,7 @@ public class Main : MonoBehaviour
 	private BonusSystem m_bonus_system;
 	private OfferWallManager m_offer_wall_manager;
 	private AnalyticsSamplerCoinDozer m_analytics_sampler;
-	private Timer m_save_game_timer;
+	private Timer m_save_game_timer = new Timer();
 	private GameSpeed m_game_speed;
 
 	private void Awake()
@@ -74,15 +74,15 @@ public class Main : MonoBehaviour
 		this.m_coin_dozer_metrics_handler.initialize_analytics(m_analytics_sampler);
 		this.m_coin_dozer_metrics_handler.initialize_metrics(m_progression, m_item_handler);
 
-		m_s_game.init(m_bonus_system, m_dialog_manager);
+		m_s_game.init(m_dialog_manager, m_spawner, m_regen_manager, m_item_handler, m_ad_system, m_game_speed, m_coin_drop_system, null, machine);
 
-		m_item_handler.init(m_analytics_sampler.Flurry);
+		m_item_handler.init(m_progression, machine.getInventoryItemStorage(), m_bonus_system, machine, m_collections_manager);
 
 		m_bonus_item_manager.init(machine, m_item_handler);
 
 		this.m_item_handler_ui.init(m_analytics_sampler.Flurry, m_progression);
-		this.m_game_center_item_handler.init(m_progression);
-		this.m_collections_manager.init(this.m_item_handler.Drills, this.m_item_handler.Magnets);
+		this.m_game_center_item_handler.init(m_item_handler);
+		this.m_collections_manager.init(m_spawner, m_puzzle_manager, m_bonus_system, m_item_handler, m_game_speed, m_dialog_manager);
 		this.m_collections_manager_ui.init(m_analytics_sampler.Flurry,
 										   m_progression,
 										   m_collections_manager);
@@ -96,7 +96,7 @@ public class Main : MonoBehaviour
 		if (UnityEngine.Debug.isDebugBuild == true)
 		{
 			this.m_debug_menu.gameObject.SetActive(true);
-			this.m_debug_menu.init(machine, m_puzzle_manager, m_sound);
+			this.m_debug_menu.init(m_progression, m_offer_wall_manager, m_analytics_sampler.Flurry, m_bonus_system, m_item_handler, machine, m_product_sale_manager, m_puzzle_manager, m_collections_manager, m_spawner, m_shake_system, m_earthquake_system, m_dialog_manager, m_bonus_item_button_manager);
 		} // if(Debug.isDebugBuild)
 
 		bool withinActiveRollout = ConfigData.ms_instance.m_active_rollout[0].m_start_time <=
@@ -139,7 +139,7 @@ public class Main : MonoBehaviour
 	{
 		this.m_game_speed = new GameSpeed(ConfigData.ms_instance.m_game_speed_max);
 		this.m_state.init(this.m_s_game, this.m_progression, m_item_handler, m_analytics_sampler);
-		this.m_progression.init(this.m_s_game);
+		this.m_progression.init(this.m_level_bonus_manager, this.m_offer_wall_manager);
 		this.m_display_value_manager.init(m_progression, m_item_handler, m_bonus_system, m_analytics_sampler, m_menus);
 		this.m_level_bonus_manager.init(this.m_progression, this.m_spawner, this.m_machine);
 		NGUIInputBlocker.set_handlers(m_shake_system);
@@ -178,13 +178,13 @@ public class Main : MonoBehaviour
 		m_sound.play_sound_for_state(m_state.CurrentState, Sound.PlayAction.start);
 		m_dialog_manager.display_dialog(m_state.CurrentState);
 
-		Messenger.AddListener<bool>(EventName.ON_PAUSE, this.on_pause_save_game_listener);
-		Messenger.AddListener(EventName.ON_QUIT, this.on_quit_save_game_listener);
+		EventManager.get_global_event_delegate_list().on_application_pause_event += this.on_pause_save_game_listener;
+		EventManager.get_global_event_delegate_list().on_application_force_quit_event += this.on_quit_save_game_listener;
 
 		this.m_ad_system.initialize_ad_if_player_can_see_ads();
 		this.m_regen_manager.check_regen_notification_scheduling(true);
 
-		Messenger.Broadcast<GameSpeed>(EventName.ON_MAIN_INIT, m_game_speed);
+		EventManager.get_global_event_delegate_list().fire_event_on_main_init_event(m_game_speed);
 
 		// See PlayerCrash.cs for more details why we need this
 		PlayerPrefs.SetInt(PlayerCrash.LATEST_ITERATION_OF_COIN_DOZER_THAT_WAS_RUN_BY_PLAYER_PREFS_KEY, P31.ApplicationInfo.BuildNumber);
@@ -232,12 +232,12 @@ public class Main : MonoBehaviour
 
 	private void activate_puzzle_ab_cases()
 	{
-		int puzzle_ab_test_index = GeneralUtils.get_random_int(0, 2);
+		int puzzle_ab_test_index = MathHelper.get_random_int(0, 2);
 
 		if (puzzle_ab_test_index == 0)
 		{
 			this.m_puzzle_manager.activate();
-			this.m_puzzle_manager_ui.init();
+			this.m_puzzle_manager_ui.init(m_puzzle_manager, m_sound, m_dialog_manager, m_menus, m_popup_manager);
 		}
 		else
 		{

@@ -16,6 +16,11 @@ public partial class Menus : MonoBehaviour
 	private const float MIN_TIME_SPAN_IN_SECONDS_TO_CANCEL_QUIT = 20f;
 
 	[SerializeField] private GameObject m_puzzle_screen_locked_dialog;
+	[SerializeField] private GameObject m_medal_screen;
+	[SerializeField] private GameObject m_message_popup;
+	[SerializeField] private UILabel m_message_popup_label;
+
+	private Queue<string> m_popup_messages = new Queue<string>();
 
 	private PuzzleManager m_puzzle_manager;
 
@@ -177,14 +182,14 @@ public partial class Menus : MonoBehaviour
 		float y_no_collider_z_zero = y_no_collider.transform.localPosition.z;
 
 		// Ensure closeness to face of the camera, but not clipped by it.
-		y_no_background.transform.SetLocalPositionZ(y_no_background_z_zero - 2);
-		y_no_collider.transform.SetLocalPositionZ(y_no_collider_z_zero - 1);
+		y_no_background.transform.localPosition = new Vector3(y_no_background.transform.localPosition.x, y_no_background.transform.localPosition.y, y_no_background_z_zero - 2);
+		y_no_collider.transform.localPosition = new Vector3(y_no_collider.transform.localPosition.x, y_no_collider.transform.localPosition.y, y_no_collider_z_zero - 1);
 
 		y_no_background.gameObject.SetActive(true);
 		y_no_collider.gameObject.SetActive(true);
 
-		Current.Camera.ClearFlags = CameraClearFlags.Color;
-		Current.Camera.BackgroundColor = Color.black;
+		Camera.main.clearFlags = CameraClearFlags.Color;
+		Camera.main.backgroundColor = Color.black;
 
 		Application.Quit();
 
@@ -231,7 +236,7 @@ public partial class Menus : MonoBehaviour
 	public void open_puzzles_screen()
 	{
 		closeAllMenus();
-		Menus.set_screen(ScreenType.PUZZLE, false);
+		Menus.set_screen(ScreenType.Puzzle, false);
 
 		return ;
 	} // open_puzzle_screen
@@ -291,8 +296,8 @@ public partial class Menus : MonoBehaviour
 
 		s_should_update_screen = false;
 
-		Current.Camera.ClearFlags = CameraClearFlags.Skybox;
-		Current.Camera.BackgroundColor = new Color32(49,77,121,0);
+		Camera.main.clearFlags = CameraClearFlags.Skybox;
+		Camera.main.backgroundColor = new Color32(49,77,121,0);
 
 		Menus.s_on_after_screen_change_event(previous_screen, new_screen, screen_was_forced_to_changed);
 
@@ -321,8 +326,8 @@ public partial class Menus : MonoBehaviour
 				NGUIBlockingCollider.Instance.Background.gameObject.SetActive(true);
 				NGUIBlockingCollider.Instance.Collider.gameObject.SetActive(true);
 
-				Current.Camera.ClearFlags = CameraClearFlags.Color;
-				Current.Camera.BackgroundColor = Color.black;
+				Camera.main.clearFlags = CameraClearFlags.Color;
+				Camera.main.backgroundColor = Color.black;
 				Application.Quit();
 			} // else
 
@@ -399,7 +404,7 @@ public partial class Menus : MonoBehaviour
 		Sound sound_script = GameObject.FindObjectOfType<Sound>();
 		sound_script.play_button_sfx();
 
-		Menus.set_screen(ScreenType.OPTIONS, false);
+		Menus.set_screen(ScreenType.Menu, false);
 
 		return;
 	} // menu_button_pressed()
@@ -409,6 +414,56 @@ public partial class Menus : MonoBehaviour
 		return;
 	} // on_application_resume_listener()
 
+	//==========================================================================
+	// Shows the medal screen of a completed puzzle board.
+	public void activate_medal_screen()
+	{
+		this.m_medal_screen.SetActive(true);
+
+		return;
+	} // activate_medal_screen()
+
+	//==========================================================================
+	// Queues a message popup; the messages are shown one after the other.
+	public void push_popup(string message)
+	{
+		this.m_popup_messages.Enqueue(message);
+		this.show_next_popup_message();
+
+		return;
+	} // push_popup()
+
+	//==========================================================================
+	private void Update()
+	{
+		this.show_next_popup_message();
+
+		return;
+	} // Update()
+
+	//==========================================================================
+	private void show_next_popup_message()
+	{
+		if (this.m_message_popup.activeSelf || this.m_popup_messages.Count == 0)
+		{
+			return;
+		} // if
+
+		this.m_message_popup_label.text = Localization.Get(this.m_popup_messages.Dequeue());
+		this.m_message_popup.SetActive(true);
+
+		return;
+	} // show_next_popup_message()
+
+	//==========================================================================
+	// Closes every menu dialog that is open.
+	private void closeAllMenus()
+	{
+		Menus.s_dialog_manager.close_all_dialogs();
+
+		return;
+	} // closeAllMenus()
+
 	public void close_all_and_return_to_main_screen()
 	{
 		// Close menu.
@@ -416,13 +471,13 @@ public partial class Menus : MonoBehaviour
 
 		switch (Menus.CurrentScreen)
 		{
-		case ScreenType.PUZZLE: TutorialSteps.set_current_question_finished(TutorialSteps.LimbotialSteps.PUZZLE_SCREEN_OPENED); break;
+		case ScreenType.Puzzle: TutorialSteps.set_current_question_finished(TutorialSteps.LimbotialSteps.PUZZLE_SCREEN_OPENED); break;
 		case ScreenType.LEADERBOARD: TutorialSteps.set_current_question_finished(TutorialSteps.LimbotialSteps.LEADERBOARD_SCREEN_OPENED); break;
-		case ScreenType.PRIZE: TutorialSteps.set_current_question_finished(TutorialSteps.LimbotialSteps.PRIZE_SCREEN_OPENED); break;
+		case ScreenType.Prize: TutorialSteps.set_current_question_finished(TutorialSteps.LimbotialSteps.PRIZE_SCREEN_OPENED); break;
 		} // switch
 
 		this.back_out_dialogs_to_main();
-		Menus.set_screen(ScreenType.MAIN, false);
+		Menus.set_screen(ScreenType.Main, false);
 
 		return;
 	} // close_all_and_return_to_main_screen()

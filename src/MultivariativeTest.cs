@@ -78,7 +78,7 @@ public class MultivariativeTest<T>
 					chance_sum += weighted_chance;
 				} // for
 
-				uint selected_chance = (uint)GeneralUtils.get_random_int(0, (int)chance_sum);
+				uint selected_chance = (uint)MathHelper.get_random_int(0, (int)chance_sum);
 
 				// Very very unlikely for selected_case_index to be out of bounds, a valid AB case should still be selected
 				for (i = 0; i < this.m_variative_cases.Length; ++i)

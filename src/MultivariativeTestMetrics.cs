@@ -29,7 +29,7 @@ public class MultivariativeTestMetrics
 	public static void register_new_test_started(string multivariative_test_name, string case_name)
 	{
 		MetricEventBuilder metric_event_builder = new MetricEventBuilder(MetricEvent.gameplay)
-				.set_parameter(MetricParam.subtype_1, ABTestMetrics.AB_TEST_EVENT_TYPE_SUBTYPE_1)
+				.set_parameter(MetricParam.subtype_1, AB_CASE_SUBTYPE_1)
 				.set_parameter(MetricParam.subtype_2, multivariative_test_name)
 				.set_parameter(MetricParam.subtype_3, case_name);
 

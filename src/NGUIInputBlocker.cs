@@ -40,7 +40,7 @@ public class NGUIInputBlocker : MonoBehaviour
 			UnityEngine.Debug.LogError("NGUIInputBlocker object " + this.name + " is not on the same layer as NGUI items ( " + NGUIInputBlocker.NGUI_LAYER + "). This object is example of NGUI gameobject");
 		} // if
 
-		Messenger<ScreenType, ScreenType, bool>.AddListener(EventName.ON_BEFORE_SCREEN_CHANGE, this.on_before_screen_change_listener);
+		Menus.on_before_screen_change_event += this.on_before_screen_change_listener;
 	} // Awake()
 
 	private void Update()

@@ -11,6 +11,9 @@ using UnityEngine;
 [AddComponentMenu("NGUI/NData/Checked Binding")]
 public class NguiCheckedBinding : NguiBooleanBinding {
 	
+	public NguiBindingDirection 		Direction = NguiBindingDirection.TwoWay;
+	public NguiBindingInitialValue 		InitialValue = NguiBindingInitialValue.TakeFromView;
+
 	UICheckbox _checkBox = null;
 	bool _prevState = false;
 	
@@ -34,10 +37,10 @@ public class NguiCheckedBinding : NguiBooleanBinding {
 		}
 		
 		// Bind from property to GameObject
-		if (Direction == NguiBindingDirection.PropertyToControl) {
+		if (Direction == NguiBindingDirection.ModelToViewOnly) {
 			
 			// Only the first time
-			if (InitialValue == NguiBindingInitialValue.UsePropertyValue)
+			if (InitialValue == NguiBindingInitialValue.TakeFromModel)
 			{
 				UpdateBinding();
 				_checkBox.isChecked = _valueProperty.Get();

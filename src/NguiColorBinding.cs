@@ -9,6 +9,9 @@ using UnityEngine;
 [System.Serializable]
 [AddComponentMenu("NGUI/NData/Color Binding")]
 public class NguiColorBinding : NguiBinding {
+	public NguiBindingDirection 		Direction = NguiBindingDirection.TwoWay;
+	public NguiBindingInitialValue 		InitialValue = NguiBindingInitialValue.TakeFromView;
+
 	private bool _ignoreChanges;
 	private Property<string> _hexProperty;
 	private UIWidget _widget;
@@ -22,15 +25,16 @@ public class NguiColorBinding : NguiBinding {
 		base.UpdateBinding();
 
 		if (_valueProperty == null) return;
+		_hexProperty = _valueProperty.As<string>();
 
 		if (!Application.isPlaying) {
 			return;
 		}
 
 		// Bind from property to GameObject
-		if (Direction == NguiBindingDirection.PropertyToControl) {
+		if (Direction == NguiBindingDirection.ModelToViewOnly) {
 			// Only the first time
-			if (InitialValue == NguiBindingInitialValue.UsePropertyValue) {
+			if (InitialValue == NguiBindingInitialValue.TakeFromModel) {
 				OnChange();
 			}
 
@@ -52,7 +56,7 @@ public class NguiColorBinding : NguiBinding {
 		if (_ignoreChanges) return;
 
 		_ignoreChanges = true;
-		_widget.color = NGUITools.ParseColor(_valueProperty.Get());
+		_widget.color = NGUITools.ParseColor(_hexProperty.Get());
 		_ignoreChanges = false;
 	}
 }

@@ -15,6 +15,39 @@ public abstract class NguiCustomBoundsNumericBinding : NguiNumericBinding
 
     abstract protected void ApplyNewCustomBoundsValue(double val);
 
+    // One property per registration key; OnValidate sets each to the new range when Min or Max is
+    // edited, so their OnChange listeners run.
+    readonly System.Collections.Generic.Dictionary<int, Property<double>> _boundsChanges =
+        new System.Collections.Generic.Dictionary<int, Property<double>>();
+
+    //==========================================================================
+    /// <summary>
+    /// The property that reports changes of Min or Max for this key; calls with the same key share
+    /// it.
+    /// </summary>
+    protected Property<double> RegisterBoundsChanges(int key)
+    {
+        Property<double> bounds;
+        if (!_boundsChanges.TryGetValue(key, out bounds))
+        {
+            bounds = new Property<double>(Max - Min);
+            _boundsChanges[key] = bounds;
+        }
+
+        return bounds;
+    } // RegisterBoundsChanges()
+
+    //==========================================================================
+    void OnValidate()
+    {
+        foreach (Property<double> bounds in _boundsChanges.Values)
+        {
+            bounds.SetValue(Max - Min);
+        }
+
+        return;
+    } // OnValidate()
+
     public override void Awake() {
         // Update whenever the min or max change
         RegisterBoundsChanges(int.MaxValue).OnChange += () => SetCustomBoundsNumericValue(Min);

@@ -1,3 +1,6 @@
+/*
+ * Base of the NData bindings that watch several paths at once; ReferencedPaths lists them.
+ */
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -15,6 +18,15 @@ public class NguiMultiBinding : MonoBehaviour, EZData.IBinding
 
     public void OnContextChange()
     {
+        UpdateBinding();
+
+        return;
+    } // OnContextChange()
+
+    //==========================================================================
+    public IList<string> ReferencedPaths
+    {
+        get { return Paths; }
     }
 
     public virtual void UpdateBinding()

@@ -20,6 +20,19 @@ public abstract class NguiNumericBinding : NguiBinding
 
     abstract protected void ApplyNewValue(double val);
 
+    //==========================================================================
+    /// <summary>
+    /// The bound property's value as a double; 0 while nothing is bound or it holds no number.
+    /// </summary>
+    protected double GetNumericValue()
+    {
+        if (_valueProperty == null)
+            return 0;
+
+        Property<double> property = _valueProperty.As<double>();
+        return (property != null) ? property.Get() : 0;
+    } // GetNumericValue()
+
     public override void Awake()
     {
         base.Awake();
@@ -79,7 +92,7 @@ public abstract class NguiNumericBinding : NguiBinding
         _ignoreChanges = true;
 
         if (_valueProperty != null)
-            ApplyNewValue((_valueProperty as Property<double>).Get());
+            ApplyNewValue(_valueProperty.As<double>().Get());
 
         _ignoreChanges = false;
     }

@@ -11,7 +11,7 @@ using UnityEngine;
 [System.Serializable]
 public abstract class NguiPollingCustomBoundsNumericBinding : NguiCustomBoundsNumericBinding {
     public NguiBindingDirection 		Direction = NguiBindingDirection.TwoWay;
-    public NguiBindingInitialValue 		InitialValue = NguiBindingInitialValue.UseControlValue;
+    public NguiBindingInitialValue 		InitialValue = NguiBindingInitialValue.TakeFromView;
 
     double	_prevValue = 0;
     bool 	_inited = false;
@@ -23,7 +23,7 @@ public abstract class NguiPollingCustomBoundsNumericBinding : NguiCustomBoundsNu
         base.Awake();
 
         // Immediately sync values at awake time
-        if (InitialValue == NguiBindingInitialValue.UsePropertyValue) {
+        if (InitialValue == NguiBindingInitialValue.TakeFromModel) {
             UpdateBinding();
             SetValue(GetValue());
         } else {
@@ -48,7 +48,7 @@ public abstract class NguiPollingCustomBoundsNumericBinding : NguiCustomBoundsNu
         }
 
         // Bind from property to GameObject
-        if (Direction == NguiBindingDirection.PropertyToControl) {
+        if (Direction == NguiBindingDirection.ModelToViewOnly) {
 
             UpdateBinding(); // Will call OnChange if value changed
             return;

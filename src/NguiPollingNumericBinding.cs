@@ -10,7 +10,7 @@ using UnityEngine;
 [System.Serializable]
 public abstract class NguiPollingNumericBinding : NguiNumericBinding {
 	public NguiBindingDirection 		Direction = NguiBindingDirection.TwoWay;
-	public NguiBindingInitialValue 		InitialValue = NguiBindingInitialValue.UseControlValue;
+	public NguiBindingInitialValue 		InitialValue = NguiBindingInitialValue.TakeFromView;
 	
 	double	_prevValue = 0;
 	bool 	_inited = false;
@@ -22,7 +22,7 @@ public abstract class NguiPollingNumericBinding : NguiNumericBinding {
 		base.Awake();
 
 		// Immediately sync values at awake time
-		if (InitialValue == NguiBindingInitialValue.UsePropertyValue) {
+		if (InitialValue == NguiBindingInitialValue.TakeFromModel) {
 			UpdateBinding();
 			SetValue(GetValue());
 		} else {
@@ -47,7 +47,7 @@ public abstract class NguiPollingNumericBinding : NguiNumericBinding {
 		}
 		
 		// Bind from property to GameObject
-		if (Direction == NguiBindingDirection.PropertyToControl) {
+		if (Direction == NguiBindingDirection.ModelToViewOnly) {
 			
 			UpdateBinding(); // Will call OnChange if value changed
 			return;

@@ -8,14 +8,16 @@ using UnityEngine;
 [System.Serializable]
 public abstract class NguiPollingVector3Binding : NguiVector3Binding {
 	public NguiBindingDirection 		Direction = NguiBindingDirection.TwoWay;
-	public NguiBindingInitialValue 		InitialValue = NguiBindingInitialValue.UseControlValue;
+	public NguiBindingInitialValue 		InitialValue = NguiBindingInitialValue.TakeFromView;
 	bool 								_inited = false;
+
+	abstract protected void SetValue(Vector3 value);
 
 	public override void Awake() {
 		base.Awake();
 		
 		// Immediately sync values at awake time
-		if (InitialValue == NguiBindingInitialValue.UsePropertyValue) {
+		if (InitialValue == NguiBindingInitialValue.TakeFromModel) {
 			UpdateBinding();
 			SetValue(GetVector3Value());
 		} else {
@@ -39,7 +41,7 @@ public abstract class NguiPollingVector3Binding : NguiVector3Binding {
 		}
 		
 		// Bind from property to GameObject
-		if (Direction == NguiBindingDirection.PropertyToControl) {
+		if (Direction == NguiBindingDirection.ModelToViewOnly) {
 			UpdateBinding(); // Will call OnChange if value changed
 			return;
 		}

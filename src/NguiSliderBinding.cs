@@ -12,8 +12,13 @@ public class NguiSliderBinding : NguiPollingCustomBoundsNumericBinding
 
     override public void Awake()
     {
-        base.Awake();
         _UiSliderReceiver = GetComponent<UISlider>();
+        base.Awake();
+    }
+
+    protected override double GetValue()
+    {
+        return _UiSliderReceiver.value;
     }
 
     protected override void SetValue(double val)

@@ -1,6 +1,6 @@
 /*
  * Writes the bound string into a Unity TextMesh, optionally through _textFormat. It shrinks the
- * character size for long text when m_max_length_before_resize is positive and _format is null.
+ * character size for long text when m_max_length_before_resize is positive and _textFormat is null.
  */
 using UnityEngine;
 
@@ -32,7 +32,7 @@ public class NguiUnityTextBinding : NguiTextBinding {
 		{
 			m_text_mesh.text = new_value;
 		}
-		if (m_max_length_before_resize > 0 && _format == null)
+		if (m_max_length_before_resize > 0 && _textFormat == null)
         {
             adjust_character_size_from_max_string_length(m_text_mesh.text, m_max_length_before_resize,
                 m_original_character_size, m_text_mesh);

@@ -9,8 +9,11 @@ using UnityEngine;
 
 [System.Serializable]
 public abstract class NguiVector3Binding : NguiBinding {
-	Property<Texture2D>		_t2property;
+	Property<Vector3>		_t2property;
+	Vector3					_lastValue = Vector3.zero;
 	bool 					_ignoreChanges = false;
+
+	abstract protected void ApplyNewValue(Vector3 val);
 
 	override public void Awake() {
 		base.Awake();
@@ -26,9 +29,10 @@ public abstract class NguiVector3Binding : NguiBinding {
 		if (_t2property != _valueProperty) {
 			if (_t2property != null)
 				_t2property.OnChange -= OnChange;
-			_t2property = _valueProperty as Property<Texture2D>;
+			_t2property = _valueProperty.As<Vector3>();
 			
-			_t2property.OnChange += OnChange;
+			if (_t2property != null)
+				_t2property.OnChange += OnChange;
 		}
 	}
 	
@@ -41,10 +45,23 @@ public abstract class NguiVector3Binding : NguiBinding {
 		
 		_ignoreChanges = true;
 		
+		_lastValue = val;
 		ApplyNewValue(val); // Ensure that the display has the right value
 		
 		_ignoreChanges = false;
 	}
+
+	//==========================================================================
+	/// <summary>
+	/// The bound property's vector; while nothing is bound, the vector last applied.
+	/// </summary>
+	protected Vector3 GetVector3Value()
+	{
+		if (_t2property != null)
+			_lastValue = _t2property.Get();
+
+		return _lastValue;
+	} // GetVector3Value()
 
 	void OnChange() {
 		if (_ignoreChanges)
@@ -53,7 +70,7 @@ public abstract class NguiVector3Binding : NguiBinding {
 		_ignoreChanges = true;
 
 		if (_valueProperty != null)
-			ApplyNewValue((_valueProperty as Property<Vector3>).Get());
+			ApplyNewValue(GetVector3Value());
 
 		_ignoreChanges = false;
 	}

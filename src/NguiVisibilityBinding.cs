@@ -26,6 +26,28 @@ public class NguiVisibilityBinding : NguiBooleanBinding {
         _parentIsValid = false;
     }
 
+    /// <summary>
+    /// Binds afresh: the ancestor is searched again and the bound value re-applied.
+    /// </summary>
+    public void init() {
+        InvalidateParent();
+        UpdateBinding();
+    } // init()
+
+    /// <summary>
+    /// Shows this object's subtree, as a true value would.
+    /// </summary>
+    public void activate() {
+        SetVisible(gameObject, true);
+    } // activate()
+
+    /// <summary>
+    /// Hides this object's subtree, as a false value would.
+    /// </summary>
+    public void deactivate() {
+        SetVisible(gameObject, false);
+    } // deactivate()
+
     void UpdateParentVisibility() {
         _parentIsValid = true;
         _parentVisibility = null;

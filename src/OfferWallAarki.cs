@@ -30,6 +30,10 @@ public class OfferWallAarki : IOfferWall
 	/// </summary>
 	public event Action on_offerwall_closed_event = delegate { };
 
+	OfferWallProviders IOfferWall.get_provider() {
+		return OfferWallProviders.Aarki;
+	}
+
 	void IOfferWall.shutdown() {
 		// Do nothing.
 	}
@@ -93,7 +97,7 @@ public class OfferWallAarki : IOfferWall
 		Bugsnag.LeaveBreadcrumb("Aarki User Balance Fetched");
 		// Passes the wrapper's balance through unchanged; OfferWallManager decides whether it
 		// counts as redeemed.
-		this.on_points_received_event(balance, OfferWallProviders.AARKI);
+		this.on_points_received_event(balance, OfferWallProviders.Aarki);
 	}
 
 	private void platform_aarki_view_dismissed_listener(string status) {

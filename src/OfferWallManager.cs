@@ -20,12 +20,24 @@ public class OfferWallManager
 	/// <summary>
 	/// Tapjoy unless set_default_provider changes it.
 	/// </summary>
-	private OfferWallProviders m_default_provider = OfferWallProviders.TAPJOY;
+	private OfferWallProviders m_default_provider = OfferWallProviders.TapJoy;
 	
 	private AdvertisingConfiguration m_ad_config = null;
 	
 	// Variables for determining what offer wall is being called.
 	private bool m_offer_wall_showing = false;
+
+	// Whether the ad network has an offer wall ad loaded (FlurryWrapper reports it).
+	private bool m_offerwall_ad_loaded = false;
+
+	// Whether the offer wall is shown through its own dialog instead of a provider; the game's
+	// configuration sets it.
+	private bool m_pub_science_offerwall_active = false;
+
+	/// <summary>
+	/// Video ads offered before the offer wall; set by the game when a video ad system is present.
+	/// </summary>
+	public VideoAdSystem videoAdSystem = null;
 
 	// Condition to prefent initialization multiple times.
 	protected bool m_activated = false;
@@ -74,7 +86,7 @@ public class OfferWallManager
 		foreach (IOfferWall p in this.m_offer_wall_providers) {
 			// Only TAPJOY and AARKI map to a type, and only the first matching provider is shown;
 			// any other value shows nothing but still sets m_offer_wall_showing.
-			if ((provider == OfferWallProviders.TAPJOY && p is OfferWallTapjoy) || (provider == OfferWallProviders.AARKI && p is OfferWallAarki)) {
+			if ((provider == OfferWallProviders.TapJoy && p is OfferWallTapjoy) || (provider == OfferWallProviders.Aarki && p is OfferWallAarki)) {
 				p.show_offerwall();
 				break;
 			}
@@ -124,4 +136,47 @@ public class OfferWallManager
 	public void offerwall_closed_handler() {
 		m_offer_wall_showing = false;
 	}
+
+	//===========================================================
+	// True from show_offerwall until offerwall_closed_handler.
+	//===========================================================
+	public bool offer_wall_is_open() {
+		return this.m_offer_wall_showing;
+	} // offer_wall_is_open()
+
+	//===========================================================
+	public void offerwall_ad_loaded(bool is_loaded) {
+		this.m_offerwall_ad_loaded = is_loaded;
+
+		return;
+	} // offerwall_ad_loaded()
+
+	//===========================================================
+	public bool get_pub_science_offerwall_active() {
+		return this.m_pub_science_offerwall_active;
+	} // get_pub_science_offerwall_active()
+
+	//===========================================================
+	// Opens the offer wall of the default provider as the offer-wall dialog.
+	//===========================================================
+	public void show_pub_science_dialog() {
+		this.show_offerwall();
+
+		return;
+	} // show_pub_science_dialog()
+
+	//===========================================================
+	// Shows the offer wall for display_type unless one is already open; returns whether it was
+	// shown.
+	//===========================================================
+	public bool try_show_offerwall(VoyageOfferWallManager.VOYAGE_DISPLAY_TYPE display_type) {
+		if (this.m_offer_wall_showing == true) {
+			Debug.Log("OfferWallManager.try_show_offerwall(): offer wall not shown for " + display_type);
+			return false;
+		} // if
+
+		this.show_offerwall();
+
+		return true;
+	} // try_show_offerwall()
 }

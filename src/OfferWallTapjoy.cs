@@ -22,6 +22,10 @@ public class OfferWallTapjoy : IOfferWall
     public event Action <int, OfferWallProviders> on_points_received_event = delegate { };
 	public event Action on_offerwall_closed_event = delegate { };
 
+	OfferWallProviders IOfferWall.get_provider() {
+		return OfferWallProviders.TapJoy;
+	}
+
 	void IOfferWall.initialize(AdvertisingConfiguration config) {
 		// Do nothing.
 	}

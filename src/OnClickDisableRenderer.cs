@@ -9,7 +9,7 @@ public class OnClickDisableRenderer : MonoBehaviour {
 	private bool m_is_disabled;
 	
 	void OnEnable() {
-		int is_disabled = SaveDataManager.sdm.get_int(m_save_key) ;
+		int is_disabled = SaveLoad.get_int(m_save_key) ;
 		if ((m_save_key != null && m_save_key != "") && is_disabled == DISABLED_SAVE_VALUE) {
 			OnClick();
 		}
@@ -19,7 +19,7 @@ public class OnClickDisableRenderer : MonoBehaviour {
 		if (m_is_disabled) {
 			return;
 		} else if (m_save_key != null && m_save_key != "") {
-			SaveDataManager.sdm.set_int(m_save_key, DISABLED_SAVE_VALUE);
+			SaveLoad.set_int(m_save_key, DISABLED_SAVE_VALUE);
 		}
 		
 		m_is_disabled = true;

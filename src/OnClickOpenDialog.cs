@@ -13,7 +13,7 @@ public class OnClickOpenDialog : MonoBehaviour, IDialogCallbacks {
 	void IDialogCallbacks.on_parameters(Dictionary<DialogParamType, object> param_list) {
 		var value_is_local_path = param_list[m_parameter] as bool?;
 		if (value_is_local_path == null) {
-			RSDebug.LogErrorFormat("Received bad parameter info from '{0}'.", name);
+			DebugDispatch.log_error_format("Received bad parameter info from '{0}'.", name);
 			return;
 		}
 
@@ -51,7 +51,7 @@ public class OnClickOpenDialog : MonoBehaviour, IDialogCallbacks {
 	}
 
 	public void OnClick() {
-		if (m_dialog_resource_id == ResourceManager.ResourceId.INVALID_ID) {
+		if (m_dialog_resource_id == ResourceManager.ResourceId.Invalid) {
 			s_dialog_manager.open_from_object(m_dialog_prefab);		
 		} else {
 			var resource = ResourceManager.get_resource(m_dialog_resource_id);

@@ -21,6 +21,6 @@ public class OnClickOpenStoreURL : MonoBehaviour, IDialogCallbacks
 
 	public void OnClick()
 	{
-		TFUtils.on_reward_quest_buzz(m_internal_ad_type);
+		AdSystem.open_external_application_link(m_internal_ad_type);
 	}
 }

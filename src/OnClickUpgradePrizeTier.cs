@@ -52,7 +52,7 @@ public class OnClickUpgradePrizeTier : MonoBehaviour, IDialogCallbacks {
 
     [System.Diagnostics.Conditional("UNITY_EDITOR")]
     private void validity_checks() {
-        DebugUtil.assert(m_insufficient_dozer_dollars_dialog_prefab != null, "m_insufficient_dozer_dollars_dialog_prefab was NULL");
+        DebugDispatch.assert(m_insufficient_dozer_dollars_dialog_prefab != null, "m_insufficient_dozer_dollars_dialog_prefab was NULL");
     }
 
     public static void init(DialogManager dialog_manager, CollectionsManager collections_manager) {
@@ -61,10 +61,10 @@ public class OnClickUpgradePrizeTier : MonoBehaviour, IDialogCallbacks {
     }
     public void OnClick() {
         if (!s_dialog_manager.is_showing(PromptTypes.COLLECTION_MANAGER) ||
-            sceneLoaded.s_loaded_scene != SceneEnums.MainMenu_SceneName) {
+            SceneLoadedDetection.s_loaded_scene != SceneEnums.MainMenu_SceneName) {
             Dictionary<DialogParamType, object> dialog_parameters  = new Dictionary<DialogParamType, object>();
-            dialog_parameters.Add(DialogParamType.CollectionTier, m_collection.Tier + 1);
-            dialog_parameters.Add(DialogParamType.CollectionName, m_collection.GetComponent<CollectionDisplayInfo>().collection_name);
+            dialog_parameters.Add(DialogParamType.PrizeCollectionTierSelected, m_collection.Tier + 1);
+            dialog_parameters.Add(DialogParamType.PrizeCollectionName, m_collection.GetComponent<CollectionDisplayInfo>().collection_name);
 
             GameObject dialog_obj =
                 (GameObject)GameObject.Instantiate(m_insufficient_dozer_dollars_dialog_prefab);

@@ -30,8 +30,6 @@ public class OnClickUseCallbackRegistry : MonoBehaviour {
 			}
 		}
 
-		m_callback_registry.register_callback(m_callback_name, (unused_param1, unused_param2) => {
-			m_callback_registry.trigger_callback(m_callback_name, this, new CallbackRegistryParam<int>(m_callback_parameter));
-		});
+		m_callback_registry.call(m_callback_name, m_callback_parameter, gameObject);
 	}
 }

@@ -63,7 +63,7 @@ public class OptionsScreen : MonoBehaviour
 
 	private void update_volume_slider_value(float slider_value)
 	{
-		this.m_volume_slider.value = GeneralUtils.smallest_quantum_in_range(slider_value, 0f, 1f, (1f / NUM_OF_VOLUME_LEVELS));
+		this.m_volume_slider.value = MathHelper.smallest_quantum_in_range(slider_value, 0f, 1f, (1f / NUM_OF_VOLUME_LEVELS));
 
 		return;
 	} // update_volume_slider_value()

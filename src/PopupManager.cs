@@ -26,6 +26,9 @@ public class PopupManager : MonoBehaviour
 	private Stack<GameObject>[] m_popup_stacks;
 	private GameObject[] m_current_popups;
 
+	[SerializeField]
+	private Popup[] m_popup_prefabs = new Popup[0];
+
 	// ============================================================================
 
 	public void Awake()
@@ -44,7 +47,7 @@ public class PopupManager : MonoBehaviour
 	/// </summary>
 	public void request_popup(bool override_current, ResourceManager.ResourceId popup_id, PopupLocations location)
 	{
-		AudioManager.play_clip_2d(AudioListController.AudioClipId.DIALOG_POPUP, AudioListController.AudioCategoryId.UI, 1.0f);
+		Sound.instance.play_sfx_custom_volume(Sound.SoundFX.DialogPopup, 1.0f);
 		
 		GameObject popup = ResourceManager.load<GameObject>(popup_id);
 
@@ -65,12 +68,37 @@ public class PopupManager : MonoBehaviour
 		}
 		else
 		{
-			UnityUtils.kill(m_current_popups[(int)location]);
+			UnityHelper.kill(m_current_popups[(int)location]);
 			m_current_popups[(int)location] = null;
 			
 			display_popup(location, popup);
 		}
 	}
+
+	//==========================================================================
+	// The popup prefab of the given kind, or null.
+	public T get_popup_prefab<T>() where T : Popup
+	{
+		foreach (Popup popup_prefab in m_popup_prefabs)
+		{
+			T found = popup_prefab as T;
+			if (found != null)
+			{
+				return found;
+			} // if
+		} // foreach
+
+		return null;
+	} // get_popup_prefab()
+
+	//==========================================================================
+	// Shows the popup at once, in front of the one showing.
+	public void activatePerfectDialog(ResourceManager.ResourceId popup_id)
+	{
+		request_popup(true, popup_id, PopupLocations.Center);
+
+		return;
+	} // activatePerfectDialog()
 
 	private void display_popup(PopupLocations location, GameObject popup)
 	{
@@ -84,15 +112,15 @@ public class PopupManager : MonoBehaviour
 		popup_instance.transform.localPosition = new Vector3(0f, 0f, 0f);
 		popup_instance.transform.localScale = new Vector3(1f, 1f, 1f);
 		popup_instance.transform.localRotation = Quaternion.identity;
-		CommonTransformGroups.set_layer_recursively(popup_instance.transform, TransformUtils.LAYER_GUI);
+		TransformUtil.set_layer_recursively(popup_instance.transform, Layers.NGUI);
 
 		// Adjust the location if scaled_dozer_camera is set
-		var controller = TransformUtils.find_first_ancestor_with_component<CanvasController>(popup_instance.transform);
+		var controller = TransformUtil.find_first_ancestor_with_component<CanvasController>(popup_instance.transform);
 
 		if (controller != null)
 		{
 			var scaled_camera_controller = 
-					TransformUtils.find_first_ancestor_with_component<ScaledCameraController>(controller.transform);
+					TransformUtil.find_first_ancestor_with_component<ScaledCameraController>(controller.transform);
 
 			if (scaled_camera_controller != null)
 			{

@@ -15,6 +15,7 @@ public partial class ProductSaleManager : MonoBehaviour
 	private const string START_DATE_SAVE_KEY_SUFFIX = "::StartDate";
 	private const float SALE_TIME_REMAINING_UPDATE_INTERVAL = 0.25f; // 250ms here and in C++ to match Unreal.
 	private const int SALE_DURATION_IN_DAYS = 1;
+	private const string SALE_NUMBER_SAVE_KEY = "ProductSaleManager::SaleNumber";
 		
 	public static event System.Action on_show_starter_pack_event;
 	// ============================================================================
@@ -37,10 +38,10 @@ public partial class ProductSaleManager : MonoBehaviour
 	private static bool m_are_coin_sales_enabled = false;
 	public static bool AreCoinSalesEnabled { get { return m_are_coin_sales_enabled; } private set { m_are_coin_sales_enabled = value; } }
 	
-	private static readonly EZData.Property<string> _privateSaleTimeRemainingProperty = null;
+	private static readonly EZData.Property<string> _privateSaleTimeRemainingProperty = new EZData.Property<string>();
 	public static string SaleTimeRemaining { get { return (string)_privateSaleTimeRemainingProperty.Value; } private set { _privateSaleTimeRemainingProperty.Value = value; } }
 
-    private static readonly EZData.Property<bool> m_starter_pack_enabled_property = null;
+    private static readonly EZData.Property<bool> m_starter_pack_enabled_property = new EZData.Property<bool>();
     public static bool StarterPackEnabled { get { return (bool)m_starter_pack_enabled_property.Value; } private set { m_starter_pack_enabled_property.Value = value; } }
 
 	// ============================================================================
@@ -51,8 +52,8 @@ public partial class ProductSaleManager : MonoBehaviour
 		GlobalEventDelegateList delegate_list = EventManager.get_global_event_delegate_list();
 		delegate_list.on_purchase_successful_event += on_purchase_successful_listener;
 		delegate_list.on_application_resume_event += on_application_resume_listener;
-		delegate_list.on_before_screen_change_event += on_before_screen_change_listener;
-		delegate_list.on_after_screen_change_event += on_after_screen_change_listener;              
+		Menus.on_before_screen_change_event += on_before_screen_change_listener;
+		Menus.on_after_screen_change_event += on_after_screen_change_listener;              
 
 		setup_coin_sale_ab_tests();
 
@@ -135,7 +136,7 @@ public partial class ProductSaleManager : MonoBehaviour
 				DateTime end_sale_date = TimeUtil.time_stamp_to_date_time(PlayerPrefs.GetInt(GameSaveKeys.CURRENT_SALE_START_TIME)).AddDays(SALE_DURATION_IN_DAYS);
 
 				// Start the discount timer for the next sale
-				if (TimeUtil.get_difference_in_time(s_days_until_second_sale_start.days_from(end_sale_date), DateTime.UtcNow).TotalSeconds < 0)
+				if (TimeUtil.get_difference_in_time(end_sale_date.AddDays(s_days_until_second_sale_start), DateTime.UtcNow).TotalSeconds < 0)
 				{
 					// Start discount timer for next sale
 					int start_date_timestamp = TimeUtil.date_time_to_time_stamp(end_sale_date);
@@ -172,7 +173,7 @@ public partial class ProductSaleManager : MonoBehaviour
 			if (AreCoinSalesEnabled && IsFirstSaleActive)
 			{
 				// Start the first sale
-				if (TimeUtil.get_difference_in_time(s_days_until_second_sale_start.days_from(CurrSaleActivationDate), DateTime.UtcNow).TotalSeconds < 0)
+				if (TimeUtil.get_difference_in_time(CurrSaleActivationDate.AddDays(s_days_until_second_sale_start), DateTime.UtcNow).TotalSeconds < 0)
 					save_sale_number_and_dates(1);
 			
 			}
@@ -180,7 +181,7 @@ public partial class ProductSaleManager : MonoBehaviour
 			if (AreCoinSalesEnabled && IsSecondSaleActive)
 			{
 				// Start the second sale
-				if (TimeUtil.get_difference_in_time(SALE_DURATION_IN_DAYS.days_from(CurrSaleActivationDate), DateTime.UtcNow).TotalSeconds < 0)
+				if (TimeUtil.get_difference_in_time(CurrSaleActivationDate.AddDays(SALE_DURATION_IN_DAYS), DateTime.UtcNow).TotalSeconds < 0)
 					save_sale_number_and_dates(2);
 			}
 		}
@@ -190,25 +191,25 @@ public partial class ProductSaleManager : MonoBehaviour
 		if (screen_before_change == ScreenType.init && AreCoinSalesEnabled && IsFirstSaleActive)
 		{
 			//Check for halloween crash	by checking the timestamp between sale starts
-			if (TimeUtil.get_difference_in_time(s_days_until_second_sale_start.days_from(CurrSaleActivationDate), DateTime.UtcNow).TotalSeconds >= 0)
+			if (TimeUtil.get_difference_in_time(CurrSaleActivationDate.AddDays(s_days_until_second_sale_start), DateTime.UtcNow).TotalSeconds >= 0)
 			{
 				//Setting first sale null
 				save_sale_number_and_dates(0);
 				
 				//reset timer
-				PlayerPrefs.SetInt(GameSaveKeys.CURRENT_SALE_START_TIME, TimeUtil.date_time_to_time_stamp(s_days_until_second_sale_start.days_from(DateTime.UtcNow)));
-				ResourceManager.save_player_prefs();
+				PlayerPrefs.SetInt(GameSaveKeys.CURRENT_SALE_START_TIME, TimeUtil.date_time_to_time_stamp(DateTime.UtcNow.AddDays(s_days_until_second_sale_start)));
+				SaveLoad.flush();
 			}
 			else
 			{
 				//We had the first sale save, this check the data to if the first sale ended while the app was closed, we have to set new date	
-				if (TimeUtil.get_difference_in_time(SALE_DURATION_IN_DAYS.days_from(CurrSaleActivationDate), DateTime.UtcNow).TotalSeconds >= 0)
+				if (TimeUtil.get_difference_in_time(CurrSaleActivationDate.AddDays(SALE_DURATION_IN_DAYS), DateTime.UtcNow).TotalSeconds >= 0)
 				{	
 					save_sale_number_and_dates(0, DateTime.MinValue);
 				
 					//Start Second sale here, init date is still form the first, adding 1 day
-					PlayerPrefs.SetInt(GameSaveKeys.CURRENT_SALE_START_TIME, TimeUtil.date_time_to_time_stamp(s_days_until_second_sale_start.days_from(DateTime.UtcNow)));
-					ResourceManager.save_player_prefs();
+					PlayerPrefs.SetInt(GameSaveKeys.CURRENT_SALE_START_TIME, TimeUtil.date_time_to_time_stamp(DateTime.UtcNow.AddDays(s_days_until_second_sale_start)));
+					SaveLoad.flush();
 				}
 				else
 				{
@@ -221,7 +222,7 @@ public partial class ProductSaleManager : MonoBehaviour
 		if (screen_before_change == ScreenType.init && AreCoinSalesEnabled && IsSecondSaleActive)
 		{
 			//Check for halloween crash by checking the timestamp between sale starts
-			if (TimeUtil.get_difference_in_time(SALE_DURATION_IN_DAYS.days_from(CurrSaleActivationDate), DateTime.UtcNow).TotalSeconds >= 0)
+			if (TimeUtil.get_difference_in_time(CurrSaleActivationDate.AddDays(SALE_DURATION_IN_DAYS), DateTime.UtcNow).TotalSeconds >= 0)
 			{
 				//Setting Second sale null
 				save_sale_number_and_dates(0);
@@ -257,17 +258,17 @@ public partial class ProductSaleManager : MonoBehaviour
 
 		if (AreCoinSalesEnabled && (IsSecondSaleActive || IsFirstSaleActive))
 		{
-			TimeUtil.seconds_to_dhms(TimeUtil.get_difference_in_time(SALE_DURATION_IN_DAYS.days_from(CurrSaleActivationDate), DateTime.UtcNow).TotalSeconds, out new_days, out new_hours, out new_minutes, out new_seconds);
+			TimeUtil.seconds_to_dhms(TimeUtil.get_difference_in_time(CurrSaleActivationDate.AddDays(SALE_DURATION_IN_DAYS), DateTime.UtcNow).TotalSeconds, out new_days, out new_hours, out new_minutes, out new_seconds);
 		}
 
-        SaleTimeRemaining = string.Format(Localize.text("d_h_m_s") , new_days, new_hours, new_minutes, new_seconds);
+        SaleTimeRemaining = string.Format(Localization.Get("d_h_m_s") , new_days, new_hours, new_minutes, new_seconds);
 	}
 
 	[System.Diagnostics.Conditional("DEBUG")]	// HACK: Force a paid build to stop this being called, otherwise multiple dialogs from this getting shown confuse QAs
 	public void activate_sale_now_debug()
 	{
 		PlayerPrefs.SetInt(GameSaveKeys.CURRENT_SALE_START_TIME,
-			                TimeUtil.date_time_to_time_stamp(s_days_until_second_sale_start.days_from(System.DateTime.UtcNow)));
+			                TimeUtil.date_time_to_time_stamp(System.DateTime.UtcNow.AddDays(s_days_until_second_sale_start)));
 	}
 
     [System.Diagnostics.Conditional("DEBUG")]	// HACK: Force a paid build to stop this being called, otherwise multiple dialogs from this getting shown confuse QAs
@@ -284,10 +285,61 @@ public partial class ProductSaleManager : MonoBehaviour
 		int minutes = 0;
 		int seconds = 0;
 
-		TimeConversionUtil.minutes(1).to_dhms(out days, out hours, out minutes, out seconds);
+		TimeUtil.seconds_to_dhms(TimeSpan.FromMinutes(1).TotalSeconds, out days, out hours, out minutes, out seconds);
 
-		System.DateTime start_date = (TimeUtil.date_time_to_time_stamp(TimeConversionUtil.seconds(seconds).from_date(System.DateTime.UtcNow)) + 30000).from_time_stamp();
+		System.DateTime start_date = TimeUtil.time_stamp_to_date_time(TimeUtil.date_time_to_time_stamp(System.DateTime.UtcNow.AddSeconds(seconds)) + 30000);
 		CurrSaleActivationDate = start_date;
 		PlayerPrefs.SetInt(GameSaveKeys.CURRENT_SALE_START_TIME, TimeUtil.date_time_to_time_stamp(start_date));
 	}
+
+	// ============================================================================
+
+	/// <summary>
+	/// True while a sale round started from the saved sale start time is still running: a start
+	/// time is saved and fewer than days_until_sale plus the sale's own duration have passed.
+	/// </summary>
+	private bool is_sale_active_by_time_elapsed(int days_until_sale)
+	{
+		int start_time_stamp = PlayerPrefs.GetInt(GameSaveKeys.CURRENT_SALE_START_TIME, 0);
+		if (start_time_stamp == 0)
+		{
+			return false;
+		}
+
+		DateTime start_time = TimeUtil.time_stamp_to_date_time(start_time_stamp);
+		double elapsed_days = (DateTime.UtcNow - start_time).TotalDays;
+
+		return elapsed_days >= 0 && elapsed_days < days_until_sale + SALE_DURATION_IN_DAYS;
+	} // is_sale_active_by_time_elapsed()
+
+	// ============================================================================
+
+	/// <summary>
+	/// Keeps the current activation date and saves which sale is active (0 none, 1 first, 2 second).
+	/// </summary>
+	private void save_sale_number_and_dates(int sale_number)
+	{
+		save_sale_number_and_dates(sale_number, CurrSaleActivationDate);
+
+		return;
+	} // save_sale_number_and_dates()
+
+	// ============================================================================
+
+	/// <summary>
+	/// Makes sale_number the active sale (0 none, 1 first, 2 second) from activation_date, and
+	/// writes both to PlayerPrefs.
+	/// </summary>
+	private void save_sale_number_and_dates(int sale_number, DateTime activation_date)
+	{
+		IsFirstSaleActive = (sale_number == 1);
+		IsSecondSaleActive = (sale_number == 2);
+		CurrSaleActivationDate = activation_date;
+
+		PlayerPrefs.SetInt(SALE_NUMBER_SAVE_KEY, sale_number);
+		PlayerPrefs.SetString(SALE_NUMBER_SAVE_KEY + ACTIVIATION_DATE_SAVE_KEY_SUFFIX, activation_date.Ticks.ToString());
+		PlayerPrefs.Save();
+
+		return;
+	} // save_sale_number_and_dates()
 }

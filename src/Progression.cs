@@ -51,6 +51,11 @@ public class Progression : MonoBehaviour
 	// ============================================================================
 
 	public static event System.Action<int, int> on_level_change_event;
+	public static event System.Action<int> on_idle_coin_reward_event;
+
+	private const string LAST_SAVE_TIME_SAVE_KEY = "Progression.LastSaveTime";
+	private const int IDLE_COINS_PER_HOUR = 10;
+	private const double MAX_IDLE_HOURS_REWARDED = 8.0;
 	public int Version { set { ms_version = value; } }
 
 	// ============================================================================
@@ -68,31 +73,31 @@ public class Progression : MonoBehaviour
 	private OfferWallManager m_offerwall_manager;
 
 	// We use SmartProperty's for View Binding.
-	private static readonly EZData.Property<int> _privateCurrentXPProperty = null;
+	private static readonly EZData.Property<int> _privateCurrentXPProperty = new EZData.Property<int>();
     public static int CurrentXP { get { return (int)_privateCurrentXPProperty.Value; } private set { _privateCurrentXPProperty.Value = value; } }
 
-    private static readonly EZData.Property<string> _privateCurrentXPStringProperty = null;
+    private static readonly EZData.Property<string> _privateCurrentXPStringProperty = new EZData.Property<string>();
     public static string CurrentXPString { get { return (string)_privateCurrentXPStringProperty.Value; } private set { _privateCurrentXPStringProperty.Value = value; } }
 
-	private static readonly EZData.Property<int> _privateCurrentLevelProperty = null;
+	private static readonly EZData.Property<int> _privateCurrentLevelProperty = new EZData.Property<int>();
     public static int CurrentLevel { get { return (int)_privateCurrentLevelProperty.Value; } private set { _privateCurrentLevelProperty.Value = value; } }
 
-	private static readonly EZData.Property<int> _privateNextLevelXPRequirementProperty = null;
+	private static readonly EZData.Property<int> _privateNextLevelXPRequirementProperty = new EZData.Property<int>();
     public static int NextLevelXPRequirement { get { return (int)_privateNextLevelXPRequirementProperty.Value; } private set { _privateNextLevelXPRequirementProperty.Value = value; } }
 
-	private static readonly EZData.Property<float> _privateLevelProgressProperty = null;
+	private static readonly EZData.Property<float> _privateLevelProgressProperty = new EZData.Property<float>();
     public static float LevelProgress { get { return (float)_privateLevelProgressProperty.Value; } private set { _privateLevelProgressProperty.Value = value; } }
 
-	private static readonly EZData.Property<int> _privateLevelProgressPercentageProperty = null;
+	private static readonly EZData.Property<int> _privateLevelProgressPercentageProperty = new EZData.Property<int>();
     public static int LevelProgressPercentage { get { return (int)_privateLevelProgressPercentageProperty.Value; } private set { _privateLevelProgressPercentageProperty.Value = value; } }
 
-	private static readonly EZData.Property<string> _privateLevelBonusSpriteNameProperty = null;
+	private static readonly EZData.Property<string> _privateLevelBonusSpriteNameProperty = new EZData.Property<string>();
     public static string LevelBonusSpriteName { get { return (string)_privateLevelBonusSpriteNameProperty.Value; } private set { _privateLevelBonusSpriteNameProperty.Value = value; } }
 
-	private static readonly EZData.Property<bool> _privateLevelUpPopupActiveProperty = null;
+	private static readonly EZData.Property<bool> _privateLevelUpPopupActiveProperty = new EZData.Property<bool>();
     public static bool LevelUpPopupActive { get { return (bool)_privateLevelUpPopupActiveProperty.Value; } private set { _privateLevelUpPopupActiveProperty.Value = value; } }
 
-	private static readonly EZData.Property<bool> _privatePlusOneRegenPopupActiveProperty = null;
+	private static readonly EZData.Property<bool> _privatePlusOneRegenPopupActiveProperty = new EZData.Property<bool>();
     public static bool PlusOneRegenPopupActive { get { return (bool)_privatePlusOneRegenPopupActiveProperty.Value; } private set { _privatePlusOneRegenPopupActiveProperty.Value = value; } }
 	
 	static private bool s_loaded_xp = false;
@@ -314,8 +319,8 @@ public class Progression : MonoBehaviour
 	{
 		if (s_loaded_xp == false)
 		{
-			CurrentXP    = (int)TFUtils.LoadInt(GameSaveKeys.TOTAL_XP);
-			NextLevelXPRequirement = (int)TFUtils.LoadInt(GameSaveKeys.NEXT_XP_LEVEL_REQ);
+			CurrentXP    = (int)SaveLoad.get_int(GameSaveKeys.TOTAL_XP);
+			NextLevelXPRequirement = (int)SaveLoad.get_int(GameSaveKeys.NEXT_XP_LEVEL_REQ);
 			CurrentLevel = 0;
 
 			// Loop until we've reached the saved req
@@ -326,17 +331,41 @@ public class Progression : MonoBehaviour
 				CurrentLevel = Mathf.Min(CurrentLevel, GameUtilsShared.get_level_cap());
 			}
 			
-			EventManager.get_global_event_delegate_list().fire_event_on_start_new_session_event();
-
 			s_loaded_xp = LoadedXp = true;
+
+			EventManager.get_global_event_delegate_list().fire_event_on_start_new_session_event();
+		}
+	}
+
+	// Rewards the coins earned while the game was closed, IDLE_COINS_PER_HOUR for each hour since
+	// the last save, up to MAX_IDLE_HOURS_REWARDED hours.
+	public void give_idle_coin_rewards()
+	{
+		System.DateTime last_save_time;
+		string last_save_time_text = PlayerPrefs.GetString(LAST_SAVE_TIME_SAVE_KEY, string.Empty);
+
+		if (!System.DateTime.TryParse(last_save_time_text, null, System.Globalization.DateTimeStyles.RoundtripKind, out last_save_time))
+		{
+			return;
+		}
+
+		double idle_hours = System.Math.Min((System.DateTime.UtcNow - last_save_time).TotalHours, MAX_IDLE_HOURS_REWARDED);
+		int idle_coins = (int)(idle_hours * IDLE_COINS_PER_HOUR);
+
+		PlayerPrefs.SetString(LAST_SAVE_TIME_SAVE_KEY, System.DateTime.UtcNow.ToString("o"));
+
+		if (idle_coins > 0 && on_idle_coin_reward_event != null)
+		{
+			on_idle_coin_reward_event(idle_coins);
 		}
 	}
 
 	public void save()
 	{
-		TFUtils.SaveInt(GameSaveKeys.TOTAL_XP, CurrentXP);
+		PlayerPrefs.SetString(LAST_SAVE_TIME_SAVE_KEY, System.DateTime.UtcNow.ToString("o"));
+		SaveLoad.set_int(GameSaveKeys.TOTAL_XP, CurrentXP);
 		
-		TFUtils.SaveInt(GameSaveKeys.NEXT_XP_LEVEL_REQ, NextLevelXPRequirement);
+		SaveLoad.set_int(GameSaveKeys.NEXT_XP_LEVEL_REQ, NextLevelXPRequirement);
 	}
 
 	[System.Diagnostics.Conditional("DEBUG")]

@@ -18,7 +18,7 @@ public class Pulsate : MonoBehaviour {
 		if ((m_pulse_interval <= 0.0f) || 
 			(m_min_size <= 0.0f) ||
 			(m_max_size <= 0.0f)) {
-			RSDebug.LogError("Error: Pulsate script is invalid, min size, max size, or interval is <= 0.0f");
+			DebugDispatch.log_error("Error: Pulsate script is invalid, min size, max size, or interval is <= 0.0f");
 		}
 	}
 

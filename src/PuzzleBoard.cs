@@ -14,7 +14,7 @@ public partial class PuzzleBoard : MonoBehaviour
 	[SerializeField] private bool m_spawns_random_piece = false;
 	[SerializeField] public PuzzleUnlockCallback[] m_unlock_callbacks = new PuzzleUnlockCallback[0];
 	[SerializeField] private PuzzlePiece[] m_puzzle_pieces = new PuzzlePiece[0];
-	[SerializeField] private ResourceManager.ResourceId m_ui_resource = ResourceManager.ResourceId.NONE;
+	[SerializeField] private ResourceManager.ResourceId m_ui_resource = ResourceManager.ResourceId.Invalid;
 	[SerializeField] private AdSystem.InternalAdType m_internal_ad_type = AdSystem.InternalAdType.GET_MORE_PUZZLE_PIECES;
 
 	private Dictionary<string, int> m_puzzle_piece_index_dictionary = new Dictionary<string, int>();
@@ -39,6 +39,56 @@ public partial class PuzzleBoard : MonoBehaviour
 
 	private bool m_loaded;
 
+	private static event System.Action<string> s_on_puzzle_completed_event;
+
+	public string Identifier
+	{
+		get { return m_identifier; }
+	}
+
+	public string BoardName
+	{
+		get { return m_display_name; }
+	}
+
+	public PuzzlePiece[] Pieces
+	{
+		get { return m_puzzle_pieces; }
+	}
+
+	public bool IsUnlocked
+	{
+		get { return m_feature_lock == null || m_feature_lock.IsLocked == false; }
+	}
+
+	public bool IsDozerDollarUnlocked
+	{
+		get { return GetComponent<FeatureUnlockWithDozerDollars>() != null; }
+	}
+
+	public PuzzleBoardUI PuzzleUI
+	{
+		get { return GetComponentInChildren<PuzzleBoardUI>(); }
+	}
+
+	public int num_uncollected_pieces
+	{
+		get
+		{
+			int num_uncollected = 0;
+
+			for (int i = 0; i < m_puzzle_pieces.Length; ++i)
+			{
+				if (!m_puzzle_pieces[i].collected)
+				{
+					++num_uncollected;
+				}
+			}
+
+			return num_uncollected;
+		}
+	}
+
 	private void Awake()
 	{
 		validity_checks();
@@ -54,6 +104,12 @@ public partial class PuzzleBoard : MonoBehaviour
 	{
 		build_legacy_id_identifier_dictionary();
 		build_puzzle_piece_index_dictionary();
+		m_feature_lock = GetComponent<FeatureLock>();
+	}
+
+	public static void remove_on_puzzle_completed_event(System.Action<string> listener)
+	{
+		s_on_puzzle_completed_event -= listener;
 	}
 
 	private void update_percent_complete()
@@ -194,6 +250,33 @@ public partial class PuzzleBoard : MonoBehaviour
 		}
 
 		save();
+	}
+
+	public bool get_puzzle_piece(string piece_identifier, out PuzzlePiece piece)
+	{
+		int piece_index;
+
+		if (m_puzzle_piece_index_dictionary.TryGetValue(piece_identifier, out piece_index))
+		{
+			piece = m_puzzle_pieces[piece_index];
+			return true;
+		}
+
+		piece = null;
+		return false;
+	}
+
+	public PuzzlePiece get_multi_puzzle_piece()
+	{
+		for (int i = 0; i < m_puzzle_pieces.Length; ++i)
+		{
+			if (m_puzzle_pieces[i].IsHeavyPiece)
+			{
+				return m_puzzle_pieces[i];
+			}
+		}
+
+		return null;
 	}
 	#endregion Public Interface
 

@@ -33,13 +33,13 @@ public class PuzzleBoardSpawnCounter : MonoBehaviour
 	public void load()
 	{
 		string key_id = m_puzzle_board.Identifier + SPAWN_COUNTER_SAVE_KEY_SUFFIX;
-		m_spawn_counter = TFUtils.LoadInt(key_id);
+		m_spawn_counter = SaveLoad.get_int(key_id);
 	}
 
 	public void save()
 	{
 		string key_id = m_puzzle_board.Identifier + SPAWN_COUNTER_SAVE_KEY_SUFFIX;
-		TFUtils.SaveInt(key_id, m_spawn_counter);
+		SaveLoad.set_int(key_id, m_spawn_counter);
 	}
 
 	private void save_listener(bool start_new_session_on_next_resume)
@@ -49,12 +49,12 @@ public class PuzzleBoardSpawnCounter : MonoBehaviour
 
 	public void patch_legacy_spawn_counter()
 	{
-		TFUtils.SaveInt("Tutorial_Completed", 1);
+		SaveLoad.set_int("Tutorial_Completed", 1);
 
 		if (FeatureManager.get_is_feature_unlocked(GameFeatures.TUTORIAL_RIDE))
 		{
 			// Patching save data because I'm going to start using non-identifier keys for the spawn counters
-			var legacy_spawn_counter =						TFUtils.load_int(GameSaveKeys.PUZZLE_SPAWN_SAVE_KEYS[m_puzzle_board.Identifier]);
+			var legacy_spawn_counter =						SaveLoad.get_int(GameSaveKeys.PUZZLE_SPAWN_SAVE_KEYS[m_puzzle_board.Identifier]);
 			var legacy_time_define =						GameUtilsShared.get_prize_rate_modifier(GameUtilsShared.PrizeId.PUZZLE);
 			var legacy_free_prize_threshold =				GameUtilsShared.get_free_prize_min(GameUtilsShared.PrizeId.PUZZLE);
 			var legacy_guaranteed_prize_threshold =			GameUtilsShared.get_guaranteed_prize(GameUtilsShared.PrizeId.PUZZLE);
@@ -64,7 +64,7 @@ public class PuzzleBoardSpawnCounter : MonoBehaviour
 			var legacy_spawn_rate_min =						legacy_free_prize_threshold + legacy_puzzle_counter_rate_modifier;
 			var legacy_spawn_rate_max =						legacy_guaranteed_prize_threshold + legacy_puzzle_counter_rate_modifier;
 
-			var legacy_randomized_spawn_counter =			MathUtil.RandomRangeInt(legacy_spawn_rate_min, legacy_spawn_rate_max) + legacy_spawn_counter;
+			var legacy_randomized_spawn_counter =			MathHelper.get_random_int(legacy_spawn_rate_min, legacy_spawn_rate_max) + legacy_spawn_counter;
 
 			var puzzle_pieces_remaining =					m_puzzle_board.num_uncollected_pieces;
 			var num_piece_remaining_factor = 				GameUtilsShared.get_flag_float(GameFlags.P_NUM_POPUP_POINT);
@@ -75,7 +75,7 @@ public class PuzzleBoardSpawnCounter : MonoBehaviour
 
 			// Patch the save data so that we don't re-run this block, this needs to go in the save, but we don't want it in
 			// a re-used header like PUZZLE_SPAWN_SAVE_KEYS, so hard coding here.
-			TFUtils.SaveBool("PatchedLegacyPuzzleComponentValues", true);
+			SaveLoad.set_bool("PatchedLegacyPuzzleComponentValues", true);
 		}
 	}
 }

@@ -7,7 +7,7 @@ public class PuzzleBoardSpawnTimer : MonoBehaviour
 {
 	[SerializeField] private GameSaveKeys.Ids m_save_key_id;
 	[SerializeField] private GameSaveKeys.Ids m_legacy_save_key_id;
-	[SerializeField] private float m_spawn_interval_seconds = Util.kMinutesPerDay * Util.kSecondsPerMinute;//24h
+	[SerializeField] private float m_spawn_interval_seconds = Utility.HOURS_PER_DAY * Utility.MINUTES_PER_HOUR * Utility.SECONDS_PER_MINUTE;//24h
 	[SerializeField] private int m_timer_override_dozer_dollar_cost = 5;
 
 	private static List<PuzzleBoardSpawnTimer> s_spawn_timers = null;
@@ -56,7 +56,7 @@ public class PuzzleBoardSpawnTimer : MonoBehaviour
 
 	private static void on_application_pause_listener(bool session_ending)
 	{
-		TFUtils.SaveString(GameSaveKeys.LAST_PLAY_TIME, System.DateTime.UtcNow.ToString());
+		SaveLoad.set_string(GameSaveKeys.LAST_PLAY_TIME, System.DateTime.UtcNow.ToString());
 
 		foreach (var timer in s_spawn_timers)
 		{
@@ -75,34 +75,34 @@ public class PuzzleBoardSpawnTimer : MonoBehaviour
 	public void save()
 	{
 		if (m_spawn_timer != null)
-			TFUtils.SaveFloat(m_save_key_id.ToString(), SpawnTimer.remaining_seconds);
+			SaveLoad.set_float(m_save_key_id.ToString(), SpawnTimer.remaining_seconds);
 	}
 	#endregion Inits and Events
 
 	#region Public Interface
 	private void load()
 	{
-		TFUtils.load_object_without_using_backup_storage_file(m_save_key_id.ToString());
+		SaveLoad.get_string(m_save_key_id.ToString());
 
 		float time_elapsed = 0.0f;
 
-		if (TFUtils.last_save_timestamp > 0)
+		if (SaveLoad.get_int(GameSaveKeys.LAST_SAVE_TIMESTAMP) > 0)
 		{
 			//Calculate offline time.
 			System.DateTime last_time;
 
-            if (System.DateTime.TryParse(TFUtils.LoadString(GameSaveKeys.LAST_PLAY_TIME), out last_time))
+            if (System.DateTime.TryParse(SaveLoad.get_string(GameSaveKeys.LAST_PLAY_TIME), out last_time))
 			{
 				time_elapsed = Mathf.Max(0.0f, (System.DateTime.UtcNow - last_time).Seconds);
 			}
 
 			// Ensure last_save_timestamp is cleared
-			TFUtils.SaveInt(GameSaveKeys.LAST_SAVE_TIMESTAMP, 0);
+			SaveLoad.set_int(GameSaveKeys.LAST_SAVE_TIMESTAMP, 0);
 		}
 
 		// Global aggregate
 		float remaining_time = SpawnTimer.remaining_seconds;
-		if (remaining_time == 0 && TFUtils.LoadString(m_save_key_id.ToString(), PlayerPrefs.GetString(m_legacy_save_key_id.ToString(), "NULL")) == "NULL")
+		if (remaining_time == 0 && SaveLoad.get_string(m_save_key_id.ToString(), PlayerPrefs.GetString(m_legacy_save_key_id.ToString(), "NULL")) == "NULL")
 			SpawnTimer.set_remaining_time(Random.Range(0.0f, m_spawn_interval_seconds)); //add for first load
 	}
 

@@ -60,9 +60,12 @@ public class PuzzleBoardUI : MonoBehaviour, IDialogCallbacks, ICallbackRegistry,
     private CallbackRegistry m_callbacks;
     void IDialogCallbacks.on_create()   {   m_callbacks.on_create();    }
     void     ICallbackRegistry.register_callback(string name, CallbackRegistryDelegate callback) { m_callbacks.register_callback(name, callback); }
+    bool     ICallbackRegistry.call(string name, int index, GameObject game_object) { return m_callbacks.call(name, index, game_object); }
 
     private NamedValueRegistry m_named_values;
     void INamedValueRegistry.register_value(string name, NamedValue value_in) { m_named_values.register_value(name, value_in); }
+    NamedValue INamedValueRegistry.get_named_value(string name) { return m_named_values.get_named_value(name); }
+    T INamedValueRegistry.get_named_value<T>(string name) { return m_named_values.get_named_value<T>(name); }
 
     void IDialogCallbacks.on_disable()  {   m_callbacks.on_disable();   }
     void IDialogCallbacks.on_parameters(Dictionary<DialogParamType, object> param_list) { m_callbacks.on_parameters(param_list); }
@@ -85,10 +88,10 @@ public class PuzzleBoardUI : MonoBehaviour, IDialogCallbacks, ICallbackRegistry,
 
     private void Awake()
     {
-        m_board_name_value = new SmartValue<string>(m_board_name);
-        m_board_reward_coins = new SmartValue<int>(0);
-        m_board_reward_dozer_dollars = new SmartValue<int>(0);
-        m_board_reward_xp = new SmartValue<int>(0);
+        m_board_name_value = new SmartValue<string>(default_value: m_board_name);
+        m_board_reward_coins = new SmartValue<int>(m_board_name + "_reward_coins", 0);
+        m_board_reward_dozer_dollars = new SmartValue<int>(m_board_name + "_reward_dozer_dollars", 0);
+        m_board_reward_xp = new SmartValue<int>(m_board_name + "_reward_xp", 0);
 
         m_callbacks = new CallbackRegistry(this, CallbackRegistry.NameCreationRules.CALLBACK_NAMING_CONVENTION_DEFAULT);
         m_named_values = new NamedValueRegistry(this);
@@ -154,7 +157,7 @@ public class PuzzleBoardUI : MonoBehaviour, IDialogCallbacks, ICallbackRegistry,
             }
             else if (sub_puzzle.IsDozerDollarUnlocked)
             {
-                PuzzleBoardUI.open_dozer_dollar_locked_board_dialog(sub_puzzle, s_puzzle_manager.FeatureToUnlockWithDozerDollars(), AssetBundleManager.load_asset_from_bundles<GameObject>(AssetBundleManager.getResourceBundleVariantName(resource_id)));
+                PuzzleBoardUI.open_dozer_dollar_locked_board_dialog(sub_puzzle, s_puzzle_manager.FeatureToUnlockWithDozerDollars(), ResourceManager.load<GameObject>(resource_id));
             }
         }
         else

@@ -23,6 +23,16 @@ public class PuzzleScrollPanelUI : MonoBehaviour, IDialogCallbacks, INamedValueR
         m_named_values.register_value(name, value_in);
     }
 
+    NamedValue INamedValueRegistry.get_named_value(string name)
+    {
+        return m_named_values.get_named_value(name);
+    }
+
+    T INamedValueRegistry.get_named_value<T>(string name)
+    {
+        return m_named_values.get_named_value<T>(name);
+    }
+
     void INamedValueRegistry.output_debug_info()
     {
         m_named_values.output_debug_info();
@@ -67,18 +77,18 @@ public class PuzzleScrollPanelUI : MonoBehaviour, IDialogCallbacks, INamedValueR
         if (s_puzzle_manager.get_puzzle_board(piece.Board, out board))
         {
             GameObject scroll_panel;
-            scroll_panel = CommonGameObject.findChild(this.gameObject, "ResourceBarPuzzleCollectionUI");
+            scroll_panel = UnityHelper.get_child(this.gameObject, "ResourceBarPuzzleCollectionUI");
 
             ScrollingPanel panel = scroll_panel.GetComponent<ScrollingPanel>();
 
-            SmartValue<int> sv = new SmartValue<int>(piece.Reward);
+            SmartValue<int> sv = new SmartValue<int>("value", piece.Reward);
 
             List<ScrollingPanel.ScrollingPanelValue> list = new List<ScrollingPanel.ScrollingPanelValue>();
 
             ScrollingPanel.ScrollingPanelValue val = new ScrollingPanel.ScrollingPanelValue();
             val.named_values = new NamedValueRegistry(null);
             val.named_values.register_value("value", sv);
-            val.named_values.register_value("operation", new SmartValue<string>("+"));
+            val.named_values.register_value("operation", new SmartValue<string>(default_value: "+"));
             val.named_values.register_value(this, NamedValueRegistry.NameCreationRules.NVR_COMPONENT_NAMING_WITH_CLASS_NAME | NamedValueRegistry.NameCreationRules.NVR_CLIP_CLASS_NAME);
 
             list.Add(val);

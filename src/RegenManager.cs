@@ -10,6 +10,7 @@ public class RegenManager : MonoBehaviour
     private ItemHandler m_item_handler;
     
     private bool m_single_regen_rate;
+    private bool m_regen_notification_scheduling_enabled = false;
 
     public event Action<int, ScreenType> on_offline_regen_event = delegate{};
     public event Action on_before_online_regen_event = delegate { };
@@ -42,6 +43,12 @@ public class RegenManager : MonoBehaviour
     private void SingleRegenListenerTest(double score)
     {
         m_single_regen_rate = true;
+    }
+
+    // Turns the scheduling of the regen notifications on or off.
+    public void check_regen_notification_scheduling(bool should_schedule)
+    {
+        m_regen_notification_scheduling_enabled = should_schedule;
     }
 
     //offline regen happens in main regen timer callback and does not use this function

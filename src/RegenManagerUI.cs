@@ -71,14 +71,14 @@ public class RegenManagerUI : MonoBehaviour
         {
             GameState state = GameState.instance;
 
-            float tick = (state.m_session_regen_seconds / (state.CurrentSessionSeconds + Constants.cross_session_regen_timer_delay));
-            CoinRegenSecondsRemaining = (int)((Constants.cross_session_regen_timer_delay - tick));
+            float tick = (state.m_session_regen_seconds / (state.CurrentSessionSeconds + Config.cross_session_regen_timer_delay));
+            CoinRegenSecondsRemaining = (int)((Config.cross_session_regen_timer_delay - tick));
 
-            bool should_show_regen_timer_ui = ((Constants.cross_session_regen_timer_delay - tick) <= 0);
+            bool should_show_regen_timer_ui = ((Config.cross_session_regen_timer_delay - tick) <= 0);
 
-            if ((Constants.cross_session_regen_timer_delay - tick) > 0)
+            if ((Config.cross_session_regen_timer_delay - tick) > 0)
             {
-                ExpectedRegenTimeText = Localization.formatTime(Mathf.CeilToInt(Constants.cross_session_regen_timer_delay - tick) / 60);
+                ExpectedRegenTimeText = Localization.formatTime(Mathf.CeilToInt(Config.cross_session_regen_timer_delay - tick) / 60);
             }
         }
     }
@@ -94,7 +94,7 @@ public class RegenManagerUI : MonoBehaviour
         GameState state = GameState.instance;
 
         int coin_count = 0;
-        if (screen_switch_target != ScreenType.Invalid && Constants.per_day_prizespawn_when_offline && GameState.instance.m_online_awaiting == false)
+        if (screen_switch_target != ScreenType.Invalid && Config.per_day_prizespawn_when_offline && GameState.instance.m_online_awaiting == false)
         {
             //if select screen, only show one receive screen at a time
             if (screen_switch_target == ScreenType.Select)

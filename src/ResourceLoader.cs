@@ -55,4 +55,162 @@ public class ResourceLoader : MonoBehaviour
             GameObject.Destroy(this.gameObject);
         }
     }
-}
+
+    //==========================================================================================
+
+    private static readonly System.Collections.Generic.Dictionary<ResourceManager.ResourceId, System.Collections.Generic.List<GameObject>> s_pools =
+        new System.Collections.Generic.Dictionary<ResourceManager.ResourceId, System.Collections.Generic.List<GameObject>>();
+
+    /// <summary>
+    /// When the resource is loaded: immediate loads it at once in start_loading.
+    /// </summary>
+    public ResourceSchedule.Priority priority = ResourceSchedule.Priority.normal;
+
+    /// <summary>
+    /// The screen made from the resource, set by the code that instantiates it.
+    /// </summary>
+    public GameObject screen = null;
+
+    /// <summary>
+    /// Sent with the resource id and the loaded object once the resource is loaded.
+    /// </summary>
+    public event System.Action<ResourceManager.ResourceId, GameObject> on_completed_event;
+
+    public ResourceLoader()
+    {
+    } // ResourceLoader()
+
+    /// <summary>
+    /// A loader for the resource id that takes the path and prefab of the template loader, if any.
+    /// </summary>
+    public ResourceLoader(ResourceManager.ResourceId resource_id, ResourceLoader template_loader)
+    {
+        m_resource_id = resource_id;
+
+        if (template_loader != null)
+        {
+            m_or_resource_path = template_loader.m_or_resource_path;
+            m_or_prefab = template_loader.m_or_prefab;
+            m_is_caching = template_loader.m_is_caching;
+            m_destroy_on_unload = template_loader.m_destroy_on_unload;
+        } // if
+    } // ResourceLoader()
+
+    /// <summary>
+    /// The object the loader loads: its prefab, else the object at its path, else its resource id's.
+    /// </summary>
+    public GameObject ObjectToLoad
+    {
+        get
+        {
+            if (m_cached_object != null)
+            {
+                return m_cached_object;
+            } // if
+
+            GameObject loaded_object = m_or_prefab;
+
+            if (loaded_object == null && !string.IsNullOrEmpty(m_or_resource_path))
+            {
+                loaded_object = Resources.Load<GameObject>(m_or_resource_path);
+            } // if
+
+            if (loaded_object == null)
+            {
+                loaded_object = ResourceManager.load<GameObject>(m_resource_id);
+            } // if
+
+            if (m_is_caching)
+            {
+                m_cached_object = loaded_object;
+            } // if
+
+            return loaded_object;
+        } // get
+    } // ObjectToLoad
+
+    //==========================================================================================
+
+    /// <summary>
+    /// Loads the resource and tells the listeners of on_completed_event.
+    /// </summary>
+    public void start_loading()
+    {
+        GameObject loaded_object = ObjectToLoad;
+
+        if (on_completed_event != null)
+        {
+            on_completed_event(m_resource_id, loaded_object);
+        } // if
+
+        return;
+    } // start_loading()
+
+    //==========================================================================================
+
+    /// <summary>
+    /// Loads the resource and hands it to on_loaded.
+    /// </summary>
+    public void LoadResource(System.Action<GameObject> on_loaded)
+    {
+        GameObject loaded_object = ObjectToLoad;
+
+        if (loaded_object != null)
+        {
+            on_loaded(loaded_object);
+        } // if
+
+        return;
+    } // LoadResource()
+
+    //==========================================================================================
+
+    /// <summary>
+    /// An instance of the resource of the id: an inactive one from the pool when there is one,
+    /// else a new one that joins the pool. The instance is returned active.
+    /// </summary>
+    public GameObject LoadResourceFromPool(ResourceManager.ResourceId resource_id)
+    {
+        System.Collections.Generic.List<GameObject> pool;
+
+        if (!s_pools.TryGetValue(resource_id, out pool))
+        {
+            pool = new System.Collections.Generic.List<GameObject>();
+            s_pools[resource_id] = pool;
+        } // if
+
+        pool.RemoveAll(pooled_object => pooled_object == null);
+
+        foreach (GameObject pooled_object in pool)
+        {
+            if (!pooled_object.activeSelf)
+            {
+                pooled_object.SetActive(true);
+                return pooled_object;
+            } // if
+        } // foreach
+
+        GameObject instance = (GameObject)Object.Instantiate(ResourceManager.load<GameObject>(resource_id));
+        pool.Add(instance);
+
+        return instance;
+    } // LoadResourceFromPool()
+
+    //==========================================================================================
+
+    /// <summary>
+    /// Destroys the screen made from the resource and lets go of the cached object.
+    /// </summary>
+    public void dispose()
+    {
+        if (screen != null)
+        {
+            Object.Destroy(screen);
+            screen = null;
+        } // if
+
+        m_cached_object = null;
+
+        return;
+    } // dispose()
+} // ResourceLoader

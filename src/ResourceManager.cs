@@ -7,7 +7,8 @@ public class ResourceManager : MonoBehaviour
 
     private bool m_unload_unused_assets_coroutine_active;
 
-    private static readonly System.Collections.Generic.Dictionary<ResourceId, string> RESOURCE_NAMES = null;
+    private static readonly System.Collections.Generic.Dictionary<ResourceId, string> RESOURCE_NAMES =
+        new System.Collections.Generic.Dictionary<ResourceId, string>();
 
     private void Awake()
     {
@@ -42,10 +43,44 @@ public class ResourceManager : MonoBehaviour
         {
             if (resource_id != ResourceId.Invalid)
             {
-                AssetBundleManager.load_asset_from_bundles<GameObject>(AssetBundleManager.getResourceBundleVariantName(resource_id));
+                load<GameObject>(resource_id);
             }
         }
     }
+
+    //==========================================================================================
+
+    /// <summary>
+    /// The path in Resources of the resource: its registered name, else the name of its id.
+    /// </summary>
+    public static string get_resource_path(ResourceId resource_id)
+    {
+        string resource_name;
+
+        if (RESOURCE_NAMES.TryGetValue(resource_id, out resource_name))
+        {
+            return resource_name;
+        } // if
+
+        return resource_id.ToString();
+    } // get_resource_path()
+
+    //==========================================================================================
+
+    public static T load<T>(ResourceId resource_id) where T : Object
+    {
+        return Resources.Load<T>(get_resource_path(resource_id));
+    } // load()
+
+    //==========================================================================================
+
+    /// <summary>
+    /// A loader for the resource.
+    /// </summary>
+    public static ResourceLoader get_resource(ResourceId resource_id)
+    {
+        return new ResourceLoader(resource_id, null);
+    } // get_resource()
 
     public enum ResourceId
     {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using EZDataDefines;
 
 /// <summary>
 /// A reward trigger detects collisions with Tippable Plates on Hit it rich. It is used by the Game Center

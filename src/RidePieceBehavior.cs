@@ -41,4 +41,23 @@ public partial class RidePieceBehavior : MonoBehaviour
             update_physics();
         }
     }
-}
+
+    //==========================================================================================
+
+    /// <summary>
+    /// The further the piece has been pushed towards the front of the board, the lighter it gets and
+    /// the less it resists turning.
+    /// </summary>
+    private void update_physics()
+    {
+        float z = m_transform.position.z;
+
+        float mass_t = Mathf.InverseLerp(MASS_START_POSITION, MASS_END_POSITION, z);
+        m_rigid_body.mass = Mathf.Max(MIN_MASS, Mathf.Lerp(STARTING_MASS, ENDING_MASS, mass_t));
+
+        float drag_t = Mathf.InverseLerp(MASS_START_POSITION, DRAG_ENDING_POSITION, z);
+        m_rigid_body.angularDrag = Mathf.Lerp(ANGULAR_DRAG_START, ANGULAR_DRAG_END, drag_t);
+
+        return;
+    } // update_physics()
+} // RidePieceBehavior

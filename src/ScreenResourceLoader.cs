@@ -45,7 +45,7 @@ public class ScreenResourceLoader : MonoBehaviour
         //validate that we dont have any empty ScreenResourceLoader references and dont have any Array elements with Null ScreenTypes
 		validity_checks();
 #endif
-		Messenger<ScreenType, ScreenType, bool>.AddListener(GameEvents.ON_BEFORE_SCREEN_CHANGE, on_before_screen_change_listener);
+		Menus.on_before_screen_change_event += on_before_screen_change_listener;
     }
 
     public static void set_handlers(DialogManager dialog_manager)
@@ -66,7 +66,7 @@ public class ScreenResourceLoader : MonoBehaviour
                 Debug.LogError("The ResourceLoader field is empty for element [" + q + "] for the gameObject: " + gameObject.name);
 
             //make sure there is no "Null" values in the inspector
-            if (m_screen_resource_data[q].Screen == ScreenType.Null)
+            if (m_screen_resource_data[q].Screen == ScreenType.Invalid)
                 Debug.LogError("The element [" + q + "] is set to the Null type for the gameObject: " + gameObject.name);
         }
     }
@@ -130,6 +130,7 @@ public class ScreenResourceLoader : MonoBehaviour
                     t.parent = m_screen_parent;
                     t.localScale = UnityEngine.Vector3.one;
                     t.localPosition = UnityEngine.Vector3.zero;
+                    res.screen = t.gameObject;
                     if (m_screen_resource_data[index].IsDialog)
                     {
                         DialogManager.initialize_dialog_reference(t, null, m_screen_resource_data[index].Screen);
@@ -143,7 +144,7 @@ public class ScreenResourceLoader : MonoBehaviour
                     if (s_dialog_manager != null) // Do not (ever) want to crash, just leak memory or something..
                     {
                         s_dialog_manager.Dispatcher.Dispatch<ScreenType, ResourceLoader>(ScreenResourceLoadDispatcher.SCREEN_LOAD_COMPLETED, screen_type, res);
-                       Messenger<ScreenType, ResourceLoader>.Broadcast(GameEvents.SCREEN_RESOURCE_LOAD_COMPLETED, screen_type, res);
+                       EventManager.get_global_event_delegate_list().fire_event_on_screen_resource_load_completed_event(screen_type, res);
                     }
 
                 };

@@ -52,6 +52,39 @@ public class ScrollingPanel : MonoBehaviour, IDialogCallbacks
     private bool m_scrolling_ranges_initialized = false;
 
     private static bool s_is_scrolling_disabled;
+
+    /// <summary>
+    /// A value the panel shows, given by the named values it binds to.
+    /// </summary>
+    public class ScrollingPanelValue
+    {
+        public NamedValueRegistry named_values;
+    } // ScrollingPanelValue
+
+    private readonly Queue<ScrollingPanelValue> m_queued_values = new Queue<ScrollingPanelValue>();
+
+    /// <summary>
+    /// Values waiting to be shown in the panel, oldest first.
+    /// </summary>
+    public int NumQueuedValues
+    {
+        get { return m_queued_values.Count; }
+    } // NumQueuedValues
+
+    //==========================================================================================
+
+    /// <summary>
+    /// Queues the values to be shown in the panel after the ones already waiting.
+    /// </summary>
+    public void enqueue_objects(List<ScrollingPanelValue> values)
+    {
+        foreach (ScrollingPanelValue value in values)
+        {
+            m_queued_values.Enqueue(value);
+        } // foreach
+
+        return;
+    } // enqueue_objects()
     
     void IDialogCallbacks.on_parameters(Dictionary<DialogParamType, object> param_list) {}
     void IDialogCallbacks.on_enable() { }

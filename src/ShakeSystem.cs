@@ -30,6 +30,11 @@ public partial class ShakeSystem : MonoBehaviour
     private const float SHAKE_MOVEMENT_SMALL = 0.2f;
     private const float SHAKE_MOVEMENT_LARGE = 0.3f;
 
+    // Shake points needed for each shake level
+    public const int SHAKE_SMALL = 1;
+    public const int SHAKE_MEDIUM = 10;
+    public const int SHAKE_LARGE = 20;
+
     #endregion
 
     [SerializeField]
@@ -73,17 +78,22 @@ public partial class ShakeSystem : MonoBehaviour
     private readonly EZData.Property<int> _privateCurrentShakePointsProperty = new EZData.Property<int>(0);
     public int CurrentShakePoints
     {
-        get { return _privateCurrentShakePointsProperty.value; }
-        private set { _privateCurrentShakePointsProperty.value = value; }
+        get { return _privateCurrentShakePointsProperty.Value; }
+        private set { _privateCurrentShakePointsProperty.Value = value; }
     }
 
     //Legacy Coin Box shake level "0, 1, and 2", with 0 being no shake
     private readonly EZData.Property<int> _privateShakeLevelAsIntProperty = new EZData.Property<int>(0);
     public int ShakeLevelAsInt
     {
-        get { return _privateShakeLevelAsIntProperty.value; }
-        private set { _privateShakeLevelAsIntProperty.value = value; }
+        get { return _privateShakeLevelAsIntProperty.Value; }
+        private set { _privateShakeLevelAsIntProperty.Value = value; }
     }
+
+    private float _privateShakeColorRed = 1;
+    private float _privateShakeColorGreen = 1;
+    private float _privateShakeColorBlue = 0.39f;
+    private float _privateShakeColorAlpha = 1;
 
     public Color ShakeBarColor
     {
@@ -253,6 +263,77 @@ public partial class ShakeSystem : MonoBehaviour
 
     public void do_shake_effect(ShakeLevel shake_level)
     {
+    }
+
+    /// <summary>
+    /// Shakes the coin box at the given level, paying its shake points when use_shake_points is set.
+    /// </summary>
+    public void set_shake(ShakeLevel shake_level, bool use_shake_points)
+    {
+        if (use_shake_points)
+        {
+            add_shake_points(-ShakeSystem.SHAKE_COST[(int)shake_level], ShakePointsTransactionType.ShakeButtonPress);
+        }
+
+        do_shake_effect(shake_level);
+    }
+
+    /// <summary>
+    /// Starts the camera shake at the current shake level.
+    /// </summary>
+    public void shake_start()
+    {
+        m_earthquake_system.m_camera_shake_component.current_shake_level = m_current_shake_level;
+    }
+
+    /// <summary>
+    /// Stops the camera shake.
+    /// </summary>
+    public void shake_stop()
+    {
+        m_earthquake_system.m_camera_shake_component.current_shake_level = ShakeLevel.None;
+    }
+
+    private static void s_addForceSmall(System.Collections.IEnumerable all_coins, int num_flat_coins, Transform pog)
+    {
+        s_addForce(all_coins, num_flat_coins, pog, SHAKE_MULTIPLIER_SMALL, SHAKE_MOVEMENT_SMALL);
+    }
+
+    private static void s_addForceMedium(System.Collections.IEnumerable all_coins, int num_flat_coins, Transform pog)
+    {
+        s_addForce(all_coins, num_flat_coins, pog, SHAKE_MULTIPLIER_MEDIUM, SHAKE_MOVEMENT_SMALL);
+    }
+
+    private static void s_addForceLarge(System.Collections.IEnumerable all_coins, int num_flat_coins, Transform pog)
+    {
+        s_addForce(all_coins, num_flat_coins, pog, SHAKE_MULTIPLIER_LARGE, SHAKE_MOVEMENT_LARGE);
+    }
+
+    /// <summary>
+    /// Pushes every coin up and away from the point of gravity; the more coins lie flat, the harder the push.
+    /// </summary>
+    private static void s_addForce(System.Collections.IEnumerable all_coins, int num_flat_coins, Transform pog, float multiplier, float movement)
+    {
+        float flat_coin_boost = 1.0f + (SHAKE_MULTIPLIER_INCREMENT_PERFORMANCE_4_PLUS * Mathf.Min(num_flat_coins, 10));
+
+        foreach (object coin in all_coins)
+        {
+            Component coin_component = coin as Component;
+            GameObject coin_object = (coin_component != null) ? coin_component.gameObject : coin as GameObject;
+
+            if (coin_object == null)
+                continue;
+
+            Rigidbody coin_rigidbody = coin_object.GetComponent<Rigidbody>();
+
+            if (coin_rigidbody == null)
+                continue;
+
+            Vector3 away_from_pog = (coin_object.transform.position - pog.position).normalized;
+            Vector3 force = (Vector3.up + away_from_pog * movement) * multiplier * flat_coin_boost;
+
+            coin_rigidbody.AddForce(force, ForceMode.Impulse);
+        }
     }
 
     private void apply_shake_forces(GameObject obj_to_shake, int num_flat_coins)

@@ -8,7 +8,12 @@ public class Sound : MonoBehaviour {
 		CollectionUnlocked, TierUpgrade, CannotActivate, CoinDrop1, CoinDrop2, CoinDrop3, 
 		CoinLandingA, CoinLandingB, CoinLandingC, CoinSideDrop, GiantCoinLanding, GiftCoinLanding,
 		ManyCoinsClanging, Barriers, CreateSpecialCoin, GiantCoinFalling, NewPrizeAppears,
-		CoinRegenerating, PrizeReceived, GutterPrize, CoinGift, PrizeBox, CoinBox};
+		CoinRegenerating, PrizeReceived, GutterPrize, CoinGift, PrizeBox, CoinBox, Special, Button, DialogPopup};
+
+	/// <summary>
+	/// Whether play_sound_for_state starts or stops the sound of a state.
+	/// </summary>
+	public enum PlayAction { start, stop };
 	#endregion
 
 	#region Constants
@@ -17,6 +22,9 @@ public class Sound : MonoBehaviour {
 	private const string VOLUME_PLAYER_PREF = "volume2";
 	private const float LEGACY_VOLUME_SETTING_SCALE = 0.1f;
 	private const float DEFAULT_VOLUME_LEVEL = 0.7f;
+
+	public const string SOUND_PLAYER_PREF_KEY = SettingParams.VOLUME_OPTION;
+	public const string MUSIC_PLAYER_PREF_KEY = "music_volume";
 	#endregion
 
 	#region Serialized Variables
@@ -48,10 +56,27 @@ public class Sound : MonoBehaviour {
 	[SerializeField] private AudioClip SFX_PRIZE_BOX;
     [SerializeField] private AudioClip m_coin_box;
     [SerializeField] private AudioClip m_cannot_activate;
+	[SerializeField] private AudioClip SFX_SPECIAL;
+	[SerializeField] private AudioClip SFX_BUTTON;
+	[SerializeField] private AudioClip SFX_DIALOG_POPUP;
+
+	/// <summary>
+	/// The sound effect that plays while the game is in a screen state.
+	/// </summary>
+	[System.Serializable]
+	private class StateSound
+	{
+		public ScreenType m_state;
+		public SoundFX m_sound;
+	} // StateSound
+
+	[SerializeField] private StateSound[] m_state_sounds = new StateSound[0];
     [SerializeField] private float m_default_editor_volume = Sound.DEFAULT_VOLUME_LEVEL;
 	#endregion
     #region Private Variables
 	private static AudioSource s_audio_source = null;
+
+	public static Sound instance = null;
 
 	private AudioClip[] m_sounds;
 	private static float s_volume = DEFAULT_VOLUME_LEVEL;
@@ -74,6 +99,7 @@ public class Sound : MonoBehaviour {
 
     void Awake()
     {
+        Sound.instance = this;
         setup_audio_array();
         var audio_source_comp = GetComponent<AudioSource>();
 		audio_source_comp.enabled = false;
@@ -94,14 +120,14 @@ public class Sound : MonoBehaviour {
 		if (PlayerPrefs.HasKey(SOUND_ENABLED_LEGACY_PLAYER_PREF))
 		{
 			if (PlayerPrefs.GetInt(SOUND_ENABLED_LEGACY_PLAYER_PREF) == 0)
-				PlayerPrefsCache.SetFloat (SettingParams.VOLUME_OPTION, 0);
+				PlayerPrefs.SetFloat (SettingParams.VOLUME_OPTION, 0);
 
-			PlayerPrefsCache.DeleteKey(SOUND_ENABLED_LEGACY_PLAYER_PREF);
+			PlayerPrefs.DeleteKey(SOUND_ENABLED_LEGACY_PLAYER_PREF);
 		}
 		
 		if (PlayerPrefs.HasKey(VOLUME_LEGACY_PLAYER_PREF))
 		{
-			PlayerPrefsCache.SetFloat(SettingParams.VOLUME_OPTION, LEGACY_VOLUME_SETTING_SCALE * PlayerPrefsCache.GetInt(VOLUME_LEGACY_PLAYER_PREF, (int)(10*DEFAULT_VOLUME_LEVEL)));
+			PlayerPrefs.SetFloat(SettingParams.VOLUME_OPTION, LEGACY_VOLUME_SETTING_SCALE * PlayerPrefs.GetInt(VOLUME_LEGACY_PLAYER_PREF, (int)(10*DEFAULT_VOLUME_LEVEL)));
 
 			PlayerPrefs.DeleteKey(VOLUME_LEGACY_PLAYER_PREF);
 		}
@@ -109,7 +135,7 @@ public class Sound : MonoBehaviour {
 
 	private void load_saved_volume_level()
 	{
-		s_volume = PlayerPrefs.HasKey(VOLUME_PLAYER_PREF) ? PlayerPrefsCache.GetFloat(SettingParams.VOLUME_OPTION)
+		s_volume = PlayerPrefs.HasKey(VOLUME_PLAYER_PREF) ? PlayerPrefs.GetFloat(SettingParams.VOLUME_OPTION)
                                                           : m_default_editor_volume;
 	}
 
@@ -145,6 +171,9 @@ public class Sound : MonoBehaviour {
 		m_sounds[(int)(SoundFX.PrizeBox)] = SFX_PRIZE_BOX;
         m_sounds[(int)(SoundFX.CoinBox)] = m_coin_box;
         m_sounds[(int)(SoundFX.CannotActivate)] = m_cannot_activate;
+		m_sounds[(int)(SoundFX.Special)] = SFX_SPECIAL;
+		m_sounds[(int)(SoundFX.Button)] = SFX_BUTTON;
+		m_sounds[(int)(SoundFX.DialogPopup)] = SFX_DIALOG_POPUP;
     }
 
     /// <summary>
@@ -156,6 +185,81 @@ public class Sound : MonoBehaviour {
     {
 		StartCoroutine(S_play_sfx_delayed(s_audio_source, delay, 1f, sound_to_play));
     }
+
+	//==========================================================================================
+
+	/// <summary>
+	/// Applies the saved volume to the audio source.
+	/// </summary>
+	public void init()
+	{
+		s_audio_source.volume = s_volume;
+
+		return;
+	} // init()
+
+	//==========================================================================================
+
+	public void play_button_sfx()
+	{
+		play_sfx(SoundFX.Button);
+
+		return;
+	} // play_button_sfx()
+
+	//==========================================================================================
+
+	/// <summary>
+	/// Plays a clip that is not one of the SoundFX once, at the current volume.
+	/// </summary>
+	public void play_oneshot(AudioClip clip)
+	{
+		s_audio_source.enabled = true;
+		s_audio_source.PlayOneShot(clip, s_volume);
+
+		return;
+	} // play_oneshot()
+
+	//==========================================================================================
+
+	/// <summary>
+	/// Lowers the volume of the audio source to the fraction of the set volume.
+	/// </summary>
+	public void TurnDown(float volume_scale)
+	{
+		s_audio_source.volume = s_volume * volume_scale;
+
+		return;
+	} // TurnDown()
+
+	//==========================================================================================
+
+	/// <summary>
+	/// Starts or stops the sound set for the screen state.
+	/// </summary>
+	public void play_sound_for_state(ScreenType state, PlayAction action)
+	{
+		foreach (StateSound state_sound in m_state_sounds)
+		{
+			if (state_sound.m_state != state)
+			{
+				continue;
+			} // if
+
+			if (action == PlayAction.start)
+			{
+				play_sfx(state_sound.m_sound);
+			} // if
+			else if (s_audio_source.clip == m_sounds[(int)state_sound.m_sound])
+			{
+				s_audio_source.Stop();
+			} // else if
+		} // foreach
+
+		return;
+	} // play_sound_for_state()
+
+	//==========================================================================================
 
 	public void play_sfx_custom_volume(SoundFX sound_to_play, float volume_scale)
     {

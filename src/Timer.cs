@@ -127,4 +127,137 @@ public class Timer
 	public void reset()
 	{
 	}
-}
+
+	//==========================================================================================
+
+	private bool m_is_paused = false;
+
+	/// <summary>
+	/// Seconds left until the timer runs out (0 once it has).
+	/// </summary>
+	public float remaining_seconds
+	{
+		get { return Math.Max(0.0f, m_duration - m_time_counter); }
+	} // remaining_seconds
+
+	//==========================================================================================
+
+	/// <summary>
+	/// Sets how long the timer runs, and winds it back to the start.
+	/// </summary>
+	public void set_in_seconds(float duration_seconds)
+	{
+		m_duration = duration_seconds;
+		m_time_counter = 0.0f;
+
+		return;
+	} // set_in_seconds()
+
+	//==========================================================================================
+
+	/// <summary>
+	/// Starts the timer from the beginning; a repeating timer starts over each time it runs out.
+	/// </summary>
+	public void start(bool is_repeating)
+	{
+		m_timer_type = is_repeating ? Type.Repeating : Type.OneShot;
+		m_time_counter = 0.0f;
+		m_is_paused = false;
+
+		return;
+	} // start()
+
+	//==========================================================================================
+
+	/// <summary>
+	/// Leaves the given seconds on the timer.
+	/// </summary>
+	public void set_remaining_time(float remaining)
+	{
+		if (remaining > m_duration)
+		{
+			m_duration = remaining;
+		} // if
+
+		m_time_counter = m_duration - remaining;
+
+		return;
+	} // set_remaining_time()
+
+	//==========================================================================================
+
+	public void pause(bool is_paused)
+	{
+		m_is_paused = is_paused;
+
+		return;
+	} // pause()
+
+	//==========================================================================================
+
+	/// <summary>
+	/// Advances the timer by the frame time unless it is paused; true when it runs out with this
+	/// tick, and then the expiration listeners hear it (a repeating timer starts over).
+	/// </summary>
+	public bool tick()
+	{
+		if (m_is_paused || m_time_counter >= m_duration)
+		{
+			return false;
+		} // if
+
+		m_time_counter += UnityEngine.Time.deltaTime;
+
+		if (m_time_counter < m_duration)
+		{
+			return false;
+		} // if
+
+		expire();
+
+		return true;
+	} // tick()
+
+	//==========================================================================================
+
+	/// <summary>
+	/// Runs the timer out now.
+	/// </summary>
+	public void force_complete()
+	{
+		m_time_counter = m_duration;
+
+		expire();
+
+		return;
+	} // force_complete()
+
+	//==========================================================================================
+
+	/// <summary>
+	/// Winds the timer back to the start.
+	/// </summary>
+	public void reset_timer()
+	{
+		m_time_counter = 0.0f;
+
+		return;
+	} // reset_timer()
+
+	//==========================================================================================
+
+	private void expire()
+	{
+		if (expiration_event != null)
+		{
+			expiration_event();
+		} // if
+
+		if (m_timer_type == Type.Repeating)
+		{
+			m_time_counter = 0.0f;
+		} // if
+
+		return;
+	} // expire()
+} // Timer

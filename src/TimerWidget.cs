@@ -22,7 +22,7 @@ public class TimerWidget : MonoBehaviour, IDialogCallbacks
     /// <summary>
     /// Defaults to DialogParamType.NONE; a value saved on the component overrides this default.
     /// </summary>
-    [SerializeField] private DialogParamType m_parameter = DialogParamType.NONE;
+    [SerializeField] private DialogParamType m_parameter = DialogParamType.Invalid;
 
     private TextMesh m_cached_text_mesh;
 

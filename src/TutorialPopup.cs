@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-public partial class TutorialPopup : MonoBehaviour {
+public partial class TutorialPopup : MonoBehaviour, EZData.IPropertyAccessor {
 	private const int SINGLE_DROP_TIP_COINS_COLLECTED_ID = -1;
 	private const int TRIPLE_COIN_TIP_ID = 3;
 	private const int COIN_ATTACK_TIP_ID = 4;
@@ -95,14 +95,14 @@ public partial class TutorialPopup : MonoBehaviour {
 		m_dialog_manager = dialog_manager;
 		m_ad_system = ad_system;
 
-		m_gameplay_tutorial_section_index = SaveDataManager.sdm.get_int (TUTORIAL_SECTION_SAVE_KEY, TUTORIAL_DEFAULT_INDEX);
+		m_gameplay_tutorial_section_index = SaveLoad.get_int (TUTORIAL_SECTION_SAVE_KEY, TUTORIAL_DEFAULT_INDEX);
 		m_current_tutorial_section = m_FTUE_tutorial_sections[m_gameplay_tutorial_section_index].GetComponent<TutorialSection>();
 
-		m_coin_shop_tutorial_popup_index = SaveDataManager.sdm.get_int (COIN_SHOP_TUTORIAL_SECTION_SAVE_KEY, TUTORIAL_DEFAULT_INDEX);
+		m_coin_shop_tutorial_popup_index = SaveLoad.get_int (COIN_SHOP_TUTORIAL_SECTION_SAVE_KEY, TUTORIAL_DEFAULT_INDEX);
 
-		m_got_single_drop_tip_once = SaveDataManager.sdm.get_int (SINGLE_DROP_TIP_SAVE_KEY);
-		m_got_triple_coin_once = SaveDataManager.sdm.get_int (TRIPLE_COIN_TIP_SAVE_KEY);
-		m_got_coin_attack_once = SaveDataManager.sdm.get_int (COIN_ATTACK_TIP_SAVE_KEY);
+		m_got_single_drop_tip_once = SaveLoad.get_int (SINGLE_DROP_TIP_SAVE_KEY);
+		m_got_triple_coin_once = SaveLoad.get_int (TRIPLE_COIN_TIP_SAVE_KEY);
+		m_got_coin_attack_once = SaveLoad.get_int (COIN_ATTACK_TIP_SAVE_KEY);
 
 		TutorialPopup.IsTutorialActive = false;
 		s_using_new_ftue_tutorial = false;
@@ -119,15 +119,15 @@ public partial class TutorialPopup : MonoBehaviour {
 			prizes_time_out.deleteTO ();
 		};
 		prizes_screen_callbacks.IsPuzzleCheckAvailable = () => {
-			return machine.get_current_screen() == ScreenType.FREE_SPIN && CommandCenter.isFreeSpinning (game_speed.m_TO_getter.m_last_payout);
+			return Menus.CurrentScreen == ScreenType.FREE_SPIN && CommandCenter.isFreeSpinning (game_speed.m_TO_getter.m_last_payout);
 		};
 
 		SlotReelManager.forceStaticAnimation = false;
 		game_speed.m_TO_getter.setPermanentGameSpeed (1);
 		CommandCenterFTUE.Instance.showHub = false;
 
-		if (SaveDataManager.sdm.get_int (TUTORIAL_SECTION_SAVE_KEY, TUTORIAL_DEFAULT_INDEX) >= NUMBER_OF_FTUE_TUTORIAL_SECTIONS) {
-			SaveDataManager.sdm.set_int (SINGLE_DROP_TIP_SAVE_KEY, TIP_INACTIVE_SAVE_VALUE);
+		if (SaveLoad.get_int (TUTORIAL_SECTION_SAVE_KEY, TUTORIAL_DEFAULT_INDEX) >= NUMBER_OF_FTUE_TUTORIAL_SECTIONS) {
+			SaveLoad.set_int (SINGLE_DROP_TIP_SAVE_KEY, TIP_INACTIVE_SAVE_VALUE);
 			TutorialEvents.hideTutTips = true;
 		}
 	}
@@ -146,7 +146,7 @@ public partial class TutorialPopup : MonoBehaviour {
 			if (m_current_tutorial_section == null) {
 				Debug.LogError("Tutorial sections must contain a component which inherits from TutorialSection.cs!");
 			}
-			RSDebug.Log("Tutorial Setting up");
+			DebugDispatch.log("Tutorial Setting up");
 			m_current_tutorial_section.machine = MachineContainer.main_machine;
 			LinkModal1Button ftue_modal_link_button = m_current_tutorial_section.GetComponentInChildren<LinkModal1Button>();
 			if (ftue_modal_link_button != null) {
@@ -158,7 +158,7 @@ public partial class TutorialPopup : MonoBehaviour {
 			m_current_tutorial_section.adSystem = m_ad_system;
 			m_current_tutorial_section.transform.parent = this.transform;
 			
-			GameObject hud_panel = GlobalUtilities.get_child (fenmero.Hub.nguiControls, "HUD_new_panel");
+			GameObject hud_panel = UnityHelper.get_child (fenmero.Hub.nguiControls, "HUD_new_panel");
 			if (m_additional_tutorial_gameobjects.Length > 0) {
 				m_additional_tutorial_objects_mapping = new Dictionary<string, GameObject>();
 				// First Add these stuff to the HUD Panel, because coin information and bigwin FX Are .localScale facked up.
@@ -197,16 +197,16 @@ public partial class TutorialPopup : MonoBehaviour {
 				}
 			}
 
-			if (SaveDataManager.sdm.get_int(TUTORIAL_SECTION_SAVE_KEY) == 0) {
+			if (SaveLoad.get_int(TUTORIAL_SECTION_SAVE_KEY) == 0) {
 				EZAnimation.ANIM_END_DELEGATE tutorial_anim_end_delegate = ()=>{ m_current_tutorial_section.begin_section (); };
-				GameObject tutorial_object_container = m_current_tutorial_section.m_tutorial_objects;
+				GameObject tutorial_object_container = m_current_tutorial_section.gameObject;
 				GameObject tutorial_machine_container = m_current_tutorial_section.m_tutorial_machine_objects;
-				GameObject tutorial_hud_object_container = GlobalUtilities.get_child(tutorial_object_container.transform, "HUD_Container");
+				GameObject tutorial_hud_object_container = UnityHelper.get_child(tutorial_object_container.transform, "HUD_Container");
 				
 				#region Player Info
 
 				if (m_additional_tutorial_objects_mapping != null) {
-					GameObject player_coins = GlobalUtilities.get_child(tutorial_hud_object_container.transform, "credits_info");
+					GameObject player_coins = UnityHelper.get_child(tutorial_hud_object_container.transform, "credits_info");
 					string player_coins_name = GameConfig.getKeyString("gameplay_info_player_credits");
 					GameObject new_player_coins = null;
 					if (m_additional_tutorial_objects_mapping.ContainsKey(player_coins_name)) {
@@ -241,12 +241,68 @@ public partial class TutorialPopup : MonoBehaviour {
 		});
 	}
 
+	//==========================================================================
+	// Starts the pause before a tip: the tip's timer runs out the delay from now.
+	public void set_animator(float num_seconds_delay)
+	{
+		m_num_seconds_delay = num_seconds_delay;
+		m_pause_start = Time.realtimeSinceStartup;
+
+		return;
+	} // set_animator()
+
+	//==========================================================================
+	// Waits out the delay of the tip, marks the tip shown and lets the machine play again.
+	public System.Collections.IEnumerator timer(string tip_save_key, Machine machine)
+	{
+		while (Time.realtimeSinceStartup < m_pause_start + m_num_seconds_delay)
+		{
+			yield return null;
+		} // while
+
+		SaveLoad.set_int(tip_save_key, TIP_INACTIVE_SAVE_VALUE);
+		machine.pause(false);
+
+		yield break;
+	} // timer()
+
+	//==========================================================================
+	// The FTUE section closed: the next section is the one to play, and the tutorial is over for now.
+	private void ftue_tutorial_closed(DialogBase dialog_base)
+	{
+		dialog_base.on_destroy_event -= ftue_tutorial_closed;
+
+		m_gameplay_tutorial_section_index = Mathf.Min(m_gameplay_tutorial_section_index + 1, NUMBER_OF_FTUE_TUTORIAL_SECTIONS);
+		SaveLoad.set_int(TUTORIAL_SECTION_SAVE_KEY, m_gameplay_tutorial_section_index);
+
+		m_3d_overlay_camera_object.SetActive(false);
+		s_using_new_ftue_tutorial = false;
+		TutorialPopup.IsTutorialActive = false;
+
+		return;
+	} // ftue_tutorial_closed()
+
+	//==========================================================================
+	// The coin shop section closed: the next section is the one to play, and the tutorial is over for now.
+	private void coin_shop_tutorial_closed(DialogBase dialog_base)
+	{
+		dialog_base.on_destroy_event -= coin_shop_tutorial_closed;
+
+		m_coin_shop_tutorial_popup_index = Mathf.Min(m_coin_shop_tutorial_popup_index + 1, NUMBER_OF_COIN_SHOP_TUTORIAL_SECTIONS);
+		SaveLoad.set_int(COIN_SHOP_TUTORIAL_SECTION_SAVE_KEY, m_coin_shop_tutorial_popup_index);
+
+		s_using_new_coin_shop_tutorial = false;
+		TutorialPopup.IsTutorialActive = false;
+
+		return;
+	} // coin_shop_tutorial_closed()
+
 	public void ftue_tutorial_screen_complete() {
 		s_using_new_ftue_tutorial = false;
 	}
 
 	public void play_coin_shop_tutorial() {
-		if (!SaveDataManager.sdm.get_bool ("got_coin_shop")) {
+		if (!SaveLoad.get_bool ("got_coin_shop")) {
 			s_using_new_coin_shop_tutorial = true;
 			TutorialPopup.IsTutorialActive = true;
 			m_coin_shop_tutorials [m_coin_shop_tutorial_popup_index].LoadResource ((resource_object) => {
@@ -283,7 +339,7 @@ public partial class TutorialPopup : MonoBehaviour {
 	// Called on each interactive awake in order to immediately go to the
 	// popup
 	public void awake_tutorial_popup() {
-		if (SaveDataManager.sdm.get_int (TUTORIAL_SECTION_SAVE_KEY, TUTORIAL_DEFAULT_INDEX) < NUMBER_OF_FTUE_TUTORIAL_SECTIONS &&
+		if (SaveLoad.get_int (TUTORIAL_SECTION_SAVE_KEY, TUTORIAL_DEFAULT_INDEX) < NUMBER_OF_FTUE_TUTORIAL_SECTIONS &&
 				!s_ignore_player_redirects) {
 			if (!m_dialog_manager.has_dialog_type("Tutorial") && !s_using_new_ftue_tutorial) {	
 				// Switch to the current tutorial section and play it
@@ -292,9 +348,9 @@ public partial class TutorialPopup : MonoBehaviour {
 					play_ftue_tutorial();
 				}
 			}
-		} else if (SaveDataManager.sdm.get_int (COIN_SHOP_TUTORIAL_SECTION_SAVE_KEY, 0) < NUMBER_OF_COIN_SHOP_TUTORIAL_SECTIONS &&
-				!s_ignore_player_redirects && SaveDataManager.sdm.get_int(TUTORIAL_SECTION_SAVE_KEY, TUTORIAL_DEFAULT_INDEX) >= NUMBER_OF_FTUE_TUTORIAL_SECTIONS) {	
-			if (SaveDataManager.sdm.get_bool("got_coin_shop") && 
+		} else if (SaveLoad.get_int (COIN_SHOP_TUTORIAL_SECTION_SAVE_KEY, 0) < NUMBER_OF_COIN_SHOP_TUTORIAL_SECTIONS &&
+				!s_ignore_player_redirects && SaveLoad.get_int(TUTORIAL_SECTION_SAVE_KEY, TUTORIAL_DEFAULT_INDEX) >= NUMBER_OF_FTUE_TUTORIAL_SECTIONS) {	
+			if (SaveLoad.get_bool("got_coin_shop") && 
 			    !m_dialog_manager.has_dialog_type("Tutorial") && !s_using_new_coin_shop_tutorial) {	
 				// Switch to the current tutorial section and play it
 				int outstanding_tutorial_sections = NUMBER_OF_COIN_SHOP_TUTORIAL_SECTIONS - m_coin_shop_tutorial_popup_index;
@@ -313,13 +369,13 @@ public partial class TutorialPopup : MonoBehaviour {
 			if (dropped_coin_count >= TutorialPopup.DROPPED_COIN_COUNT_FOR_SINGLE_DROP_TIP_ACTIVATION &&
 				m_got_single_drop_tip_once == TIP_ACTIVE_SAVE_VALUE) {
 				m_got_single_drop_tip_once = TIP_INACTIVE_SAVE_VALUE;
-				SaveDataManager.sdm.set_int(SINGLE_DROP_TIP_SAVE_KEY, TIP_INACTIVE_SAVE_VALUE);
+				SaveLoad.set_int(SINGLE_DROP_TIP_SAVE_KEY, TIP_INACTIVE_SAVE_VALUE);
 			}
 
 			if (dropped_coin_count >= TutorialPopup.MIN_LEVEL_TO_DISPLAY_TRIPLE_COIN_TIP && m_got_triple_coin_once == TIP_ACTIVE_SAVE_VALUE
-			    && SaveDataManager.sdm.get_int(TUTORIAL_SECTION_SAVE_KEY) == 0 && RSPackagedPrefs.hasKey(PackagedPrefKey.player_level)) {
+			    && SaveLoad.get_int(TUTORIAL_SECTION_SAVE_KEY) == 0 && SaveLoad.has_key("player_level")) {
 				m_got_triple_coin_once = TIP_INACTIVE_SAVE_VALUE;
-				SaveDataManager.sdm.set_int(TRIPLE_COIN_TIP_SAVE_KEY, TIP_INACTIVE_SAVE_VALUE);
+				SaveLoad.set_int(TRIPLE_COIN_TIP_SAVE_KEY, TIP_INACTIVE_SAVE_VALUE);
 			}
 		}
 	}

@@ -53,6 +53,9 @@ public partial class TutorialSection : MonoBehaviour {
     /// </summary>
     [SerializeField] private GameObject[] m_ipad_objects;
 
+    // The machine objects shown while the section runs.
+    [SerializeField] public GameObject m_tutorial_machine_objects;
+
 	//================= Private Member Variables =================
 
 	private int m_current_tutorial_index;
@@ -61,6 +64,19 @@ public partial class TutorialSection : MonoBehaviour {
     /// controls.
     /// </summary>
     private bool m_screen_activated = false;
+
+    // Set by the tutorial popup that opens the section.
+    private Machine m_machine = null;
+    private TutorialPopup m_tutorial_popup = null;
+    private AdSystem m_ad_system = null;
+    private bool m_coin_shop_tip = false;
+    private bool m_coin_shop_tutorial_redirect = false;
+
+    public Machine machine { get { return m_machine; } set { m_machine = value; } }
+    public TutorialPopup tutorialPopup { get { return m_tutorial_popup; } set { m_tutorial_popup = value; } }
+    public AdSystem adSystem { get { return m_ad_system; } set { m_ad_system = value; } }
+    public bool coinShopTip { get { return m_coin_shop_tip; } set { m_coin_shop_tip = value; } }
+    public bool coinShopTutorialRedirect { get { return m_coin_shop_tutorial_redirect; } set { m_coin_shop_tutorial_redirect = value; } }
 
     //================= Static Member Variables =================
 
@@ -146,8 +162,8 @@ public partial class TutorialSection : MonoBehaviour {
                 s_coin_drop_system.on_all_coins_dropped_event += this.coin_drop_event_listener;
             }
             ScreenType screen_to_change_to_after_close = current_tutorial.m_close_after_change_to_screen;
-            if(screen_to_change_to_after_close != ScreenType.INVALID) {
-                InboxManager.get_instance().on_screen_changed += on_after_screen_change_listener;
+            if(screen_to_change_to_after_close != ScreenType.Invalid) {
+                Menus.on_after_screen_change_event += on_after_screen_change_listener;
             }
             // The three activate-after flags subscribe one-shot listeners that remove themselves
             // and then call this method again.
@@ -155,10 +171,10 @@ public partial class TutorialSection : MonoBehaviour {
                 s_coin_drop_system.on_collectible_landed_event += this.coin_land_event_listener;
             }
             if(current_tutorial.m_activate_after_coin_collected) {
-                Service.Get<CollectionSystem>().on_collected_coin_event += this.coin_collected_event_listener;
+                ItemHandler.on_coin_collected_event += this.coin_collected_event_listener;
             }
             if(current_tutorial.m_activate_after_prize_collected) {
-                Service.Get<CollectionSystem>().on_collected_prize_event += this.prize_collected_event_listener;
+                ItemHandler.on_prize_collected_event += this.prize_collected_event_listener;
             }
             if(current_tutorial.m_pause_while_active) {
                 s_game_speed.pause();
@@ -190,6 +206,17 @@ public partial class TutorialSection : MonoBehaviour {
         }
 	}
 
+    //==========================================================================
+    // Starts the section from its first tutorial screen.
+    public void begin_section()
+    {
+        this.set_common_objects_active(true);
+        this.m_current_tutorial_index = 0;
+        this.activate_tutorial_in_section();
+
+        return;
+    } // begin_section()
+
     private void coin_land_event_listener() {
         // Activate after coin land event
         s_coin_drop_system.on_collectible_landed_event -= this.coin_land_event_listener;
@@ -198,13 +225,13 @@ public partial class TutorialSection : MonoBehaviour {
 
     private void coin_collected_event_listener(Coin.Type arg1, int arg2, int arg3, bool arg4){
         // Activate after coin collected event
-        Service.Get<CollectionSystem>().on_collected_coin_event -= this.coin_collected_event_listener;
+        ItemHandler.on_coin_collected_event -= this.coin_collected_event_listener;
         this.activate_tutorial_in_section();
     }
 
     private void prize_collected_event_listener(string arg1, int arg2, bool arg3) {
         //Activate after prize collected event
-        Service.Get<CollectionSystem>().on_collected_prize_event -= this.prize_collected_event_listener;
+        ItemHandler.on_prize_collected_event -= this.prize_collected_event_listener;
         this.activate_tutorial_in_section();
     }
 
@@ -212,7 +239,7 @@ public partial class TutorialSection : MonoBehaviour {
         this.set_no_close_on_coin_drop_for_all_tutorials();
         this.deactivate_tutorials_in_section();
         // ScreenType.MAIN is the only place where we have decided to allow coin drop dialogs.
-        InboxManager.get_instance().changeScreen(ScreenType.MAIN);
+        Menus.set_screen(ScreenType.Main, false);
     }
     
 
@@ -236,6 +263,20 @@ public partial class TutorialSection : MonoBehaviour {
             collectable_tray.set_mini_collection_particles_active(true);
         }
     }
+
+    //==========================================================================
+    // No tutorial of the section closes on a coin drop any more.
+    private void set_no_close_on_coin_drop_for_all_tutorials()
+    {
+        for (int i = 0; i < this.m_tutorial_objects.Length; i++)
+        {
+            this.m_tutorial_objects[i].m_close_after_coin_drop = false;
+        } // for
+
+        s_coin_drop_system.on_all_coins_dropped_event -= this.coin_drop_event_listener;
+
+        return;
+    } // set_no_close_on_coin_drop_for_all_tutorials()
 
     private void set_common_objects_active(bool active) {
         for(int i = 0; i < this.m_common_objects.Length; i++) {

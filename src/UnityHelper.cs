@@ -53,4 +53,95 @@ using Object = UnityEngine.Object;
                 ui_texture.MakePixelPerfect();
             }
         }
+
+        //==========================================================================================
+
+        /// <summary>
+        /// The first object named child_name anywhere under the parent (null when there is none).
+        /// </summary>
+        public static GameObject get_child(Transform parent, string child_name)
+        {
+            foreach (Transform child in parent)
+            {
+                if (child.name == child_name)
+                {
+                    return child.gameObject;
+                } // if
+
+                GameObject found = get_child(child, child_name);
+
+                if (found != null)
+                {
+                    return found;
+                } // if
+            } // foreach
+
+            return null;
+        } // get_child()
+
+        //==========================================================================================
+
+        public static GameObject get_child(GameObject parent, string child_name)
+        {
+            return get_child(parent.transform, child_name);
+        } // get_child()
+
+        //==========================================================================================
+
+        /// <summary>
+        /// Activates or deactivates the object and, when asked, each object under it as well.
+        /// </summary>
+        public static void set_active_and_propagate_to_children(GameObject game_object, bool is_active, bool propagate_to_children)
+        {
+            game_object.SetActive(is_active);
+
+            if (propagate_to_children)
+            {
+                foreach (Transform child in game_object.transform)
+                {
+                    set_active_and_propagate_to_children(child.gameObject, is_active, true);
+                } // foreach
+            } // if
+
+            return;
+        } // set_active_and_propagate_to_children()
+
+        //==========================================================================================
+
+        /// <summary>
+        /// Destroys the object when there is one.
+        /// </summary>
+        public static void kill(Object object_to_kill)
+        {
+            if (object_to_kill != null)
+            {
+                Object.Destroy(object_to_kill);
+            } // if
+
+            return;
+        } // kill()
+
+        //==========================================================================================
+
+        public static void set_enable(this Renderer[] renderers, bool is_enabled)
+        {
+            foreach (Renderer renderer in renderers)
+            {
+                renderer.enabled = is_enabled;
+            } // foreach
+
+            return;
+        } // set_enable()
+
+        //==========================================================================================
+
+        public static void set_enable(this Behaviour[] behaviours, bool is_enabled)
+        {
+            foreach (Behaviour behaviour in behaviours)
+            {
+                behaviour.enabled = is_enabled;
+            } // foreach
+
+            return;
+        } // set_enable()
     } //UnityHelper

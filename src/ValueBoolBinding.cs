@@ -37,7 +37,7 @@ public class ValueBoolBinding : MonoBehaviour, IDialogCallbacks
         if (m_parameter != DialogParamType.Invalid && param_list.ContainsKey(m_parameter))
         {
             object temp = param_list[m_parameter];
-            Tk.assert(temp is int || temp is float, "Dialog parameter " + m_parameter + " must be an int or float");
+            DebugDispatch.assert(temp is int || temp is float, "Dialog parameter " + m_parameter + " must be an int or float");
 
             if (temp is int)
             {
@@ -103,7 +103,7 @@ public class ValueBoolBinding : MonoBehaviour, IDialogCallbacks
     {
     	if (m_parameter == DialogParamType.Invalid)
     	{
-	        m_value_registry = Services.get_as<INamedValueRegistry>();   		
+	        m_value_registry = Service.Get<INamedValueRegistry>();   		
     	}
     }
 
@@ -179,22 +179,22 @@ public class ValueBoolBinding : MonoBehaviour, IDialogCallbacks
     {
         if (m_trigger_value_bool != null)
         {
-            m_trigger_value_bool.value_changed_event -= on_value_changed_listener_bool;
-            m_trigger_value_bool.disconnect_event -= on_value_disconnect_listener_bool;
+            m_trigger_value_bool.on_changed_event -= on_value_changed_listener_bool;
+            m_trigger_value_bool.on_disconnect_event -= on_value_disconnect_listener_bool;
             m_trigger_value_bool = null;
         }
 
         if (m_trigger_value_int != null)
         {
-            m_trigger_value_int.value_changed_event -= on_value_changed_listener_int;
-            m_trigger_value_int.disconnect_event -= on_value_disconnect_listener_int;
+            m_trigger_value_int.on_changed_event -= on_value_changed_listener_int;
+            m_trigger_value_int.on_disconnect_event -= on_value_disconnect_listener_int;
             m_trigger_value_int = null;
         }
 
         if (m_trigger_value_float != null)
         {
-            m_trigger_value_float.value_changed_event -= on_value_changed_listener_float;
-            m_trigger_value_float.disconnect_event -= on_value_disconnect_listener_float;
+            m_trigger_value_float.on_changed_event -= on_value_changed_listener_float;
+            m_trigger_value_float.on_disconnect_event -= on_value_disconnect_listener_float;
             m_trigger_value_float = null;
         }
     }

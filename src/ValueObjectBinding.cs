@@ -48,8 +48,8 @@ public class ValueObjectBinding : MonoBehaviour
     {        
         if (m_prefab_value != null)
         {
-            m_prefab_value.value_changed_event -= on_value_changed_listener;
-            m_prefab_value.disconnect_event -= on_value_disconnect_listener;
+            m_prefab_value.on_changed_event -= on_value_changed_listener;
+            m_prefab_value.on_disconnect_event -= on_value_disconnect_listener;
             m_prefab_value = null;
         }
     }

@@ -1,9 +1,13 @@
+/*
+ * The view model of the main scene: its RootContext, given to the View's NguiRootContext in Awake,
+ * is where the bindings' paths start (e.g. "ViewModel.progression.CurrentXP").
+ */
 using UnityEngine;
 using System.Diagnostics;
 
 public class RootContext : EZData.Context
 {
-    public RootContext(MonoBehaviour view_model) { }
+    public RootContext(MonoBehaviour view_model) { ViewModel = view_model; }
     public MonoBehaviour ViewModel { private set; get; }
 }
 
@@ -44,6 +48,10 @@ public class ViewModel : MonoBehaviour
     void Awake() 
     {
         RootContext = new RootContext(this);
+        if (View != null)
+        {
+            View.SetContext(RootContext);
+        }
     }
 
     [Conditional("UNITY_EDITOR")]

@@ -74,8 +74,8 @@ public class VisibilityPulse : MonoBehaviour
     {
         if (m_trigger_value != null)
         {
-            m_trigger_value.value_changed_event -= on_value_changed_listener;
-            m_trigger_value.disconnect_event -= on_value_disconnect_listener;
+            m_trigger_value.on_changed_event -= on_value_changed_listener;
+            m_trigger_value.on_disconnect_event -= on_value_disconnect_listener;
             m_trigger_value = null;
         }
     }

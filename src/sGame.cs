@@ -27,8 +27,42 @@ public class sGame : MonoBehaviour
     private static readonly EZData.Property<string> _privateVersionStringProperty = new EZData.Property<string>();
     private static string VersionString { set { sGame._privateVersionStringProperty.Value = value; } }
 
+    //////////////////////////////
+    // Play count: the number of sessions the player has started, kept as JSON in the player prefs.
+    //////////////////////////////
+    public class PlayCount
+    {
+        private const string PLAY_COUNT_SAVE_KEY = "PlayCount";
+
+        public int count = 0;
+
+        public void increment()
+        {
+            ++count;
+            return;
+        } // increment()
+
+        public void save_to_json()
+        {
+            PlayerPrefs.SetString(PLAY_COUNT_SAVE_KEY, "{\"count\":" + count + "}");
+            return;
+        } // save_to_json()
+    } // PlayCount
+
+    public readonly PlayCount play_count = new PlayCount();
+
+    public bool show_save_option_when_loading = true;
+
     [Conditional("UNITY_EDITOR")]
     private void state_validity_checks() { }
+
+    // Counts the new session and tells the game's listeners that it has started.
+    public void start_new_session()
+    {
+        play_count.increment();
+        EventManager.get_global_event_delegate_list().fire_event_on_start_new_session_event();
+        return;
+    } // start_new_session()
 
     public void init(DialogManager dialog_manager, Spawner spawner, RegenManager regen_manager, ItemHandler item_handler, AdSystem ad_system, GameSpeed game_speed, CoinDropSystem coin_drop_system, TutorialPopup tutorial_popup, Machine machine) { }
 

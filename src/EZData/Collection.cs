@@ -2,7 +2,8 @@
  * Declares the abstract contract for a list of contexts that bindings can watch: item count,
  * selection state, item access, reordering and removal. Subclasses own the storage and raise the
  * events through the protected Invoke helpers after each change. Listeners then see insertions,
- * removals, clears, selection changes and moves in the order they happen.
+ * removals, clears, selection changes and moves in the order they happen. Collection<T> is the
+ * list-backed form.
  */
 using System.Collections.Generic;
 
@@ -71,4 +72,114 @@ namespace EZData
 				OnItemsReorder(from, to);
 		}
 	}
+
+	/// <summary>
+	///  A Collection of T items kept in a list. Add, Remove and MoveItem raise the matching events,
+	///  and the selection follows the items it points at; -1 means nothing is selected.
+	/// </summary>
+	public class Collection<T> : Collection where T : Context
+	{
+		readonly List<T> _items = new List<T>();
+		int _itemsCount = 0;
+		int _selectedIndex = -1;
+		bool _firstItemSelected = false;
+		bool _lastItemSelected = false;
+
+		public override int ItemsCount
+		{
+			get { return _itemsCount; }
+			protected set { _itemsCount = value; }
+		}
+
+		public override bool FirstItemSelected
+		{
+			get { return _firstItemSelected; }
+			protected set { _firstItemSelected = value; }
+		}
+
+		public override bool LastItemSelected
+		{
+			get { return _lastItemSelected; }
+			protected set { _lastItemSelected = value; }
+		}
+
+		/// <summary>
+		/// Out-of-range indices select nothing.
+		/// </summary>
+		public override int SelectedIndex
+		{
+			get { return _selectedIndex; }
+			set
+			{
+				_selectedIndex = (value >= 0 && value < _items.Count) ? value : -1;
+				FirstItemSelected = (_selectedIndex == 0);
+				LastItemSelected = (_selectedIndex >= 0 && _selectedIndex == _items.Count - 1);
+				InvokeOnSelectionChange();
+			}
+		}
+
+		public override IEnumerable<Context> BaseItems
+		{
+			get
+			{
+				foreach (T item in _items)
+					yield return item;
+			}
+		}
+
+		//======================================================================
+		public void Add(T item)
+		{
+			_items.Add(item);
+			ItemsCount = _items.Count;
+			InvokeOnItemInsert(_items.Count - 1, item);
+		} // Add()
+
+		//======================================================================
+		public override Context GetBaseItem(int index)
+		{
+			return _items[index];
+		} // GetBaseItem()
+
+		//======================================================================
+		public override void SelectItem(int index)
+		{
+			SelectedIndex = index;
+		} // SelectItem()
+
+		//======================================================================
+		public override void MoveItem(int from, int to)
+		{
+			T item = _items[from];
+			_items.RemoveAt(from);
+			_items.Insert(to, item);
+			InvokeOnItemsReorder(from, to);
+
+			if (_selectedIndex == from)
+				SelectedIndex = to;
+		} // MoveItem()
+
+		//======================================================================
+		public override void Remove(int index)
+		{
+			_items.RemoveAt(index);
+			ItemsCount = _items.Count;
+			InvokeOnItemRemove(index);
+
+			if (_selectedIndex == index)
+				SelectedIndex = -1;
+			else if (_selectedIndex > index)
+				SelectedIndex = _selectedIndex - 1;
+		} // Remove()
+
+		//======================================================================
+		/// <summary>
+		/// A variable holding the item now at collectionItemIndex, or null when there is none.
+		/// </summary>
+		public override VariableContext GetItemPlaceholder(int collectionItemIndex)
+		{
+			T item = (collectionItemIndex >= 0 && collectionItemIndex < _items.Count) ? _items[collectionItemIndex] : null;
+			return new VariableContext<T>(item);
+		} // GetItemPlaceholder()
+	} // Collection
 }

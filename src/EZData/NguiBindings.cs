@@ -7,7 +7,7 @@ namespace EZData
     public delegate void ItemsClearDelegate();
     public delegate void ItemsReorderDelegate(int oldPosition, int newPosition);
 
-    public delegate void VariableContextChangeDelegate();
+    public delegate void VariableContextChangeDelegate<T>(T value);
 
     public interface IBinding
     {

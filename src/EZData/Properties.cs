@@ -1,8 +1,9 @@
 /*
  * Defines observable values. Property raises OnChange, and Property<T> stores a value and raises
- * that event from SetValue. The typed subclasses fix T for common value kinds. ReadonlyProperty<T>
- * rejects the public setter while letting code in the same assembly set the value through
- * InternalSetValue.
+ * that event from SetValue (also reached as Value, Set). The typed subclasses fix T for common
+ * value kinds. ReadonlyProperty<T> rejects the public setter while letting code in the same
+ * assembly set the value through InternalSetValue. Property.As<T> gives a property of another
+ * value type as a converting ConvertedProperty<T>, e.g. an int property to a double binding.
  */
 using EZData;
 
@@ -14,7 +15,7 @@ namespace EZData
     /// <summary>
     ///  Base class for all Property<T> instances
     /// </summary>
-    public class Property
+    public abstract class Property
     {
         public event NotifyPropertyChanged OnChange;
 
@@ -26,6 +27,50 @@ namespace EZData
             if (OnChange != null)
                 OnChange();
         }
+
+        //======================================================================
+        /// <summary>
+        /// Untyped access to the stored value, used by the converting views of As.
+        /// </summary>
+        public abstract object GetBoxedValue();
+
+        public abstract void SetBoxedValue(object value);
+
+        //======================================================================
+        /// <summary>
+        /// Returns this property as a Property of TOut. A property that already holds TOut is
+        /// returned itself; any other gets a view that converts on each read and write and shares
+        /// this property's OnChange. Null when the two types cannot convert.
+        /// </summary>
+        public Property<TOut> As<TOut>()
+        {
+            Property<TOut> same = this as Property<TOut>;
+            if (same != null)
+            {
+                return same;
+            }
+
+            if (_views == null)
+            {
+                _views = new System.Collections.Generic.Dictionary<System.Type, Property>();
+            }
+
+            Property view;
+            if (!_views.TryGetValue(typeof(TOut), out view))
+            {
+                if (!ConvertedProperty<TOut>.can_convert(GetBoxedValue(), typeof(TOut)))
+                {
+                    return null;
+                }
+
+                view = new ConvertedProperty<TOut>(this);
+                _views[typeof(TOut)] = view;
+            }
+
+            return view as Property<TOut>;
+        } // As()
+
+        System.Collections.Generic.Dictionary<System.Type, Property> _views;
     }
     
     /// <summary>
@@ -45,6 +90,55 @@ namespace EZData
         public Property(T value)
         {
             _value = value;
+        }
+
+        /// <summary>
+        /// The name is kept for debugging (ToString gives it); bindings find the property through
+        /// its field.
+        /// </summary>
+        public Property(string name, T value)
+        {
+            _name = name;
+            _value = value;
+        }
+
+        readonly string _name;
+
+        public override string ToString()
+        {
+            return (_name != null) ? _name : base.ToString();
+        }
+
+        //======================================================================
+        public T Value
+        {
+            get { return Get(); }
+            set { SetValue(value); }
+        }
+
+        public T GetValue()
+        {
+            return Get();
+        }
+
+        public virtual T Get()
+        {
+            return _value;
+        }
+
+        public void Set(T value)
+        {
+            SetValue(value);
+        }
+
+        public override object GetBoxedValue()
+        {
+            return Get();
+        }
+
+        public override void SetBoxedValue(object value)
+        {
+            SetValue((value is T) ? (T)value : (T)System.Convert.ChangeType(value, typeof(T)));
         }
 
         /// <summary>
@@ -115,4 +209,56 @@ namespace EZData
         /// </summary>
         internal void InternalSetValue(T value) { base.SetValue(value); }
     }
+
+    /// <summary>
+    ///  A Property&lt;T&gt; view of a property of another type, made by Property.As. Reads and
+    ///  writes convert through System.Convert, and the source's OnChange is passed on.
+    /// </summary>
+    public class ConvertedProperty<T> : Property<T>
+    {
+        readonly Property _source;
+
+        public ConvertedProperty(Property source)
+        {
+            _source = source;
+            _source.OnChange += OnValueChanged;
+        }
+
+        public override T Get()
+        {
+            object value = _source.GetBoxedValue();
+            if (value is T)
+            {
+                return (T)value;
+            }
+            if (value is System.IConvertible)
+            {
+                return (T)System.Convert.ChangeType(value, typeof(T));
+            }
+            return default(T);
+        }
+
+        public override void SetValue(T value)
+        {
+            _source.SetBoxedValue(value);
+        }
+
+        //======================================================================
+        /// <summary>
+        /// True when a value of the source's current type converts to target_type, e.g. an int
+        /// to a double; false for a Texture2D to a double.
+        /// </summary>
+        public static bool can_convert(object sample, System.Type target_type)
+        {
+            if (sample == null)
+            {
+                return !target_type.IsValueType;
+            }
+            if (target_type.IsInstanceOfType(sample))
+            {
+                return true;
+            }
+            return (sample is System.IConvertible) && typeof(System.IConvertible).IsAssignableFrom(target_type);
+        } // can_convert()
+    } // ConvertedProperty
 }

@@ -39,7 +39,7 @@ namespace EZData
 			Value = value;
 		}
 		
-		public VariableContext(T value, VariableContextChangeDelegate onChange)
+		public VariableContext(T value, VariableContextChangeDelegate<T> onChange)
 		{
 			// Subscribed before the initial Value assignment, so the initial value is also stored
 			// and reported to onChange.
@@ -62,7 +62,7 @@ namespace EZData
 			}
 		}
 		
-		public event VariableContextChangeDelegate OnChange;
+		public event VariableContextChangeDelegate<T> OnChange;
 		T _value;
 	}
 }

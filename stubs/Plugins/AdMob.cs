@@ -33,6 +33,11 @@ public static class AndroidAdMobInterface
 		Console.WriteLine("admob: hide banner");
 	}
 
+	public static void appendApplicationPurchasedInfo(bool application_purchased)
+	{
+		Console.WriteLine("admob: application purchased " + application_purchased);
+	}
+
 	public static void destroyBanner()
 	{
 		Console.WriteLine("admob: destroy banner");

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 public enum HttpMethod
 {
 	GET,
+	POST,
 	DELETE
 } // HttpMethod
 
@@ -55,5 +56,13 @@ public static class FB
 			result["name"] = "Player";
 		}
 		callback(null, result);
+	}
+
+	// The local player has no friends to send to: the request is printed and reported cancelled (a null id).
+	public static void AppRequest(string message, string[] to, string data, string title, Action<string> callback)
+	{
+		Console.WriteLine("facebook: app request \"" + title + "\": " + message);
+		if (callback != null)
+			callback(null);
 	}
 } // FB

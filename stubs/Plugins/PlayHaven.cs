@@ -1,6 +1,13 @@
-// Stand-in for the PlayHaven ad plug-in's types: no content is ever shown, so no reward is granted.
-namespace PlayHaven
+// Stand-in for the PlayHaven ad plug-in: a content request is printed and never shown, so no reward is granted.
+using System;
+
+public static class PlayHaven
 {
+	public static void showContent(string placement_id)
+	{
+		Console.WriteLine("playhaven: content " + placement_id + " requested, none shown");
+	}
+
 	public class Reward
 	{
 		public int get_quantity()
@@ -21,4 +28,4 @@ namespace PlayHaven
 	public enum DismissType
 	{
 	} // DismissType
-}
+} // PlayHaven

@@ -71,6 +71,7 @@ namespace UnityEngine
 		public Component[] GetComponents(Type type) { return m_components.Where(c => type.IsInstanceOfType(c) && !c.m_destroyed).ToArray(); }
 
 		public T GetComponentInChildren<T>() { return GetComponentsInChildren<T>().FirstOrDefault(); }
+		public T GetComponentInChildren<T>(bool include_inactive) { return GetComponentsInChildren<T>(include_inactive).FirstOrDefault(); }
 		public Component GetComponentInChildren(Type type) { return GetComponentsInChildren(type).FirstOrDefault(); }
 		public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
 		public T[] GetComponentsInChildren<T>(bool include_inactive) { return GetComponentsInChildren(typeof(T), include_inactive).Cast<T>().ToArray(); }
@@ -165,6 +166,8 @@ namespace UnityEngine
 		public T[] GetComponents<T>() { return m_game_object.GetComponents<T>(); }
 		public Component[] GetComponents(Type type) { return m_game_object.GetComponents(type); }
 		public T GetComponentInChildren<T>() { return m_game_object.GetComponentInChildren<T>(); }
+		public T GetComponentInChildren<T>(bool include_inactive) { return m_game_object.GetComponentInChildren<T>(include_inactive); }
+		public Component GetComponentInChildren(Type type) { return m_game_object.GetComponentInChildren(type); }
 		public T[] GetComponentsInChildren<T>() { return m_game_object.GetComponentsInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>(bool include_inactive) { return m_game_object.GetComponentsInChildren<T>(include_inactive); }
 		public T[] GetComponentsInParent<T>(bool include_inactive = false) { return m_game_object.GetComponentsInParent<T>(include_inactive); }

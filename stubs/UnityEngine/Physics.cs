@@ -16,6 +16,7 @@ namespace UnityEngine
 		public Vector3 angularVelocity;
 		public float mass = 1f;
 		public float drag;
+		public float angularDrag;
 		public bool isKinematic;
 
 		public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force)

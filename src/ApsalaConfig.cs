@@ -1,0 +1,35 @@
+/*
+ * Settings of the analytics tracking: whether time in game may be tracked at the moment.
+ */
+using UnityEngine;
+
+public class ApsalaConfig : MonoBehaviour
+{
+	public static ApsalaConfig Instance = null;
+
+	[SerializeField] private bool m_tracking_enabled = true;
+
+	public bool TrackingEnabled
+	{
+		get { return m_tracking_enabled; }
+		set { m_tracking_enabled = value; }
+	} // TrackingEnabled
+
+	private void Awake()
+	{
+		ApsalaConfig.Instance = this;
+
+		return;
+	} // Awake()
+
+	//==========================================================================================
+
+	/// <summary>
+	/// Whether the tracker may count time now: tracking is on, the game is not paused and the
+	/// tracker is active.
+	/// </summary>
+	public bool allow_tracking(MonoBehaviour tracker)
+	{
+		return m_tracking_enabled && !PauseManager.IsPaused && Time.timeScale > 0.0f && tracker.enabled;
+	} // allow_tracking()
+} // ApsalaConfig

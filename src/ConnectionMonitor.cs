@@ -1,0 +1,61 @@
+/*
+ * Keeps whether the device is connected to the network. The code that checks the connection calls
+ * set_connected; listeners of on_connection_changed_event hear every change, and
+ * should_send_network_request tells whether a network request may go out now (and why not).
+ */
+
+public static class ConnectionMonitor
+{
+	private const string REASON_NOT_CONNECTED = "not connected to the network";
+
+	private static bool s_is_connected = true;
+
+	/// <summary>
+	/// Sent with the new state whenever the connection comes or goes.
+	/// </summary>
+	public static event System.Action<bool> on_connection_changed_event;
+
+	/// <summary>
+	/// Why the last request checked with should_send_network_request may not be sent (empty when it may).
+	/// </summary>
+	public static string can_send_request_reason = "";
+
+	public static bool is_connected
+	{
+		get { return s_is_connected; }
+	} // is_connected
+
+	//==========================================================================================
+
+	public static void set_connected(bool connected)
+	{
+		if (connected == s_is_connected)
+		{
+			return;
+		} // if
+
+		s_is_connected = connected;
+
+		if (on_connection_changed_event != null)
+		{
+			on_connection_changed_event(connected);
+		} // if
+
+		return;
+	} // set_connected()
+
+	//==========================================================================================
+
+	public static bool should_send_network_request(string usage_key)
+	{
+		if (!s_is_connected)
+		{
+			can_send_request_reason = usage_key + ": " + REASON_NOT_CONNECTED;
+			return false;
+		} // if
+
+		can_send_request_reason = "";
+
+		return true;
+	} // should_send_network_request()
+} // ConnectionMonitor

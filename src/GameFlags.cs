@@ -1,0 +1,7 @@
+/*
+ * Tuning flags of the game, read through GameUtilsShared.get_flag_float.
+ */
+public enum GameFlags
+{
+	P_NUM_POPUP_POINT
+} // GameFlags

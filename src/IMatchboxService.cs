@@ -1,0 +1,33 @@
+/*
+ * IMatchboxService.cs - the service that publishes offer-wall points: its publisher passes each
+ * amount of points, with the provider that granted them, to every subscriber.
+ */
+using System;
+
+public interface IMatchboxService
+{
+	MatchboxPublisher getPublisher();
+} // IMatchboxService
+
+public class MatchboxPublisher
+{
+	private Action<int, OfferWallProviders> m_on_points_published = delegate { };
+
+	//===========================================================
+	public void subscribe(Action<int, OfferWallProviders> points_listener)
+	{
+		m_on_points_published += points_listener;
+
+		return;
+	} // subscribe()
+
+	//===========================================================
+	// Passes points granted by provider to every subscriber.
+	//===========================================================
+	public void publish(int points, OfferWallProviders provider)
+	{
+		m_on_points_published(points, provider);
+
+		return;
+	} // publish()
+} // MatchboxPublisher

@@ -1,0 +1,73 @@
+/*
+ * Touch input of the game: InputManager sends every batch of touches, as TouchResult entries with the
+ * game object each touch hit, to the listeners of on_touched_event. debug_dispatch_touch_press lets
+ * code (e.g. the automatic coin dropper) send a press as if a finger had touched the screen.
+ */
+using System.Collections.Generic;
+using UnityEngine;
+
+public class TouchResult
+{
+	public enum Phase
+	{
+		Began,
+		Moved,
+		Stationary,
+		Ended,
+		Canceled,
+	} // Phase
+
+	public Phase phase;
+	public Vector2 position;
+	public GameObject game_object;
+} // TouchResult
+
+public class InputManager : MonoBehaviour
+{
+	public static InputManager instance = null;
+
+	public event System.Action<List<TouchResult>> on_touched_event;
+
+	private void Awake()
+	{
+		InputManager.instance = this;
+
+		return;
+	} // Awake()
+
+	//==========================================================================================
+
+	public void dispatch_touches(List<TouchResult> touch_results)
+	{
+		if (this.on_touched_event != null)
+		{
+			this.on_touched_event(touch_results);
+		} // if
+
+		return;
+	} // dispatch_touches()
+
+	//==========================================================================================
+
+	public void debug_dispatch_touch_press(Vector2 screen_position)
+	{
+		TouchResult touch_result = new TouchResult();
+		touch_result.phase = TouchResult.Phase.Began;
+		touch_result.position = screen_position;
+
+		Camera camera = Camera.main;
+		RaycastHit hit;
+
+		if (camera != null && Physics.Raycast(camera.ScreenPointToRay(screen_position), out hit))
+		{
+			touch_result.game_object = hit.collider.gameObject;
+		} // if
+
+		List<TouchResult> touch_results = new List<TouchResult>();
+		touch_results.Add(touch_result);
+
+		dispatch_touches(touch_results);
+
+		return;
+	} // debug_dispatch_touch_press()
+} // InputManager

@@ -1,0 +1,7 @@
+/*
+ * The free coins screen, showing the offer walls.
+ */
+
+public class OfferWallScreenUI : folder_screen<OfferWallScreenUI>
+{
+} // OfferWallScreenUI

@@ -1,0 +1,39 @@
+/*
+ * Rewards (coins, prizes) earned by the player and not yet handed out, each with the position
+ * where it was earned. add_reward() queues one.
+ */
+using System.Collections.Generic;
+using UnityEngine;
+
+public static class PendingRewards
+{
+	public enum RewardType
+	{
+		COIN,
+		PRIZE
+	} // RewardType
+
+	public class Reward
+	{
+		public readonly RewardType type;
+		public readonly Vector3 position;
+
+		public Reward(RewardType reward_type, Vector3 reward_position)
+		{
+			this.type = reward_type;
+			this.position = reward_position;
+			return;
+		} // Reward()
+	} // Reward
+
+	private static readonly List<Reward> s_rewards = new List<Reward>();
+
+	//==========================================================================
+
+	public static void add_reward(Reward reward)
+	{
+		PendingRewards.s_rewards.Add(reward);
+
+		return;
+	} // add_reward()
+} // PendingRewards

@@ -1,0 +1,6 @@
+/*
+ * Popup that shows a collected item.
+ */
+public class PopupCollectibleItem : Popup
+{
+} // PopupCollectibleItem

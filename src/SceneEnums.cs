@@ -1,0 +1,8 @@
+/*
+ * SceneEnums: the names of the scenes the game loads.
+ */
+
+public static class SceneEnums
+{
+	public const string MainMenu_SceneName = "MainMenu";
+} // SceneEnums

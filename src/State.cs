@@ -1,0 +1,35 @@
+/*
+ * The game's state as the systems started by Main see it: the game objects it was set up with, the
+ * shared barrier duration, and the current state, which is the screen being shown.
+ */
+using UnityEngine;
+
+public class State : MonoBehaviour
+{
+	/// <summary>
+	/// Seconds the coin barrier stays up once triggered; the bonus system updates it.
+	/// </summary>
+	public readonly SmartValue<float> barrier_trigger_duration = new SmartValue<float>("barrier_trigger_duration", 0.0f);
+
+	private sGame m_s_game = null;
+	private Progression m_progression = null;
+	private ItemHandler m_item_handler = null;
+	private AnalyticsSamplerCoinDozer m_analytics_sampler = null;
+
+	//==========================================================================
+	public ScreenType CurrentState
+	{
+		get { return Menus.CurrentScreen; }
+	}
+
+	//==========================================================================
+	public void init(sGame s_game, Progression progression, ItemHandler item_handler, AnalyticsSamplerCoinDozer analytics_sampler)
+	{
+		m_s_game = s_game;
+		m_progression = progression;
+		m_item_handler = item_handler;
+		m_analytics_sampler = analytics_sampler;
+
+		return;
+	} // init()
+} // State

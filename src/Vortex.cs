@@ -1,0 +1,39 @@
+/*
+ * The vortex effect on the playfield; it plays until it is told to stop.
+ */
+using UnityEngine;
+
+public class Vortex : MonoBehaviour
+{
+	public static Vortex Instance = null;
+
+	private bool m_is_playing = true;
+
+	public bool IsPlaying
+	{
+		get { return m_is_playing; }
+	} // IsPlaying
+
+	private void Awake()
+	{
+		Vortex.Instance = this;
+
+		return;
+	} // Awake()
+
+	//==========================================================================================
+
+	public void stop_playing()
+	{
+		m_is_playing = false;
+
+		AudioSource audio_source = GetComponent<AudioSource>();
+
+		if (audio_source != null)
+		{
+			audio_source.Stop();
+		} // if
+
+		return;
+	} // stop_playing()
+} // Vortex
