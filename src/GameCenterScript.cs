@@ -13,7 +13,7 @@ public class GameCenterScript : MonoBehaviour
 
 	private bool m_player_authenticated;
 	private BonusSystem m_bonus_system;
-	private GameCenterItemHandler m_game_center_item_handler;
+	[SerializeField] private GameCenterItemHandler m_game_center_item_handler;
 	
 	private void Awake()
 	{

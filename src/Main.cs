@@ -53,12 +53,25 @@ public class Main : MonoBehaviour
 	{
 		Application.targetFrameRate = APP_TARGET_FRAMERATE;
 
+		// The services the systems look up with Service.Get
+		BaseDialogManager base_dialog_manager = new BaseDialogManager();
+		Service.Set<BaseDialogManager>(base_dialog_manager);
+		Service.Set<IDialogManager>(base_dialog_manager);
+		Service.Set<NotificationQueueManager>(new NotificationQueueManager());
+		Service.Set<ICPService>(new ICPService());
+
 		return;
 	} // Awake()
 
 	private void Start()
 	{
 		this.validity_checks();
+
+		this.m_machine = Object.FindObjectOfType<Machine>();
+		this.m_analytics_sampler = this.GetComponent<AnalyticsSamplerCoinDozer>();
+		this.m_offer_wall_manager = new OfferWallManagerCoinDozer();
+		this.m_ad_manager.initialize(this.m_offer_wall_manager);
+		this.m_game_speed = new GameSpeed(ConfigData.ms_instance.m_game_speed_max);
 
 		this.m_dialog_manager.init(m_sound, m_state);
 		this.m_menus.init(m_analytics_sampler.Flurry, m_puzzle_manager, m_dialog_manager, m_game_speed);
@@ -137,7 +150,6 @@ public class Main : MonoBehaviour
 
 	private void init()
 	{
-		this.m_game_speed = new GameSpeed(ConfigData.ms_instance.m_game_speed_max);
 		this.m_state.init(this.m_s_game, this.m_progression, m_item_handler, m_analytics_sampler);
 		this.m_progression.init(this.m_level_bonus_manager, this.m_offer_wall_manager);
 		this.m_display_value_manager.init(m_progression, m_item_handler, m_bonus_system, m_analytics_sampler, m_menus);

@@ -1,4 +1,5 @@
-// Stand-ins for the Unity engine's script attributes; the engine reads them in the editor, and here they only mark.
+// Stand-ins for the Unity engine's script attributes; the engine reads them in the editor, and here they only mark,
+// but for RequireComponent, whose components AddComponent adds first, as the engine does.
 using System;
 
 namespace UnityEngine
@@ -6,8 +7,9 @@ namespace UnityEngine
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
 	public sealed class RequireComponent : Attribute
 	{
-		public RequireComponent(Type type) { }
-		public RequireComponent(Type type, Type type2) { }
+		public readonly Type[] m_types;
+		public RequireComponent(Type type) { m_types = new[] { type }; }
+		public RequireComponent(Type type, Type type2) { m_types = new[] { type, type2 }; }
 	} // RequireComponent
 
 	[AttributeUsage(AttributeTargets.Class)]

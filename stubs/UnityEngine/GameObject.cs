@@ -57,12 +57,23 @@ namespace UnityEngine
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 		public Component AddComponent(Type type)
 		{
+			foreach (RequireComponent required in type.GetCustomAttributes(typeof(RequireComponent), true))
+			{
+				foreach (Type t in required.m_types)
+				{
+					if (GetComponent(t) == null) { AddComponent(t.IsAbstract ? concrete(t) : t); }
+				}
+			}
 			Component c = (Component)Activator.CreateInstance(type, true);
 			c.m_game_object = this;
+			Runtime.fill_serialized(c);
 			m_components.Add(c);
 			Runtime.on_component_added(c);
 			return c;
 		}
+
+		// The engine's choice for a required abstract type (Renderer, Collider).
+		private static Type concrete(Type t) { return t == typeof(Collider) ? typeof(BoxCollider) : t == typeof(Renderer) ? typeof(MeshRenderer) : t; }
 
 		public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
 		public Component GetComponent(Type type) { return m_components.FirstOrDefault(c => type.IsInstanceOfType(c) && !c.m_destroyed); }

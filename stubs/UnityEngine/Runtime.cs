@@ -429,6 +429,29 @@ namespace UnityEngine
 			return copy;
 		}
 
+		// The engine's loader leaves no serialized array, list or serializable class null: an empty one stands there.
+		internal static void fill_serialized(object target, int depth = 0)
+		{
+			if (depth > 4) { return; }
+			for (Type t = target.GetType(); t != null && t != typeof(MonoBehaviour) && t != typeof(object); t = t.BaseType)
+			{
+				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				{
+					if (!is_serialized(f) || f.GetValue(target) != null) { continue; }
+					Type ft = f.FieldType;
+					if (ft.IsArray) { f.SetValue(target, Array.CreateInstance(ft.GetElementType(), 0)); }
+					else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) { f.SetValue(target, Activator.CreateInstance(ft)); }
+					else if (ft.IsClass && !ft.IsAbstract && ft != typeof(string) && !typeof(Object).IsAssignableFrom(ft) && !typeof(Delegate).IsAssignableFrom(ft)
+						&& ft.IsSerializable && ft.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null)
+					{
+						object value = Activator.CreateInstance(ft, true);
+						fill_serialized(value, depth + 1);
+						f.SetValue(target, value);
+					}
+				}
+			}
+		}
+
 		private static bool is_serialized(FieldInfo f)
 		{
 			if (f.IsStatic || f.IsInitOnly || f.IsLiteral || f.IsNotSerialized) { return false; }
