@@ -1,6 +1,7 @@
 // Starts the scene through play/ in a data folder of its own and drives it with play's commands,
 // keeping what the game printed.
 using System;
+using System.Diagnostics;
 using System.IO;
 using Xunit;
 
@@ -31,6 +32,29 @@ public sealed class GameSession : IDisposable
 	}
 
 	public string Output { get { return m_output.ToString(); } }
+
+	// A start of its own: the start program as a new process in the data folder, fed the commands; its output.
+	// The game's static state does not carry over, as it would between two runs in one process.
+	public static string RunProgram(string data_dir, params string[] commands)
+	{
+		ProcessStartInfo start = new ProcessStartInfo(Path.Combine(AppContext.BaseDirectory, "Play"))
+		{
+			RedirectStandardInput = true,
+			RedirectStandardOutput = true,
+			RedirectStandardError = true,
+		};
+		start.Environment["GAME_DATA_DIR"] = data_dir;
+		start.Environment["GAME_SEED"] = "7";
+		using (Process program = Process.Start(start))
+		{
+			program.StandardInput.Write(string.Join("\n", commands) + "\n");
+			program.StandardInput.Close();
+			string output = program.StandardOutput.ReadToEnd() + program.StandardError.ReadToEnd();
+			program.WaitForExit();
+			Assert.Equal(0, program.ExitCode);
+			return output;
+		}
+	}
 
 	public void Dispose() { Console.SetOut(m_console); }
 } // GameSession
