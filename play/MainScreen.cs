@@ -4,8 +4,83 @@ using UnityEngine;
 
 public static class MainScreen
 {
+	// The layer of the NGUI objects, which the UI camera draws and sends its events to.
+	public const int NGUI_LAYER = 9;
+
 	public static void build(GameObject game)
 	{
+		// The keeper of the dozer dollar balance that the screen shows.
+		GameObject dozer_dollars = new GameObject("DozerDollarManager");
+		dozer_dollars.transform.SetParent(game.transform, false);
+		dozer_dollars.AddComponent<DozerDollarManager>();
+
+		// The NGUI root: its camera, and the root context where the bindings' paths start.
+		GameObject root = ui(null, "UI Root");
+		root.AddComponent<UIRoot>();
+		NguiRootContext view = root.AddComponent<NguiRootContext>();
+		Camera camera = ui(root, "Camera").AddComponent<Camera>();
+		camera.orthographic = true;
+		camera.clearFlags = CameraClearFlags.Depth;
+		camera.cullingMask = 1 << NGUI_LAYER;
+		camera.gameObject.AddComponent<UICamera>().eventReceiverMask = 1 << NGUI_LAYER;
+
+		// The view model, its fields pointing at the game's systems; it hands its RootContext to the view.
+		GameObject view_model = new GameObject("ViewModel");
+		view_model.transform.SetParent(game.transform, false);
+		ViewModel model = view_model.AddComponent<ViewModel>();
+		model.View = view;
+		Scene.set(model,
+			"adSystem", game.GetComponentInChildren<AdSystem>(),
+			"menus", game.GetComponentInChildren<Menus>(),
+			"state", game.GetComponentInChildren<State>(),
+			"sgame", game.GetComponentInChildren<sGame>(),
+			"display_value_manager", game.GetComponentInChildren<DisplayValueManager>(),
+			"dozer_dollar_manager", game.GetComponentInChildren<DozerDollarManager>(),
+			"progression", game.GetComponentInChildren<Progression>(),
+			"spawner", game.GetComponentInChildren<Spawner>(),
+			"m_item_handler", game.GetComponentInChildren<ItemHandler>(),
+			"m_item_handler_ui", game.GetComponentInChildren<ItemHandlerUI>(),
+			"collectionsManager", game.GetComponentInChildren<CollectionsManager>(),
+			"collectionsManagerUI", game.GetComponentInChildren<CollectionsManagerUI>(),
+			"m_puzzle_manager_ui", game.GetComponentInChildren<PuzzleManagerUI>(),
+			"gameCenterScript", game.GetComponentInChildren<GameCenterScript>(),
+			"m_product_sale_manager", game.GetComponentInChildren<ProductSaleManager>(),
+			"m_coin_drop_system", game.GetComponentInChildren<CoinDropSystem>(),
+			"m_iap_helper", game.GetComponentInChildren<IAPHelper>(),
+			"m_shake_system", game.GetComponentInChildren<ShakeSystem>());
+
+		// The main screen: coins, dozer dollars, level and the XP bar, each bound to the game's value.
+		GameObject main = ui(root, "Main");
+		main.AddComponent<UIPanel>();
+		label(main, "Coins", "ViewModel.display_value_manager.DisplayCoins");
+		label(main, "DozerDollars", "ViewModel.dozer_dollar_manager.DozerDollars");
+		label(main, "Level", "ViewModel.progression.CurrentLevel");
+		GameObject xp_bar = ui(main, "XPBar");
+		xp_bar.AddComponent<UIFilledSprite>().spriteName = "xp_bar_fill";
+		xp_bar.AddComponent<NguiFillAmountBinding>().Path = "ViewModel.progression.LevelProgress";
+
 		return;
 	} // build()
+
+	// A label whose text is bound to the value at path.
+	private static void label(GameObject parent, string name, string path)
+	{
+		GameObject go = ui(parent, name);
+		go.AddComponent<UILabel>();
+		go.AddComponent<NguiTextBinding>().Path = path;
+
+		return;
+	} // label()
+
+	// An object on the NGUI layer under the parent (none for a root).
+	private static GameObject ui(GameObject parent, string name)
+	{
+		GameObject go = new GameObject(name);
+		go.layer = NGUI_LAYER;
+		if (parent != null)
+		{
+			go.transform.SetParent(parent.transform, false);
+		}
+		return go;
+	} // ui()
 } // MainScreen

@@ -137,13 +137,14 @@ public static class Play
 		}
 	} // objects()
 
-	// What the screen shows: each active label's text and each active sprite's name, in scene order.
+	// What the screen shows: each active label's text and each active sprite's name (a filled bar's with its fill), in scene order.
 	private static void show()
 	{
 		foreach (UIWidget widget in Object.FindObjectsOfType<UIWidget>())
 		{
 			if (!widget.enabled) { continue; }
 			if (widget is UILabel label) { Console.WriteLine(path(label.transform) + ": " + label.text); }
+			else if (widget is UIFilledSprite bar) { Console.WriteLine(path(bar.transform) + ": [" + bar.spriteName + "] fill " + bar.fillAmount.ToString("0.###", CultureInfo.InvariantCulture)); }
 			else if (widget is UISprite sprite) { Console.WriteLine(path(sprite.transform) + ": [" + sprite.spriteName + "]"); }
 		}
 	} // show()

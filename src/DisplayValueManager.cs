@@ -98,6 +98,11 @@ public partial class DisplayValueManager : MonoBehaviour {
 
 		var event_handler = fenmero.Hub.eventHandlerRegisterAssist;
 		event_handler.RegisterEventHandler("fenmero.PlayerWallet", "DisplayVcoinChange", coin_updated_event_listener);
+
+		// The player's wallet is the item handler's coin income: show it now and follow its changes.
+		m_display_coin_coroutine_info.m_target_value = ItemStorage.cents_to_coins(ItemHandler.CoinIncome);
+		set_coin_display_value(m_display_coin_coroutine_info.m_target_value);
+		ItemHandler.on_coin_updated_event += coin_updated_event_listener;
 	}
 
 	private void set_coin_display_value(int display_value) {

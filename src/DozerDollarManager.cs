@@ -21,7 +21,7 @@ public class DozerDollarManager : Singleton<DozerDollarManager> {
         ActivateBonusItem
     }
 
-    private const int STARTING_DOZER_DOLLARS = 5;
+    public const int STARTING_DOZER_DOLLARS = 5;
 
     #endregion // Constants
 
@@ -31,6 +31,14 @@ public class DozerDollarManager : Singleton<DozerDollarManager> {
     public event Action on_dozer_dollars_unlocked_event = delegate{};
 
     #endregion // Public Events
+
+    #region Properties
+
+    // The player's dozer dollar balance, as the screen's labels bind it.
+    private static readonly EZData.Property<int> _privateDozerDollarsProperty = new EZData.Property<int>();
+    public static int DozerDollars { get { return _privateDozerDollarsProperty.Value; } private set { _privateDozerDollarsProperty.Value = value; } }
+
+    #endregion // Properties
 
     #region Public Methods
 
@@ -44,6 +52,8 @@ public class DozerDollarManager : Singleton<DozerDollarManager> {
 
     public void load() {
         load_dozer_dollars_feature_unlocked();
+
+        DozerDollars = PlayerDataManager.getSettings().shared_dozer_dollars.value;
     }
 
     private void load_dozer_dollars_feature_unlocked() {
@@ -68,6 +78,10 @@ public class DozerDollarManager : Singleton<DozerDollarManager> {
     }
 
     public void add_dozer_dollars(int amount, EarnType earn_type, string name_for_metrics) {
+        PlayerSettings settings = PlayerDataManager.getSettings();
+
+        settings.shared_dozer_dollars.value += amount;
+        DozerDollars = settings.shared_dozer_dollars.value;
     }
     #endregion // Public Methods
 }

@@ -46,7 +46,22 @@ public abstract class NguiNumericBinding : NguiBinding
 
     override public void UpdateBinding()
     {
+        Property previous = _valueProperty;
         base.UpdateBinding();
+
+        // Follow the newly bound property's changes, and show its value now
+        if (_valueProperty != previous)
+        {
+            if (previous != null)
+                previous.OnChange -= OnChange;
+            _properties.Clear();
+
+            if (_valueProperty != null)
+            {
+                _valueProperty.OnChange += OnChange;
+                OnChange();
+            }
+        }
     }
 
     virtual protected void SetNumericValue(double val)

@@ -135,7 +135,7 @@ public class PlayerSettings
 	public readonly PlayerSettingVariable<int> prizes_tapped					= new PlayerSettingVariable<int>(SAVE_KEY_PREFIX + "prizes_tapped", 0);
 	public readonly PlayerSettingVariable<int> last_version_played				= new PlayerSettingVariable<int>(SAVE_KEY_PREFIX + "last_version_played", 0);
 	public readonly PlayerSettingVariable<bool> collections_manager_accessible	= new PlayerSettingVariable<bool>(SAVE_KEY_PREFIX + "collections_manager_accessible", false);
-	public readonly PlayerSettingVariable<int> shared_dozer_dollars				= new PlayerSettingVariable<int>(SAVE_KEY_PREFIX + "shared_dozer_dollars", 0);
+	public readonly PlayerSettingVariable<int> shared_dozer_dollars				= new PlayerSettingVariable<int>(SAVE_KEY_PREFIX + "shared_dozer_dollars", DozerDollarManager.STARTING_DOZER_DOLLARS);
 	private readonly PlayerSettingVariable<bool> m_dozer_dollars_unlocked		= new PlayerSettingVariable<bool>(SAVE_KEY_PREFIX + "dozer_dollars_unlocked", false);
 
 	public string last_slot_played = PlayerPrefs.GetString(LAST_SLOT_PLAYED_SAVE_KEY, string.Empty);

@@ -26,6 +26,7 @@ public static class SaveGame
 	{
 		SaveGame.Data.is_first_time_playing = (PlayerPrefs.GetInt(HAS_PLAYED_BEFORE_SAVE_KEY, 0) == 0);
 		PlayerPrefs.SetInt(HAS_PLAYED_BEFORE_SAVE_KEY, 1);
+		DozerDollarManager.instance.load();
 
 		return;
 	} // load()

@@ -25,6 +25,7 @@ public class ViewModel : MonoBehaviour
     [SerializeField] private State      state               = null;
     [SerializeField] private sGame      sgame               = null;
     [SerializeField] private DisplayValueManager display_value_manager = null;
+    [SerializeField] private DozerDollarManager dozer_dollar_manager = null;
     [SerializeField] private Progression progression        = null;
     [SerializeField] private Spawner    spawner             = null;
     [SerializeField] private ItemHandler m_item_handler     = null;
