@@ -14,6 +14,10 @@ public class BonusTestGiantCoin : BonusTest
 
 	public static void init(CollectionsManager collections_manager, ItemStorage item_storage, Spawner spawner)
 	{
+		s_collections_manager = collections_manager;
+		s_item_storage = item_storage;
+		s_spawner = spawner;
 
-	}
+		return;
+	} // init()
 }

@@ -12,6 +12,8 @@ public class BonusTestPrizeBox : BonusTest
 
 	public static void init(CollectionsManager collections_manager)
 	{
+		s_collections_manager = collections_manager;
 
-	}
+		return;
+	} // init()
 }

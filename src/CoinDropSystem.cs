@@ -98,7 +98,21 @@ public class CoinDropSystem : MonoBehaviour
 
     public void init(DialogManager dialog_manager, ItemHandler item_handler, ItemHandlerUI item_handler_ui, Machine machine, Spawner spawner, ShakeSystem shake_system)
     {
-    }
+        validity_checks();
+
+        m_dialog_manager = dialog_manager;
+        m_item_handler = item_handler;
+        m_item_handler_ui = item_handler_ui;
+        m_machine = machine;
+        m_spawner = spawner;
+        m_shake_system = shake_system;
+
+        m_cached_coin_orientation_transform = m_coin_orientation_transform.transform;
+
+        Menus.on_before_screen_change_event += on_before_screen_change_listener;
+
+        return;
+    } // init()
 
     [System.Diagnostics.Conditional("UNITY_EDITOR")]
     private void validity_checks()

@@ -76,7 +76,29 @@ public class DebugMenu : MonoBehaviour
     /// </summary>
     public void init(Progression progression, OfferWallManager offerwall_manager, FlurryWrapper flurry_wrapper, BonusSystem bonus_system, ItemHandler item_handler, Machine machine, ProductSaleManager product_sale_manager, PuzzleManager puzzle_manager, CollectionsManager collections_manager, Spawner spawner, ShakeSystem shake_system, EarthquakeSystem earthquake_system, DialogManager dialog_manager, BonusItemSlideInButtonsManager bonus_item_slide_in_buttons)
     {
-    }
+        validity_checks();
+
+        s_instance = this;
+
+        m_progression = progression;
+        m_offerwall_manager = offerwall_manager;
+        m_flurry_wrapper = flurry_wrapper;
+        m_bonus_system = bonus_system;
+        m_item_handler = item_handler;
+        m_machine = machine;
+        m_product_sale_manager = product_sale_manager;
+        m_puzzle_manager = puzzle_manager;
+        m_collections_manager = collections_manager;
+        m_spawner = spawner;
+        m_shake_system = shake_system;
+        m_earthquake_system = earthquake_system;
+        m_dialog_manager = dialog_manager;
+        m_bonus_item_slide_in_buttons = bonus_item_slide_in_buttons;
+
+        m_table_stack = new Stack();
+
+        return;
+    } // init()
 	
     public void set_main_menu()
     {

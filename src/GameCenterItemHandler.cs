@@ -52,7 +52,12 @@ public class GameCenterItemHandler : MonoBehaviour
 
     public void init(ItemHandler item_handler)
     {
-    }
+        m_item_handler = item_handler;
+
+        m_game_center_objects_collected = SaveLoad.get_int(GAME_CENTER_OBJ_COLLECTED_SAVE_KEY, 0);
+
+        return;
+    } // init()
 
     public void game_center_object_recieved()
     {

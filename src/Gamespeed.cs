@@ -69,18 +69,25 @@ public class GameSpeed
     {
         set
         {
+            s_game_speed = Mathf.Min(value, m_game_speed_max);
+            Time.timeScale = s_game_speed;
         }
     }
 
     public void init()
     {
-    }
+        init_game_speed_based_on_device();
+        return;
+    } // init()
 
     public void resume_default_game_speed()
     {
     }
 
+    // The device's configuration caps the speed: the game starts at the default speed within that cap.
     private void init_game_speed_based_on_device()
     {
-    }
+        Speed = DEFAULT_GAME_SPEED;
+        return;
+    } // init_game_speed_based_on_device()
 }

@@ -51,7 +51,11 @@ public class IAPHelper : MonoBehaviour
     
     public void initialize(AdSystem ad_system, DialogManager dialog_manager)
     {
-    }
+        m_ad_system = ad_system;
+        m_dialog_manager = dialog_manager;
+
+        return;
+    } // initialize()
 
     private void on_purchase_remove_ads()
     {

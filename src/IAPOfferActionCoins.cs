@@ -11,7 +11,10 @@ public class IAPOfferActionCoins : IAPOfferActionConsumable
 
     public static void set_handlers(ItemHandler item_handler)
     {
-    }
+        s_item_handler = item_handler;
+
+        return;
+    } // set_handlers()
 
     public override void unlock_from_purchase()
     {

@@ -53,7 +53,12 @@ public static class InputLogger
 
     public static void init( Menus menu_script )
     {        
-    }
+        s_menu_script = menu_script;
+
+        WelcomeScreen.on_loading_countdown_finished_event += loading_countdown_finished_listener;
+
+        return;
+    } // init()
     
     public static void loading_countdown_finished_listener()
     {

@@ -28,7 +28,12 @@ public class ItemHandlerUI : MonoBehaviour
 
     public void init(FlurryWrapper flurry_wrapper, Progression progression)
     {
-    }
+        validity_checks();
+
+        ItemHandler.on_coin_updated_event += on_coins_updated_listener;
+
+        return;
+    } // init()
 
     [System.Diagnostics.Conditional("UNITY_EDITOR")]
     private void validity_checks()

@@ -43,7 +43,12 @@ public class Machine : MonoBehaviour
 	//===========================================================
 	public virtual void init(SmartValue<float> barrier_duration, BonusSystem bonus_system, CoinDropSystem coin_drop_system, BonusItemsManager bonus_items_manager, BonusItemSlideInButtonsManager bonus_item_button_manager)
 	{
-	}
+		// The premium powers of this machine are the ones the bonus items manager sells
+		bonus_items_manager.set_items(m_available_premium_powers);
+		bonus_item_button_manager.load_bonus_buttons(m_bonus_buttons_loader_name);
+
+		return;
+	} // init()
 
 	//===========================================================
 	//

@@ -72,10 +72,12 @@ public class Main : MonoBehaviour
 		this.m_offer_wall_manager = new OfferWallManagerCoinDozer();
 		this.m_ad_manager.initialize(this.m_offer_wall_manager);
 		this.m_game_speed = new GameSpeed(ConfigData.ms_instance.m_game_speed_max);
+		this.m_game_speed.init();
 
 		this.m_dialog_manager.init(m_sound, m_state);
 		this.m_menus.init(m_analytics_sampler.Flurry, m_puzzle_manager, m_dialog_manager, m_game_speed);
 		this.m_sound.init();
+		this.m_physic_material_settings_initializer.init();
 
 		// new sgame stuff
 		m_bonus_system = new BonusSystem();
@@ -90,15 +92,25 @@ public class Main : MonoBehaviour
 		m_s_game.init(m_dialog_manager, m_spawner, m_regen_manager, m_item_handler, m_ad_system, m_game_speed, m_coin_drop_system, null, machine);
 
 		m_item_handler.init(m_progression, machine.getInventoryItemStorage(), m_bonus_system, machine, m_collections_manager);
+		m_item_handler.register_dependencies(m_bonus_item_manager.Collector, m_bonus_system, m_spawner, m_shake_system);
 
 		m_bonus_item_manager.init(machine, m_item_handler);
 
 		this.m_item_handler_ui.init(m_analytics_sampler.Flurry, m_progression);
 		this.m_game_center_item_handler.init(m_item_handler);
+		this.m_game_center_script.init(m_bonus_system, m_game_center_item_handler);
 		this.m_collections_manager.init(m_spawner, m_puzzle_manager, m_bonus_system, m_item_handler, m_game_speed, m_dialog_manager);
 		this.m_collections_manager_ui.init(m_analytics_sampler.Flurry,
 										   m_progression,
 										   m_collections_manager);
+		CollectionsManagerUI.set_handlers(m_collections_manager, m_dialog_manager);
+		this.m_earthquake_system.init(m_spawner, machine.getInventoryItemStorage(), m_collections_manager);
+		this.m_shake_system.init(m_spawner, machine.getInventoryItemStorage(), m_collections_manager, m_earthquake_system);
+		this.m_coin_drop_system.init(m_dialog_manager, m_item_handler, m_item_handler_ui, machine, m_spawner, m_shake_system);
+		this.m_ad_system.init(machine, m_shake_system);
+		this.m_regen_manager.init(m_bonus_system, m_level_bonus_manager, m_item_handler);
+		this.m_iap_helper.initialize(m_ad_system, m_dialog_manager);
+		this.m_product_sale_manager.init(m_dialog_manager, null);
 
 		this.create_item_interfaces(this.m_bonus_item_manager.Collector, machine.getInventoryItemStorage(), m_puzzle_manager);
 
@@ -156,6 +168,30 @@ public class Main : MonoBehaviour
 		this.m_level_bonus_manager.init(this.m_progression, this.m_spawner, this.m_machine);
 		NGUIInputBlocker.set_handlers(m_shake_system);
 		NGUIBlockingCollider.set_handlers(m_shake_system);
+		ItemBomb.set_handlers(m_shake_system);
+		ItemBomb.set_explosion_target(m_item_bomb_explosion_target);
+		BonusItemButton.set_handlers(m_dialog_manager, m_bonus_item_manager);
+		BonusTestGiantCoin.init(m_collections_manager, m_machine.getInventoryItemStorage(), m_spawner);
+		BonusTestPrizeBox.init(m_collections_manager);
+		Collection.init_handlers(m_bonus_system, m_item_handler);
+		CollectionsManagerDialog.set_handlers(m_collections_manager, m_collections_manager_ui);
+		CoinCountPromptBinding.init(m_coin_drop_system);
+		DialogInitOnEnable.set_handlers(m_dialog_manager);
+		DialogOutOfCoins.init(m_dialog_manager, m_offer_wall_manager, m_analytics_sampler.Flurry);
+		GamePausedPromptBinding.init(m_game_speed);
+		IAPOfferActionCoins.set_handlers(m_item_handler);
+		InputLogger.init(m_menus);
+		OfferWallManagerCoinDozer.set_handlers(m_item_handler);
+		OnClickBuyDozerDollars.init(m_dialog_manager);
+		OnClickOpenDialog.init(m_dialog_manager);
+		OnClickPayToSpawnPuzzlePiece.init(m_dialog_manager);
+		OnClickPayToUnlockPuzzle.init(m_dialog_manager);
+		OnClickUpgradePrizeTier.init(m_dialog_manager, m_collections_manager);
+		PuzzleBoardSpawnCounter.init(m_bonus_system);
+		PuzzleBoardSpawnTimer.init(m_puzzle_manager, m_spawner);
+		RegenManagerUI.init(m_regen_manager, null);
+		ScreenResourceLoader.set_handlers(m_dialog_manager);
+		WelcomeScreen.init(m_regen_manager);
 
 		GameCenterScript.set_drake_type_to_report(DrillFacility.type.Orange);
 

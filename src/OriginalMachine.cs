@@ -18,6 +18,25 @@ public class OriginalMachine : Machine
 							  CoinDropSystem coin_drop_system, BonusItemsManager bonus_items_manager,
 							  BonusItemSlideInButtonsManager bonus_item_button_manager)
 	{
+		base.init(barrier_duration, bonus_system, coin_drop_system, bonus_items_manager, bonus_item_button_manager);
+
+		m_bonus_items_manager = bonus_items_manager;
+		m_bonus_item_button_manager = bonus_item_button_manager;
+
+		// The machine's parts
+		m_walls = GetComponentsInChildren<CoinWall>();
+		m_auto_coin_dropper = GetComponentInChildren<AutoCoinDropper>();
+		m_floor_friction = GetComponentInChildren<FloorFriction>();
+		m_bonus_test_timer = GetComponentInChildren<BonusTestTimer>();
+
+		foreach (CoinWall wall in m_walls)
+		{
+			wall.init(barrier_duration);
+		} // foreach
+
+		on_gutter_collider_event += on_gutter_collider_listener;
+		on_collect_collider_event += on_collect_collider_listener;
+
 		return;
 	} // init
 

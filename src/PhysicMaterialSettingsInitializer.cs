@@ -10,6 +10,20 @@ public class PhysicMaterialSettingsInitializer : MonoBehaviour
 	{
 		[SerializeField] private Config.DistributionType[] m_affected_distributions;
 		[SerializeField] private PhysicMaterialData m_data;
+
+		public void apply_if_affected(Config.DistributionType distribution, PhysicMaterial physic_material)
+		{
+			foreach (Config.DistributionType affected_distribution in m_affected_distributions)
+			{
+				if ((affected_distribution & distribution) != 0)
+				{
+					m_data.apply(physic_material);
+					break;
+				} // if
+			} // foreach
+
+			return;
+		} // apply_if_affected()
 	} // ConfigDistributionPhysicMaterialSetting
 
 	[Serializable]
@@ -23,6 +37,17 @@ public class PhysicMaterialSettingsInitializer : MonoBehaviour
 
 		[SerializeField] private float m_dynamic_friction_2;
 		[SerializeField] private float m_static_friction_2;
+
+		public void apply(PhysicMaterial physic_material)
+		{
+			physic_material.dynamicFriction = m_dynamic_friction;
+			physic_material.staticFriction = m_static_friction;
+			physic_material.bounciness = m_bounciness;
+			physic_material.frictionCombine = m_friction_combine;
+			physic_material.bounceCombine = m_bounce_combine;
+
+			return;
+		} // apply()
 	} // PhysicMaterialData
 
 	[Serializable]
@@ -40,6 +65,11 @@ public class PhysicMaterialSettingsInitializer : MonoBehaviour
 
 		public void apply_setting(Config.DistributionType distribution)
 		{
+			foreach (ConfigDistributionPhysicMaterialSetting setting in m_settings_for_distributions)
+			{
+				setting.apply_if_affected(distribution, m_physic_material);
+			} // foreach
+
 			return;
 		} // apply_setting()
 	} // PhysicMaterialSetter
@@ -48,6 +78,12 @@ public class PhysicMaterialSettingsInitializer : MonoBehaviour
 
 	public void init()
 	{
+		foreach (PhysicMaterialSetter setter in m_physic_material_settings)
+		{
+			setter.validity_checks();
+			setter.apply_setting(PlatformFloat.s_current_distribution);
+		} // foreach
+
 		return;
 	} // init()
 } // PhysicMaterialSettingsInitializer

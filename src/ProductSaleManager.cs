@@ -48,6 +48,9 @@ public partial class ProductSaleManager : MonoBehaviour
 
 	public void init(DialogManager dialog_manager, TutorialPopup tutorial_popup)
 	{
+		m_dialog_manager = dialog_manager;
+		s_tutorial_popup = tutorial_popup;
+
 		// Dispatcher setup
 		GlobalEventDelegateList delegate_list = EventManager.get_global_event_delegate_list();
 		delegate_list.on_purchase_successful_event += on_purchase_successful_listener;

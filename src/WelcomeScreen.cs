@@ -31,7 +31,12 @@ public class WelcomeScreen : MonoBehaviour
     void Awake() { }
     [Conditional("UNITY_EDITOR")] private void validity_checks() { }
 
-    public static void init(RegenManager regen_manager) { }
+    public static void init(RegenManager regen_manager)
+    {
+        s_regen_manager = regen_manager;
+
+        return;
+    } // init()
 
     public void OnEnable() { }
 

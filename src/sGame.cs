@@ -64,7 +64,22 @@ public class sGame : MonoBehaviour
         return;
     } // start_new_session()
 
-    public void init(DialogManager dialog_manager, Spawner spawner, RegenManager regen_manager, ItemHandler item_handler, AdSystem ad_system, GameSpeed game_speed, CoinDropSystem coin_drop_system, TutorialPopup tutorial_popup, Machine machine) { }
+    public void init(DialogManager dialog_manager, Spawner spawner, RegenManager regen_manager, ItemHandler item_handler, AdSystem ad_system, GameSpeed game_speed, CoinDropSystem coin_drop_system, TutorialPopup tutorial_popup, Machine machine)
+    {
+        state_validity_checks();
+
+        m_spawner = spawner;
+        m_coin_drop_system = coin_drop_system;
+        m_tutorial_popup = tutorial_popup;
+
+        // Dispatcher setup
+        GlobalEventDelegateList delegate_list = EventManager.get_global_event_delegate_list();
+        delegate_list.on_application_pause_event += on_application_pause_listener;
+        delegate_list.on_start_new_session_event += on_new_session_clean_up_listener;
+        delegate_list.on_application_force_quit_event += on_application_quit_listener;
+
+        return;
+    } // init()
 
     public void show_first_player_interaction() { }
 
