@@ -22,6 +22,7 @@ public class DozerDollarManager : Singleton<DozerDollarManager> {
     }
 
     private const int STARTING_DOZER_DOLLARS = 5;
+    private const string DOZER_DOLLARS_UNLOCKED_SAVE_KEY = "DozerDollarsUnlocked";
 
     #endregion // Constants
 
@@ -43,13 +44,22 @@ public class DozerDollarManager : Singleton<DozerDollarManager> {
     }
 
     public void load() {
+        // A first start begins with the starting dozer dollars
+        if (SaveGame.Data.is_first_time_playing) {
+            PlayerDataManager.getSettings().shared_dozer_dollars.value = STARTING_DOZER_DOLLARS;
+        }
+
         load_dozer_dollars_feature_unlocked();
     }
 
     private void load_dozer_dollars_feature_unlocked() {
+        PlayerSettings settings = PlayerDataManager.getSettings();
+
+        settings.dozer_dollars_unlocked = SaveLoad.get_bool(DOZER_DOLLARS_UNLOCKED_SAVE_KEY, settings.dozer_dollars_unlocked);
     }
 
     private void save_dozer_dollar_locked() {
+        SaveLoad.set_bool(DOZER_DOLLARS_UNLOCKED_SAVE_KEY, PlayerDataManager.getSettings().dozer_dollars_unlocked);
     }
 
     // Key used to lock Dozer Dollar feature until player reaches some milestone.

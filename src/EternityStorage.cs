@@ -1,6 +1,6 @@
 /*
- * EternityStorage.cs - a storage of saved records, one storage per key: loads the records of a
- * bundle, the count of them being saved under the bundle.
+ * EternityStorage.cs - a storage of saved records, one storage per key: saves and loads the records
+ * of a bundle, the count of them being saved under the bundle.
  */
 using System.Collections.Generic;
 
@@ -55,4 +55,17 @@ public class EternityStorage
 
 		return records;
 	} // load()
+
+	//===========================================================
+	// Saves one value of the bundle's record at the index; the bundle counts the records up to it.
+	//===========================================================
+	public void save(string bundle_key, int index, string name, string value)
+	{
+		string bundle_save_key = m_storage_key + "." + bundle_key;
+
+		SaveLoad.set_int(bundle_save_key + COUNT_SUFFIX, index + 1);
+		SaveLoad.set_string(bundle_save_key + "." + index + "." + name, value);
+
+		return;
+	} // save()
 } // EternityStorage

@@ -100,6 +100,18 @@ public class ItemCollectable : MonoBehaviour
 	//===========================================================
 	public void save_from_index(string machine_name, int index)
 	{
+		// The item's type, the prefab ItemStorage makes it from again, and its id in the board's bundle
+		SaveLoad.save_string(name.Replace("(Clone)", ""), machine_name, ItemStorage.instance.name, ITEM_TYPE_SAVE_KEY + "." + index);
+		EternityStorage.get_instance(ConfinedAreasManager.instance.current_confined_area._coins_prizes_collectibles_save_key).save(CoinsPrizesCollectiblesData.bundle_key, index, GameSaveKeys.Id, m_item_id);
+
+		// Where it lies, and the data of its kind
+		PlayerPrefHelper.save_transform(transform, machine_name + "." + ITEM_TYPE_SAVE_KEY + "." + index);
+
+		Saveable saveable = GetComponent<Saveable>();
+		if (saveable != null)
+		{
+			saveable.save_instance_data(index);
+		}
 	}
 
 	//===========================================================
@@ -107,5 +119,14 @@ public class ItemCollectable : MonoBehaviour
 	//===========================================================
 	public void load_from_index(string machine_name, int index)
 	{
+		Transform item_transform = transform;
+		PlayerPrefHelper.load_transform(ref item_transform, machine_name + "." + ITEM_TYPE_SAVE_KEY + "." + index);
+
+		Saveable saveable = GetComponent<Saveable>();
+		if (saveable != null)
+		{
+			saveable.load_instance_data(index);
+			saveable.IsDataLoaded = true;
+		}
 	}
 }

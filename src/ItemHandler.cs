@@ -296,6 +296,13 @@ public partial class ItemHandler : MonoBehaviour
 		on_coin_updated_event(ItemStorage.cents_to_coins(CoinIncome), "Load");
 	}
 
+	// saves the coin income state, under the keys init loads it from
+	public void save()
+	{
+		SaveLoad.save_int(CoinIncome, PlayerProfile.instance.StorageKey, name, "coin_income");
+		SaveLoad.save_int(GiftCoinAmount, GameSaveKeys.Application, name, "gift_coin_amount");
+	}
+
 	// gets called by the prize spawning controller
 	public void spawned_first_prize()
 	{

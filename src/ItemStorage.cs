@@ -54,6 +54,11 @@ public partial class ItemStorage : Singleton<ItemStorage>
 		// save reference singletons
 		m_item_collector = item_collector;
 		
+		// the items on the field are saved when the application pauses or quits
+		GlobalEventDelegateList delegate_list = EventManager.get_global_event_delegate_list();
+		delegate_list.on_application_pause_event += on_application_pause_listener;
+		delegate_list.on_application_force_quit_event += on_application_quit_listener;
+		
 		// need to patch legacy data
 		patch_legacy_data(puzzle_manager);
 	}

@@ -145,8 +145,37 @@ public class Main : MonoBehaviour
 
 	private void Update()
 	{
+		if (this.m_save_game_timer.tick() == true)
+		{
+			SaveGame.save();
+		} // if
+
 		return;
 	} // Update()
+
+	// The engine tells of the application going to the background and coming back; the game's systems
+	// hear it through the global event list: a pause ends the session, a resume starts a new one.
+	private void OnApplicationPause(bool is_paused)
+	{
+		if (is_paused == true)
+		{
+			EventManager.get_global_event_delegate_list().fire_event_on_application_pause_event(true);
+		} // if
+		else
+		{
+			this.m_s_game.start_new_session();
+			EventManager.get_global_event_delegate_list().fire_event_on_application_resume_event(true);
+		} // else
+
+		return;
+	} // OnApplicationPause()
+
+	private void OnApplicationQuit()
+	{
+		EventManager.get_global_event_delegate_list().fire_event_on_application_force_quit_event();
+
+		return;
+	} // OnApplicationQuit()
 
 	private void init()
 	{
@@ -194,6 +223,7 @@ public class Main : MonoBehaviour
 		EventManager.get_global_event_delegate_list().on_application_force_quit_event += this.on_quit_save_game_listener;
 
 		this.m_ad_system.initialize_ad_if_player_can_see_ads();
+		this.initialize_notifications();
 		this.m_regen_manager.check_regen_notification_scheduling(true);
 
 		EventManager.get_global_event_delegate_list().fire_event_on_main_init_event(m_game_speed);
@@ -213,11 +243,15 @@ public class Main : MonoBehaviour
 
 	private void on_pause_save_game_listener(bool start_new_session)
 	{
+		SaveGame.save();
+
 		return;
 	} // on_pause_save_game_listener()
 
 	private void on_quit_save_game_listener()
 	{
+		SaveGame.save();
+
 		return;
 	} // on_quit_save_game_listener()
 

@@ -320,16 +320,18 @@ public class Progression : MonoBehaviour
 		if (s_loaded_xp == false)
 		{
 			CurrentXP    = (int)SaveLoad.get_int(GameSaveKeys.TOTAL_XP);
-			NextLevelXPRequirement = (int)SaveLoad.get_int(GameSaveKeys.NEXT_XP_LEVEL_REQ);
+			NextLevelXPRequirement = m_previous_level_xp_requirement = 0; // worked out again from the XP, as the saved req was
 			CurrentLevel = 0;
 
 			// Loop until we've reached the saved req
-			while (NextLevelXPRequirement > m_previous_level_xp_requirement)
+			while (NextLevelXPRequirement <= m_previous_level_xp_requirement)
 			{
-				calc_level_and_level_requirements_version_1(NextLevelXPRequirement);
+				calc_level_and_level_requirements_version_1(CurrentXP);
 
 				CurrentLevel = Mathf.Min(CurrentLevel, GameUtilsShared.get_level_cap());
 			}
+
+			recalculate_current_level_progress();
 			
 			s_loaded_xp = LoadedXp = true;
 

@@ -1,6 +1,8 @@
 /*
- * The save game of the player. load() reads it from the player prefs; Data holds what was
- * loaded, such as whether this is the player's first time playing.
+ * The save game of the player. load() reads it from the player prefs and hands it to the systems
+ * that hold it; Data holds what was loaded, such as whether this is the player's first time
+ * playing. save() has the systems write their part (XP and level, coins, dozer dollars) and
+ * writes the player prefs to disk.
  */
 using UnityEngine;
 
@@ -27,6 +29,24 @@ public static class SaveGame
 		SaveGame.Data.is_first_time_playing = (PlayerPrefs.GetInt(HAS_PLAYED_BEFORE_SAVE_KEY, 0) == 0);
 		PlayerPrefs.SetInt(HAS_PLAYED_BEFORE_SAVE_KEY, 1);
 
+		// XP and level are read by Progression and the coins by ItemHandler when they start
+		DozerDollarManager.instance.load();
+
 		return;
 	} // load()
+
+	//==========================================================================
+
+	public static void save()
+	{
+		SaveLoad.set_int(HAS_PLAYED_BEFORE_SAVE_KEY, 1);
+
+		Object.FindObjectOfType<Progression>().save();
+		Object.FindObjectOfType<ItemHandler>().save();
+		DozerDollarManager.instance.save();
+
+		SaveLoad.flush();
+
+		return;
+	} // save()
 } // SaveGame
