@@ -9,11 +9,6 @@ public static class MainScreen
 
 	public static void build(GameObject game)
 	{
-		// The keeper of the dozer dollar balance that the screen shows.
-		GameObject dozer_dollars = new GameObject("DozerDollarManager");
-		dozer_dollars.transform.SetParent(game.transform, false);
-		dozer_dollars.AddComponent<DozerDollarManager>();
-
 		// The NGUI root: its camera, and the root context where the bindings' paths start.
 		GameObject root = ui(null, "UI Root");
 		root.AddComponent<UIRoot>();

@@ -10,7 +10,7 @@ public class PuzzleBoardSpawnTimer : MonoBehaviour
 	[SerializeField] private float m_spawn_interval_seconds = Utility.HOURS_PER_DAY * Utility.MINUTES_PER_HOUR * Utility.SECONDS_PER_MINUTE;//24h
 	[SerializeField] private int m_timer_override_dozer_dollar_cost = 5;
 
-	private static List<PuzzleBoardSpawnTimer> s_spawn_timers = null;
+	private static List<PuzzleBoardSpawnTimer> s_spawn_timers = new List<PuzzleBoardSpawnTimer>();
 
 	// BEST_PRACTICES
 	private static Spawner s_spawner;
