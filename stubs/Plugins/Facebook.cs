@@ -58,11 +58,13 @@ public static class FB
 		callback(null, result);
 	}
 
-	// The local player has no friends to send to: the request is printed and reported cancelled (a null id).
+	private static int s_request_count;
+
+	// A request is printed and reported sent, with its id.
 	public static void AppRequest(string message, string[] to, string data, string title, Action<string> callback)
 	{
 		Console.WriteLine("facebook: app request \"" + title + "\": " + message);
 		if (callback != null)
-			callback(null);
+			callback("request-" + (++s_request_count));
 	}
 } // FB
