@@ -54,6 +54,10 @@ public static class MainScreen
 		xp_bar.AddComponent<UIFilledSprite>().spriteName = "xp_bar_fill";
 		xp_bar.AddComponent<NguiFillAmountBinding>().Path = "ViewModel.progression.LevelProgress";
 
+		// The coin regeneration's countdown to the next coin, from the regen manager's UI.
+		Scene.set(model, "regen_manager_ui", ui(main, "RegenManagerUI").AddComponent<RegenManagerUI>());
+		label(main, "RegenCountdown", "ViewModel.regen_manager_ui.CoinRegenSecondsRemaining");
+
 		return;
 	} // build()
 

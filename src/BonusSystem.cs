@@ -4,8 +4,8 @@ public class BonusSystem
 {
     private const int UNLIMITED_ONLINE_REGEN_LIMIT_COLLECTION_BONUS_TIER_VERSION_1 = 7;
 
-    public static int BONUS_SYSTEM_VERSION_2;
-    public static int BONUS_SYSTEM_VERSION_1;
+    public static int BONUS_SYSTEM_VERSION_2 = 2;
+    public static int BONUS_SYSTEM_VERSION_1 = 1;
 
     public enum Type
     {
@@ -65,6 +65,7 @@ public class BonusSystem
     {
         set
         {
+            m_version = value;
         }
     }
 
@@ -97,8 +98,8 @@ public class BonusSystem
     private static readonly int[] BONUS_GIANT_COIN_VALUE_INCREASE_VERSION_1;
     private static readonly int[] BONUS_XP_COIN_VALUE_INCREASE_VERSION_1;
     private static readonly int[] BONUS_GC_COIN_VALUE_INCREASE_VERSION_1;
-    private static readonly int[] BONUS_ONLINE_REGEN_RATE_SECONDS_VERSION_1;
-    private static readonly int[] BONUS_OFFLINE_REGEN_RATE_SECONDS_VERSION_1;
+    private static readonly int[] BONUS_ONLINE_REGEN_RATE_SECONDS_VERSION_1 = { 30, 29, 28, 27, 26, 25, 24, 23, 22, 21 };
+    private static readonly int[] BONUS_OFFLINE_REGEN_RATE_SECONDS_VERSION_1 = { 270, 260, 250, 240, 230, 220, 210, 200, 190, 180 };
     private static readonly float[] BONUS_BARRIER_DURATION_VERSION_1;
     private static readonly int[] BONUS_COIN_SHOWER_AMOUNT_VERSION_1;
     private static readonly int[] XP_BONUS_FOR_PRIZES_AND_SP_COINS_VERSION_1;
@@ -106,7 +107,7 @@ public class BonusSystem
     private static readonly float[] BONUS_SAVE_COINS_FROM_GUTTER_PERCENT_CHANCE_VERSION_1;
     private static readonly float[] BONUS_SAVE_PRIZES_FROM_GUTTER_PERCENT_CHANCE_VERSION_1;
     private static readonly int[] BONUS_COIN_REGEN_LIMIT_AB_TEST_START_45_VERSION_1;
-    private static readonly int[] BONUS_COIN_REGEN_LIMIT_AB_TEST_START_40_VERSION_1;
+    private static readonly int[] BONUS_COIN_REGEN_LIMIT_AB_TEST_START_40_VERSION_1 = { 40, 41, 42, 43, 44, 45, 46, 47, 48, 49 };
     private static readonly float[] GIANT_COIN_PRIZE_SPAWN_DISTANCE_MULTIPLIER_VERSION_1;
     private static readonly float[] CHANCE_TO_SPAWN_PRIZE_WHEN_COLLECTING_GIANT_COIN_VERSION_1;
     private static readonly int[] GIANT_COIN_BONUS_SPECIAL_COINS_VERSION_1;
@@ -180,10 +181,35 @@ public class BonusSystem
 
     public void determine_version()
     {
+        Version = BONUS_SYSTEM_VERSION_1;
     }
     private void init_bonus_lookup_tables()
     {
+        m_coin_regen_rate_online_seconds = new Bonus<int>("coin_regen_rate_online_seconds");
+        m_coin_regen_rate_offline_seconds = new Bonus<int>("coin_regen_rate_offline_seconds");
+        m_coin_regen_limit = new Bonus<int>("coin_regen_limit");
+
+        m_coin_regen_rate_online_seconds.LookupTable = BONUS_ONLINE_REGEN_RATE_SECONDS_VERSION_1;
+        m_coin_regen_rate_offline_seconds.LookupTable = BONUS_OFFLINE_REGEN_RATE_SECONDS_VERSION_1;
+        m_coin_regen_limit.LookupTable = BONUS_COIN_REGEN_LIMIT_AB_TEST_START_40_VERSION_1;
+
+        update_regen_bonuses();
     }
+
+    // The regen bonuses take the values of their bonus levels.
+    private void update_regen_bonuses()
+    {
+        m_coin_regen_rate_online_seconds.on_level_changed_listener(get_bonus_level(Type.CoinRegenRate));
+        m_coin_regen_rate_offline_seconds.on_level_changed_listener(get_bonus_level(Type.CoinRegenRate));
+        m_coin_regen_limit.on_level_changed_listener(get_bonus_level(Type.CoinRegenLimit));
+    }
+
+    // Seconds between two regenerated coins while the game runs, and while it is away.
+    public int CoinRegenRateOnlineSeconds { get { return m_coin_regen_rate_online_seconds.Value; } }
+    public int CoinRegenRateOfflineSeconds { get { return m_coin_regen_rate_offline_seconds.Value; } }
+
+    // The coins up to which they regenerate.
+    public int CoinRegenLimit { get { return m_coin_regen_limit.Value; } }
 
     public void init(Machine machine, Spawner spawner, ItemHandler item_handler, Sound sound)
     {
@@ -191,6 +217,13 @@ public class BonusSystem
         m_spawner = spawner;
         m_item_handler = item_handler;
         m_sound = sound;
+
+        determine_version();
+        init_bonus_lookup_tables();
+
+        GlobalEventDelegateList delegate_list = EventManager.get_global_event_delegate_list();
+        delegate_list.on_application_pause_event += on_application_pause_listener;
+        delegate_list.on_application_force_quit_event += on_application_quit_listener;
     }
 
     // Starts the bonus system for the game state, with the bonus levels saved before.
@@ -207,6 +240,8 @@ public class BonusSystem
                 m_bonus_levels[type] = PlayerPrefs.GetInt(save_key);
             }
         }
+
+        update_regen_bonuses();
     }
 
     public int get_bonus_level(Type type)
@@ -224,6 +259,8 @@ public class BonusSystem
     public void set_bonus_level(Type type, int level)
     {
         m_bonus_levels[type] = level;
+
+        update_regen_bonuses();
     }
 
     // Doubles the bonus level (0 goes to 1), saving it when should_save is set.
@@ -281,14 +318,20 @@ public class BonusSystem
 
     private void save_all_bonus_levels()
     {
+        foreach (Type type in m_bonus_levels.Keys)
+        {
+            save_bonus_level(type);
+        }
     }
 
     private void on_application_pause_listener(bool session_ending)
     {
+        save_all_bonus_levels();
     }
 
     private void on_application_quit_listener()
     {
+        save_all_bonus_levels();
     }
 
     private void calc_bonuses_unlocked_listener(int level)

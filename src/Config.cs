@@ -33,7 +33,7 @@ public static class Config
     private const DistributionType IS_DEBUG_FLAG = DistributionType.Invalid;
 
     /// <summary>
-    /// Seconds of regeneration carried over between sessions before the regen timer shows.
+    /// Seconds of the regen timer: the time between two regenerated coins while the game runs. Set when it starts.
     /// </summary>
     public static float cross_session_regen_timer_delay = 0.0f;
 

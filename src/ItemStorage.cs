@@ -186,6 +186,11 @@ public partial class ItemStorage : Singleton<ItemStorage>
 		return cents / CENTS_PER_COIN;
 	}
 	
+	public static int coins_to_cents(int coins)
+	{
+		return coins * CENTS_PER_COIN;
+	}
+	
 	public void add_item_collectable(ItemCollectable item_collectable)
 	{
 		if (item_collectable == null)

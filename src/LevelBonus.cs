@@ -117,6 +117,8 @@ public class LevelBonus : MonoBehaviour
 	private void do_regen_limit_bonus()
 	{
 		NGUIBlockingCollider.Instance.enabled = false;
+		// The regen manager hears of the bonus and raises the regen limit; the +1 regen popup shows it
+		this.m_progression.enqueue_regen_limit_popup();
 		return;
 	} // do_regen_limit_bonus()
 

@@ -53,7 +53,7 @@ public class Progression : MonoBehaviour
 	public static event System.Action<int, int> on_level_change_event;
 	public static event System.Action<int> on_idle_coin_reward_event;
 
-	private const string LAST_SAVE_TIME_SAVE_KEY = "Progression.LastSaveTime";
+	public const string LAST_SAVE_TIME_SAVE_KEY = "Progression.LastSaveTime";
 	private const int IDLE_COINS_PER_HOUR = 10;
 	private const double MAX_IDLE_HOURS_REWARDED = 8.0;
 	public int Version { set { ms_version = value; } }

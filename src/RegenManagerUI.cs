@@ -57,12 +57,14 @@ public class RegenManagerUI : MonoBehaviour
         s_regen_manager = regen_manager;
         s_regen_manager.on_regen_timer_update_event += update_regen_timer;
         s_regen_manager.on_offline_regen_event += update_regen_while_offline_info;
+        s_regen_manager.on_online_regen_event += play_coin_regen_sound;
 
         s_tutorial_popup = tutorial_popup;
     }
 
     private static void play_coin_regen_sound()
     {
+        Sound.instance.play_sfx(Sound.SoundFX.CoinRegenerating);
     }
 
     private static void update_regen_timer(int time)
@@ -71,7 +73,7 @@ public class RegenManagerUI : MonoBehaviour
         {
             GameState state = GameState.instance;
 
-            float tick = (state.m_session_regen_seconds / (state.CurrentSessionSeconds + Config.cross_session_regen_timer_delay));
+            float tick = time;
             CoinRegenSecondsRemaining = (int)((Config.cross_session_regen_timer_delay - tick));
 
             bool should_show_regen_timer_ui = ((Config.cross_session_regen_timer_delay - tick) <= 0);
