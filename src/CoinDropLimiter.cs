@@ -33,6 +33,19 @@ public class CoinDropLimiter : MonoBehaviour
 	}
 	
 	//===========================================================
+	// The indicators: one for each coin drop allowed at once; the ones left are those not waiting to regenerate.
+	//===========================================================
+	public int TotalIndicatorCount
+	{
+		get { return m_total_indicator_count; }
+	}
+
+	public int AvailableIndicatorCount
+	{
+		get { return m_total_indicator_count - m_indicator_expire_times.Count; }
+	}
+
+	//===========================================================
 	//
 	//===========================================================
 	public void remove_indicator()

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Collections.Generic;
 
 /// The Coin Drop System has three main responsibilities:
 /// (a) Handle the dropping of coins, that is, instantiating a new coin GameObject when 
@@ -40,6 +41,9 @@ public class CoinDropSystem : MonoBehaviour
     private Machine m_machine;
     private Spawner m_spawner;
     private ShakeSystem m_shake_system;
+    private List<GameObject> m_drop_limit_dots = new List<GameObject>();
+    private Dictionary<GameObject, List<GameObject>> m_coins_in_play = new Dictionary<GameObject, List<GameObject>>();
+    private GameObject m_out_of_coins_dialog;
 
     public static event System.Action coin_drop_event = delegate { };
     public static event System.Action on_out_of_coins_event = delegate { };
@@ -119,9 +123,27 @@ public class CoinDropSystem : MonoBehaviour
     {
     }
 
+    //===========================================================
+    // The drop-limit dots follow the limiter: one dot for each drop it allows, shown while that drop is left.
+    //===========================================================
     void Update()
     {
-    }
+        if (m_drop_limit_dots.Count != m_coin_drop_limiter.TotalIndicatorCount)
+        {
+            initialize_drop_limit_dots();
+        }
+
+        int available_drops = m_coin_drop_limiter.AvailableIndicatorCount;
+        for (int i = 0; i < m_drop_limit_dots.Count; i++)
+        {
+            m_drop_limit_dots[i].SetActive(i < available_drops);
+        }
+
+        AvailableCoinDrops = available_drops;
+        OutOfDropsEffectActive = (available_drops <= 0);
+
+        return;
+    } // Update()
 
     private enum CanDropCoinResult
     {
@@ -132,22 +154,95 @@ public class CoinDropSystem : MonoBehaviour
     }
 
 
+    //===========================================================
+    // Whether a coin can drop now: a gold coin while the player has one, else a gift coin, and only while
+    // the drop limiter has an indicator left.
+    //===========================================================
+    private CanDropCoinResult can_drop_coin()
+    {
+        bool has_gold_coin = (ItemHandler.CoinIncome >= ItemStorage.coin_script_to_cents(m_prefab_gold_coin.GetComponent<Coin>()));
+
+        if (has_gold_coin == false && ItemHandler.GiftCoinAmount <= 0)
+        {
+            return CanDropCoinResult.NoCoins;
+        }
+
+        if (m_coin_drop_limiter.AvailableIndicatorCount <= 0)
+        {
+            return CanDropCoinResult.NoDropIndicators;
+        }
+
+        return (has_gold_coin ? CanDropCoinResult.CanDropNormalCoin : CanDropCoinResult.CanDropGiftCoin);
+    } // can_drop_coin()
+
+    //===========================================================
+    // One dot for each drop the limiter allows, in a row under the dots' parent, m_drop_limit_dot_spread apart.
+    //===========================================================
     private void initialize_drop_limit_dots()
     {
-    }
+        foreach (GameObject old_dot in m_drop_limit_dots)
+        {
+            Destroy(old_dot);
+        }
+        m_drop_limit_dots.Clear();
 
+        int dot_count = m_coin_drop_limiter.TotalIndicatorCount;
+        float first_dot_x = -0.5f * (dot_count - 1) * m_drop_limit_dot_spread;
+
+        for (int i = 0; i < dot_count; i++)
+        {
+            GameObject dot = (GameObject)Instantiate(m_drop_limit_dot_prefab);
+            dot.transform.parent = m_drop_limit_dots_parent;
+            dot.transform.localPosition = new Vector3(first_dot_x + i * m_drop_limit_dot_spread, 0f, 0f);
+            dot.transform.localScale = Vector3.one;
+            m_drop_limit_dots.Add(dot);
+        }
+
+        MaxCoinDrops = dot_count;
+
+        return;
+    } // initialize_drop_limit_dots()
+
+    //===========================================================
+    // A coin is about to drop: it takes a drop indicator until it regenerates, and it is heard.
+    //===========================================================
     private void on_before_coin_drop()
     {
+        m_coin_drop_limiter.remove_indicator();
+        CoinStashUpdater.s_is_out_of_coins = false;
+        Sound.instance.play_random_coin_drop_sound();
 
-    }
+        return;
+    } // on_before_coin_drop()
 
+    //===========================================================
+    // The player tapped with no coin left to drop: the out of coins dialog opens, once while it is up.
+    //===========================================================
     private void on_no_coins_left_for_player_to_drop()
     {
-    }
+        CoinStashUpdater.s_is_out_of_coins = true;
+        on_out_of_coins_event();
+        m_item_handler_ui.play_no_coins_effect();
 
+        m_show_out_of_coins_dialog_cooldown_period_active = (m_out_of_coins_dialog != null);
+        if (m_show_out_of_coins_dialog_cooldown_period_active == false)
+        {
+            m_out_of_coins_dialog = m_dialog_manager.open_dialog(m_out_of_coins_dialog_prefab, DialogManager.ClosedDialog.Other);
+        }
+
+        return;
+    } // on_no_coins_left_for_player_to_drop()
+
+    //===========================================================
+    // The player's last coin has dropped.
+    //===========================================================
     private void on_player_consumed_all_coins()
     {
-    }
+        CoinStashUpdater.s_is_out_of_coins = true;
+        on_all_coins_dropped_event();
+
+        return;
+    } // on_player_consumed_all_coins()
 
     private void set_tap_here_button_active(bool is_activate)
     {
@@ -157,15 +252,83 @@ public class CoinDropSystem : MonoBehaviour
     {
     }
 
+    //===========================================================
+    // The coins in play are kept in a list for each kind of coin; coins gone from the board leave it.
+    //===========================================================
     private void add_coin_to_internal_list(GameObject coin_prefab, GameObject coin_game_object)
     {
-    }
+        List<GameObject> coins;
+        if (m_coins_in_play.TryGetValue(coin_prefab, out coins) == false)
+        {
+            coins = new List<GameObject>();
+            m_coins_in_play[coin_prefab] = coins;
+        }
 
+        coins.RemoveAll(coin => coin == null);
+        coins.Add(coin_game_object);
+
+        return;
+    } // add_coin_to_internal_list()
+
+    //===========================================================
+    // The player tapped a drop zone: a coin from the player's coins (a gift coin when no gold coin is
+    // left) is placed on the board at the drop point, given in the frame of the coin orientation
+    // transform and in front of the pusher. With no coin left the out of coins path runs; with no drop
+    // indicator left the max coins placed sound plays.
+    //===========================================================
     public void drop_coin(Vector3 hit_position_vector)
     {
-    }
+        CanDropCoinResult can_drop_coin_result = can_drop_coin();
 
+        if (can_drop_coin_result == CanDropCoinResult.NoCoins)
+        {
+            on_no_coins_left_for_player_to_drop();
+            return;
+        }
+
+        if (can_drop_coin_result == CanDropCoinResult.NoDropIndicators)
+        {
+            Sound.instance.play_sfx(Sound.SoundFX.MaxCoinsPlaced);
+            return;
+        }
+
+        on_before_coin_drop();
+
+        GameObject coin_prefab = m_prefab_gold_coin;
+        if (can_drop_coin_result == CanDropCoinResult.CanDropGiftCoin)
+        {
+            coin_prefab = m_prefab_gift_coin;
+            m_item_handler.subtract_gift_coin_from_player(1);
+        }
+        else
+        {
+            consume_gold_coin();
+        }
+
+        Vector3 spawn_position = m_cached_coin_orientation_transform.TransformPoint(hit_position_vector);
+        spawn_position.z = Mathf.Max(spawn_position.z, MINIMUM_SPAWN_POSITION_Z);
+
+        GameObject coin_game_object = (GameObject)Instantiate(coin_prefab, spawn_position, m_cached_coin_orientation_transform.rotation);
+        coin_game_object.GetComponent<Coin>().init(false);
+        add_coin_to_internal_list(coin_prefab, coin_game_object);
+
+        coin_drop_event();
+
+        if (can_drop_coin() == CanDropCoinResult.NoCoins)
+        {
+            on_player_consumed_all_coins();
+        }
+
+        return;
+    } // drop_coin()
+
+    //===========================================================
+    // The gold coin dropped is taken from the player's coin income.
+    //===========================================================
     private void consume_gold_coin()
     {
-    }
+        m_item_handler.pop_up_coin_income(ItemStorage.coin_script_to_cents(m_prefab_gold_coin.GetComponent<Coin>()));
+
+        return;
+    } // consume_gold_coin()
 }

@@ -36,6 +36,38 @@ public class InputManager : MonoBehaviour
 	} // Awake()
 
 	//==========================================================================================
+	// Each frame's touches, with the object each one touched, go to the listeners.
+	private void Update()
+	{
+		if (Input.touchCount == 0)
+		{
+			return;
+		} // if
+
+		Camera camera = Camera.main;
+		List<TouchResult> touch_results = new List<TouchResult>();
+
+		foreach (Touch touch in Input.touches)
+		{
+			TouchResult touch_result = new TouchResult();
+			touch_result.phase = (TouchResult.Phase)touch.phase;
+			touch_result.position = touch.position;
+
+			RaycastHit hit;
+			if (camera != null && Physics.Raycast(camera.ScreenPointToRay(touch.position), out hit, camera.farClipPlane, camera.cullingMask))
+			{
+				touch_result.game_object = hit.collider.gameObject;
+			} // if
+
+			touch_results.Add(touch_result);
+		} // foreach
+
+		dispatch_touches(touch_results);
+
+		return;
+	} // Update()
+
+	//==========================================================================================
 
 	public void dispatch_touches(List<TouchResult> touch_results)
 	{

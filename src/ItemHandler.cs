@@ -245,10 +245,12 @@ public partial class ItemHandler : MonoBehaviour
 	
 	//-----------------------------------------------------
 	// COIN INCOME - POP UP
-	private void pop_up_coin_income(int amount)
+	public void pop_up_coin_income(int amount)
 	{
 		// Subtract from income right away
 		CoinIncome -= amount;
+		
+		there_is_more_to_add_check(0);
 	}
 	
 	//===========================================================

@@ -34,6 +34,9 @@ public class OriginalMachine : Machine
 			wall.init(barrier_duration);
 		} // foreach
 
+		// The drop zones the player taps to drop a coin
+		GetComponentInChildren<CoinDropButton>().init();
+
 		on_gutter_collider_event += on_gutter_collider_listener;
 		on_collect_collider_event += on_collect_collider_listener;
 
