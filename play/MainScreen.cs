@@ -2,7 +2,7 @@
 // game's values.
 using UnityEngine;
 
-public static class MainScreen
+public static partial class MainScreen
 {
 	// The layer of the NGUI objects, which the UI camera draws and sends its events to.
 	public const int NGUI_LAYER = 9;
