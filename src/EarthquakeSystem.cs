@@ -15,6 +15,9 @@ public partial class EarthquakeSystem : MonoBehaviour
 	private const float EARTHQUAKE_DURATION = 3.0f;
 	private const float BAD_PERFORMANCE_FRAME_TIME = 1.0f / 20.0f;
 
+	// The velocity an earthquake gives an item on the board: up, and toward the front edge (+z).
+	private static readonly Vector3 EARTHQUAKE_VELOCITY = new Vector3(0.0f, 1.0f, 0.5f);
+
 	[SerializeField] private Camera m_camera_to_shake;
 	public CameraShake m_camera_shake_component;
 	private Transform m_camera_transform;
@@ -74,6 +77,11 @@ public partial class EarthquakeSystem : MonoBehaviour
 
 	private void apply_earthquake_velocity(GameObject target)
 	{
+		Rigidbody target_rigidbody = target.GetComponent<Rigidbody>();
+		if (target_rigidbody == null)
+			return;
+
+		target_rigidbody.AddForce(EARTHQUAKE_VELOCITY, ForceMode.VelocityChange);
 	}
 
 	/// <summary>
@@ -88,6 +96,12 @@ public partial class EarthquakeSystem : MonoBehaviour
 		if (!check_for_bad_performance())
 		{
 			m_camera_shake_component.current_shake_level = ShakeSystem.ShakeLevel.Large;
+		}
+
+		// Every coin on the board is kicked.
+		foreach (Coin coin in m_spawner.AllCoinsReadIgnoreDelete)
+		{
+			apply_earthquake_velocity(coin.gameObject);
 		}
 
 		yield return new WaitForSeconds(EARTHQUAKE_DURATION);

@@ -30,6 +30,9 @@ public partial class ShakeSystem : MonoBehaviour
     private const float SHAKE_MOVEMENT_SMALL = 0.2f;
     private const float SHAKE_MOVEMENT_LARGE = 0.3f;
 
+    // Shake points the meter refills by each second of game time
+    private const float SHAKE_POINTS_REFILL_PER_SECOND = 20.0f;
+
     // Shake points needed for each shake level
     public const int SHAKE_SMALL = 1;
     public const int SHAKE_MEDIUM = 10;
@@ -57,16 +60,17 @@ public partial class ShakeSystem : MonoBehaviour
 
     private bool m_is_shake_via_accelerometer_enabled = false;
     private ShakeLevel m_current_shake_level = ShakeLevel.None;
+    private float m_refill_points = 0.0f;
 
     #endregion
 
     #region Level Up Receivers
 
     public enum ShakeLevel { None, Small, Medium, Large };
-    public enum ShakePointsTransactionType { GutterCoin, GutterPrize, DebugCheat, ShakeButtonPress, ShakeDevice };
-    public static event Action<int, ShakePointsTransactionType, string> on_shake_points_changed_event;
-    public static event Action<int, ShakePointsTransactionType> on_shake_attempt_failed_event;
-    public static event Action<int> on_shake_level_changed_event;
+    public enum ShakePointsTransactionType { GutterCoin, GutterPrize, DebugCheat, ShakeButtonPress, ShakeDevice, TimeRefill };
+    public static event Action<int, ShakePointsTransactionType, string> on_shake_points_changed_event = delegate {};
+    public static event Action<int, ShakePointsTransactionType> on_shake_attempt_failed_event = delegate {};
+    public static event Action<int> on_shake_level_changed_event = delegate {};
 
     #endregion
 
@@ -163,6 +167,12 @@ public partial class ShakeSystem : MonoBehaviour
         m_item_storage = item_storage;
         m_collections_manager = collections_manager;
         m_earthquake_system = earthquake_system;
+
+        // The saved meter comes back, the device's shakes count, and the meter is saved when the game pauses or quits.
+        load();
+        ShakeViaAccelerometerEnabled = true;
+        EventManager.get_global_event_delegate_list().on_application_pause_event += on_application_pause_listener;
+        EventManager.get_global_event_delegate_list().on_application_force_quit_event += on_application_quit_listener;
     }
 
     [System.Diagnostics.Conditional("UNITY_EDITOR")]
@@ -203,6 +213,7 @@ public partial class ShakeSystem : MonoBehaviour
     void Update()
     {
         check_accelerometer_for_shake();
+        refill_shake_points();
         var shakeLevel = ShakeLevel.None;
         if (CurrentShakePoints >= (SHAKE_MEDIUM + SHAKE_LARGE))
             shakeLevel = ShakeLevel.Large;
@@ -254,15 +265,28 @@ public partial class ShakeSystem : MonoBehaviour
             return;
         }
 
-        on_shake_points_changed_event(
+        add_shake_points(
             -ShakeSystem.SHAKE_COST[(int)m_current_shake_level],
             shake_type,
             null
         );
+
+        do_shake_effect(m_current_shake_level);
     }
 
+    /// <summary>
+    /// Pushes the coins on the board at the current shake level, harder the more of them lie flat.
+    /// </summary>
     public void do_shake_effect(ShakeLevel shake_level)
     {
+        int num_flat_coins = 0;
+        foreach (Coin coin in m_spawner.AllCoinsReadIgnoreDelete)
+        {
+            if (coin.transform.position.y < FLAT_COIN_TY_THRESHOLD)
+                num_flat_coins++;
+        }
+
+        apply_shake_forces(m_camera_to_shake.gameObject, num_flat_coins);
     }
 
     /// <summary>
@@ -372,13 +396,32 @@ public partial class ShakeSystem : MonoBehaviour
         if (m_is_shake_via_accelerometer_enabled)
         {
             if (Input.acceleration.magnitude >= K2Device.Root.DevicePlatformImplementation.Instance.AccelerometerSensitivity)
-                add_shake_points(ShakeSystem.SHAKE_COST[(int)ShakeLevel.Large], ShakePointsTransactionType.ShakeDevice);
+                attempt_shake(ShakePointsTransactionType.ShakeDevice);
         }
     }
 
     #endregion
 
     #region Internal Logic
+
+    /// <summary>
+    /// The meter refills with game time, a whole point at a time, up to its maximum.
+    /// </summary>
+    private void refill_shake_points()
+    {
+        if (CurrentShakePoints >= MAX_SHAKE_POINTS)
+        {
+            m_refill_points = 0.0f;
+            return;
+        }
+
+        m_refill_points += SHAKE_POINTS_REFILL_PER_SECOND * Time.deltaTime;
+        if (m_refill_points >= 1.0f)
+        {
+            add_shake_points((int)m_refill_points, ShakePointsTransactionType.TimeRefill);
+            m_refill_points -= (int)m_refill_points;
+        }
+    }
 
     private void update_shake_level(int shake_points)
     {

@@ -1,0 +1,85 @@
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using UnityEngine;
+using Xunit;
+
+public class ShakeTests
+{
+	private static int meter(string screen)
+	{
+		return int.Parse(Regex.Matches(screen, @"UI Root/Main/ShakeMeter: (-?\d+)").Last().Groups[1].Value);
+	}
+
+	[Fact]
+	public void DeviceShakePushesADroppedCoinAndSpendsTheMeterWhichRefills()
+	{
+		using (GameSession game = new GameSession())
+		{
+			string before = game.Run("wait 2", "tap 320 700", "wait 0.1", "show");
+			Rigidbody coin = Object.FindObjectOfType<Coin>().GetComponent<Rigidbody>();
+			Assert.Equal(Vector3.zero, coin.velocity);
+			Assert.True(meter(before) >= 30);
+
+			string shaken = game.Run("accel 0 3 0", "accel 0 0 -1", "show");
+			Assert.True(coin.velocity.y > 0f);
+			Assert.InRange(meter(shaken), meter(before) - 20, meter(before) - 19);
+
+			// The meter refills with time, 20 points a second.
+			Assert.InRange(meter(game.Run("wait 2", "show")), meter(shaken) + 39, meter(shaken) + 41);
+		}
+	}
+
+	[Fact]
+	public void TheShakeButtonCostsTheShakeLevelsPoints()
+	{
+		using (GameSession game = new GameSession())
+		{
+			// A small shake (1 to 19 points) costs 1, a medium one (20 to 29) 10, a large one (30 and more) 20.
+			string small = game.Run("tap 320 700", "wait 0.1", "show");
+			Rigidbody coin = Object.FindObjectOfType<Coin>().GetComponent<Rigidbody>();
+			Assert.InRange(meter(small), 1, 19);
+			Assert.InRange(meter(game.Run("click UI Root/Main/ShakeButton", "show")), meter(small) - 1, meter(small));
+			Assert.True(coin.velocity.y > 0f);
+
+			string medium = game.Run("wait 1", "show");
+			Assert.InRange(meter(medium), 20, 29);
+			Assert.InRange(meter(game.Run("click UI Root/Main/ShakeButton", "show")), meter(medium) - 10, meter(medium) - 9);
+
+			string large = game.Run("wait 2", "show");
+			Assert.True(meter(large) >= 30);
+			Assert.InRange(meter(game.Run("click UI Root/Main/ShakeButton", "show")), meter(large) - 20, meter(large) - 19);
+		}
+	}
+
+	[Fact]
+	public void TheMeterIsKeptAcrossAStart()
+	{
+		string data_dir = Path.Combine(Path.GetTempPath(), "game-test-" + System.Guid.NewGuid().ToString("N"));
+		int saved = meter(GameSession.RunProgram(data_dir, "wait 5", "show", "quit"));
+		Assert.True(saved >= 100);
+		Assert.True(meter(GameSession.RunProgram(data_dir, "show", "quit")) >= saved);
+	}
+
+	[Fact]
+	public void AnEarthquakeKicksTheCoinsOnTheBoard()
+	{
+		using (GameSession game = new GameSession())
+		{
+			game.Run("tap 320 700", "wait 0.1");
+			Rigidbody coin = Object.FindObjectOfType<Coin>().GetComponent<Rigidbody>();
+			EarthquakeSystem earthquake = Object.FindObjectOfType<EarthquakeSystem>();
+
+			earthquake.do_earthquake_effect();
+			game.Run("wait 0.5");
+			Assert.True(earthquake.IsEarthquakeInProgress);
+			Assert.Equal(Vector3.zero, coin.velocity);
+
+			game.Run("wait 1");
+			Assert.True(coin.velocity.y > 0f && coin.velocity.z > 0f);
+
+			game.Run("wait 3");
+			Assert.False(earthquake.IsEarthquakeInProgress);
+		}
+	}
+}
