@@ -11,6 +11,7 @@ public class FeedbackManager : MonoBehaviour
 	[SerializeField] private GameObject m_silver_burst_prefab;
 	[SerializeField] private GameObject m_combo_prefab;
 	[SerializeField] private int m_min_combo_to_show = 2;
+	[SerializeField] private float m_combo_seconds = 1f;
 
 	//===========================================================
 	private void Awake()
@@ -45,6 +46,9 @@ public class FeedbackManager : MonoBehaviour
 		{
 			label.text = "x" + combo_count;
 		}
+
+		// The count shows for a moment
+		Destroy(combo, m_combo_seconds);
 
 		return;
 	} // show_combo()

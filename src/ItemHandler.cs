@@ -280,6 +280,10 @@ public partial class ItemHandler : MonoBehaviour
 		m_machine = machine;
 		m_collections_manager = collections_manager;
 		
+		// What the machine's tray collects and its gutters lose
+		m_machine.on_collect_collider_event += collect_via_collider;
+		m_machine.on_gutter_collider_event += gutter_via_collider;
+		
 		// set the status flag based on the save data
 		m_got_prize_once = SaveLoad.load_int(GameSaveKeys.Application, name, GOT_PRIZE_ONCE_SAVE_KEY, 0);
 		
@@ -348,6 +352,9 @@ public partial class ItemHandler : MonoBehaviour
 		// Do not process if the prize has already been marked as collected and vice versa
 		bool collected_state = gutter_or_collect_state_debug_detect(prize_gameobject, rescued_from_gutter);
 		if (rescued_from_gutter == true && collected_state == true) return;
+		
+		// XP of the prize
+		m_progression.add_xp(Progression.prize_coin_xp, true);
 		
 		// Increment the m_has_ever_spawned_prize
 		m_has_ever_spawned_prize++;
@@ -501,6 +508,25 @@ public partial class ItemHandler : MonoBehaviour
 	}
 
 	//-----------------------------------------------------
+	// XP a collected coin earns: basic coins, silver coins, the other special coins, and a silver burst its bonus XP.
+	private int coin_xp(Coin coin_script)
+	{
+		switch (coin_script._type)
+		{
+			case Coin.Type.COPPER:
+			case Coin.Type.GOLD:
+			case Coin.Type.DIAMOND:
+				return Progression.basic_coin_xp;
+			case Coin.Type.SILVER:
+				return Progression.silver_coin_xp;
+			case Coin.Type.SILVER_BURST:
+				return coin_script._bonuses[0];
+			default:
+				return Progression.special_non_silver_coin_xp;
+		}
+	}
+
+	//-----------------------------------------------------
 	private void track_coin_drop_for_bonus(Coin.Type coin_type)
 	{
 		m_coins_dropped_since_last_bonus += 1;
@@ -545,6 +571,7 @@ public partial class ItemHandler : MonoBehaviour
 
 		// Reset counter
 		m_coins_dropped_since_last_bonus = 0;
+		m_bonus_count = 0;
 	}
 
 	//-----------------------------------------------------
@@ -595,6 +622,9 @@ public partial class ItemHandler : MonoBehaviour
 				break;
 			case Coin.Type.TEAL:
 				TealCoinPopupActive = true;
+				break;
+			default:
+				CoinPopupActive = true;
 				break;
 		}
 	}
@@ -767,6 +797,9 @@ public partial class ItemHandler : MonoBehaviour
 		}
 
 		there_is_more_to_add_check(coin_amount);
+		
+		// XP of the coin
+		m_progression.add_xp(coin_xp(coin_script), true);
 
 		// do not play special message or sound if you're rescuing from gutter
 		if(rescued_from_gutter == false)
@@ -1010,7 +1043,7 @@ public partial class ItemHandler : MonoBehaviour
 		{
 			Metrics.coin_gutted(coin_script._type);
 			
-			process_coin_collected(coin_script);
+			on_coin_guttered_event(coin_script._type, ItemStorage.coin_script_to_cents(coin_script));
 			
 			// Update the item collector
 			m_item_collector.gutter_item(coin_script);
@@ -1042,7 +1075,7 @@ public partial class ItemHandler : MonoBehaviour
 				Metrics.prize_gutted(Prize.MetricsPrizeId[0]);
 			}
 
-			process_prize_collected(other_game_object);
+			on_prize_guttered_event(other_game_object.name, 1);
 			
 			// Update the item collector
 			m_item_collector.gutter_item(other_collider.GetComponent<ItemCollectable>());

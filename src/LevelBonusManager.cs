@@ -69,32 +69,36 @@ public partial class LevelBonusManager : MonoBehaviour
 			level_bonus.init(progression, spawner, machine);
 		} // foreach
 
+		// The end of each level up gives the next level bonus
+		LevelLevelUpDialogBase.on_level_up_end_event += () => this.levelup_decrease_level_refresh_rate(true);
+
 		return;
 	} // init()
 
 	public void update_level_bonus(int current_level, bool is_initializing = false)
 	{
 		this.update_all_total_bonus_rewarded(current_level);
+		this.m_level_bonus_counter = current_level; // the bonuses of the levels reached are given
 
 		return;
 	} // update_level_bonus()
 
 	public void give_level_bonus()
 	{
-		this.m_all_level_bonuses[this.m_level_bonus_counter].give_bonus();
+		this.m_all_level_bonuses[this.m_level_bonus_counter % this.m_all_level_bonuses.Count].give_bonus();
 		++this.m_level_bonus_counter;
 		return;
 	} // give_level_bonus()
 
-	// Gives the next level bonus on a level up; false when there is none left to give.
+	// Gives the next level bonus on a level up, the bonuses in turn; false when there are none.
 	public bool levelup_decrease_level_refresh_rate(bool is_level_up)
 	{
-		if (is_level_up == false || this.m_level_bonus_counter >= this.m_all_level_bonuses.Count)
+		if (is_level_up == false || this.m_all_level_bonuses.Count == 0)
 		{
 			return false;
 		} // if
 
-		LevelBonus.Type bonus_type = this.m_all_level_bonuses[this.m_level_bonus_counter].BonusType;
+		LevelBonus.Type bonus_type = this.m_all_level_bonuses[this.m_level_bonus_counter % this.m_all_level_bonuses.Count].BonusType;
 
 		this.give_level_bonus();
 

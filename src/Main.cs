@@ -193,6 +193,7 @@ public class Main : MonoBehaviour
 	{
 		this.m_state.init(this.m_s_game, this.m_progression, m_item_handler, m_analytics_sampler);
 		this.m_progression.init(this.m_level_bonus_manager, this.m_offer_wall_manager);
+		EventManager.get_global_event_delegate_list().fire_event_on_sku_style_set_event();
 		this.m_display_value_manager.init(m_progression, m_item_handler, m_bonus_system, m_analytics_sampler, m_menus);
 		this.m_level_bonus_manager.init(this.m_progression, this.m_spawner, this.m_machine);
 		NGUIInputBlocker.set_handlers(m_shake_system);

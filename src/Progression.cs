@@ -144,8 +144,6 @@ public class Progression : MonoBehaviour
 			int new_total_xp = (int)total_xp;
 
 			CurrentXP = new_total_xp;
-			
-			calc_level_and_level_requirements_version_1(CurrentXP);
 
 			if (CurrentXP >= NextLevelXPRequirement)
 			{
@@ -219,7 +217,7 @@ public class Progression : MonoBehaviour
 
 		if (current_level > MAX_LEVEL_FOR_LINEAR_XP)
 		{
-			NextLevelXPRequirement = (int)(new_multi_num * s_xp_required_for_first_level_version_1);
+			NextLevelXPRequirement = m_previous_level_xp_requirement + (int)(new_multi_num * s_xp_required_for_first_level_version_1);
 		}
 		else
 		{
@@ -240,11 +238,13 @@ public class Progression : MonoBehaviour
 		int previous_level = CurrentLevel;
 
 		CurrentLevel++;
+		m_waiting_for_level_up_popup = true; // The level up popup shows on the next frame
 
 		if(on_level_change_event != null)
 			on_level_change_event(previous_level, CurrentLevel);
 
 		calc_xp_requirements_from_level();
+		recalculate_current_level_progress();
 
 		// Check to see if this will cause the user to reach max level, if so apply XP cap immediately
 		// This will happen on the next frame, so we'll set a flag indicating that we're waiting for
@@ -332,6 +332,7 @@ public class Progression : MonoBehaviour
 			}
 
 			recalculate_current_level_progress();
+			m_level_bonus_manager.update_level_bonus(CurrentLevel, true);
 			
 			s_loaded_xp = LoadedXp = true;
 

@@ -1,0 +1,76 @@
+using System.Linq;
+using System.Text.RegularExpressions;
+using UnityEngine;
+using Xunit;
+
+public class CollectTests
+{
+	private const string DROP_ZONE_TAP = "tap 320 700";
+
+	private static int coins(string screen)
+	{
+		return int.Parse(Regex.Matches(screen, @"UI Root/Main/Coins: (-?\d+)").Last().Groups[1].Value);
+	}
+
+	// Drops a coin and returns the command that makes the physics report it entering the trigger.
+	private static string drop_and_enter(GameSession game, string trigger)
+	{
+		game.Run(DROP_ZONE_TAP);
+		return "enter #" + Object.FindObjectsOfType<Coin>().Last().gameObject.GetInstanceID() + " " + trigger;
+	}
+
+	[Fact]
+	public void ACoinInTheTrayGivesItsCoinAndXpAndLeavesTheBoard()
+	{
+		using (GameSession game = new GameSession())
+		{
+			string enter = drop_and_enter(game, "Machine/Pan_Player");
+			int coins_before = coins(game.Run("show"));
+			int xp_before = Progression.CurrentXP;
+
+			string after = game.Run(enter, "show");
+			Assert.Equal(coins_before + 1, coins(after));
+			Assert.Equal(xp_before + Progression.basic_coin_xp, Progression.CurrentXP);
+			Assert.Empty(Object.FindObjectsOfType<Coin>());
+		}
+	}
+
+	[Fact]
+	public void ACoinInAGutterIsLost()
+	{
+		using (GameSession game = new GameSession())
+		{
+			string enter = drop_and_enter(game, "Machine/Pan_Carnie_Right");
+			int coins_before = coins(game.Run("show"));
+			int xp_before = Progression.CurrentXP;
+
+			string after = game.Run(enter, "show");
+			Assert.Equal(coins_before, coins(after));
+			Assert.Equal(xp_before, Progression.CurrentXP);
+			Assert.Empty(Object.FindObjectsOfType<Coin>());
+			Assert.DoesNotContain("Combo", after);
+		}
+	}
+
+	// Coins collected one right after another: the combo count shows; 35 more in a row earn the multi-coin bonus popup.
+	[Fact]
+	public void CoinsCollectedInARowShowTheComboAndTheMultiCoinBonus()
+	{
+		using (GameSession game = new GameSession())
+		{
+			TutorialManager.instance.trigger_tutorial(GameSaveKeys.TUTORIAL_TRIGGER_COIN_BONUS);
+			for (int i = 0; i < 36; i++)
+			{
+				game.Run(DROP_ZONE_TAP, "wait 1");
+			}
+			Assert.Equal(36, Object.FindObjectsOfType<Coin>().Length);
+
+			string two = game.Run("enter GoldCoin(Clone) Machine/Pan_Player", "enter GoldCoin(Clone) Machine/Pan_Player", "show");
+			Assert.Contains("Combo(Clone): x2", two);
+			Assert.False(ItemHandler.CoinPopupActive);
+
+			game.Run(Enumerable.Repeat("enter GoldCoin(Clone) Machine/Pan_Player", 34).ToArray());
+			Assert.True(ItemHandler.CoinPopupActive);
+		}
+	}
+}
