@@ -100,7 +100,7 @@ public class BonusSystem
     private static readonly int[] BONUS_GC_COIN_VALUE_INCREASE_VERSION_1;
     private static readonly int[] BONUS_ONLINE_REGEN_RATE_SECONDS_VERSION_1 = { 30, 29, 28, 27, 26, 25, 24, 23, 22, 21 };
     private static readonly int[] BONUS_OFFLINE_REGEN_RATE_SECONDS_VERSION_1 = { 270, 260, 250, 240, 230, 220, 210, 200, 190, 180 };
-    private static readonly float[] BONUS_BARRIER_DURATION_VERSION_1;
+    private static readonly float[] BONUS_BARRIER_DURATION_VERSION_1 = { 30f, 35f, 40f, 45f, 50f, 55f, 60f, 65f, 70f, 75f };
     private static readonly int[] BONUS_COIN_SHOWER_AMOUNT_VERSION_1;
     private static readonly int[] XP_BONUS_FOR_PRIZES_AND_SP_COINS_VERSION_1;
     private static readonly int[] BONUS_SPECIAL_DROP_FREQUENCY_MODIFIER_VERSION_1;
@@ -188,10 +188,12 @@ public class BonusSystem
         m_coin_regen_rate_online_seconds = new Bonus<int>("coin_regen_rate_online_seconds");
         m_coin_regen_rate_offline_seconds = new Bonus<int>("coin_regen_rate_offline_seconds");
         m_coin_regen_limit = new Bonus<int>("coin_regen_limit");
+        m_barrier_duration = new Bonus<float>("barrier_duration");
 
         m_coin_regen_rate_online_seconds.LookupTable = BONUS_ONLINE_REGEN_RATE_SECONDS_VERSION_1;
         m_coin_regen_rate_offline_seconds.LookupTable = BONUS_OFFLINE_REGEN_RATE_SECONDS_VERSION_1;
         m_coin_regen_limit.LookupTable = BONUS_COIN_REGEN_LIMIT_AB_TEST_START_40_VERSION_1;
+        m_barrier_duration.LookupTable = BONUS_BARRIER_DURATION_VERSION_1;
 
         update_regen_bonuses();
     }
@@ -202,6 +204,7 @@ public class BonusSystem
         m_coin_regen_rate_online_seconds.on_level_changed_listener(get_bonus_level(Type.CoinRegenRate));
         m_coin_regen_rate_offline_seconds.on_level_changed_listener(get_bonus_level(Type.CoinRegenRate));
         m_coin_regen_limit.on_level_changed_listener(get_bonus_level(Type.CoinRegenLimit));
+        m_barrier_duration.on_level_changed_listener(get_bonus_level(Type.BarrierDuration));
     }
 
     // Seconds between two regenerated coins while the game runs, and while it is away.
@@ -231,6 +234,9 @@ public class BonusSystem
     {
         m_state = state;
 
+        // The game state's barrier duration follows the bonus
+        m_barrier_duration.on_changed_event += m_state.barrier_trigger_duration.on_changed_listener;
+
         foreach (Type type in System.Enum.GetValues(typeof(Type)))
         {
             string save_key = BONUS_LEVEL_SAVE_KEY_PREFIX + type;
@@ -242,6 +248,7 @@ public class BonusSystem
         }
 
         update_regen_bonuses();
+        m_state.barrier_trigger_duration.Value = m_barrier_duration.Value;
     }
 
     public int get_bonus_level(Type type)

@@ -77,6 +77,7 @@ public class CoinWall : MonoBehaviour {
     public void init(SmartValue<float> barrier_duration) {
         m_barrier_duration = barrier_duration;
         m_cached_transform = transform;
+        m_state = WallState.Inactive;
     }
 
     public void shutdown() {
@@ -122,6 +123,11 @@ public class CoinWall : MonoBehaviour {
 
             m_remaining_time = Mathf.Max(m_remaining_time, 0.0f);
 
+            // Its time is up: the wall goes down.
+            if (m_remaining_time <= 0.0f) {
+                lower();
+            }
+
             if (m_warning_fired == false && // Avoid sending warning event multiple times in same level.
                 m_remaining_time <= WARNING_TIME_SECONDS &&
                 m_barrier_duration.Value > WARNING_TIME_SECONDS) {
@@ -135,6 +141,7 @@ public class CoinWall : MonoBehaviour {
             m_state == WallState.Lowering) {
 
             m_normalized_time += Time.deltaTime * m_transition_time;
+            m_normalized_time = Mathf.Min(m_normalized_time, 1.0f);
 
             int direction;
             WallState state;
@@ -150,7 +157,8 @@ public class CoinWall : MonoBehaviour {
             float raise_amount = (1.0f - m_normalized_time) * m_movement_distance * direction;
 
             m_cached_transform.SetPosition(
-                yAdd: raise_amount);
+                yConstant: (m_state == WallState.Rising) ? m_active_position : m_inactive_position,
+                yAdd: -raise_amount);
 
             if (m_normalized_time >= 1.0f) {
                 m_state = state;

@@ -15,16 +15,26 @@ public class GiantCoin : MonoBehaviour
 
 	private void Awake()
 	{
-		string prefab_name = this.gameObject.name.Replace(CLONE_NAME_SUFFIX, string.Empty);
+		GiantCoin.register(this.gameObject);
+
+		return;
+	} // Awake()
+
+	//==========================================================================
+
+	// Registers a giant coin prefab under the hash code of its name, the first one of a name.
+	public static void register(GameObject giant_coin)
+	{
+		string prefab_name = giant_coin.name.Replace(CLONE_NAME_SUFFIX, string.Empty);
 		int name_hash = prefab_name.GetHashCode();
 
 		if (GiantCoin.s_prefabs_by_name_hash.ContainsKey(name_hash) == false)
 		{
-			GiantCoin.s_prefabs_by_name_hash[name_hash] = this.gameObject;
+			GiantCoin.s_prefabs_by_name_hash[name_hash] = giant_coin;
 		} // if
 
 		return;
-	} // Awake()
+	} // register()
 
 	//==========================================================================
 

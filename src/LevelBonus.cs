@@ -14,6 +14,8 @@ public class LevelBonus : MonoBehaviour
 		GiftCoin
 	};
 
+	private const string SILVER_BURST_COIN_RESOURCE = "SilverBurstCoin";
+
 	[SerializeField] private Type m_bonus_type;
     [SerializeField] private string m_sprite_name;
 
@@ -91,6 +93,7 @@ public class LevelBonus : MonoBehaviour
 	{
 		CoinWall.add_extra_walls_by_level_up(this.m_total_bonuses_rewarded);
 		CoinWall.destroy_walls_over_limit_dueto_level_down();
+		this.m_machine.raise_walls();
 		return;
 	} // do_coin_wall_bonus()
 
@@ -104,15 +107,39 @@ public class LevelBonus : MonoBehaviour
 		return;
 	} // do_coin_shower_bonus()
 
+	// A giant coin drops onto the board, where the bonus coins come in.
 	private void do_giant_coin_bonus()
 	{
+		string giant_coin_name = ConfigData.ms_instance.m_gift_card_bonus.coin_type_initial + GiantCoiner.get_static_tag();
+
+		GameObject giant_coin_object_clone = GiantCoin.StaticInstantiate(giant_coin_name.GetHashCode(), this.bonus_coin_position(), Quaternion.identity, true, true);
+		Coin script_giant_coin = giant_coin_object_clone.GetComponent<Coin>();
+
+		script_giant_coin.init(false);
+
+		this.m_machine.addCoinToDispenserQueue(script_giant_coin.transform);
 		return;
 	} // do_giant_coin_bonus()
 
+	// A silver burst coin drops onto the board, where the bonus coins come in; collected, it bursts and gives its XP.
 	private void do_silver_burst_bonus()
 	{
+		GameObject silver_burst_coin_object = Instantiate(Resources.Load(SILVER_BURST_COIN_RESOURCE) as GameObject, this.bonus_coin_position(), Quaternion.identity) as GameObject;
+		Coin script_silver_burst_coin = silver_burst_coin_object.GetComponent<Coin>();
+
+		script_silver_burst_coin.init(false);
+
+		this.m_machine.addCoinToDispenserQueue(script_silver_burst_coin.transform);
 		return;
 	} // do_silver_burst_bonus()
+
+	// Where the bonus coins come in: the gift card bonus's spawn position.
+	private Vector3 bonus_coin_position()
+	{
+		return new Vector3((float)ConfigData.ms_instance.m_gift_card_bonus.spawn_position.x,
+						   (float)ConfigData.ms_instance.m_gift_card_bonus.spawn_position.y,
+						   (float)ConfigData.ms_instance.m_gift_card_bonus.spawn_position.z);
+	} // bonus_coin_position()
 
 	private void do_regen_limit_bonus()
 	{

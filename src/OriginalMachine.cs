@@ -79,7 +79,18 @@ public class OriginalMachine : Machine
 
 	public override void pause(bool on_off) {}
 
-	public override void raise_walls() {}
+	//===========================================================
+	// The coin walls rise, for the barrier duration.
+	//===========================================================
+	public override void raise_walls()
+	{
+		foreach (CoinWall wall in m_walls)
+		{
+			wall.raise();
+		} // foreach
+
+		return;
+	} // raise_walls()
 
 	public override void set_total_coins(int total_coins)
 	{
