@@ -50,7 +50,7 @@ public static class Play
 				Input.touch(point, TouchPhase.Ended);
 				frames(1);
 				break;
-			case "click": click(words[1]); break;
+			case "click": click(string.Join(" ", words, 1, words.Length - 1)); break;
 			case "key":
 				Input.press_key((KeyCode)Enum.Parse(typeof(KeyCode), words[1], true));
 				frames(1);
@@ -105,6 +105,8 @@ public static class Play
 		GameObject target = find(name);
 		if (target == null) { Console.WriteLine("no active object: " + name); return; }
 		UICamera.deliver_click(target);
+		// A click that quits the application ends the run as a quit within a frame does.
+		if (Runtime.quit_requested) { Runtime.quit(); return; }
 		frames(1);
 	} // click()
 
@@ -137,15 +139,28 @@ public static class Play
 		}
 	} // objects()
 
-	// What the screen shows: each active label's text and each active sprite's name (a filled bar's with its fill), in scene order.
+	// What the screen shows: each active label's text and each active sprite's name (a filled bar's with its fill), in scene order,
+// then each shown text mesh's text.
 	private static void show()
 	{
 		foreach (UIWidget widget in Object.FindObjectsOfType<UIWidget>())
 		{
-			if (!widget.enabled) { continue; }
+			if (!widget.enabled || !visible(widget.gameObject)) { continue; }
 			if (widget is UILabel label) { Console.WriteLine(path(label.transform) + ": " + label.text); }
 			else if (widget is UIFilledSprite bar) { Console.WriteLine(path(bar.transform) + ": [" + bar.spriteName + "] fill " + bar.fillAmount.ToString("0.###", CultureInfo.InvariantCulture)); }
 			else if (widget is UISprite sprite) { Console.WriteLine(path(sprite.transform) + ": [" + sprite.spriteName + "]"); }
 		}
+		foreach (TextMesh text in Object.FindObjectsOfType<TextMesh>())
+		{
+			Renderer renderer = text.GetComponent<Renderer>();
+			if (renderer == null || renderer.enabled) { Console.WriteLine(path(text.transform) + ": " + text.text); }
+		}
 	} // show()
+
+	// A panel faded out draws none of its widgets.
+	private static bool visible(GameObject go)
+	{
+		UIPanel panel = NGUITools.FindInParents<UIPanel>(go);
+		return panel == null || panel.alpha >= 0.001f;
+	} // visible()
 } // Play

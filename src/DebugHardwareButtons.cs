@@ -13,6 +13,7 @@ public class DebugHardwareButtons : MonoBehaviour, ICallbackRegistry
 
     void ICallbackRegistry.register_callback(string name, CallbackRegistryDelegate callback)
     {
+        m_callbacks.register_callback(name, callback);
     }
 
     //==========================================================================================
@@ -32,5 +33,18 @@ public class DebugHardwareButtons : MonoBehaviour, ICallbackRegistry
 
     private void Awake()
     {
+        m_callbacks = new CallbackRegistry(this, CallbackRegistry.NameCreationRules.CALLBACK_NAMING_CONVENTION_DEFAULT);
     }
+
+    //==========================================================================================
+
+    /// <summary>
+    /// An on-screen stand-in for the hardware back button.
+    /// </summary>
+    private void back_button_listener(int index, GameObject button)
+    {
+        HardwareButtonInputManager.back_button();
+
+        return;
+    } // back_button_listener()
 }

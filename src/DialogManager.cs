@@ -171,7 +171,7 @@ public partial class DialogManager : MonoBehaviour, ICallbackRegistry {
 		m_sound = sound;
 		m_state = state;
 		m_dialog_list = new List<DialogBase>();
-		m_callbacks = new CallbackRegistry();
+		m_callbacks = new CallbackRegistry(this, CallbackRegistry.NameCreationRules.CALLBACK_NAMING_CONVENTION_DEFAULT);
 		m_dialog_parameters = new Dictionary<GameObject, Dictionary<DialogParamType, object>>();
 		m_dialog_closed_types = new Dictionary<GameObject, ClosedDialog>();
 		m_dialog_named_values = new Dictionary<GameObject, INamedValueRegistry>();
@@ -186,6 +186,10 @@ public partial class DialogManager : MonoBehaviour, ICallbackRegistry {
 	}
 
 	private void close_dialog_listener(int index, GameObject dialog_object) {
+		// The clicked object lies in the dialog it closes.
+		while (dialog_object.GetComponent<DialogBase>() == null && dialog_object.transform.parent != null) {
+			dialog_object = dialog_object.transform.parent.gameObject;
+		}
 		close(dialog_object);
 	}
 

@@ -159,11 +159,15 @@ public partial class Menus : MonoBehaviour
 
 	private void back_out_dialogs_to_main()
 	{
+		Menus.s_dialog_manager.close_all_dialogs();
+
 		return;
 	} // back_out_dialogs_to_main()
 
 	private void back_out_dialogs_to_menu()
 	{
+		Menus.s_dialog_manager.close_all_dialogs();
+
 		return;
 	} // back_out_dialogs_to_menu()
 
@@ -359,6 +363,9 @@ public partial class Menus : MonoBehaviour
 
 	public void dozer_dollar_shop_button_pressed()
 	{
+		Menus.s_dozer_shop_return_screen = Menus.CurrentScreen;
+		Menus.set_screen(ScreenType.DozerDollarShop, false);
+
 		return;
 	} // dozer_dollar_shop_button_pressed()
 

@@ -52,7 +52,7 @@ public class OnClickOpenDialog : MonoBehaviour, IDialogCallbacks {
 
 	public void OnClick() {
 		if (m_dialog_resource_id == ResourceManager.ResourceId.Invalid) {
-			s_dialog_manager.open_from_object(m_dialog_prefab);		
+			s_dialog_manager.open_dialog(m_dialog_prefab, DialogManager.ClosedDialog.Other, m_cached_param_list);
 		} else {
 			var resource = ResourceManager.get_resource(m_dialog_resource_id);
 			resource.LoadResource((resource_object) => {

@@ -6,6 +6,7 @@ public class ScreenModeVisibilityBinding : MonoBehaviour {
 	
 	void Awake() {
 		set_visible(false);
+		Menus.on_after_screen_change_event += on_screen_change_listener;
 	}
 
 	private void on_screen_change_listener(ScreenType old_screen, ScreenType new_screen, bool screen_was_forced_to_changed) {

@@ -84,6 +84,9 @@ public class Sound : MonoBehaviour {
 
 	#region Properties
 	public static float Volume {
+		get {
+			return s_volume;
+		}
 		set {
 			s_volume = value;
 		}
@@ -304,7 +307,7 @@ public class Sound : MonoBehaviour {
         //Alter the comp source, but store the original volume for use later
         var currentVolume = audio_source.volume;
         var currentPitch = audio_source.pitch;
-        audio_source.volume = clip_volume;
+        audio_source.volume = clip_volume * s_volume;
 		yield return new WaitForSeconds(delay);
         audio_source.pitch = 1f;
 		if (!audio_source.isPlaying)

@@ -63,8 +63,8 @@ public static class URLData
     private static Dictionary<AdSystem.InternalAdType, string> s_internal_urls;
     private static Dictionary<AdSystem.InternalAdType, string> s_external_urls;
 
-    private const string PRIVACY_POLICY_URL = "http://dalratec.example/index.php?mid=PrivacyPolicy";
-    private const string TERMS_OF_SERVICE_URL = "http://dalratec.example/index.php?mid=TermsOfService";
+    public const string PRIVACY_POLICY_URL = "http://dalratec.example/index.php?mid=PrivacyPolicy";
+    public const string TERMS_OF_SERVICE_URL = "http://dalratec.example/index.php?mid=TermsOfService";
 
     public static void init()
     {

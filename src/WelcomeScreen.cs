@@ -24,11 +24,22 @@ public class WelcomeScreen : MonoBehaviour
 
     private GameObject m_down_button;
     private const int WELCOME_SCREEN_BUTTON_RENDER_QUEUE = 10000;
+    private const float LOADING_COUNTDOWN_SECONDS = 2f;
 
     private static bool s_loading_countdown_shown = false;
     private static RegenManager s_regen_manager = null;
 
-    void Awake() { }
+    void Awake()
+    {
+        validity_checks();
+
+        // The buttons wait hidden until the loading countdown is over.
+        OBJ_B_CONTINUE.SetActive(false);
+        OBJ_B_WHY.SetActive(false);
+
+        return;
+    } // Awake()
+
     [Conditional("UNITY_EDITOR")] private void validity_checks() { }
 
     public static void init(RegenManager regen_manager)
@@ -38,24 +49,121 @@ public class WelcomeScreen : MonoBehaviour
         return;
     } // init()
 
-    public void OnEnable() { }
+    public void OnEnable()
+    {
+        Menus.set_screen(ScreenType.Welcome, false);
+        InputManager.instance.on_touched_event += on_touched_event_listener;
 
-    private void show_continue_button() {}
-    private void set_rendering() {}
+        if (s_loading_countdown_shown == false)
+        {
+            StartCoroutine(loading_countdown_coroutine());
+        } // if
+        else
+        {
+            show_continue_button();
+        } // else
+
+        return;
+    } // OnEnable()
+
+    private void OnDisable()
+    {
+        InputManager.instance.on_touched_event -= on_touched_event_listener;
+
+        return;
+    } // OnDisable()
+
+    private void show_continue_button()
+    {
+        TEXT_LOADING.gameObject.SetActive(false);
+        OBJ_B_CONTINUE.SetActive(true);
+        OBJ_B_WHY.SetActive(true);
+        set_rendering();
+
+        return;
+    } // show_continue_button()
+
+    // The button texts draw in front of the board.
+    private void set_rendering()
+    {
+        RENDERER_T_CONTINUE.enabled = true;
+        RENDERER_T_CONTINUE.material.renderQueue = WELCOME_SCREEN_BUTTON_RENDER_QUEUE;
+        RENDERER_T_WHY.enabled = true;
+        RENDERER_T_WHY.material.renderQueue = WELCOME_SCREEN_BUTTON_RENDER_QUEUE;
+
+        return;
+    } // set_rendering()
 
     //////////////////////////////
     // Button Handling
     //////////////////////////////
-    private void on_touched_event_listener(List<TouchResult> touch_results) { }
-    private void button_down(GameObject touched_object) { }
-    private void button_up(GameObject touched_object) { }
-    private void button_cancel(GameObject touched_object) { }
+    private void on_touched_event_listener(List<TouchResult> touch_results)
+    {
+        foreach (TouchResult touch_result in touch_results)
+        {
+            GameObject touched_object = touch_result.game_object;
+            if (touched_object != OBJ_B_CONTINUE && touched_object != OBJ_B_WHY)
+            {
+                continue;
+            } // if
+
+            switch (touch_result.phase)
+            {
+            case TouchResult.Phase.Began: button_down(touched_object); break;
+            case TouchResult.Phase.Ended: button_up(touched_object); break;
+            case TouchResult.Phase.Canceled: button_cancel(touched_object); break;
+            } // switch
+        } // foreach
+
+        return;
+    } // on_touched_event_listener()
+
+    private void button_down(GameObject touched_object)
+    {
+        m_down_button = touched_object;
+
+        return;
+    } // button_down()
+
+    // A button let go where it was pressed leads into the game.
+    private void button_up(GameObject touched_object)
+    {
+        if (touched_object != m_down_button)
+        {
+            return;
+        } // if
+
+        m_down_button = null;
+        Menus.set_screen(ScreenType.Main, false);
+        gameObject.SetActive(false);
+
+        return;
+    } // button_up()
+
+    private void button_cancel(GameObject touched_object)
+    {
+        m_down_button = null;
+
+        return;
+    } // button_cancel()
 
     //////////////////////////////
     // Coroutines
     //////////////////////////////
     private IEnumerator loading_countdown_coroutine()
     {
+        TEXT_LOADING.gameObject.SetActive(true);
+
+        yield return new WaitForSeconds(LOADING_COUNTDOWN_SECONDS);
+
+        s_loading_countdown_shown = true;
+        show_continue_button();
+
+        if (on_loading_countdown_finished_event != null)
+        {
+            on_loading_countdown_finished_event();
+        } // if
+
         yield break;
-    }
+    } // loading_countdown_coroutine()
 }

@@ -106,7 +106,12 @@ public class UICamera : MonoBehaviour
 			Camera cam = ui.camera;
 			if (!ui.enabled || cam == null || !cam.enabled) { continue; }
 			Ray ray = cam.ScreenPointToRay(pos);
-			if (Physics.Raycast(ray, out hit, cam.farClipPlane - cam.nearClipPlane, cam.cullingMask & ui.eventReceiverMask)) { return true; }
+			if (Physics.Raycast(ray, out hit, cam.farClipPlane - cam.nearClipPlane, cam.cullingMask & ui.eventReceiverMask))
+			{
+				// As NGUI, a collider under a panel faded out takes no touch.
+				UIPanel panel = NGUITools.FindInParents<UIPanel>(hit.collider.gameObject);
+				return panel == null || panel.alpha >= 0.001f;
+			}
 		}
 		return false;
 	}

@@ -1,4 +1,4 @@
-// Stand-in for NGUI's controls: UIButton, UICheckbox (a click toggles it), UISlider and UIInput (Return submits
+// Stand-in for NGUI's controls: UIButton, UICheckbox (a click toggles it), UISlider (a press sets it) and UIInput (Return submits
 // it while it is selected). Each keeps its value and tells its listeners when the value changes.
 using UnityEngine;
 
@@ -55,6 +55,15 @@ public class UISlider : MonoBehaviour
 			rawValue = clamped;
 			if (onValueChange != null) { onValueChange(rawValue); }
 		}
+	}
+
+	// A press on the slider moves it to the pressed point, from its collider's left end (0) to its right end (1).
+	private void OnPress(bool pressed)
+	{
+		Collider c = GetComponent<Collider>();
+		if (!pressed || UICamera.currentTouch == null || c == null || UICamera.lastHit.collider != c) { return; }
+		Bounds bounds = c.bounds;
+		value = (UICamera.lastHit.point.x - bounds.min.x) / bounds.size.x;
 	}
 } // UISlider
 
