@@ -9,34 +9,28 @@ public static partial class MainScreen
 		GameObject root = GameObject.Find("UI Root");
 		GameObject main = root.transform.Find("Main").gameObject;
 
-		// The main screen's buttons, each calling the menus' handler of its button.
-		command_button(main, "MenuButton", "Menu", "ViewModel.menus.menu_button_pressed");
-		command_button(main, "PrizesButton", "Prizes", "ViewModel.menus.prizes_button_pressed");
-		command_button(main, "PuzzlesButton", "Puzzles", "ViewModel.menus.try_to_open_puzzle_screen");
-		command_button(main, "CoinShopButton", "Coins", "ViewModel.menus.coin_shop_button_pressed");
-		command_button(main, "DozerDollarShopButton", "Dozer Dollars", "ViewModel.menus.dozer_dollar_shop_button_pressed");
-		command_button(main, "FreeCoinsButton", "Free Coins", "ViewModel.menus.free_coins_button_pressed");
-		command_button(main, "BonusItemsButton", "Bonus Items", "ViewModel.menus.bonus_items_button_pressed");
+		// The main screen's menu button (the other screens' buttons come with their screens).
+		screen_command_button(main, "MenuButton", "Menu", "ViewModel.menus.menu_button_pressed");
 
 		// The about dialog: its panel, its fade, the parameter it was opened with and its close button.
-		GameObject about = screen(null, "DialogAbout", ScreenType.Invalid, "About");
+		GameObject about = screen_panel(null, "DialogAbout", ScreenType.Invalid, "About");
 		Scene.set(about.AddComponent<DialogBase>(), "m_name", "DialogAbout", "m_additional_prefabs", new GameObject[0], "m_additional_prefab_resource_ids", new ResourceManager.ResourceId[0]);
 		about.AddComponent<DialogTransition>();
 		GameObject link = ui(about, "LocalLink");
 		link.AddComponent<UILabel>();
 		Scene.set(link.AddComponent<DialogParamTextBinding>(), "m_parameter", DialogParamType.InternalUrl, "m_prefix", "Local link:", "m_postfix", "");
-		GameObject close = button(about, "Close", "Close");
+		GameObject close = screen_button(about, "Close", "Close");
 		Scene.set(close.AddComponent<OnClickUseCallbackRegistry>(), "m_callback_name", "close_dialog", "m_callback_object", game.GetComponentInChildren<DialogManager>().gameObject);
 		GameObject about_prefab = Runtime.make_prefab(about);
 
 		// The menu: the options, the about dialog, and back to the game.
-		GameObject menu = screen(root, "Menu", ScreenType.Menu, "Menu");
-		Scene.set(button(menu, "Options", "Options").AddComponent<NguiSetScreenOnClick>(), "m_screen", ScreenType.DialogSettings);
-		Scene.set(button(menu, "About", "About").AddComponent<OnClickOpenDialog>(), "m_dialog_prefab", about_prefab, "m_parameter", DialogParamType.InternalUrl);
-		command_button(menu, "Back", "Back", "ViewModel.menus.close_all_and_return_to_main_screen");
+		GameObject menu = screen_panel(root, "Menu", ScreenType.Menu, "Menu");
+		Scene.set(screen_button(menu, "Options", "Options").AddComponent<NguiSetScreenOnClick>(), "m_screen", ScreenType.DialogSettings);
+		Scene.set(screen_button(menu, "About", "About").AddComponent<OnClickOpenDialog>(), "m_dialog_prefab", about_prefab, "m_parameter", DialogParamType.InternalUrl);
+		screen_command_button(menu, "Back", "Back", "ViewModel.menus.close_all_and_return_to_main_screen");
 
 		// The options: the volume slider (across the top of the screen), the check boxes and the links.
-		GameObject options = screen(root, "Options", ScreenType.DialogSettings, "Options");
+		GameObject options = screen_panel(root, "Options", ScreenType.DialogSettings, "Options");
 		GameObject volume = ui(options, "VolumeSlider");
 		volume.transform.localPosition = new Vector3(0f, 0.9375f, 1f);
 		Scene.set(volume.AddComponent<BoxCollider>(), "size", new Vector3(1f, 0.05f, 0.1f));
@@ -44,24 +38,24 @@ public static partial class MainScreen
 			"m_volume_slider", volume.AddComponent<UISlider>(),
 			"m_notification_checkbox", ui(options, "NotificationCheckbox").AddComponent<UICheckbox>(),
 			"m_game_center_checkbox", ui(options, "GameCenterCheckbox").AddComponent<UICheckbox>());
-		command_button(options, "Privacy", "Privacy Policy", "ViewModel.optionsScreen.on_privacy_button_click");
-		command_button(options, "Terms", "Terms of Service", "ViewModel.optionsScreen.on_terms_of_service_button_click");
-		command_button(options, "MoreGames", "More Games", "ViewModel.optionsScreen.on_more_games_button_click");
-		command_button(options, "SpecialCoins", "Special Coins", "ViewModel.optionsScreen.on_special_coins_button_click");
-		command_button(options, "Back", "Back", "ViewModel.optionsScreen.on_back_button_click");
+		screen_command_button(options, "Privacy", "Privacy Policy", "ViewModel.optionsScreen.on_privacy_button_click");
+		screen_command_button(options, "Terms", "Terms of Service", "ViewModel.optionsScreen.on_terms_of_service_button_click");
+		screen_command_button(options, "MoreGames", "More Games", "ViewModel.optionsScreen.on_more_games_button_click");
+		screen_command_button(options, "SpecialCoins", "Special Coins", "ViewModel.optionsScreen.on_special_coins_button_click");
+		screen_command_button(options, "Back", "Back", "ViewModel.optionsScreen.on_back_button_click");
 
 		// The exit screen: the quit prompt that the back button brings up on the main screen.
-		GameObject exit = screen(root, "Exit", ScreenType.Quit, "Quit the game?");
+		GameObject exit = screen_panel(root, "Exit", ScreenType.Quit, "Quit the game?");
 		exit.AddComponent<ExitScreen>();
-		command_button(exit, "Yes", "Yes", "ViewModel.exitScreen.on_yes_button_click");
-		Scene.set(button(exit, "No", "No").AddComponent<NguiSetScreenOnClick>(), "m_screen", ScreenType.Main);
-		command_button(exit, "MoreGames", "More Games", "ViewModel.exitScreen.on_more_games_button_click");
+		screen_command_button(exit, "Yes", "Yes", "ViewModel.exitScreen.on_yes_button_click");
+		Scene.set(screen_button(exit, "No", "No").AddComponent<NguiSetScreenOnClick>(), "m_screen", ScreenType.Main);
+		screen_command_button(exit, "MoreGames", "More Games", "ViewModel.exitScreen.on_more_games_button_click");
 
 		return;
 	} // screens()
 
 	// A screen's panel with its title, shown only while the current screen is its screen (a dialog's: always).
-	private static GameObject screen(GameObject parent, string name, ScreenType screen_type, string title)
+	private static GameObject screen_panel(GameObject parent, string name, ScreenType screen_type, string title)
 	{
 		GameObject go = ui(parent, name);
 		go.AddComponent<UIPanel>();
@@ -72,22 +66,22 @@ public static partial class MainScreen
 		ui(go, "Title").AddComponent<UILabel>().text = title;
 
 		return go;
-	} // screen()
+	} // screen_panel()
 
 	// A button with its label.
-	private static GameObject button(GameObject parent, string name, string text)
+	private static GameObject screen_button(GameObject parent, string name, string text)
 	{
 		GameObject go = ui(parent, name);
 		go.AddComponent<UILabel>().text = text;
 
 		return go;
-	} // button()
+	} // screen_button()
 
 	// A button whose click runs the command at path.
-	private static void command_button(GameObject parent, string name, string text, string path)
+	private static void screen_command_button(GameObject parent, string name, string text, string path)
 	{
-		button(parent, name, text).AddComponent<NguiOnClickBinding>().Path = path;
+		screen_button(parent, name, text).AddComponent<NguiOnClickBinding>().Path = path;
 
 		return;
-	} // command_button()
+	} // screen_command_button()
 } // MainScreen

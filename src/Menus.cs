@@ -363,9 +363,6 @@ public partial class Menus : MonoBehaviour
 
 	public void dozer_dollar_shop_button_pressed()
 	{
-		Menus.s_dozer_shop_return_screen = Menus.CurrentScreen;
-		Menus.set_screen(ScreenType.DozerDollarShop, false);
-
 		return;
 	} // dozer_dollar_shop_button_pressed()
 
