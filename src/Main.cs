@@ -221,6 +221,7 @@ public class Main : MonoBehaviour
 		RegenManagerUI.init(m_regen_manager, null);
 		ScreenResourceLoader.set_handlers(m_dialog_manager);
 		WelcomeScreen.init(m_regen_manager);
+		URLData.init();
 
 		GameCenterScript.set_drake_type_to_report(DrillFacility.type.Orange);
 

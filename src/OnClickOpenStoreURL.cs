@@ -7,7 +7,13 @@ public class OnClickOpenStoreURL : MonoBehaviour, IDialogCallbacks
 
 	void IDialogCallbacks.on_create() {}
 	void IDialogCallbacks.on_destroy() {}
-	void IDialogCallbacks.on_parameters(Dictionary<DialogParamType, object> param_list) {}
+	void IDialogCallbacks.on_parameters(Dictionary<DialogParamType, object> param_list)
+	{
+		if (param_list.ContainsKey(DialogParamType.PuzzleBoardInternalAdType))
+		{
+			m_internal_ad_type = (AdSystem.InternalAdType)param_list[DialogParamType.PuzzleBoardInternalAdType];
+		}
+	}
 	void IDialogCallbacks.on_enable() {}
 	void IDialogCallbacks.on_disable() {}
 	void IDialogCallbacks.on_showing() {}

@@ -7,8 +7,8 @@ using UnityEngine;
 
 public static class StoreKitEventListener
 {
-	private const string INTERNAL_URL_KEY_SUFFIX = "_INTERNAL_URL";
-	private const string EXTERNAL_URL_KEY_SUFFIX = "_EXTERNAL_URL";
+	public const string INTERNAL_URL_KEY_SUFFIX = "_INTERNAL_URL";
+	public const string EXTERNAL_URL_KEY_SUFFIX = "_EXTERNAL_URL";
 
 	//==============================================================================================
 

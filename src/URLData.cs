@@ -68,5 +68,31 @@ public static class URLData
 
     public static void init()
     {
+        bool is_android = (Application.platform == RuntimePlatform.Android);
+
+        s_internal_urls = new Dictionary<AdSystem.InternalAdType, string>();
+        s_external_urls = new Dictionary<AdSystem.InternalAdType, string>();
+
+        add_urls(AdSystem.InternalAdType.HorseFrenzy, HORSE_FRENZY_INTERNAL_URL_IPHONE, is_android ? HORSE_FRENZY_EXTERNAL_URL_GOOGLE : HORSE_FRENZY_EXTERNAL_URL_IPHONE);
+        add_urls(AdSystem.InternalAdType.PrizeClaw, PRIZE_CLAW_INTERNAL_URL_IPHONE, is_android ? PRIZE_CLAW_EXTERNAL_URL_GOOGLE : PRIZE_CLAW_EXTERNAL_URL_IPHONE);
+        add_urls(AdSystem.InternalAdType.Paplinko, PAPLINKO_INTERNAL_URL_IOS, is_android ? PAPLINKO_EXTERNAL_URL_GOOGLE : PAPLINKO_EXTERNAL_URL_IPHONE);
+        add_urls(AdSystem.InternalAdType.CookieDozer, COOKIE_DOZER_INTERNAL_URL_IPHONE, is_android ? COOKIE_DOZER_EXTERNAL_URL_GOOGLE : COOKIE_DOZER_EXTERNAL_URL_IPHONE);
+        add_urls(AdSystem.InternalAdType.CoinDozerSeasons, COIN_DOZER_SEASONS_INTERNAL_URL_IPHONE, is_android ? COIN_DOZER_SEASONS_EXTERNAL_URL_GOOGLE : COIN_DOZER_SEASONS_EXTERNAL_URL_IPHONE);
+        add_urls(AdSystem.InternalAdType.CoinDozerWorldTour, COIN_DOZER_WORLD_TOUR_INTERNAL_URL_IPHONE, is_android ? COIN_DOZER_WORLD_TOUR_EXTERNAL_URL_GOOGLE : COIN_DOZER_WORLD_TOUR_EXTERNAL_URL_IPHONE);
+        add_urls(AdSystem.InternalAdType.CoinDozerPro, COIN_DOZER_PRO_INTERNAL_URL_IPHONE, is_android ? COIN_DOZER_PRO_EXTERNAL_URL_GOOGLE : COIN_DOZER_PRO_EXTERNAL_URL_IPHONE);
+        add_urls(AdSystem.InternalAdType.Songz, SONGZ_INTERNAL_URL_IOS, is_android ? SONGZ_EXTERNAL_URL_GOOGLE : SONGZ_EXTERNAL_URL_IOS);
+        add_urls(AdSystem.InternalAdType.Moviez, MOVIEZ_INTERNAL_URL_IOS, is_android ? MOVIEZ_EXTERNAL_URL_GOOGLE : MOVIEZ_EXTERNAL_URL_IOS);
     }//init
+
+    // A game's links, also the live data's links to it while no server has sent others.
+    private static void add_urls(AdSystem.InternalAdType app_type, string internal_url, string external_url)
+    {
+        s_internal_urls[app_type] = internal_url;
+        s_external_urls[app_type] = external_url;
+
+        string internal_key = app_type.ToString() + StoreKitEventListener.INTERNAL_URL_KEY_SUFFIX;
+        string external_key = app_type.ToString() + StoreKitEventListener.EXTERNAL_URL_KEY_SUFFIX;
+        if (string.IsNullOrEmpty(Data.liveData.getString(internal_key))) { Data.liveData.values[internal_key] = internal_url; }
+        if (string.IsNullOrEmpty(external_url) == false && string.IsNullOrEmpty(Data.liveData.getString(external_key))) { Data.liveData.values[external_key] = external_url; }
+    }//add_urls
 }

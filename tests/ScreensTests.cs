@@ -88,6 +88,17 @@ public class ScreensTests
 	}
 
 	[Fact]
+	public void AnotherGamesStoreLinkOpensItsUrlFromTheGamesOwnLinks()
+	{
+		using (GameSession game = new GameSession())
+		{
+			int from = game.Output.Length;
+			AdSystem.open_external_application_link(AdSystem.InternalAdType.PrizeClaw);
+			Assert.Contains("open url: http://itunes.apple.com/us/app/prize-claw/id434800417?mt=8", game.Output.Substring(from));
+		}
+	}
+
+	[Fact]
 	public void EscapeBringsTheQuitPromptAndYesQuitsAfterSaving()
 	{
 		string data_dir = new_data_dir();
