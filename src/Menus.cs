@@ -159,11 +159,15 @@ public partial class Menus : MonoBehaviour
 
 	private void back_out_dialogs_to_main()
 	{
+		Menus.s_dialog_manager.close_all_dialogs();
+
 		return;
 	} // back_out_dialogs_to_main()
 
 	private void back_out_dialogs_to_menu()
 	{
+		Menus.s_dialog_manager.close_all_dialogs();
+
 		return;
 	} // back_out_dialogs_to_menu()
 
