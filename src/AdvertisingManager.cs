@@ -23,5 +23,9 @@ public class AdvertisingManager : MonoBehaviour
 	/// </summary>
 	public void initialize(OfferWallManager offer_wall_manager) {
 		this.m_offer_wall_manager = offer_wall_manager;
+		AdvertisingConfiguration ad_config = this.GetComponent<AdvertisingConfiguration>();
+		this.m_offer_wall_manager.set_advertising_configuration(ad_config);
+		this.m_offer_wall_manager.add_new_provider(new OfferWallTapjoy(), ad_config);
+		this.m_offer_wall_manager.add_new_provider(new OfferWallAarki(), ad_config);
 	}
 }

@@ -58,6 +58,15 @@ public class DialogOutOfCoins : MonoBehaviour, IDialogCallbacks, ICallbackRegist
 	void IDialogCallbacks.on_hiding() {}
 
 	void Awake() {
+		m_callbacks = new CallbackRegistry();
+		m_named_values = new NamedValueRegistry();
+		m_callbacks.register_callback("free_button_clicked", free_button_clicked);
+		m_callbacks.register_callback("buy_button_clicked", buy_button_clicked);
+		ItemHandler.on_coin_updated_event += on_coin_updated_listener;
+	}
+
+	void OnDestroy() {
+		ItemHandler.on_coin_updated_event -= on_coin_updated_listener;
 	}
 
 	public static void init(DialogManager dialog_manager, OfferWallManager offerwall_manager, FlurryWrapper flurry_wrapper) {

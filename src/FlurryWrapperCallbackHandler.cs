@@ -1,6 +1,6 @@
 /*
  * FlurryWrapperCallbackHandler.cs - sits next to FlurryWrapper and talks to the Flurry ad spaces:
- * fetch_ad asks for an ad in a space, and the plug-in's messages about a space (ad available, ad
+ * fetch_ad asks for an ad in a space to show, and the plug-in's messages about a space (ad available, ad
  * received, failed, opened, video completed) are passed on to FlurryWrapper's handlers; an opened
  * ad is passed on after the open-ad delay.
  */
@@ -37,6 +37,7 @@ public class FlurryWrapperCallbackHandler : MonoBehaviour
 		} // if
 
 		Debug.Log("FlurryWrapperCallbackHandler.fetch_ad(): " + ad_space);
+		FlurryAds.fetch_and_display_ad(ad_space, gameObject);
 
 		return;
 	} // fetch_ad()

@@ -31,3 +31,15 @@ public class MatchboxPublisher
 		return;
 	} // publish()
 } // MatchboxPublisher
+
+// The game's IMatchboxService: one publisher for the offer-wall points.
+public class MatchboxService : IMatchboxService
+{
+	private MatchboxPublisher m_publisher = new MatchboxPublisher();
+
+	//===========================================================
+	public MatchboxPublisher getPublisher()
+	{
+		return m_publisher;
+	} // getPublisher()
+} // MatchboxService

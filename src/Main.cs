@@ -41,6 +41,7 @@ public class Main : MonoBehaviour
 	[SerializeField] private BonusItemsManager m_bonus_item_manager;
 	[SerializeField] private BonusItemSlideInButtonsManager m_bonus_item_button_manager;
 	[SerializeField] private DisplayValueManager m_display_value_manager;
+	[SerializeField] private VideoAdSystem m_video_ad_system;
 
 	private Machine m_machine;
 	private BonusSystem m_bonus_system;
@@ -59,6 +60,7 @@ public class Main : MonoBehaviour
 		Service.Set<IDialogManager>(base_dialog_manager);
 		Service.Set<NotificationQueueManager>(new NotificationQueueManager());
 		Service.Set<ICPService>(new ICPService());
+		Service.Set<IMatchboxService>(new MatchboxService());
 
 		return;
 	} // Awake()
@@ -111,6 +113,8 @@ public class Main : MonoBehaviour
 		this.m_regen_manager.init(m_bonus_system, m_level_bonus_manager, m_item_handler);
 		this.m_iap_helper.initialize(m_ad_system, m_dialog_manager);
 		this.m_product_sale_manager.init(m_dialog_manager, null);
+		this.m_video_ad_system.init(m_analytics_sampler.Flurry, m_item_handler);
+		this.m_offer_wall_manager.videoAdSystem = this.m_video_ad_system;
 
 		this.create_item_interfaces(this.m_bonus_item_manager.Collector, machine.getInventoryItemStorage(), m_puzzle_manager);
 
@@ -211,6 +215,7 @@ public class Main : MonoBehaviour
 		IAPOfferActionCoins.set_handlers(m_item_handler);
 		InputLogger.init(m_menus);
 		OfferWallManagerCoinDozer.set_handlers(m_item_handler);
+		OfferWallScreenUI.set_handlers(m_offer_wall_manager, m_item_handler);
 		OnClickBuyDozerDollars.init(m_dialog_manager);
 		OnClickOpenDialog.init(m_dialog_manager);
 		OnClickPayToSpawnPuzzlePiece.init(m_dialog_manager);

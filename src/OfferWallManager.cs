@@ -53,6 +53,8 @@ public class OfferWallManager
 			foreach (IOfferWall provider in this.m_offer_wall_providers) {
 				provider.initialize(this.m_ad_config);
 				provider.register_callbacks();
+				provider.on_points_received_event += this.point_query_handler;
+				provider.on_offerwall_closed_event += this.offerwall_closed_handler;
 			}
 			
 			this.m_activated = true;

@@ -18,6 +18,10 @@ public class OfferWallManagerCoinDozer : OfferWallManager {
 		s_item_handler = item_handler;
 	}
 
+	public OfferWallManagerCoinDozer() {
+		this.on_points_redeemed_event += this.points_redeemed_listener;
+	}
+
     /// <summary>
     /// The base guards only provider setup, so every call here subscribes to the publisher again.
     /// </summary>
@@ -42,6 +46,11 @@ public class OfferWallManagerCoinDozer : OfferWallManager {
 
 	public void points_changed_handler_coindozer(int points, OfferWallProviders provider) {
 		this.point_query_handler(points, provider);
+	}
+
+	// Redeemed points are coins for the player.
+	private void points_redeemed_listener(int points, OfferWallProviders provider) {
+		s_item_handler.add_coin_to_player(ItemStorage.coins_to_cents(points), "OfferWall" + provider);
 	}
 
 	public void on_offer_wall_closed() {

@@ -74,9 +74,11 @@ public class OfferWallTapjoy : IOfferWall
     }
 
     void IOfferWall.restore_point_data() {
+		OfferWallTapjoy.s_tapjoy_balance = PlayerPrefs.GetInt(TAPJOY_BALANCE_SAVE_KEY, 0);
 	}
 
 	void IOfferWall.save_point_data() {
+		PlayerPrefs.SetInt(TAPJOY_BALANCE_SAVE_KEY, OfferWallTapjoy.s_tapjoy_balance);
 	}
 
 	void IOfferWall.action_complete(string action_id) {
@@ -86,6 +88,7 @@ public class OfferWallTapjoy : IOfferWall
     }
 
     private void tapjoy_view_closed_listener(TapjoyViewType view_type) {
+        this.on_offerwall_closed_event();
     }
 
     private void tapjoy_spend_points_failed_listener() {
@@ -94,7 +97,11 @@ public class OfferWallTapjoy : IOfferWall
     private void tapjoy_get_points_failed_listener() {
     }
 
+    // The balance is the points earned in all; the points not yet passed on are the new ones.
     private void tapjoy_get_points_succeeded_listener(int amount) {
+        int new_points = amount - OfferWallTapjoy.s_tapjoy_balance;
+        OfferWallTapjoy.s_tapjoy_balance = amount;
+        this.on_points_received_event(new_points, OfferWallProviders.TapJoy);
     }
 
     private void tapjoy_spend_points_succeeded_listener(int remaining_amount) {
