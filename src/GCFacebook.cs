@@ -237,6 +237,15 @@ public partial class GCFacebook : MonoBehaviour {
 		post_to_feed(s_instance.m_share_post);
 	}
 
+	//===========================================================
+	// Sends the game's invite through Facebook's request dialog, where the player picks the friends.
+	//===========================================================
+	public static void send_invite() {
+		send_request(s_instance.m_invite_request);
+
+		return;
+	} // send_invite()
+
 	public static void send_request(FacebookRequest request) {
 		if (request.title.Length > 50) {
 			Debug.LogWarningFormat(s_instance, "Title {0} is greater than {1} which is the max allowed by " +

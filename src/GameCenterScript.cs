@@ -49,6 +49,10 @@ public class GameCenterScript : MonoBehaviour
 
 	private void update_game_center_achievements()
 	{
+		if ( m_bonus_system != null )
+		{
+			set_ids();
+		}
 		m_game_center_item_handler.update_achievements();
 	}
 	

@@ -73,6 +73,16 @@ public class GiftManager
 
     private GiftManager()
     {
+        m_gift_amounts = new int[(int)GiftType.MaxGiftTypes];
+        m_pending_send_user_ids = new List<String>();
+        load_gift_amount_data();
+        load_gift_sent_data();
+        load_gift_received_data();
+
+        // Gifts come as Facebook requests; the inbox is redeemed once the player is logged in.
+        GCFacebook.s_request_received_event += process_gift_request_listener;
+        GCFacebook.s_finished_processing_requests_event += finished_processing_gifts_listener;
+        GCFacebook.add_login_succeeded_event(redeem_all_gifts);
     }
 
     //===========================================================
@@ -183,14 +193,35 @@ public class GiftManager
     /// </summary>
     public void record_gift_received(GiftType type, int amount = 1)
     {
+        s_gifts_received_in_interval += amount;
+        s_gifts_received_in_session += amount;
+
+        if (FB.IsLoggedIn)
+        {
+            update_gift_amount(type, m_gift_amounts[(int)type] + amount);
+        }
+        else if (s_gift_inbox.Count < MAX_GIFT_INBOX_SIZE)
+        {
+            InboxGift gift = new InboxGift();
+            gift.gift_type = type;
+            gift.gift_amount = amount;
+            s_gift_inbox.Add(gift);
+        }
+
+        save_gift_received_data();
+        on_gifts_received_event(amount);
     }
 
     public void consume_gift_by_type(GiftType type, int amount = 1)
     {
+        update_gift_amount(type, m_gift_amounts[(int)type] - amount);
     }
 
     public void update_gift_amount(GiftType type, int new_amount)
     {
+        m_gift_amounts[(int)type] = new_amount;
+        save_gift_amount_data();
+        on_gift_amounts_updated_event();
     }
 
     private void send_gift_to_facebook_users(List<String> users, GiftType gift_type, int gift_amount)
@@ -209,48 +240,124 @@ public class GiftManager
     {
     }
 
+    // A gift request names its gift type and amount in its data.
     private void process_gift_request_listener(FacebookReceivedRequest request)
     {
+        if (request.facebook_request_type != FACEBOOK_REQUEST_TYPE_GIFT)
+        {
+            return;
+        }
+
+        string gift_type;
+        string gift_amount;
+        request.data.TryGetValue(GIFT_REQUEST_TYPE_KEY, out gift_type);
+        request.data.TryGetValue(GIFT_REQUEST_AMOUNT_KEY, out gift_amount);
+
+        int type;
+        int amount;
+        if (int.TryParse(gift_type, out type) && type >= 0 && type < (int)GiftType.MaxGiftTypes && int.TryParse(gift_amount, out amount))
+        {
+            record_gift_received((GiftType)type, amount);
+        }
     }
 
     private static void finished_processing_gifts_listener()
     {
+        save_gift_received_data();
     }
 
+    // The users sent a gift, each with the time it was sent.
     private void record_gift_sent_to_users(List<String> user_ids)
     {
+        foreach (string user_id in user_ids)
+        {
+            if (!m_pending_send_user_ids.Contains(user_id))
+            {
+                m_pending_send_user_ids.Add(user_id);
+            }
+            PlayerPrefs.SetString(SENT_USER_ID_TIME_KEY + user_id, DateTime.UtcNow.Ticks.ToString());
+        }
+
+        save_sent_gift_data();
     }
 
     private void save_sent_gift_data()
     {
+        PlayerPrefs.SetString(SENT_USER_IDS_KEY, string.Join(",", m_pending_send_user_ids.ToArray()));
     }
 
     private void load_gift_sent_data()
     {
+        m_pending_send_user_ids.Clear();
+        foreach (string user_id in PlayerPrefs.GetString(SENT_USER_IDS_KEY, string.Empty).Split(','))
+        {
+            if (user_id.Length > 0)
+            {
+                m_pending_send_user_ids.Add(user_id);
+            }
+        }
     }
 
     private void save_gift_amount_data()
     {
+        for (int type = 0; type < m_gift_amounts.Length; ++type)
+        {
+            PlayerPrefs.SetInt(GIFT_AMOUNT_KEY + type, m_gift_amounts[type]);
+        }
     }
 
     private void load_gift_amount_data()
     {
+        for (int type = 0; type < m_gift_amounts.Length; ++type)
+        {
+            m_gift_amounts[type] = PlayerPrefs.GetInt(GIFT_AMOUNT_KEY + type, 0);
+        }
     }
 
     private void redeem_gift(InboxGift gift)
     {
+        update_gift_amount(gift.gift_type, m_gift_amounts[(int)gift.gift_type] + gift.gift_amount);
     }
 
+    // The gifts kept in the inbox while the player was logged out.
     private void redeem_all_gifts()
     {
+        foreach (InboxGift gift in s_gift_inbox)
+        {
+            redeem_gift(gift);
+        }
+
+        s_gift_inbox.Clear();
+        save_gift_received_data();
     }
 
     private static void save_gift_received_data()
     {
+        PlayerPrefs.SetInt(INBOX_GIFT_SIZE_KEY, s_gift_inbox.Count);
+        for (int index = 0; index < s_gift_inbox.Count; ++index)
+        {
+            PlayerPrefs.SetInt(INBOX_GIFT_DATA_TYPE_KEY + index, (int)s_gift_inbox[index].gift_type);
+            PlayerPrefs.SetInt(INBOX_GIFT_DATA_AMOUNT_KEY + index, s_gift_inbox[index].gift_amount);
+            PlayerPrefs.SetString(INBOX_GIFT_FROM_KEY + index, s_gift_inbox[index].from_user ?? string.Empty);
+        }
+
+        PlayerPrefs.SetInt(GIFTS_RECEIVED_IN_INTERVAL_KEY, s_gifts_received_in_interval);
     }
 
     private static void load_gift_received_data()
     {
+        s_gift_inbox = new List<InboxGift>();
+        int inbox_size = PlayerPrefs.GetInt(INBOX_GIFT_SIZE_KEY, 0);
+        for (int index = 0; index < inbox_size; ++index)
+        {
+            InboxGift gift = new InboxGift();
+            gift.gift_type = (GiftType)PlayerPrefs.GetInt(INBOX_GIFT_DATA_TYPE_KEY + index, 0);
+            gift.gift_amount = PlayerPrefs.GetInt(INBOX_GIFT_DATA_AMOUNT_KEY + index, 0);
+            gift.from_user = PlayerPrefs.GetString(INBOX_GIFT_FROM_KEY + index, string.Empty);
+            s_gift_inbox.Add(gift);
+        }
+
+        s_gifts_received_in_interval = PlayerPrefs.GetInt(GIFTS_RECEIVED_IN_INTERVAL_KEY, 0);
     }
 
     //Debug Functions

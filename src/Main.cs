@@ -216,6 +216,8 @@ public class Main : MonoBehaviour
 		InputLogger.init(m_menus);
 		OfferWallManagerCoinDozer.set_handlers(m_item_handler);
 		OfferWallScreenUI.set_handlers(m_offer_wall_manager, m_item_handler);
+		// The gift manager hears the Facebook requests from the start.
+		GiftManager gift_manager = GiftManager.instance;
 		OnClickBuyDozerDollars.init(m_dialog_manager);
 		OnClickOpenDialog.init(m_dialog_manager);
 		OnClickPayToSpawnPuzzlePiece.init(m_dialog_manager);

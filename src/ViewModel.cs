@@ -38,6 +38,7 @@ public class ViewModel : MonoBehaviour
     [SerializeField] private StatusMessage statusMessage    = null;
     [SerializeField] private OptionsScreen optionsScreen    = null;
     [SerializeField] private GameCenterScript gameCenterScript = null;
+    [SerializeField] private GCFacebook gcFacebook = null;
     [SerializeField] private ExitScreen exitScreen          = null;
     [SerializeField] private ProductSaleManager         m_product_sale_manager      = null;
     [SerializeField] private CoinDropSystem m_coin_drop_system = null;
