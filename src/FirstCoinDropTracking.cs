@@ -25,10 +25,20 @@ public partial class FirstCoinDropTracking : GameTimeTrackingData
 		get { return "GameTime.FirstCoinDrop"; }
 	} // BaseSaveKey
 
+	// Tracking starts at the first run; a first drop already tracked is not tracked again.
 	public override void load()
 	{
-		SaveLoad.get_float(BaseSaveKey + START_KEY_SUFFIX, float.MinValue);
-		SaveLoad.get_float(BaseSaveKey + STOP_KEY_SUFFIX, float.MinValue);
+		float start_time = SaveLoad.get_float(BaseSaveKey + START_KEY_SUFFIX, float.MinValue);
+		float stop_time = SaveLoad.get_float(BaseSaveKey + STOP_KEY_SUFFIX, float.MinValue);
+
+		if (stop_time != float.MinValue)
+		{
+			become_ineligible();
+			return;
+		}
+
+		m_tracking_start_time = (start_time != float.MinValue) ? start_time : GameTimeTracking.TotalSecondsInGame;
+		save();
 	}
 
 	private void on_coin_drop_listener()

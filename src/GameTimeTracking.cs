@@ -21,6 +21,11 @@ public partial class GameTimeTracking : MonoBehaviour
 	public static void init()
 	{
 		validity_check_internal();
+
+		if (s_instance != null)
+		{
+			s_instance.load();
+		}
 	}
 
 	private void Awake()
@@ -32,6 +37,10 @@ public partial class GameTimeTracking : MonoBehaviour
 		{
 			tracking_object.on_tracking_stopped_event += destroy_tracked_object;
 		} // foreach
+
+		GlobalEventDelegateList delegate_list = EventManager.get_global_event_delegate_list();
+		delegate_list.on_application_pause_event += on_application_pause_listener;
+		delegate_list.on_application_force_quit_event += on_application_quit_listener;
 
 		return;
 	} // Awake()
@@ -64,7 +73,8 @@ public partial class GameTimeTracking : MonoBehaviour
 	{
 		TotalSecondsInGame = SaveLoad.get_float(TOTAL_TIME_IN_GAME_SAVE_KEY, 0.0f);
 
-		foreach (GameTimeTrackingData tracking_object in m_game_time_tracking_objects)
+		// A tracking object that stops as it loads leaves the list.
+		foreach (GameTimeTrackingData tracking_object in m_game_time_tracking_objects.ToArray())
 		{
 			tracking_object.load();
 		}
@@ -94,6 +104,8 @@ public partial class GameTimeTracking : MonoBehaviour
 	private void destroy_tracked_object(GameTimeTrackingData object_to_destroy)
 	{
 		object_to_destroy.on_tracking_stopped_event -= destroy_tracked_object;
+		object_to_destroy.save();
+		save();
 		m_game_time_tracking_objects.Remove(object_to_destroy);
 		Destroy(object_to_destroy.gameObject);
 	}

@@ -28,6 +28,23 @@ public abstract partial class GameTimeTrackingData : MonoBehaviour
 		return;
 	} // become_ineligible()
 
+	/// <summary>
+	/// Writes the times tracked so far.
+	/// </summary>
+	public void save()
+	{
+		if (m_tracking_start_time.HasValue)
+		{
+			SaveLoad.set_float(BaseSaveKey + START_KEY_SUFFIX, m_tracking_start_time.Value);
+		} // if
+		if (m_tracking_stop_time.HasValue)
+		{
+			SaveLoad.set_float(BaseSaveKey + STOP_KEY_SUFFIX, m_tracking_stop_time.Value);
+		} // if
+
+		return;
+	} // save()
+
 	public event Action<GameTimeTrackingData> on_tracking_stopped_event;
 	protected virtual void on_tracking_stopped()
 	{
