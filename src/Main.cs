@@ -72,6 +72,7 @@ public class Main : MonoBehaviour
 		this.m_machine = Object.FindObjectOfType<Machine>();
 		this.m_analytics_sampler = this.GetComponent<AnalyticsSamplerCoinDozer>();
 		this.m_offer_wall_manager = new OfferWallManagerCoinDozer();
+		GameState.game.m_offer_wall_manager = this.m_offer_wall_manager;
 		this.m_ad_manager.initialize(this.m_offer_wall_manager);
 		this.m_game_speed = new GameSpeed(ConfigData.ms_instance.m_game_speed_max);
 		this.m_game_speed.init();
