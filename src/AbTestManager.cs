@@ -14,6 +14,7 @@ public static class AbTestManager
 		slots_left_side_advertising,
 		link_verbiage,
 		new_scatter_design,
+		puzzle_carnival,
 	} // Experiment
 
 	public const int CONTROL_CASE = 0;

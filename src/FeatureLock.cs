@@ -28,6 +28,7 @@ public class FeatureLock : MonoBehaviour
 			}
 
 			m_is_locked_value = value;
+			save();
 
 			if (on_feature_lock_change_event != null)
 			{
@@ -48,9 +49,21 @@ public class FeatureLock : MonoBehaviour
 
 	public void save()
 	{
+		SaveLoad.set_bool(m_save_key_id.ToString(), m_is_locked_value);
 	}
 
 	public void load()
 	{
+		// The lock state kept under the legacy key moves to the current key
+		if (m_legacy_save_key_id_to_migrate != GameSaveKeys.Ids.Invalid && SaveLoad.has_key(m_legacy_save_key_id_to_migrate.ToString()))
+		{
+			SaveLoad.set_bool(m_save_key_id.ToString(), SaveLoad.get_bool(m_legacy_save_key_id_to_migrate.ToString(), m_is_locked_value));
+			SaveLoad.delete_key(m_legacy_save_key_id_to_migrate.ToString());
+		}
+
+		m_is_locked_value = SaveLoad.get_bool(m_save_key_id.ToString(), m_is_locked_value);
+		m_loaded = true;
+
+		FeaturePrerequisite.init_prerequisites(gameObject);
 	}
 }

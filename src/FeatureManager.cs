@@ -23,6 +23,15 @@ public static class FeatureManager
 	} // get_is_feature_unlocked()
 
 	//==========================================================================
+	// Writes the feature's unlock state, where get_is_feature_unlocked reads it.
+	public static void set_is_feature_unlocked(GameFeatures feature, bool is_unlocked)
+	{
+		PlayerPrefs.SetInt(get_save_key(feature), is_unlocked ? FEATURE_UNLOCKED_SAVE_VALUE : FEATURE_LOCKED_SAVE_VALUE);
+
+		return;
+	} // set_is_feature_unlocked()
+
+	//==========================================================================
 	public static bool get_is_feature_locked(GameFeatures feature)
 	{
 		return get_is_feature_unlocked(feature) == false;

@@ -13,6 +13,17 @@ public abstract class FeaturePrerequisite : MonoBehaviour
 	}
 
 	/// <summary>
+	/// Starts the feature prerequisite components attached to the object listening for their conditions.
+	/// </summary>
+	public static void init_prerequisites(GameObject game_object)
+	{
+		foreach (FeaturePrerequisite prereq_component in game_object.GetComponents<FeaturePrerequisite>())
+		{
+			prereq_component.init();
+		}
+	}
+
+	/// <summary>
 	/// Helper function that checks all feature prerequisite components attached to the specified
 	/// object. If they have all been met, the object's FeatureLock component (if valid) will be
 	/// automatically unlocked.

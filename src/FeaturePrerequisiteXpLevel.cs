@@ -38,6 +38,7 @@ public class FeaturePrerequisiteXpLevel : FeaturePrerequisite
 		{
 			IsMet = true;
 			Progression.on_level_change_event -= on_level_change_listener;
+			FeaturePrerequisite.unlock_feature_if_all_prerequisites_met(gameObject);
 		}
 	}
 }

@@ -280,6 +280,9 @@ public partial class ItemHandler : MonoBehaviour
 		m_machine = machine;
 		m_collections_manager = collections_manager;
 		
+		// What reaches the front tray is collected
+		FindObjectOfType<Pan_Player>().on_collider_event += collect_via_collider;
+		
 		// set the status flag based on the save data
 		m_got_prize_once = SaveLoad.load_int(GameSaveKeys.Application, name, GOT_PRIZE_ONCE_SAVE_KEY, 0);
 		

@@ -236,6 +236,8 @@ public class Main : MonoBehaviour
 
 		SaveGame.load();
 
+		this.activate_puzzle_ab_cases();
+
 		this.m_s_game.show_save_option_when_loading = false;
 
 		// DEBUG V BLOCK
@@ -263,6 +265,7 @@ public class Main : MonoBehaviour
 		this.m_regen_manager.check_regen_notification_scheduling(true);
 
 		EventManager.get_global_event_delegate_list().fire_event_on_main_init_event(m_game_speed);
+		CoinDozerSessionManager.send_post_init_event();
 
 		// See PlayerCrash.cs for more details why we need this
 		PlayerPrefs.SetInt(PlayerCrash.LATEST_ITERATION_OF_COIN_DOZER_THAT_WAS_RUN_BY_PLAYER_PREFS_KEY, P31.ApplicationInfo.BuildNumber);
@@ -314,7 +317,7 @@ public class Main : MonoBehaviour
 
 	private void activate_puzzle_ab_cases()
 	{
-		int puzzle_ab_test_index = MathHelper.get_random_int(0, 2);
+		int puzzle_ab_test_index = AbTestManager.get_case(AbTestManager.Experiment.puzzle_carnival);
 
 		if (puzzle_ab_test_index == 0)
 		{

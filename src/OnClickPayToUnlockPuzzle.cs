@@ -18,7 +18,13 @@ public class OnClickPayToUnlockPuzzle : MonoBehaviour, IDialogCallbacks
 	
 	void IDialogCallbacks.on_create() {}
 	void IDialogCallbacks.on_destroy() {}
-	void IDialogCallbacks.on_parameters(Dictionary<DialogParamType, object> param_list) {}
+	void IDialogCallbacks.on_parameters(Dictionary<DialogParamType, object> param_list)
+	{
+		object value;
+		if (param_list.TryGetValue(DialogParamType.PuzzleBoardIdentifier, out value)) { m_puzzle_board_identifier = (string)value; }
+		if (param_list.TryGetValue(DialogParamType.DozerDollarCost, out value)) { m_dozer_dollar_cost = (int)value; }
+		if (param_list.TryGetValue(DialogParamType.FeatureUnlockedWithDozerDollarCallback, out value)) { m_purchase_complete_callback = (System.Action)value; }
+	}
 
 	void IDialogCallbacks.on_enable() {}
 	void IDialogCallbacks.on_disable() {}
@@ -56,6 +62,20 @@ public class OnClickPayToUnlockPuzzle : MonoBehaviour, IDialogCallbacks
 		{
 			Debug.LogError("s_dialog_manager is null! Have you called init?");
 			return;
+		}
+
+		// Short of dozer dollars: the dialog that leads to the dozer dollar shop
+		if (DozerDollarManager.DozerDollars < m_dozer_dollar_cost)
+		{
+			s_dialog_manager.open_dialog(m_insufficient_dozer_dollars_dialog_prefab, DialogManager.ClosedDialog.Other);
+			return;
+		}
+
+		DozerDollarManager.instance.spend_dozer_dollars(m_dozer_dollar_cost, DozerDollarManager.SpendType.UnlockPuzzleBoard, m_puzzle_board_identifier);
+
+		if (m_purchase_complete_callback != null)
+		{
+			m_purchase_complete_callback();
 		}
 	}
 }

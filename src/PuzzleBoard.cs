@@ -68,7 +68,7 @@ public partial class PuzzleBoard : MonoBehaviour
 
 	public PuzzleBoardUI PuzzleUI
 	{
-		get { return GetComponentInChildren<PuzzleBoardUI>(); }
+		get { return GetComponentInChildren<PuzzleBoardUI>(true); }
 	}
 
 	public int num_uncollected_pieces
@@ -105,6 +105,10 @@ public partial class PuzzleBoard : MonoBehaviour
 		build_legacy_id_identifier_dictionary();
 		build_puzzle_piece_index_dictionary();
 		m_feature_lock = GetComponent<FeatureLock>();
+
+		m_display_name_out = new SmartValue<string>(m_identifier + "_display_name", m_display_name);
+		m_is_complete = new SmartValue<bool>(m_identifier + "_is_complete", false);
+		m_percent_complete = new SmartValue<int>(m_identifier + "_percent_complete", 0);
 	}
 
 	public static void remove_on_puzzle_completed_event(System.Action<string> listener)
@@ -124,8 +128,24 @@ public partial class PuzzleBoard : MonoBehaviour
 			}
 		}
 
+		bool was_complete = m_is_complete.Value;
+
 		m_percent_complete.Value = (m_puzzle_pieces.Length - num_uncollected_pieces) * 100 / m_puzzle_pieces.Length; 
 		m_is_complete.Value = m_percent_complete.Value == 100;
+
+		// The board's last piece: the board is complete
+		if (m_loaded && !was_complete && m_is_complete.Value)
+		{
+			if (on_board_completed_event != null)
+			{
+				on_board_completed_event(m_identifier);
+			}
+
+			if (s_on_puzzle_completed_event != null)
+			{
+				s_on_puzzle_completed_event(m_display_name);
+			}
+		}
 	}
 	#endregion Init, Events, and Updates
 
@@ -283,10 +303,26 @@ public partial class PuzzleBoard : MonoBehaviour
 	#region Load and Save
 	public void load()
 	{
+		for (int i = 0; i < m_puzzle_pieces.Length; ++i)
+		{
+			m_puzzle_pieces[i].load_on_evaluate();
+		}
+
+		if (m_feature_lock != null)
+		{
+			m_feature_lock.load();
+		}
+
+		update_percent_complete();
+		m_loaded = true;
 	}
 
 	public void save()
 	{
+		for (int i = 0; i < m_puzzle_pieces.Length; ++i)
+		{
+			m_puzzle_pieces[i].save();
+		}
 	}
 	#endregion Load and Save
 

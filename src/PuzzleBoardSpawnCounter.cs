@@ -23,6 +23,54 @@ public class PuzzleBoardSpawnCounter : MonoBehaviour
 	private void Awake()
 	{
 		validity_checks();
+
+		m_puzzle_board = GetComponent<PuzzleBoard>();
+		CoinDropSystem.coin_drop_event += coin_drop_listener;
+		EventManager.get_global_event_delegate_list().on_application_pause_event += save_listener;
+	}
+
+	private void OnDestroy()
+	{
+		CoinDropSystem.coin_drop_event -= coin_drop_listener;
+		EventManager.get_global_event_delegate_list().on_application_pause_event -= save_listener;
+	}
+
+	// Each coin dropped brings the board's next piece one drop nearer; at the end of the count the piece spawns
+	// and a new count starts.
+	private void coin_drop_listener()
+	{
+		// Only the boards of the puzzle manager in play count (a counter left from an earlier scene does not)
+		if (PuzzleManager.instance == null || m_puzzle_board.transform.parent != PuzzleManager.instance.transform)
+		{
+			return;
+		}
+
+		if (!m_loaded)
+		{
+			load();
+		}
+
+		--m_spawn_counter;
+
+		if (m_spawn_counter <= 0)
+		{
+			PuzzleManager.instance.spawn_item();
+			reset_spawn_counter();
+		}
+
+		save();
+	}
+
+	// The drops until the next piece: the puzzle's spawn rate, and a random count between the free and the
+	// guaranteed prize thresholds, each raised by the bonus system's puzzle count.
+	private void reset_spawn_counter()
+	{
+		var puzzle_counter_rate_modifier =	s_bonus_system.get_puzzle_count();
+		var spawn_rate_factor =				GameUtilsShared.get_prize_rate_modifier(GameUtilsShared.PrizeId.PUZZLE) + puzzle_counter_rate_modifier;
+		var spawn_rate_min =				GameUtilsShared.get_free_prize_min(GameUtilsShared.PrizeId.PUZZLE) + puzzle_counter_rate_modifier;
+		var spawn_rate_max =				GameUtilsShared.get_guaranteed_prize(GameUtilsShared.PrizeId.PUZZLE) + puzzle_counter_rate_modifier;
+
+		m_spawn_counter = spawn_rate_factor + MathHelper.get_random_int(spawn_rate_min, spawn_rate_max) + m_spawn_rate_modifier;
 	}
 
 	[System.Diagnostics.Conditional("UNITY_EDITOR")]
@@ -34,6 +82,12 @@ public class PuzzleBoardSpawnCounter : MonoBehaviour
 	{
 		string key_id = m_puzzle_board.Identifier + SPAWN_COUNTER_SAVE_KEY_SUFFIX;
 		m_spawn_counter = SaveLoad.get_int(key_id);
+		m_loaded = true;
+
+		if (m_spawn_counter <= 0)
+		{
+			reset_spawn_counter();
+		}
 	}
 
 	public void save()

@@ -25,6 +25,8 @@ public class PuzzleBoardSpawnTimer : MonoBehaviour
 
 	public Timer SpawnTimer { get { return m_spawn_timer; } private set { m_spawn_timer = value; } }
 
+	public int TimerOverrideDozerDollarCost { get { return m_timer_override_dozer_dollar_cost; } }
+
 	[System.Diagnostics.Conditional("UNITY_EDITOR")]
 	private void validity_checks()
 	{
@@ -33,6 +35,27 @@ public class PuzzleBoardSpawnTimer : MonoBehaviour
 	private void Awake()
 	{
 		validity_checks();
+
+		m_cached_puzzle_board = GetComponent<PuzzleBoard>();
+		m_cached_feature_lock = GetComponent<FeatureLock>();
+
+		m_spawn_timer = new Timer();
+		m_spawn_timer.set_in_seconds(m_spawn_interval_seconds);
+		m_spawn_timer.start(false);
+
+		s_spawn_timers.Add(this);
+		subscribe_puzzle_event_listeners();
+		m_cached_feature_lock.on_feature_lock_change_event += on_puzzle_lock_change_listener;
+	}
+
+	private void Start()
+	{
+		load();
+	}
+
+	private void OnDestroy()
+	{
+		s_spawn_timers.Remove(this);
 	}
 
 	#region Inits and Events
@@ -82,7 +105,7 @@ public class PuzzleBoardSpawnTimer : MonoBehaviour
 	#region Public Interface
 	private void load()
 	{
-		SaveLoad.get_string(m_save_key_id.ToString());
+		SpawnTimer.set_remaining_time(SaveLoad.get_float(m_save_key_id.ToString()));
 
 		float time_elapsed = 0.0f;
 
@@ -99,6 +122,7 @@ public class PuzzleBoardSpawnTimer : MonoBehaviour
 			// Ensure last_save_timestamp is cleared
 			SaveLoad.set_int(GameSaveKeys.LAST_SAVE_TIMESTAMP, 0);
 		}
+		SpawnTimer.set_remaining_time(Mathf.Max(0.0f, SpawnTimer.remaining_seconds - time_elapsed));
 
 		// Global aggregate
 		float remaining_time = SpawnTimer.remaining_seconds;
@@ -159,6 +183,10 @@ public class PuzzleBoardSpawnTimer : MonoBehaviour
 	public void paid_to_override_spawn_timer()
 	{
 		SpawnTimer.force_complete();
+
+		// The paid piece spawns now, and the timer starts over for the next
+		SpawnTimer.reset_timer();
+		s_puzzle_manager.spawn_item();
 	}
 	#endregion Public Interface
 

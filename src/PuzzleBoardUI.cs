@@ -95,6 +95,7 @@ public class PuzzleBoardUI : MonoBehaviour, IDialogCallbacks, ICallbackRegistry,
 
         m_callbacks = new CallbackRegistry(this, CallbackRegistry.NameCreationRules.CALLBACK_NAMING_CONVENTION_DEFAULT);
         m_named_values = new NamedValueRegistry(this);
+        m_named_values.register_value("holder", new SmartValue<int>("holder", 0));
         validity_checks();
     }
 
@@ -177,6 +178,13 @@ public class PuzzleBoardUI : MonoBehaviour, IDialogCallbacks, ICallbackRegistry,
         bool found = board_ui.m_named_values.get_value("holder", out sv);
         Debug.Assert(found);
         sv.Value = (reward_exists) ? 1 : 0;
+
+        // The board is open: dozer dollars spawn its next piece now, through its spawn timer
+        Dictionary<DialogParamType, object> param_list = new Dictionary<DialogParamType, object>();
+        param_list[DialogParamType.PuzzleBoardIdentifier] = board.Identifier;
+        param_list[DialogParamType.DozerDollarCost] = board.GetComponent<PuzzleBoardSpawnTimer>().TimerOverrideDozerDollarCost;
+        param_list[DialogParamType.PieceSpawnedWithDozerDollarCallback] = (System.Action)board.GetComponent<PuzzleBoardSpawnTimer>().paid_to_override_spawn_timer;
+        s_dialog_manager.open_dialog(unlocked_dialog, DialogManager.ClosedDialog.Other, param_list);
     }
     
     public static void open_dozer_dollar_locked_board_dialog(PuzzleBoard board, FeatureUnlockWithDozerDollars feature_unlock_with_dozer_dollars, GameObject locked_dialog)
@@ -190,6 +198,13 @@ public class PuzzleBoardUI : MonoBehaviour, IDialogCallbacks, ICallbackRegistry,
         bool found = board_ui.m_named_values.get_value("holder", out sv);
         Debug.Assert(found);
         sv.Value = (reward_exists) ? 1 : 0;
+
+        // The board is locked: dozer dollars unlock its feature
+        Dictionary<DialogParamType, object> param_list = new Dictionary<DialogParamType, object>();
+        param_list[DialogParamType.PuzzleBoardIdentifier] = board.Identifier;
+        param_list[DialogParamType.DozerDollarCost] = cost;
+        param_list[DialogParamType.FeatureUnlockedWithDozerDollarCallback] = (System.Action)feature_unlock_with_dozer_dollars.unlock_feature;
+        s_dialog_manager.open_dialog(locked_dialog, DialogManager.ClosedDialog.Other, param_list);
     }
 
     private void close_clicked_listener(int index, GameObject button)

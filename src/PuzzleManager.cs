@@ -31,6 +31,11 @@ public class PuzzleManager : MonoBehaviour
 	private string m_current_board_identifier = "";
 	private bool m_is_active = false;
 
+	public PuzzleBoard[] Boards
+	{
+		get { return this.m_puzzle_boards; }
+	}
+
 	public bool Unlocked
 	{
 		get { return FeatureManager.get_is_feature_unlocked(GameFeatures.PUZZLE_CARNIVAL); }
@@ -57,10 +62,64 @@ public class PuzzleManager : MonoBehaviour
 		this.m_is_active = true;
 		this.gameObject.SetActive(true);
 
+		foreach (PuzzleBoard board in this.m_puzzle_boards)
+		{
+			board.init();
+			board.load();
+		} // foreach
+
+		// The puzzle carnival's own lock, which its prerequisites open
+		FeatureLock carnival_lock = this.GetComponent<FeatureLock>();
+		if (carnival_lock != null)
+		{
+			carnival_lock.on_feature_lock_change_event += this.carnival_lock_change_listener;
+			carnival_lock.load();
+			FeatureManager.set_is_feature_unlocked(GameFeatures.PUZZLE_CARNIVAL, carnival_lock.IsLocked == false);
+		} // if
+
+		ItemCollector.instance.on_item_collected_event += this.item_collected_listener;
+		ItemCollector.instance.on_item_guttered_event += this.item_guttered_listener;
+
 		this.switch_to_board(this.m_current_board_identifier);
 
 		return;
 	} // activate()
+
+	//==========================================================================
+	private void carnival_lock_change_listener(bool is_locked)
+	{
+		FeatureManager.set_is_feature_unlocked(GameFeatures.PUZZLE_CARNIVAL, is_locked == false);
+
+		return;
+	} // carnival_lock_change_listener()
+
+	//==========================================================================
+	// A puzzle piece that reached the tray fills its place on its board, and leaves the playfield.
+	private void item_collected_listener(ItemCollectable item)
+	{
+		PuzzleBoard board;
+		if (item is ItemCollectablePuzzle && this.get_puzzle_board(item.GroupId, out board))
+		{
+			board.collect_item(item);
+			Destroy(item.gameObject);
+		} // if
+
+		return;
+	} // item_collected_listener()
+
+	//==========================================================================
+	// A puzzle piece lost in a gutter goes back to its board, to be spawned again.
+	private void item_guttered_listener(ItemCollectable item)
+	{
+		PuzzleBoard board;
+		if (item is ItemCollectablePuzzle && this.get_puzzle_board(item.GroupId, out board))
+		{
+			board.gutter_item(item);
+			Destroy(item.gameObject);
+		} // if
+
+		return;
+	} // item_guttered_listener()
 
 	//==========================================================================
 	public void Deactivate()

@@ -52,6 +52,18 @@ public class PuzzleManagerUI : MonoBehaviour {
         PuzzleBoardUI.init(m_puzzle_manager, m_dialog_manager);
 
         PuzzleScrollPanelUI.init(m_puzzle_manager, this);
+
+        // The boards tell of their pieces and of their completion; the screen changes open what waits for them
+        foreach (PuzzleBoard board in m_puzzle_manager.Boards)
+        {
+            board.on_puzzle_piece_collected_event += puzzle_piece_collected_listener;
+            board.on_puzzle_piece_created_event += on_puzzle_piece_created_listener;
+            board.on_multi_puzzle_piece_created_event += on_multi_puzzle_piece_created_listener;
+            // The board's rewards are not the listener's to give here: the feature's unlock gives its own prize
+            board.on_board_completed_event += (string board_id) => puzzle_board_completed_listener(board_id, 0, 0, 0);
+            board.on_board_completed_event += (string board_id) => on_puzzle_system_unlocked_event_listener();
+        }
+        Menus.on_after_screen_change_event += on_after_screen_change_listener;
     }
 
     public void puzzle_piece_collected_listener(string board_id, string piece_id, int coin_reward, int xp_reward, int dozer_dollar_reward, string metrics_id)
@@ -70,6 +82,7 @@ public class PuzzleManagerUI : MonoBehaviour {
 
     private void on_after_screen_change_listener(ScreenType old_screen, ScreenType new_screen, bool screen_was_forced_to_changed)
     {
+        GameState.instance.PuzzleState = (new_screen == ScreenType.Puzzle) ? GameState.Puzzle.PuzzleMenu : GameState.Puzzle.None;
         load_new_screen_if_available();
     }
 

@@ -1,7 +1,8 @@
 /*
  * PuzzlePiece: one piece of a puzzle board. It knows its board, its identifier (and the legacy saved id),
  * whether it has been collected, whether a copy of it is out on the playfield (assigned), whether it is a
- * heavy (multi) piece, and the reward it gives. load_on_evaluate reads its collected state from the save.
+ * heavy (multi) piece, and the reward it gives. load_on_evaluate reads its collected state from the save, save
+ * writes it.
  */
 using UnityEngine;
 
@@ -47,4 +48,15 @@ public class PuzzlePiece : MonoBehaviour
 
 		return;
 	} // load_on_evaluate()
+
+	//==========================================================================
+	// Writes the collected state under the key load_on_evaluate reads it from.
+	public void save()
+	{
+		string save_key = this.m_board_identifier + "." + this.identifier + COLLECTED_SAVE_KEY_SUFFIX;
+
+		PlayerPrefs.SetInt(save_key, this.collected ? 1 : 0);
+
+		return;
+	} // save()
 } // PuzzlePiece

@@ -1,0 +1,120 @@
+// The puzzles: the puzzle manager's boards and their pieces, the puzzle piece prefab that spawns on the board,
+// the carnival's lock that a level opens, the board a full main board (or dozer dollars) unlocks, the pay dialogs
+// and the puzzle screen's locked indicator.
+using UnityEngine;
+
+public static partial class Scene
+{
+	// The pieces of a board: as many as the puzzle spaces of the puzzle save data.
+	private const int PUZZLE_PIECES_PER_BOARD = 9;
+	// The level that opens the puzzle carnival.
+	private const int PUZZLE_CARNIVAL_LEVEL = 2;
+	// The dozer dollars that unlock the second board (a piece of an open board costs its timer's override cost).
+	private const int PUZZLE_BOARD_DOZER_DOLLAR_COST = 10;
+
+	private static void puzzle(GameObject machine, GameObject game)
+	{
+		PuzzleManager manager = game.GetComponentInChildren<PuzzleManager>();
+
+		// A piece reaching the tray is collected as a prize is: the systems the prize branch speaks to (the tray's
+		// own part of the scene may hold them already).
+		if (Object.FindObjectOfType<TutorialManager>() == null) { system<TutorialManager>(game); }
+		if (Object.FindObjectOfType<PrizeAttackManager>() == null) { system<PrizeAttackManager>(game); }
+
+		// The feature unlock controller the game state holds, as the engine's loader makes a serialized plain object.
+		set(game.GetComponentInChildren<GameState>(), "m_feature_unlock_controller", new FeatureUnlockController());
+
+		// The carnival's lock, opened at a level.
+		manager.gameObject.AddComponent<FeatureLock>();
+		set(manager.gameObject.AddComponent<FeaturePrerequisiteXpLevel>(), "m_xp_level", PUZZLE_CARNIVAL_LEVEL, "m_progression", game.GetComponentInChildren<Progression>());
+
+		// The main board, whose pieces spawn by the coins dropped.
+		PuzzleBoard main_board = puzzle_board(manager.gameObject, "CoinDozer", "Coin Dozer");
+		main_board.gameObject.AddComponent<PuzzleBoardSpawnCounter>();
+
+		// The second board: locked until the main board is full or dozer dollars open it; its pieces spawn by a timer.
+		PuzzleBoard second_board = puzzle_board(manager.gameObject, "HorseFrenzy", "Horse Frenzy");
+		set(second_board.gameObject.AddComponent<FeatureLock>(), "m_save_key_id", GameSaveKeys.Ids.HorseFrenzyPuzzleBoardFeatureLock, "m_legacy_save_key_id_to_migrate", GameSaveKeys.Ids.LegacyHorseFrenzyPuzzleBoardFeatureLock);
+		FeatureUnlockWithDozerDollars unlock = set(second_board.gameObject.AddComponent<FeatureUnlockWithDozerDollars>(),
+			"m_dozer_dollar_cost", PUZZLE_BOARD_DOZER_DOLLAR_COST,
+			"m_unlock_message", "Horse Frenzy unlocked!",
+			"m_is_locked_header_text", "Horse Frenzy is locked",
+			"m_is_locked_main_text", "Fill the Coin Dozer puzzle or pay dozer dollars to unlock it.");
+		set(second_board.gameObject.AddComponent<PuzzleBoardSpawnTimer>(), "m_save_key_id", GameSaveKeys.Ids.HorseFrenzyPuzzleBoardTimer, "m_legacy_save_key_id", GameSaveKeys.Ids.LegacyHorseFrenzyPuzzleBoardTimer);
+
+		// The puzzle piece that spawns on the board, in front of the pusher.
+		GameObject piece = new GameObject("PuzzlePiece_Collectable_PREFAB");
+		piece.tag = "Item";
+		piece.AddComponent<Rigidbody>();
+		set(piece.AddComponent<BoxCollider>(), "size", new Vector3(0.4f, 0.05f, 0.4f));
+		set(piece.AddComponent<ItemCollectablePuzzle>(), "m_system_id", "Puzzle", "m_plane", child(piece, "plane", Vector3.zero), "m_glow", child(piece, "glow", Vector3.zero));
+		GameObject piece_prefab = Runtime.make_prefab(piece);
+		Resources.register("PuzzlePiece_Collectable_PREFAB", piece_prefab);
+
+		set(manager,
+			"m_puzzle_boards", new PuzzleBoard[] { main_board, second_board },
+			"m_main_board_identifier", main_board.Identifier,
+			"m_puzzle_item_prefab", piece_prefab,
+			"m_item_spawn_transform", child(machine, "PuzzleSpawn", new Vector3(0f, 0.1f, 1.3f)).transform,
+			"m_feature_to_unlock_with_dozer_dollars", unlock);
+
+		// The pay dialogs: spawn a piece, unlock a board, and the dialog for a player short of dozer dollars.
+		GameObject short_dialog = Runtime.make_prefab(puzzle_dialog("DialogInsufficientDozerDollars", "Not enough dozer dollars!"));
+		GameObject spawn_dialog = puzzle_dialog("DialogPayToSpawnPuzzlePiece", "Spawn a piece for dozer dollars?");
+		set(pay_button(spawn_dialog).AddComponent<OnClickPayToSpawnPuzzlePiece>(), "m_insufficient_dozer_dollars_dialog_prefab", short_dialog);
+		Resources.register(spawn_dialog.name, Runtime.make_prefab(spawn_dialog));
+		GameObject unlock_dialog = puzzle_dialog("DialogPayToUnlockPuzzle", "Unlock this board for dozer dollars?");
+		set(pay_button(unlock_dialog).AddComponent<OnClickPayToUnlockPuzzle>(), "m_insufficient_dozer_dollars_dialog_prefab", short_dialog);
+		Resources.register(unlock_dialog.name, Runtime.make_prefab(unlock_dialog));
+		foreach (PuzzleBoard board in manager.Boards)
+		{
+			GameObject board_ui = child(board.gameObject, "PuzzleBoardUI", Vector3.zero);
+			set(board_ui.AddComponent<PuzzleBoardUI>(), "m_board_name", board.Identifier, "m_dialog_unlocked_puzzle_spawn_with_dozer_dollars", spawn_dialog, "m_dialog_locked_puzzle_unlocked_by_dozer_dollars", unlock_dialog);
+		}
+
+		// The indicator over the puzzle button while the carnival is locked.
+		GameObject indicator = child(game, "LockedUnlockableIndicator", Vector3.zero);
+		indicator.AddComponent<LockedUnlockableIndicator>();
+		indicator.SetActive(false);
+		GameObject locked_dialog = child(game.GetComponentInChildren<Menus>().gameObject, "puzzle_screen_locked_dialog", Vector3.zero);
+		locked_dialog.layer = MainScreen.NGUI_LAYER;
+		locked_dialog.AddComponent<UILabel>().text = "Puzzles open at level " + PUZZLE_CARNIVAL_LEVEL;
+		locked_dialog.SetActive(false);
+		set(game.GetComponentInChildren<Menus>(), "m_puzzle_screen_locked_dialog", locked_dialog);
+	} // puzzle()
+
+	// A board and its pieces, each piece knowing its board.
+	private static PuzzleBoard puzzle_board(GameObject manager, string identifier, string display_name)
+	{
+		GameObject go = child(manager, identifier, Vector3.zero);
+		PuzzlePiece[] pieces = new PuzzlePiece[PUZZLE_PIECES_PER_BOARD];
+		for (int i = 0; i < pieces.Length; ++i)
+		{
+			pieces[i] = set(child(go, "Piece" + (i + 1), Vector3.zero).AddComponent<PuzzlePiece>(), "identifier", identifier + "_" + (i + 1), "saved_id", i + 1, "m_board_identifier", identifier);
+		}
+		return set(go.AddComponent<PuzzleBoard>(), "m_identifier", identifier, "m_display_name", display_name, "m_metrics_id", identifier, "m_puzzle_pieces", pieces);
+	} // puzzle_board()
+
+	// A dialog, to be made a prefab: its panel and its message.
+	private static GameObject puzzle_dialog(string name, string text)
+	{
+		GameObject dialog = new GameObject(name);
+		dialog.layer = MainScreen.NGUI_LAYER;
+		dialog.AddComponent<UIPanel>();
+		set(dialog.AddComponent<DialogBase>(), "m_name", name, "m_additional_prefabs", new GameObject[0], "m_additional_prefab_resource_ids", new ResourceManager.ResourceId[0]);
+		GameObject message = child(dialog, "Message", Vector3.zero);
+		message.layer = MainScreen.NGUI_LAYER;
+		message.AddComponent<UILabel>().text = text;
+		return dialog;
+	} // puzzle_dialog()
+
+	// The dialog's pay button.
+	private static GameObject pay_button(GameObject dialog)
+	{
+		GameObject button = child(dialog, "Pay", Vector3.zero);
+		button.layer = MainScreen.NGUI_LAYER;
+		set(button.AddComponent<BoxCollider>(), "size", new Vector3(100f, 40f, 1f));
+		button.AddComponent<UILabel>().text = "Pay";
+		return button;
+	} // pay_button()
+} // Scene

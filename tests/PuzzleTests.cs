@@ -1,0 +1,119 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using UnityEngine;
+using Xunit;
+using Object = UnityEngine.Object;
+
+public class PuzzleTests
+{
+	private const string DROP_ZONE_TAP = "tap 320 700";
+	private const string PIECE = "PuzzlePiece_Collectable_PREFAB(Clone)";
+
+	// A first start of a player whom the puzzle A/B test placed in its case with the puzzles.
+	private static GameSession start_with_puzzles()
+	{
+		string data_dir = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
+		Environment.SetEnvironmentVariable("GAME_DATA_DIR", data_dir);
+		Runtime.reset();
+		PlayerPrefs.SetInt("AbTestManager::Case::" + AbTestManager.Experiment.puzzle_carnival, AbTestManager.CONTROL_CASE);
+		PlayerPrefs.Save();
+		return new GameSession(data_dir);
+	}
+
+	private static PuzzleBoard board(string identifier)
+	{
+		PuzzleBoard puzzle_board;
+		Assert.True(PuzzleManager.instance.get_puzzle_board(identifier, out puzzle_board));
+		return puzzle_board;
+	}
+
+	// The pieces on the playfield, as play's objects command lists them.
+	private static string[] pieces(GameSession game)
+	{
+		return Regex.Matches(game.Run("objects Item"), @"(#\d+) .*" + Regex.Escape(PIECE)).Select(m => m.Groups[1].Value).ToArray();
+	}
+
+	[Fact]
+	public void PiecesSpawnWhenTheDropsAreCountedDown()
+	{
+		using (GameSession game = start_with_puzzles())
+		{
+			Object.FindObjectOfType<ItemHandler>().add_coin_to_player(100);
+			SaveLoad.set_int("CoinDozer_spawn_counter", 3);
+			Object.FindObjectOfType<PuzzleBoardSpawnCounter>().load();
+
+			game.Run(DROP_ZONE_TAP, DROP_ZONE_TAP);
+			Assert.Empty(pieces(game));
+			game.Run(DROP_ZONE_TAP);
+			Assert.Single(pieces(game));
+			Assert.Equal("CoinDozer", Object.FindObjectOfType<ItemCollectablePuzzle>().GroupId);
+
+			// The next piece waits for a new count, drawn from the puzzle's spawn rates.
+			game.Run(DROP_ZONE_TAP, DROP_ZONE_TAP, DROP_ZONE_TAP);
+			Assert.Single(pieces(game));
+		}
+	}
+
+	[Fact]
+	public void CollectedPiecesFillTheirBoardAndAFullBoardUnlocksItsFeatureWithAPopup()
+	{
+		using (GameSession game = start_with_puzzles())
+		{
+			PuzzleBoard main_board = board("CoinDozer");
+			FeatureLock second_board_lock = board("HorseFrenzy").GetComponent<FeatureLock>();
+			Assert.Equal(9, main_board.num_uncollected_pieces);
+
+			PuzzleManager.instance.spawn_item();
+			game.Run("enter " + pieces(game).Single() + " Machine/Pan_Player");
+			Assert.Empty(pieces(game));
+			Assert.Equal(8, main_board.num_uncollected_pieces);
+			Assert.True(main_board.Pieces[0].IsCollected);
+
+			for (int i = 1; i < 9; ++i)
+			{
+				PuzzleManager.instance.spawn_item();
+				game.Run("enter " + pieces(game).Single() + " Machine/Pan_Player");
+			}
+			Assert.Equal(0, main_board.num_uncollected_pieces);
+			Assert.Contains("Game/Menus/message_popup/label: Horse Frenzy unlocked!", game.Run("wait 0.5", "show"));
+			Assert.False(second_board_lock.IsLocked);
+			Assert.True(board("HorseFrenzy").IsUnlocked);
+		}
+	}
+
+	[Fact]
+	public void DozerDollarsUnlockABoardAndSpawnAPieceAndAreRefusedWhenShort()
+	{
+		using (GameSession game = start_with_puzzles())
+		{
+			PuzzleBoard second_board = board("HorseFrenzy");
+			FeatureUnlockWithDozerDollars unlock = second_board.GetComponent<FeatureUnlockWithDozerDollars>();
+			Assert.Contains("UI Root/Main/DozerDollars: 5", game.Run("show"));
+
+			// 5 dozer dollars do not pay the 10 of the unlock.
+			PuzzleBoardUI.open_dozer_dollar_locked_board_dialog(second_board, unlock, Resources.Load<GameObject>("DialogPayToUnlockPuzzle"));
+			string refused = game.Run("wait 0.5", "click Game/DialogManager/DialogPayToUnlockPuzzle/Pay", "wait 0.5", "show");
+			Assert.Contains("DialogInsufficientDozerDollars/Message: Not enough dozer dollars!", refused);
+			Assert.Contains("UI Root/Main/DozerDollars: 5", refused);
+			Assert.False(second_board.IsUnlocked);
+
+			DozerDollarManager.instance.add_dozer_dollars(10, DozerDollarManager.EarnType.DebugCheat, "test");
+			Assert.Contains("UI Root/Main/DozerDollars: 5", game.Run("click Game/DialogManager/DialogPayToUnlockPuzzle/Pay", "wait 0.5", "show"));
+			Assert.True(second_board.IsUnlocked);
+
+			// An open board's next piece for the 5 of its timer's override; then the player is short again.
+			PuzzleManager.instance.switch_to_board("HorseFrenzy");
+			PuzzleBoardUI.open_dozer_dollar_unlocked_board_dialog(second_board, unlock, Resources.Load<GameObject>("DialogPayToSpawnPuzzlePiece"));
+			string paid = game.Run("wait 0.5", "click Game/DialogManager/DialogPayToSpawnPuzzlePiece/Pay", "wait 0.5", "show");
+			Assert.Contains("UI Root/Main/DozerDollars: 0", paid);
+			Assert.Single(pieces(game));
+			Assert.Equal("HorseFrenzy", Object.FindObjectOfType<ItemCollectablePuzzle>().GroupId);
+
+			string short_of_dollars = game.Run("click Game/DialogManager/DialogPayToSpawnPuzzlePiece/Pay", "wait 0.5", "show");
+			Assert.Contains("UI Root/Main/DozerDollars: 0", short_of_dollars);
+			Assert.Single(pieces(game));
+		}
+	}
+}
