@@ -1,5 +1,5 @@
 // The puzzles: the puzzle manager's boards and their pieces, the puzzle piece prefab that spawns on the board,
-// the carnival's lock that a level opens, the board a full main board (or dozer dollars) unlocks, the pay dialogs
+// the main board's lock (the carnival's) that a level opens, the board a full main board (or dozer dollars) unlocks, the pay dialogs
 // and the puzzle screen's locked indicator.
 using UnityEngine;
 
@@ -24,13 +24,11 @@ public static partial class Scene
 		// The feature unlock controller the game state holds, as the engine's loader makes a serialized plain object.
 		set(game.GetComponentInChildren<GameState>(), "m_feature_unlock_controller", new FeatureUnlockController());
 
-		// The carnival's lock, opened at a level.
-		manager.gameObject.AddComponent<FeatureLock>();
-		set(manager.gameObject.AddComponent<FeaturePrerequisiteXpLevel>(), "m_xp_level", PUZZLE_CARNIVAL_LEVEL, "m_progression", game.GetComponentInChildren<Progression>());
-
-		// The main board, whose pieces spawn by the coins dropped.
+		// The main board, whose pieces spawn by the coins dropped; its lock is the carnival's, opened at a level.
 		PuzzleBoard main_board = puzzle_board(manager.gameObject, "CoinDozer", "Coin Dozer");
 		main_board.gameObject.AddComponent<PuzzleBoardSpawnCounter>();
+		set(main_board.gameObject.AddComponent<FeatureLock>(), "m_save_key_id", GameSaveKeys.Ids.CoinDozerPuzzleBoardFeatureLock);
+		set(main_board.gameObject.AddComponent<FeaturePrerequisiteXpLevel>(), "m_xp_level", PUZZLE_CARNIVAL_LEVEL, "m_progression", game.GetComponentInChildren<Progression>());
 
 		// The second board: locked until the main board is full or dozer dollars open it; its pieces spawn by a timer.
 		PuzzleBoard second_board = puzzle_board(manager.gameObject, "HorseFrenzy", "Horse Frenzy");
@@ -72,10 +70,8 @@ public static partial class Scene
 			set(board_ui.AddComponent<PuzzleBoardUI>(), "m_board_name", board.Identifier, "m_dialog_unlocked_puzzle_spawn_with_dozer_dollars", spawn_dialog, "m_dialog_locked_puzzle_unlocked_by_dozer_dollars", unlock_dialog);
 		}
 
-		// The indicator over the puzzle button while the carnival is locked.
-		GameObject indicator = child(game, "LockedUnlockableIndicator", Vector3.zero);
-		indicator.AddComponent<LockedUnlockableIndicator>();
-		indicator.SetActive(false);
+		// The indicator over the puzzle button while the carnival is locked (it shows nothing of its own).
+		child(game, "LockedUnlockableIndicator", Vector3.zero).AddComponent<LockedUnlockableIndicator>();
 		GameObject locked_dialog = child(game.GetComponentInChildren<Menus>().gameObject, "puzzle_screen_locked_dialog", Vector3.zero);
 		locked_dialog.layer = MainScreen.NGUI_LAYER;
 		locked_dialog.AddComponent<UILabel>().text = "Puzzles open at level " + PUZZLE_CARNIVAL_LEVEL;

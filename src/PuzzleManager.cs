@@ -68,12 +68,12 @@ public class PuzzleManager : MonoBehaviour
 			board.load();
 		} // foreach
 
-		// The puzzle carnival's own lock, which its prerequisites open
-		FeatureLock carnival_lock = this.GetComponent<FeatureLock>();
+		// The main board's lock is the puzzle carnival's, which its prerequisites open
+		PuzzleBoard main_board;
+		FeatureLock carnival_lock = this.get_puzzle_board(this.m_main_board_identifier, out main_board) ? main_board.GetComponent<FeatureLock>() : null;
 		if (carnival_lock != null)
 		{
 			carnival_lock.on_feature_lock_change_event += this.carnival_lock_change_listener;
-			carnival_lock.load();
 			FeatureManager.set_is_feature_unlocked(GameFeatures.PUZZLE_CARNIVAL, carnival_lock.IsLocked == false);
 		} // if
 

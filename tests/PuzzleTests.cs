@@ -12,12 +12,16 @@ public class PuzzleTests
 	private const string PIECE = "PuzzlePiece_Collectable_PREFAB(Clone)";
 
 	// A first start of a player whom the puzzle A/B test placed in its case with the puzzles.
-	private static GameSession start_with_puzzles()
+	private static GameSession start_with_puzzles(bool carnival_unlocked = false)
 	{
 		string data_dir = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
 		Environment.SetEnvironmentVariable("GAME_DATA_DIR", data_dir);
 		Runtime.reset();
 		PlayerPrefs.SetInt("AbTestManager::Case::" + AbTestManager.Experiment.puzzle_carnival, AbTestManager.CONTROL_CASE);
+		if (carnival_unlocked)
+		{
+			SaveLoad.set_bool(GameSaveKeys.Ids.CoinDozerPuzzleBoardFeatureLock.ToString(), false);
+		}
 		PlayerPrefs.Save();
 		return new GameSession(data_dir);
 	}
@@ -114,6 +118,35 @@ public class PuzzleTests
 			string short_of_dollars = game.Run("click Game/DialogManager/DialogPayToSpawnPuzzlePiece/Pay", "wait 0.5", "show");
 			Assert.Contains("UI Root/Main/DozerDollars: 0", short_of_dollars);
 			Assert.Single(pieces(game));
+		}
+	}
+
+	[Fact]
+	public void ThePuzzleScreenOpensOnlyOnceUnlockedAndAnOpenBoardGetsPiecesByTimer()
+	{
+		using (GameSession game = start_with_puzzles())
+		{
+			Assert.Contains("Game/Menus/puzzle_screen_locked_dialog: Puzzles open at level 2", game.Run("click PuzzleButton", "wait 0.5", "show"));
+			Assert.NotEqual(ScreenType.Puzzle, Menus.CurrentScreen);
+		}
+
+		// A player whose carnival a level unlocked before.
+		using (GameSession game = start_with_puzzles(carnival_unlocked: true))
+		{
+			Assert.DoesNotContain("puzzle_screen_locked_dialog", game.Run("click PuzzleButton", "wait 0.5", "show"));
+			Assert.Equal(ScreenType.Puzzle, Menus.CurrentScreen);
+
+			// The second board, unlocked and on show: its timer spawns its pieces.
+			PuzzleBoard second_board = board("HorseFrenzy");
+			second_board.GetComponent<FeatureUnlockWithDozerDollars>().unlock_feature();
+			PuzzleManager.instance.switch_to_board("HorseFrenzy");
+			game.Run("wait 0.5");
+			second_board.GetComponent<PuzzleBoardSpawnTimer>().SpawnTimer.set_remaining_time(2f);
+			game.Run("wait 1");
+			Assert.Empty(pieces(game));
+			game.Run("wait 1.5");
+			Assert.Single(pieces(game));
+			Assert.Equal("HorseFrenzy", Object.FindObjectOfType<ItemCollectablePuzzle>().GroupId);
 		}
 	}
 }
