@@ -14,6 +14,11 @@ public class PuzzleTests
 	// A first start of a player whom the puzzle A/B test placed in its case with the puzzles.
 	private static GameSession start_with_puzzles(bool carnival_unlocked = false)
 	{
+		return new GameSession(data_dir_with_puzzles(carnival_unlocked));
+	}
+
+	private static string data_dir_with_puzzles(bool carnival_unlocked = false, int drops_to_next_piece = 0)
+	{
 		string data_dir = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
 		Environment.SetEnvironmentVariable("GAME_DATA_DIR", data_dir);
 		Runtime.reset();
@@ -22,8 +27,12 @@ public class PuzzleTests
 		{
 			SaveLoad.set_bool(GameSaveKeys.Ids.CoinDozerPuzzleBoardFeatureLock.ToString(), false);
 		}
+		if (drops_to_next_piece > 0)
+		{
+			SaveLoad.set_int("CoinDozer_spawn_counter", drops_to_next_piece);
+		}
 		PlayerPrefs.Save();
-		return new GameSession(data_dir);
+		return data_dir;
 	}
 
 	private static PuzzleBoard board(string identifier)
@@ -84,6 +93,21 @@ public class PuzzleTests
 			Assert.Contains("Game/Menus/message_popup/label: Horse Frenzy unlocked!", game.Run("wait 0.5", "show"));
 			Assert.False(second_board_lock.IsLocked);
 			Assert.True(board("HorseFrenzy").IsUnlocked);
+		}
+	}
+
+	[Fact]
+	public void ACollectedPieceStaysOnItsBoardAfterARestart()
+	{
+		string data_dir = data_dir_with_puzzles(drops_to_next_piece: 1);
+		string output = GameSession.RunProgram(data_dir, DROP_ZONE_TAP, "wait 1", "enter " + PIECE + " Machine/Pan_Player", "wait 1", "objects Item", "quit");
+		Assert.DoesNotContain(PIECE, output);
+		Assert.DoesNotContain("exception", output);
+
+		using (GameSession game = new GameSession(data_dir))
+		{
+			Assert.True(board("CoinDozer").Pieces[0].IsCollected);
+			Assert.Equal(8, board("CoinDozer").num_uncollected_pieces);
 		}
 	}
 
