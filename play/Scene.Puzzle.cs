@@ -67,8 +67,20 @@ public static partial class Scene
 		foreach (PuzzleBoard board in manager.Boards)
 		{
 			GameObject board_ui = child(board.gameObject, "PuzzleBoardUI", Vector3.zero);
-			set(board_ui.AddComponent<PuzzleBoardUI>(), "m_board_name", board.Identifier, "m_dialog_unlocked_puzzle_spawn_with_dozer_dollars", spawn_dialog, "m_dialog_locked_puzzle_unlocked_by_dozer_dollars", unlock_dialog);
+			set(board_ui.AddComponent<PuzzleBoardUI>(), "m_board_name", board.Identifier, "m_dialog_unlocked_puzzle_spawn_with_dozer_dollars", spawn_dialog, "m_dialog_locked_puzzle_unlocked_by_dozer_dollars", unlock_dialog,
+				"m_sub_board_identifiers", new string[0], "m_sub_board_resource_ids", new ResourceManager.ResourceId[0]);
 		}
+
+		// The main board's button to the second board: it opens the board when unlocked, else its pay to unlock
+		// dialog (the resource the board UI loads for it).
+		GameObject main_board_ui = main_board.PuzzleUI.gameObject;
+		set(main_board.PuzzleUI, "m_sub_board_identifiers", new string[] { second_board.Identifier }, "m_sub_board_resource_ids", new ResourceManager.ResourceId[] { ResourceManager.ResourceId.UIPuzzleHorseFrenzy });
+		Resources.register(ResourceManager.ResourceId.UIPuzzleHorseFrenzy.ToString(), unlock_dialog);
+		GameObject sub_board_button = child(main_board_ui, "HorseFrenzyButton", Vector3.zero);
+		sub_board_button.layer = MainScreen.NGUI_LAYER;
+		set(sub_board_button.AddComponent<BoxCollider>(), "size", new Vector3(100f, 40f, 1f));
+		sub_board_button.AddComponent<UILabel>().text = second_board.BoardName;
+		set(sub_board_button.AddComponent<OnClickUseCallbackRegistry>(), "m_callback_name", "sub_puzzle_clicked", "m_callback_parameter", 0, "m_callback_object", main_board_ui);
 
 		// The indicator over the puzzle button while the carnival is locked (it shows nothing of its own).
 		child(game, "LockedUnlockableIndicator", Vector3.zero).AddComponent<LockedUnlockableIndicator>();

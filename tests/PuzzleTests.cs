@@ -120,9 +120,8 @@ public class PuzzleTests
 			FeatureUnlockWithDozerDollars unlock = second_board.GetComponent<FeatureUnlockWithDozerDollars>();
 			Assert.Contains("UI Root/Main/DozerDollars: 5", game.Run("show"));
 
-			// 5 dozer dollars do not pay the 10 of the unlock.
-			PuzzleBoardUI.open_dozer_dollar_locked_board_dialog(second_board, unlock, Resources.Load<GameObject>("DialogPayToUnlockPuzzle"));
-			string refused = game.Run("wait 0.5", "click Game/DialogManager/DialogPayToUnlockPuzzle/Pay", "wait 0.5", "show");
+			// The main board's button to the locked second board: 5 dozer dollars do not pay the 10 of the unlock.
+			string refused = game.Run("click HorseFrenzyButton", "wait 0.5", "click Game/DialogManager/DialogPayToUnlockPuzzle/Pay", "wait 0.5", "show");
 			Assert.Contains("DialogInsufficientDozerDollars/Message: Not enough dozer dollars!", refused);
 			Assert.Contains("UI Root/Main/DozerDollars: 5", refused);
 			Assert.False(second_board.IsUnlocked);
@@ -131,8 +130,9 @@ public class PuzzleTests
 			Assert.Contains("UI Root/Main/DozerDollars: 5", game.Run("click Game/DialogManager/DialogPayToUnlockPuzzle/Pay", "wait 0.5", "show"));
 			Assert.True(second_board.IsUnlocked);
 
-			// An open board's next piece for the 5 of its timer's override; then the player is short again.
-			PuzzleManager.instance.switch_to_board("HorseFrenzy");
+			// The open board's next piece for the 5 of its timer's override; then the player is short again.
+			game.Run("click HorseFrenzyButton", "wait 0.5");
+			Assert.False(board("CoinDozer").gameObject.activeSelf);
 			PuzzleBoardUI.open_dozer_dollar_unlocked_board_dialog(second_board, unlock, Resources.Load<GameObject>("DialogPayToSpawnPuzzlePiece"));
 			string paid = game.Run("wait 0.5", "click Game/DialogManager/DialogPayToSpawnPuzzlePiece/Pay", "wait 0.5", "show");
 			Assert.Contains("UI Root/Main/DozerDollars: 0", paid);
