@@ -60,6 +60,7 @@ public static partial class MainScreen
 		shake(main);
 		free_coins(main);
 		social(main);
+		puzzle_button(main);
 
 		return;
 	} // build()

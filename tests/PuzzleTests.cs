@@ -1,0 +1,176 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using UnityEngine;
+using Xunit;
+using Object = UnityEngine.Object;
+
+public class PuzzleTests
+{
+	private const string DROP_ZONE_TAP = "tap 320 700";
+	private const string PIECE = "PuzzlePiece_Collectable_PREFAB(Clone)";
+
+	// A first start of a player whom the puzzle A/B test placed in its case with the puzzles.
+	private static GameSession start_with_puzzles(bool carnival_unlocked = false)
+	{
+		return new GameSession(data_dir_with_puzzles(carnival_unlocked));
+	}
+
+	private static string data_dir_with_puzzles(bool carnival_unlocked = false, int drops_to_next_piece = 0)
+	{
+		string data_dir = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
+		Environment.SetEnvironmentVariable("GAME_DATA_DIR", data_dir);
+		Runtime.reset();
+		PlayerPrefs.SetInt("AbTestManager::Case::" + AbTestManager.Experiment.puzzle_carnival, AbTestManager.CONTROL_CASE);
+		if (carnival_unlocked)
+		{
+			SaveLoad.set_bool(GameSaveKeys.Ids.CoinDozerPuzzleBoardFeatureLock.ToString(), false);
+		}
+		if (drops_to_next_piece > 0)
+		{
+			SaveLoad.set_int("CoinDozer_spawn_counter", drops_to_next_piece);
+		}
+		PlayerPrefs.Save();
+		return data_dir;
+	}
+
+	private static PuzzleBoard board(string identifier)
+	{
+		PuzzleBoard puzzle_board;
+		Assert.True(PuzzleManager.instance.get_puzzle_board(identifier, out puzzle_board));
+		return puzzle_board;
+	}
+
+	// The pieces on the playfield, as play's objects command lists them.
+	private static string[] pieces(GameSession game)
+	{
+		return Regex.Matches(game.Run("objects Item"), @"(#\d+) .*" + Regex.Escape(PIECE)).Select(m => m.Groups[1].Value).ToArray();
+	}
+
+	[Fact]
+	public void PiecesSpawnWhenTheDropsAreCountedDown()
+	{
+		using (GameSession game = start_with_puzzles())
+		{
+			Object.FindObjectOfType<ItemHandler>().add_coin_to_player(100);
+			SaveLoad.set_int("CoinDozer_spawn_counter", 3);
+			Object.FindObjectOfType<PuzzleBoardSpawnCounter>().load();
+
+			game.Run(DROP_ZONE_TAP, DROP_ZONE_TAP);
+			Assert.Empty(pieces(game));
+			game.Run(DROP_ZONE_TAP);
+			Assert.Single(pieces(game));
+			Assert.Equal("CoinDozer", Object.FindObjectOfType<ItemCollectablePuzzle>().GroupId);
+
+			// The next piece waits for a new count, drawn from the puzzle's spawn rates.
+			game.Run(DROP_ZONE_TAP, DROP_ZONE_TAP, DROP_ZONE_TAP);
+			Assert.Single(pieces(game));
+		}
+	}
+
+	[Fact]
+	public void CollectedPiecesFillTheirBoardAndAFullBoardUnlocksItsFeatureWithAPopup()
+	{
+		using (GameSession game = start_with_puzzles())
+		{
+			PuzzleBoard main_board = board("CoinDozer");
+			FeatureLock second_board_lock = board("HorseFrenzy").GetComponent<FeatureLock>();
+			Assert.Equal(9, main_board.num_uncollected_pieces);
+
+			PuzzleManager.instance.spawn_item();
+			game.Run("enter " + pieces(game).Single() + " Machine/Pan_Player");
+			Assert.Empty(pieces(game));
+			Assert.Equal(8, main_board.num_uncollected_pieces);
+			Assert.True(main_board.Pieces[0].IsCollected);
+
+			for (int i = 1; i < 9; ++i)
+			{
+				PuzzleManager.instance.spawn_item();
+				game.Run("enter " + pieces(game).Single() + " Machine/Pan_Player");
+			}
+			Assert.Equal(0, main_board.num_uncollected_pieces);
+			Assert.Contains("Game/Menus/message_popup/label: Horse Frenzy unlocked!", game.Run("wait 0.5", "show"));
+			Assert.False(second_board_lock.IsLocked);
+			Assert.True(board("HorseFrenzy").IsUnlocked);
+		}
+	}
+
+	[Fact]
+	public void ACollectedPieceStaysOnItsBoardAfterARestart()
+	{
+		string data_dir = data_dir_with_puzzles(drops_to_next_piece: 1);
+		string output = GameSession.RunProgram(data_dir, DROP_ZONE_TAP, "wait 1", "enter " + PIECE + " Machine/Pan_Player", "wait 1", "objects Item", "quit");
+		Assert.DoesNotContain(PIECE, output);
+		Assert.DoesNotContain("exception", output);
+
+		using (GameSession game = new GameSession(data_dir))
+		{
+			Assert.True(board("CoinDozer").Pieces[0].IsCollected);
+			Assert.Equal(8, board("CoinDozer").num_uncollected_pieces);
+		}
+	}
+
+	[Fact]
+	public void DozerDollarsUnlockABoardAndSpawnAPieceAndAreRefusedWhenShort()
+	{
+		using (GameSession game = start_with_puzzles())
+		{
+			PuzzleBoard second_board = board("HorseFrenzy");
+			FeatureUnlockWithDozerDollars unlock = second_board.GetComponent<FeatureUnlockWithDozerDollars>();
+			Assert.Contains("UI Root/Main/DozerDollars: 5", game.Run("show"));
+
+			// The main board's button to the locked second board: 5 dozer dollars do not pay the 10 of the unlock.
+			string refused = game.Run("click HorseFrenzyButton", "wait 0.5", "click Game/DialogManager/DialogPayToUnlockPuzzle/Pay", "wait 0.5", "show");
+			Assert.Contains("DialogInsufficientDozerDollars/Message: Not enough dozer dollars!", refused);
+			Assert.Contains("UI Root/Main/DozerDollars: 5", refused);
+			Assert.False(second_board.IsUnlocked);
+
+			DozerDollarManager.instance.add_dozer_dollars(10, DozerDollarManager.EarnType.DebugCheat, "test");
+			Assert.Contains("UI Root/Main/DozerDollars: 5", game.Run("click Game/DialogManager/DialogPayToUnlockPuzzle/Pay", "wait 0.5", "show"));
+			Assert.True(second_board.IsUnlocked);
+
+			// The open board's next piece for the 5 of its timer's override; then the player is short again.
+			game.Run("click HorseFrenzyButton", "wait 0.5");
+			Assert.False(board("CoinDozer").gameObject.activeSelf);
+			PuzzleBoardUI.open_dozer_dollar_unlocked_board_dialog(second_board, unlock, Resources.Load<GameObject>("DialogPayToSpawnPuzzlePiece"));
+			string paid = game.Run("wait 0.5", "click Game/DialogManager/DialogPayToSpawnPuzzlePiece/Pay", "wait 0.5", "show");
+			Assert.Contains("UI Root/Main/DozerDollars: 0", paid);
+			Assert.Single(pieces(game));
+			Assert.Equal("HorseFrenzy", Object.FindObjectOfType<ItemCollectablePuzzle>().GroupId);
+
+			string short_of_dollars = game.Run("click Game/DialogManager/DialogPayToSpawnPuzzlePiece/Pay", "wait 0.5", "show");
+			Assert.Contains("UI Root/Main/DozerDollars: 0", short_of_dollars);
+			Assert.Single(pieces(game));
+		}
+	}
+
+	[Fact]
+	public void ThePuzzleScreenOpensOnlyOnceUnlockedAndAnOpenBoardGetsPiecesByTimer()
+	{
+		using (GameSession game = start_with_puzzles())
+		{
+			Assert.Contains("Game/Menus/puzzle_screen_locked_dialog: Puzzles open at level 2", game.Run("click PuzzleButton", "wait 0.5", "show"));
+			Assert.NotEqual(ScreenType.Puzzle, Menus.CurrentScreen);
+		}
+
+		// A player whose carnival a level unlocked before.
+		using (GameSession game = start_with_puzzles(carnival_unlocked: true))
+		{
+			Assert.DoesNotContain("puzzle_screen_locked_dialog", game.Run("click PuzzleButton", "wait 0.5", "show"));
+			Assert.Equal(ScreenType.Puzzle, Menus.CurrentScreen);
+
+			// The second board, unlocked and on show: its timer spawns its pieces.
+			PuzzleBoard second_board = board("HorseFrenzy");
+			second_board.GetComponent<FeatureUnlockWithDozerDollars>().unlock_feature();
+			PuzzleManager.instance.switch_to_board("HorseFrenzy");
+			game.Run("wait 0.5");
+			second_board.GetComponent<PuzzleBoardSpawnTimer>().SpawnTimer.set_remaining_time(2f);
+			game.Run("wait 1");
+			Assert.Empty(pieces(game));
+			game.Run("wait 1.5");
+			Assert.Single(pieces(game));
+			Assert.Equal("HorseFrenzy", Object.FindObjectOfType<ItemCollectablePuzzle>().GroupId);
+		}
+	}
+}
