@@ -155,6 +155,7 @@ public partial class Collection : MonoBehaviour {
         Metrics.did_sell_found_item(m_prize_line_type);
 
         modify_prize_count(index, -1);
+        s_item_handler.add_coin_to_player(ItemStorage.coins_to_cents(m_sell_value), "PrizeSold");
         on_prize_sold_event(m_prize_line_type, m_sell_value);
         MetricsTracker.Instance.increment_value(SmartDictionary.MetricsIdentifier.TrinketsSold, 1, true);
     }
@@ -231,18 +232,9 @@ public partial class Collection : MonoBehaviour {
         AvailableTierUnlockLevel = unlocked_tier_count.Value;
 
         // Load counters for each collection index.
-        m_prize_counts[0] = settings.bear_count.value;
-        m_prize_counts[1] = settings.dice_count.value;
-        m_prize_counts[2] = settings.gems_count.value;
-        m_prize_counts[3] = settings.hearts_count.value;
-        m_prize_counts[4] = settings.whistle_count.value;
-        m_prize_counts[5] = settings.yoyo_count.value;
-        m_prize_counts[6] = settings.umbrella_count.value;
-        m_prize_counts[7] = settings.sunglasses_count.value;
-        m_prize_counts[8] = settings.fish_count.value;
-        m_prize_counts[9] = settings.dog_count.value;
-        m_prize_counts[10] = settings.car_count.value;
-        m_prize_counts[11] = settings.watch_count.value;
+        for (int i = 0; i < COLLECTION_SIZE; i++) {
+            m_prize_counts[i] = prize_count_setting(i).value;
+        }
 
         // Loads bonus level but doesn't apply.
         int value = 0;
@@ -378,46 +370,14 @@ public partial class Collection : MonoBehaviour {
 
     private void save_prize_count_for_single_prize_type(int prize_index) {
         //only save the prizes of the prize_index value passed in.
-        switch (prize_index) {
-            case 0:
-                PlayerDataManager.getSettings().bear_count.value = m_prize_counts[0];
-                break;
-            case 1:
-                PlayerDataManager.getSettings().dice_count.value = m_prize_counts[1];
-                break;
-            case 2:
-                PlayerDataManager.getSettings().gems_count.value = m_prize_counts[2];
-                break;
-            case 3:
-                PlayerDataManager.getSettings().hearts_count.value = m_prize_counts[3];
-                break;
-            case 4:
-                PlayerDataManager.getSettings().whistle_count.value = m_prize_counts[4];
-                break;
-            case 5:
-                PlayerDataManager.getSettings().yoyo_count.value = m_prize_counts[5];
-                break;
-            case 6:
-                PlayerDataManager.getSettings().umbrella_count.value = m_prize_counts[6];
-                break;
-            case 7:
-                PlayerDataManager.getSettings().sunglasses_count.value = m_prize_counts[7];
-                break;
-            case 8:
-                PlayerDataManager.getSettings().fish_count.value = m_prize_counts[8];
-                break;
-            case 9:
-                PlayerDataManager.getSettings().dog_count.value = m_prize_counts[9];
-                break;
-            case 10:
-                PlayerDataManager.getSettings().car_count.value = m_prize_counts[10];
-                break;
-            case 11:
-                PlayerDataManager.getSettings().watch_count.value = m_prize_counts[11];
-                break;
-            default:
-                break;
-        }
+        PlayerSettingVariable<int> prize_count = prize_count_setting(prize_index);
+        prize_count.value = m_prize_counts[prize_index];
+        prize_count.do_save();
+    }
+
+    // The saved count of one prize of the collection, kept under the prize line's name.
+    private PlayerSettingVariable<int> prize_count_setting(int prize_index) {
+        return PlayerDataManager.getSettings().get_variable<int>(m_prize_line_type + "_count_" + prize_index);
     }
 
     // Count of one prize of the collection.

@@ -105,6 +105,15 @@ public class CollectionUI : MonoBehaviour, ICallbackRegistry, INamedValueRegistr
 
         collection_script.on_tier_limit_loaded_event += on_tier_limit_loaded_listener;
         collection_script.on_tier_limit_unlock_event += on_tier_limit_unlock_listener;
+        collection_script.on_prize_count_changed_event += refresh_count_display;
+
+        // The row shows the name, tier and counts of the collection.
+        setup_named_values();
+        m_init_named_values = true;
+        refresh_count_display();
+        foreach (smart_value_to_display_specific_value display in GetComponentsInChildren<smart_value_to_display_specific_value>(true)) {
+            display.init();
+        }
     }
 
     private void on_tier_limit_loaded_listener(int tier_limit) {
@@ -126,6 +135,7 @@ public class CollectionUI : MonoBehaviour, ICallbackRegistry, INamedValueRegistr
         DebugDispatch.assert(m_collection != null, "No collection attached yet");
 
         CurrentTier = m_collection.Tier;
+        m_tier_level_value.Value = m_collection.Tier;
 
         m_prize_line_name = m_collection.name;
 
@@ -179,6 +189,7 @@ public class CollectionUI : MonoBehaviour, ICallbackRegistry, INamedValueRegistr
     }
 
     private void setup_named_values() {
+        m_collection_name_value.Value = PrizeLineName;
         m_collection_name_value.set_participant(this.transform, PrizeLineName + "_name");
 
         m_tier_level_value.set_participant(this.transform, PrizeLineName + "_tier_level");
@@ -190,6 +201,20 @@ public class CollectionUI : MonoBehaviour, ICallbackRegistry, INamedValueRegistr
 
     private void reset() {
         m_named_values.discard_all();
+
+        m_collection_name_value = new SmartValue<string>();
+        m_selection_value = new SmartValue<int>();
+        m_tier_level_value = new SmartValue<int>();
+        m_tier_unlocked_level_value = new SmartValue<int>();
+        m_upgrade_available_value = new SmartValue<bool>();
+        m_prize_count_value = new SmartValue<int>[Collection.COLLECTION_SIZE];
+        m_prize_color_value = new SmartValue<ComparableColor>[Collection.COLLECTION_SIZE];
+        m_prize_prefab_value = new SmartValue<ComparableGameObject>[Collection.COLLECTION_SIZE];
+        for (int i = 0; i < Collection.COLLECTION_SIZE; ++i) {
+            m_prize_count_value[i] = new SmartValue<int>();
+            m_prize_color_value[i] = new SmartValue<ComparableColor>();
+            m_prize_prefab_value[i] = new SmartValue<ComparableGameObject>();
+        }
     }
 
     #endregion // Private Methods
@@ -232,6 +257,7 @@ public class CollectionUI : MonoBehaviour, ICallbackRegistry, INamedValueRegistr
     public void refresh_count_display() {
         for (int i = 0; i < m_collection.m_item_prefabs.Length; ++i) {
             m_prize_prefab_value[i].Value = m_collection.m_item_prefabs[i];
+            m_prize_count_value[i].Value = m_collection.get_prize_count((uint)i);
         }
     }
 

@@ -112,6 +112,12 @@ public partial class CollectionsManager : MonoBehaviour {
         m_collections = GetComponentsInChildren<Collection>();
         LookUpScript.s_prize_line_collections = m_collections;
 
+        // The collections read their counts and tiers.
+        Collection.init_handlers(m_bonus_system, m_item_handler);
+        foreach (Collection collection in m_collections) {
+            collection.init();
+        }
+
         setup_first_time_playing();
         patch_save_data();
     }

@@ -15,16 +15,16 @@ public partial class CollectionsManagerDialog : MonoBehaviour, IDialogCallbacks,
     private int m_selected_prize_index;
     private bool m_initialized;
 
-    private SmartValue<string> m_sell_text;
+    private SmartValue<string> m_sell_text = new SmartValue<string>();
 
-    private SmartValue<bool> m_is_upgrade_available;
-    private SmartValue<bool> m_is_tier_selected;
-    private SmartValue<bool> m_is_prize_selected;
-    private SmartValue<bool> m_show_info_widget;
-    private SmartValue<bool> m_selling_will_lock;
+    private SmartValue<bool> m_is_upgrade_available = new SmartValue<bool>();
+    private SmartValue<bool> m_is_tier_selected = new SmartValue<bool>();
+    private SmartValue<bool> m_is_prize_selected = new SmartValue<bool>();
+    private SmartValue<bool> m_show_info_widget = new SmartValue<bool>();
+    private SmartValue<bool> m_selling_will_lock = new SmartValue<bool>();
 
-    private SmartValue<string> m_tier_reward_text;
-    private SmartValue<ComparableGameObject> m_selected_prize_prefab;
+    private SmartValue<string> m_tier_reward_text = new SmartValue<string>();
+    private SmartValue<ComparableGameObject> m_selected_prize_prefab = new SmartValue<ComparableGameObject>();
 
     void ICallbackRegistry.register_callback(string name, CallbackRegistryDelegate callback) {
         m_callbacks.register_callback(name, callback);
@@ -151,6 +151,17 @@ public partial class CollectionsManagerDialog : MonoBehaviour, IDialogCallbacks,
     }
 
     public void init() {
+        // The rows of the collections.
+        Collection[] collections = s_collections_manager.get_collections();
+        m_collection_uis = new CollectionUI[collections.Length];
+        for (int i = 0; i < collections.Length; ++i) {
+            m_collection_uis[i] = collections[i].GetComponent<CollectionUI>();
+        }
+
+        // The dialog's sell and upgrade buttons call these.
+        m_callbacks.register_callback("on_sell_button_clicked", on_sell_button_clicked);
+        m_callbacks.register_callback("on_upgrade_button_clicked", on_upgrade_button_clicked);
+
         m_selected_collection = LookUpScript.prize_line_collection_script(2);
         m_selected_prize_index = 3;
 
@@ -263,9 +274,17 @@ public partial class CollectionsManagerDialog : MonoBehaviour, IDialogCallbacks,
         }
         MetricsTracker.Instance.increment_value(SmartDictionary.MetricsIdentifier.WatchTiersUnlocked + m_selected_collection.GetComponent<CollectionDisplayInfo>().collection_name);
 
+        // The tier is bought with Dozer Dollars.
+        if (DozerDollarManager.DozerDollars >= CollectionsManager.EXTRA_TIER_UNLOCK_COST) {
+            DozerDollarManager.instance.spend_dozer_dollars(CollectionsManager.EXTRA_TIER_UNLOCK_COST, DozerDollarManager.SpendType.UnlockPrizeLineTier, m_selected_collection.name);
+            m_selected_collection.unlock_tiers();
+            return;
+        }
+
         // Redirects to a dialog for the missing Dozer Dollars.
         OnClickUpgradePrizeTier on_click_upgrade = NGUITools.FindInParents<OnClickUpgradePrizeTier>(game_object);
         if (on_click_upgrade != null) {
+            on_click_upgrade.set_collection(m_selected_collection);
             on_click_upgrade.OnClick();
         }
     }

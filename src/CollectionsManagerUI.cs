@@ -97,6 +97,8 @@ public class CollectionsManagerUI : MonoBehaviour {
         s_collections_manager = collections_manager;
 
         validity_checks();
+
+        init_collection_display_lists(collections_manager.get_collections());
     }
 
     [System.Diagnostics.Conditional("UNITY_EDITOR")]

@@ -279,6 +279,7 @@ public partial class ItemHandler : MonoBehaviour
 		// Save reference singletons
 		m_machine = machine;
 		m_collections_manager = collections_manager;
+		m_machine.on_collect_collider_event += collect_via_collider;
 		
 		// set the status flag based on the save data
 		m_got_prize_once = SaveLoad.load_int(GameSaveKeys.Application, name, GOT_PRIZE_ONCE_SAVE_KEY, 0);
@@ -986,6 +987,12 @@ public partial class ItemHandler : MonoBehaviour
 		{
 			// P R I Z E
 			process_prize_collected(other_game_object);
+
+			// A trinket counts in its collection
+			if (other_game_object.GetComponent<Prize>() != null)
+			{
+				m_collections_manager.trinket_received(other_game_object);
+			}
 
 			// Update the item collector
 			ItemCollectable item_collectable = other_game_object.GetComponent<ItemCollectable>();

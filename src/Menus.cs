@@ -244,6 +244,7 @@ public partial class Menus : MonoBehaviour
 	private void open_prizes_screen_internal(bool forced_screen_change)
 	{
         folder_screen<ItemEntryScreenUI>.get_instance().show();
+		Menus.s_dialog_manager.show(PromptTypes.COLLECTION_MANAGER);
 
 		return;
 	} // open_prizes_screen_internal()

@@ -59,6 +59,11 @@ public class OnClickUpgradePrizeTier : MonoBehaviour, IDialogCallbacks {
         s_dialog_manager = dialog_manager;
         s_collections_manager = collections_manager;
     }
+
+    // The collection whose tier the button upgrades.
+    public void set_collection(Collection collection) {
+        m_collection = collection;
+    }
     public void OnClick() {
         if (!s_dialog_manager.is_showing(PromptTypes.COLLECTION_MANAGER) ||
             SceneLoadedDetection.s_loaded_scene != SceneEnums.MainMenu_SceneName) {

@@ -40,6 +40,9 @@ public class OriginalMachine : Machine
 		on_gutter_collider_event += on_gutter_collider_listener;
 		on_collect_collider_event += on_collect_collider_listener;
 
+		// What enters the front tray is collected
+		GetComponentInChildren<Pan_Player>().on_collider_event += (collider) => on_collect_collider_event(collider);
+
 		return;
 	} // init
 

@@ -1,0 +1,117 @@
+// The prize collections: the collections under the collections manager, each with its four trinket prefabs and a
+// row that shows its tier and counts; a trinket lying on the board; the prizes screen and its collections dialog,
+// whose sell and upgrade buttons call the dialog, and the dialog that leads to the shop when dozer dollars are short.
+using UnityEngine;
+
+public static partial class Scene
+{
+	// The coins a trinket of any collection sells for.
+	private const int PRIZE_SELL_VALUE = 5;
+
+	private static void prizes(GameObject machine, GameObject game)
+	{
+		// The systems a prize collected in the tray reaches, when the scene has none yet.
+		if (Object.FindObjectOfType<TutorialManager>() == null) { system<TutorialManager>(game); }
+		if (Object.FindObjectOfType<PrizeAttackManager>() == null) { system<PrizeAttackManager>(game); }
+
+		CollectionsManager manager = game.GetComponentInChildren<CollectionsManager>();
+		collection(manager, Prize.TRINKET_BEARS, Collection.LegacyIndexValue.Bears, BonusSystem.Type.Fake_Outline_1, "Bear");
+		collection(manager, Prize.TRINKET_DICE, Collection.LegacyIndexValue.Dice, BonusSystem.Type.Coin_Trail_1, "Die");
+		collection(manager, Prize.TRINKET_GEMS, Collection.LegacyIndexValue.Gems, BonusSystem.Type.Coin_Trail_2, "Gem");
+		collection(manager, Prize.TRINKET_HEARTS, Collection.LegacyIndexValue.Hearts, BonusSystem.Type.Coin_Trail_3, "Heart");
+		game.GetComponentInChildren<CollectionsManagerUI>().gameObject.AddComponent<CollectionDisplayList>();
+
+		// A trinket lying on the board in front of the pusher.
+		Collection gems = manager.transform.Find(Prize.TRINKET_GEMS).GetComponent<Collection>();
+		GameObject trinket = Object.Instantiate(gems.m_item_prefabs[3]);
+		trinket.name = gems.m_item_prefabs[3].name;
+		trinket.transform.SetParent(machine.transform, false);
+		trinket.transform.localPosition = new Vector3(0f, 0.1f, 2f);
+
+		// The prizes screen.
+		GameObject screen = new GameObject("Prizes");
+		screen.layer = MainScreen.NGUI_LAYER;
+		screen.transform.SetParent(GameObject.Find("UI Root").transform, false);
+		set(screen.AddComponent<ItemEntryScreenUI>(), "m_screen_type", ScreenType.Prize);
+
+		// The dialog that tells of the missing dozer dollars, with its button to the dozer dollar shop.
+		GameObject short_dialog = new GameObject("InsufficientDozerDollarsDialog");
+		short_dialog.layer = MainScreen.NGUI_LAYER;
+		short_dialog.AddComponent<UIPanel>();
+		set(short_dialog.AddComponent<DialogBase>(), "m_name", short_dialog.name, "m_additional_prefabs", new GameObject[0], "m_additional_prefab_resource_ids", new ResourceManager.ResourceId[0]);
+		ui_label(short_dialog, "Message", "Not enough dozer dollars");
+		ui_child(short_dialog, "BuyDozerDollars").AddComponent<OnClickBuyDozerDollars>();
+
+		// The collections dialog: the selected prize is sold, the selected collection's tier upgraded.
+		GameObject dialog = new GameObject("CollectionsManagerDialog");
+		dialog.layer = MainScreen.NGUI_LAYER;
+		dialog.AddComponent<UIPanel>();
+		dialog.AddComponent<UIPanelOnOffScript>();
+		dialog.AddComponent<AnalyticsManager>();
+		set(dialog.AddComponent<DialogBase>(), "m_name", dialog.name, "m_additional_prefabs", new GameObject[0], "m_additional_prefab_resource_ids", new ResourceManager.ResourceId[0]);
+		set(dialog.AddComponent<CollectionsManagerDialog>(), "m_collections_manager_serialized", manager);
+		ui_label(dialog, "Title", "Prizes");
+		set(ui_child(dialog, "SellButton").AddComponent<OnClickUseCallbackRegistry>(), "m_callback_name", "on_sell_button_clicked", "m_callback_object", dialog);
+		GameObject upgrade = ui_child(dialog, "Upgrade");
+		set(upgrade.AddComponent<OnClickUpgradePrizeTier>(), "m_insufficient_dozer_dollars_dialog_prefab", Runtime.make_prefab(short_dialog));
+		set(ui_child(upgrade, "UpgradeButton").AddComponent<OnClickUseCallbackRegistry>(), "m_callback_name", "on_upgrade_button_clicked", "m_callback_object", dialog);
+
+		DialogManager.PromptDialogPrefab prompt = new DialogManager.PromptDialogPrefab();
+		prompt.prompt = PromptTypes.COLLECTION_MANAGER;
+		prompt.dialog_prefab = Runtime.make_prefab(dialog);
+		set(game.GetComponentInChildren<DialogManager>(), "m_prompt_dialog_prefabs", new DialogManager.PromptDialogPrefab[] { prompt });
+	} // prizes()
+
+	// A collection of four trinkets, with its display info and its row: the tier and the count of each trinket.
+	private static void collection(CollectionsManager manager, string line, Collection.LegacyIndexValue legacy_index, BonusSystem.Type bonus_type, string prize_name)
+	{
+		GameObject go = child(manager.gameObject, line, Vector3.zero);
+		set(go.AddComponent<CollectionDisplayInfo>(), "collection_name", line, "prize_name", prize_name, "sell_value", PRIZE_SELL_VALUE,
+			"base_bonus_text", line + " bonus", "higher_tier_bonus_text", line + " bonus, doubled", "display_prefabs", new GameObject[0]);
+		GameObject[] prefabs = new GameObject[Collection.COLLECTION_SIZE];
+		for (int i = 0; i < prefabs.Length; i++)
+		{
+			prefabs[i] = Runtime.make_prefab(trinket(line, i));
+		}
+		set(go.AddComponent<Collection>(), "m_item_prefabs", prefabs, "m_prize_line_type", line, "m_legacy_index", legacy_index,
+			"m_bonus_type", bonus_type, "m_metric_name", line, "m_sell_value", PRIZE_SELL_VALUE);
+		set(go.AddComponent<CollectionUI>(), "m_prize_line_name", line);
+
+		ui_value(go, "Tier", line + "_tier_level");
+		for (int i = 0; i < Collection.COLLECTION_SIZE; i++)
+		{
+			ui_value(go, "Count" + (i + 1), line + "_" + (i + 1) + "_count");
+		}
+	} // collection()
+
+	// A trinket: the prize line it counts in, its index there, a body and a collider. Its name marks it a collectable.
+	private static GameObject trinket(string line, int index)
+	{
+		GameObject go = new GameObject(line + (index + 1) + "_Collectable_PREFAB");
+		go.tag = CollectionsManager.PRIZE_GAMEOBJECT_TAG;
+		go.AddComponent<Rigidbody>();
+		set(go.AddComponent<BoxCollider>(), "size", new Vector3(0.3f, 0.2f, 0.3f));
+		set(go.AddComponent<Prize>(), "m_prize_line_type", line, "m_item_index", index, "PREFAB_COIN_BOUNCE_SFX", new AudioClip { name = "prize_bounce" });
+		return go;
+	} // trinket()
+
+	// A label that shows the named int value of the registry above it.
+	private static void ui_value(GameObject parent, string name, string named_value)
+	{
+		GameObject go = ui_child(parent, name);
+		go.AddComponent<UILabel>();
+		set(go.AddComponent<smart_value_to_display_specific_value>(), "m_named_value", named_value);
+	} // ui_value()
+
+	private static void ui_label(GameObject parent, string name, string text)
+	{
+		ui_child(parent, name).AddComponent<UILabel>().text = text;
+	} // ui_label()
+
+	private static GameObject ui_child(GameObject parent, string name)
+	{
+		GameObject go = child(parent, name, Vector3.zero);
+		go.layer = MainScreen.NGUI_LAYER;
+		return go;
+	} // ui_child()
+} // Scene
