@@ -992,6 +992,7 @@ public partial class ItemHandler : MonoBehaviour
 			if (other_game_object.GetComponent<Prize>() != null)
 			{
 				m_collections_manager.trinket_received(other_game_object);
+				Destroy(other_game_object);
 			}
 
 			// Update the item collector
