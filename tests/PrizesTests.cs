@@ -30,7 +30,7 @@ public class PrizesTests
 	}
 
 	[Fact]
-	public void UpgradingWithTooFewDozerDollarsGoesToTheShop()
+	public void UpgradingWithTooFewDozerDollarsGoesToTheShopAndARewardBuysIt()
 	{
 		using (GameSession game = new GameSession())
 		{
@@ -39,6 +39,13 @@ public class PrizesTests
 			Assert.Equal(DozerDollarsAtStart, Last(output, "UI Root/Main/DozerDollars"));
 			Assert.Equal(1, Last(output, "Gems/Tier"));
 			Assert.NotNull(UnityEngine.Object.FindObjectOfType<DialogBoxShop>());
+
+			// A reward of dozer dollars: the balance rises on screen, and now the upgrade is bought.
+			DozerDollarManager.instance.add_dozer_dollars(10, DozerDollarManager.EarnType.PuzzleBoardReward, "test");
+			Assert.Equal(DozerDollarsAtStart + 10, Last(game.Run("show"), "UI Root/Main/DozerDollars"));
+			string upgraded = game.Run("wait 2", "click PrizesButton", "click UpgradeButton", "show");
+			Assert.Equal(DozerDollarsAtStart, Last(upgraded, "UI Root/Main/DozerDollars"));
+			Assert.Equal(2, Last(upgraded, "Gems/Tier"));
 		}
 	}
 
