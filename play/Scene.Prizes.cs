@@ -1,6 +1,6 @@
-// The prize collections: the collections under the collections manager, each with its four trinket prefabs and a
-// row that shows its tier and counts; a trinket lying on the board; the prizes screen and its collections dialog,
-// whose sell and upgrade buttons call the dialog, and the dialog that leads to the shop when dozer dollars are short.
+// The prize collections: the collections under the collections manager, each with its four trinket prefabs; a
+// trinket lying on the board; the prizes screen and its collections dialog, with a row for each collection (its tier
+// and counts) and the sell and upgrade buttons; and the dialog that leads to the shop when dozer dollars are short.
 using UnityEngine;
 
 public static partial class Scene
@@ -53,6 +53,10 @@ public static partial class Scene
 		set(dialog.AddComponent<DialogBase>(), "m_name", dialog.name, "m_additional_prefabs", new GameObject[0], "m_additional_prefab_resource_ids", new ResourceManager.ResourceId[0]);
 		set(dialog.AddComponent<CollectionsManagerDialog>(), "m_collections_manager_serialized", manager);
 		ui_label(dialog, "Title", "Prizes");
+		foreach (Collection line in manager.GetComponentsInChildren<Collection>())
+		{
+			collection_row(dialog, line.name);
+		}
 		set(ui_child(dialog, "SellButton").AddComponent<OnClickUseCallbackRegistry>(), "m_callback_name", "on_sell_button_clicked", "m_callback_object", dialog);
 		GameObject upgrade = ui_child(dialog, "Upgrade");
 		set(upgrade.AddComponent<OnClickUpgradePrizeTier>(), "m_insufficient_dozer_dollars_dialog_prefab", Runtime.make_prefab(short_dialog));
@@ -78,13 +82,19 @@ public static partial class Scene
 		set(go.AddComponent<Collection>(), "m_item_prefabs", prefabs, "m_prize_line_type", line, "m_legacy_index", legacy_index,
 			"m_bonus_type", bonus_type, "m_metric_name", line, "m_sell_value", PRIZE_SELL_VALUE);
 		set(go.AddComponent<CollectionUI>(), "m_prize_line_name", line);
+	} // collection()
 
-		ui_value(go, "Tier", line + "_tier_level");
+	// A collection's row on the collections dialog: its name, tier and the count of each trinket.
+	private static void collection_row(GameObject dialog, string line)
+	{
+		GameObject row = ui_child(dialog, line);
+		ui_label(row, "Name", line);
+		ui_value(row, "Tier", line + "_tier_level");
 		for (int i = 0; i < Collection.COLLECTION_SIZE; i++)
 		{
-			ui_value(go, "Count" + (i + 1), line + "_" + (i + 1) + "_count");
+			ui_value(row, "Count" + (i + 1), line + "_" + (i + 1) + "_count");
 		}
-	} // collection()
+	} // collection_row()
 
 	// A trinket: the prize line it counts in, its index there, a body and a collider. Its name marks it a collectable.
 	private static GameObject trinket(string line, int index)

@@ -107,13 +107,10 @@ public class CollectionUI : MonoBehaviour, ICallbackRegistry, INamedValueRegistr
         collection_script.on_tier_limit_unlock_event += on_tier_limit_unlock_listener;
         collection_script.on_prize_count_changed_event += refresh_count_display;
 
-        // The row shows the name, tier and counts of the collection.
+        // The collection's name, tier and counts, for its row.
         setup_named_values();
         m_init_named_values = true;
         refresh_count_display();
-        foreach (smart_value_to_display_specific_value display in GetComponentsInChildren<smart_value_to_display_specific_value>(true)) {
-            display.init();
-        }
     }
 
     private void on_tier_limit_loaded_listener(int tier_limit) {

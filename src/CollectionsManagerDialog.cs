@@ -156,6 +156,18 @@ public partial class CollectionsManagerDialog : MonoBehaviour, IDialogCallbacks,
         m_collection_uis = new CollectionUI[collections.Length];
         for (int i = 0; i < collections.Length; ++i) {
             m_collection_uis[i] = collections[i].GetComponent<CollectionUI>();
+
+            // The row shows the tier and counts that the collection's UI holds.
+            INamedValueRegistry row = m_collection_uis[i];
+            string tier_name = m_collection_uis[i].PrizeLineName + "_tier_level";
+            m_named_values.register_value(tier_name, row.get_named_value(tier_name));
+            for (int prize = 1; prize <= Collection.COLLECTION_SIZE; ++prize) {
+                string count_name = m_collection_uis[i].PrizeLineName + "_" + prize + "_count";
+                m_named_values.register_value(count_name, row.get_named_value(count_name));
+            }
+        }
+        foreach (smart_value_to_display_specific_value display in GetComponentsInChildren<smart_value_to_display_specific_value>(true)) {
+            display.init();
         }
 
         // The dialog's sell and upgrade buttons call these.

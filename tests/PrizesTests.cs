@@ -19,11 +19,11 @@ public class PrizesTests
 		using (GameSession game = new GameSession())
 		{
 			string before = game.Run("show");
-			string collected = game.Run("enter Gems4_Collectable_PREFAB Pan_Player", "show");
+			string collected = game.Run("enter Gems4_Collectable_PREFAB Pan_Player", "click PrizesButton", "show");
 			Assert.Equal(1, Last(collected, "Gems/Count4"));
 			Assert.Equal(0, Last(collected, "Hearts/Count4"));
 
-			string sold = game.Run("click PrizesButton", "click SellButton", "show");
+			string sold = game.Run("click SellButton", "show");
 			Assert.Equal(0, Last(sold, "Gems/Count4"));
 			Assert.Equal(Last(before, "UI Root/Main/Coins") + 5, Last(sold, "UI Root/Main/Coins"));
 		}
@@ -68,7 +68,7 @@ public class PrizesTests
 		Assert.Equal(5, Last(upgraded, "UI Root/Main/DozerDollars"));
 		Assert.Equal(2, Last(upgraded, "Gems/Tier"));
 
-		string restarted = GameSession.RunProgram(data_dir, "show", "quit");
+		string restarted = GameSession.RunProgram(data_dir, "click PrizesButton", "show", "quit");
 		Assert.Equal(5, Last(restarted, "UI Root/Main/DozerDollars"));
 		Assert.Equal(2, Last(restarted, "Gems/Tier"));
 		Assert.Equal(1, Last(restarted, "Gems/Count4"));
