@@ -22,6 +22,7 @@ public static partial class Scene
 		collection(manager, Prize.TRINKET_GEMS, Collection.LegacyIndexValue.Gems, BonusSystem.Type.Coin_Trail_2, "Gem");
 		collection(manager, Prize.TRINKET_HEARTS, Collection.LegacyIndexValue.Hearts, BonusSystem.Type.Coin_Trail_3, "Heart");
 		game.GetComponentInChildren<CollectionsManagerUI>().gameObject.AddComponent<CollectionDisplayList>();
+		game.GetComponentInChildren<CollectionsManagerUI>().gameObject.tag = "CollectionsManagerUI";
 
 		// A trinket lying on the board in front of the pusher.
 		Collection gems = manager.transform.Find(Prize.TRINKET_GEMS).GetComponent<Collection>();
@@ -51,6 +52,7 @@ public static partial class Scene
 		dialog.AddComponent<UIPanelOnOffScript>();
 		dialog.AddComponent<AnalyticsManager>();
 		set(dialog.AddComponent<DialogBase>(), "m_name", dialog.name, "m_additional_prefabs", new GameObject[0], "m_additional_prefab_resource_ids", new ResourceManager.ResourceId[0]);
+		dialog.tag = "CollectionsCallbackHolder";
 		set(dialog.AddComponent<CollectionsManagerDialog>(), "m_collections_manager_serialized", manager);
 		ui_label(dialog, "Title", "Prizes");
 		foreach (Collection line in manager.GetComponentsInChildren<Collection>())
