@@ -279,7 +279,10 @@ public partial class ItemHandler : MonoBehaviour
 		// Save reference singletons
 		m_machine = machine;
 		m_collections_manager = collections_manager;
+		
+		// What the machine's tray collects and its gutters lose
 		m_machine.on_collect_collider_event += collect_via_collider;
+		m_machine.on_gutter_collider_event += gutter_via_collider;
 		
 		// set the status flag based on the save data
 		m_got_prize_once = SaveLoad.load_int(GameSaveKeys.Application, name, GOT_PRIZE_ONCE_SAVE_KEY, 0);
@@ -992,7 +995,6 @@ public partial class ItemHandler : MonoBehaviour
 			if (other_game_object.GetComponent<Prize>() != null)
 			{
 				m_collections_manager.trinket_received(other_game_object);
-				Destroy(other_game_object);
 			}
 
 			// Update the item collector

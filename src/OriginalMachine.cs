@@ -40,15 +40,38 @@ public class OriginalMachine : Machine
 		on_gutter_collider_event += on_gutter_collider_listener;
 		on_collect_collider_event += on_collect_collider_listener;
 
-		// What enters the front tray is collected
-		GetComponentInChildren<Pan_Player>().on_collider_event += (collider) => on_collect_collider_event(collider);
+		// The front tray hands on what it collects, the side gutters what they lose
+		foreach (Pan_Player pan_player in GetComponentsInChildren<Pan_Player>())
+		{
+			pan_player.on_collider_event += (Collider collider) => on_collect_collider_event(collider);
+		} // foreach
+		foreach (Pan_Carnie pan_carnie in GetComponentsInChildren<Pan_Carnie>())
+		{
+			pan_carnie.on_collider_event += (Collider collider) => on_gutter_collider_event(collider);
+		} // foreach
 
 		return;
 	} // init
 
-	private void on_gutter_collider_listener(Collider collider) {}
+	//===========================================================
+	// An item lost into a gutter leaves the board.
+	//===========================================================
+	private void on_gutter_collider_listener(Collider collider)
+	{
+		Destroy(collider.gameObject);
 
-	private void on_collect_collider_listener(Collider collider) {}
+		return;
+	} // on_gutter_collider_listener()
+
+	//===========================================================
+	// An item collected into the tray leaves the board.
+	//===========================================================
+	private void on_collect_collider_listener(Collider collider)
+	{
+		Destroy(collider.gameObject);
+
+		return;
+	} // on_collect_collider_listener()
 
 	private void on_drop_coin_button_listener(Vector3 intersection_point_vector3) {}
 
