@@ -61,6 +61,7 @@ public static partial class MainScreen
 		free_coins(main);
 		social(main);
 		puzzle_button(main);
+		prizes(main);
 
 		return;
 	} // build()

@@ -1020,6 +1020,12 @@ public partial class ItemHandler : MonoBehaviour
 			// P R I Z E
 			process_prize_collected(other_game_object);
 
+			// A trinket counts in its collection
+			if (other_game_object.GetComponent<Prize>() != null)
+			{
+				m_collections_manager.trinket_received(other_game_object);
+			}
+
 			// Update the item collector
 			ItemCollectable item_collectable = other_game_object.GetComponent<ItemCollectable>();
 			if (item_collectable != null)
