@@ -305,6 +305,9 @@ public partial class AdSystem : MonoBehaviour {
     /// </summary>
     public void initialize_ad_if_player_can_see_ads()
     {
+        // The game starts with no intro video, so its info is there once the game is set up.
+        HasReceivedIntroVideoInfo = true;
+
         if (PlayerPrefs.GetInt(IAPOfferActionRemoveAds.REMOVE_ADS_PURCHASED_PLAYER_PREF_KEY, 0) != 0)
         {
             this.disable_ads();
@@ -367,6 +370,16 @@ public partial class AdSystem : MonoBehaviour {
         // Screen changes drive both banner rotation and the interstitial shown after leaving the
         // slots screen.
         Menus.on_before_screen_change_event += this.on_before_screen_change_listener;
+
+        // The moments an interstitial is asked for besides the idle check and screen changes: a new
+        // session and running out of coins; the providers tell when theirs has closed.
+        EventManager.get_global_event_delegate_list().on_application_resume_event += this.on_application_resume_listener;
+        CoinDropSystem.on_out_of_coins_event += this.out_of_coins_interstitial_ios;
+        ChartboostManager.didDismissInterstitialEvent += this.chartboost_did_dismiss_interstitital_listener;
+        ChartboostManager.didFailToLoadInterstitialEvent += this.chartboost_error_handler_listener;
+        PlayHavenManager.OnWillDisplayContent += this.playhaven_will_display_content_listener;
+        PlayHavenManager.OnDismissContent += this.playhaven_dismissed_content_listener;
+        PlayHavenManager.OnErrorContentRequest += this.playhaven_error_handler_listener;
     }
 
     // Remove ads if they purchased ads free
@@ -516,6 +529,7 @@ public partial class AdSystem : MonoBehaviour {
 
     // Dismissed handler sent to interstitials, notifies that a interstitial has closed
     private void chartboost_did_dismiss_interstitital_listener(string param) {
+        s_is_interstitial_active = false;
     }
 
     /// <summary>

@@ -1,4 +1,5 @@
-// Stand-in for the Chartboost ad plug-in: an interstitial is always ready; showing it shows nothing and it closes at once.
+// Stand-in for the Chartboost ad plug-in: an interstitial is always ready; showing it shows nothing and it closes at once,
+// which ChartboostManager reports as the plug-in's manager does.
 using System;
 
 public static class Chartboost
@@ -11,5 +12,12 @@ public static class Chartboost
 	public static void showInterstitial()
 	{
 		Console.WriteLine("chartboost: show interstitial");
+		ChartboostManager.didDismissInterstitialEvent?.Invoke("Default");
 	}
 } // Chartboost
+
+public static class ChartboostManager
+{
+	public static Action<string> didDismissInterstitialEvent;
+	public static Action<string> didFailToLoadInterstitialEvent;
+} // ChartboostManager

@@ -1,0 +1,22 @@
+using UnityEngine;
+using Xunit;
+
+public class AdsTests
+{
+	[Fact]
+	public void AnInterstitialIsAskedForOnRunningOutOfCoinsAndAfterIdleTime()
+	{
+		using (GameSession game = new GameSession())
+		{
+			// Running out of coins: the out of coins interstitial (a cash deal notice by day, more games by night).
+			Object.FindObjectOfType<ItemHandler>().pop_up_coin_income(ItemHandler.CoinIncome);
+			string out_of_coins = game.Run("wait 0.5", "tap 320 700");
+			Assert.True(out_of_coins.Contains("notification NO_COINS_INTERSTITIAL_IOS") || out_of_coins.Contains("playhaven: content"), out_of_coins);
+
+			// Idle time: nothing before the idle time, an interstitial once it has passed, and a touch starts it over.
+			Assert.DoesNotContain("chartboost: show interstitial", game.Run("wait 80"));
+			Assert.Contains("chartboost: show interstitial", game.Run("wait 15"));
+			Assert.DoesNotContain("chartboost: show interstitial", game.Run("wait 80", "tap 10 10", "wait 80"));
+		}
+	}
+}
