@@ -57,6 +57,7 @@ public static partial class MainScreen
 		// The coin regeneration's countdown to the next coin, from the regen manager's UI.
 		Scene.set(model, "regen_manager_ui", ui(main, "RegenManagerUI").AddComponent<RegenManagerUI>());
 		label(main, "RegenCountdown", "ViewModel.regen_manager_ui.CoinRegenSecondsRemaining");
+		shops(root, main);
 
 		return;
 	} // build()

@@ -50,7 +50,7 @@ public static class Play
 				Input.touch(point, TouchPhase.Ended);
 				frames(1);
 				break;
-			case "click": click(words[1]); break;
+			case "click": click(string.Join(" ", words, 1, words.Length - 1)); break;
 			case "key":
 				Input.press_key((KeyCode)Enum.Parse(typeof(KeyCode), words[1], true));
 				frames(1);

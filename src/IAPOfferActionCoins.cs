@@ -18,5 +18,8 @@ public class IAPOfferActionCoins : IAPOfferActionConsumable
 
     public override void unlock_from_purchase()
     {
-    }
+        s_item_handler.add_coin_to_player(ItemStorage.coins_to_cents(m_amount), "InAppPurchase");
+
+        return;
+    } // unlock_from_purchase()
 }

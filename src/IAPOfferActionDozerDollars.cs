@@ -12,5 +12,8 @@ public class IAPOfferActionDozerDollars : IAPOfferActionConsumable
 
     public override void unlock_from_purchase()
     {
-    }
+        DozerDollarManager.instance.add_dozer_dollars(m_amount, DozerDollarManager.EarnType.InAppPurchase, name);
+
+        return;
+    } // unlock_from_purchase()
 }

@@ -359,6 +359,8 @@ public partial class Menus : MonoBehaviour
 
 	public void dozer_dollar_shop_button_pressed()
 	{
+		DozerDollarShopScreenUI.get_instance().show();
+
 		return;
 	} // dozer_dollar_shop_button_pressed()
 

@@ -1,0 +1,7 @@
+/*
+ * The dozer dollar shop screen.
+ */
+
+public class DozerDollarShopScreenUI : folder_screen<DozerDollarShopScreenUI>
+{
+} // DozerDollarShopScreenUI

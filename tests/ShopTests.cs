@@ -1,0 +1,52 @@
+using System.Linq;
+using System.Text.RegularExpressions;
+using UnityEngine;
+using Xunit;
+
+public class ShopTests
+{
+	private static int value(string screen, string name)
+	{
+		return int.Parse(Regex.Matches(screen, "UI Root/Main/" + name + @": (-?\d+)").Last().Groups[1].Value);
+	}
+
+	[Fact]
+	public void AShopPurchaseEndsUnpaidWithNothingGranted()
+	{
+		using (GameSession game = new GameSession())
+		{
+			string before = game.Run("show");
+			Assert.DoesNotContain("CoinShopScreen", before);
+
+			string shop = game.Run("click UI Root/Main/CoinShop", "show");
+			Assert.Contains("UI Root/CoinShopScreen/Tier1: Coins tier 1", shop);
+
+			string after = game.Run("click UI Root/CoinShopScreen/Tier4", "click UI Root/CoinShopScreen/RemoveAds", "wait 1", "show");
+			Assert.Contains("store: purchase of coins_tier_4 asked; unpaid, failed", after);
+			Assert.Contains("Game/Menus/message_popup/label: Payment not made for coins_tier_4", after);
+			Assert.Equal(value(before, "Coins"), value(after, "Coins"));
+			Assert.Equal(value(before, "DozerDollars"), value(after, "DozerDollars"));
+			// The remove ads purchase, unpaid, leaves the banners on.
+			Assert.True(GameObject.Find("Game/AdSystem/banner").activeSelf);
+			Assert.Equal(0, PlayerPrefs.GetInt(IAPOfferActionRemoveAds.REMOVE_ADS_PURCHASED_PLAYER_PREF_KEY, 0));
+
+			string dozer_dollar_shop = game.Run("click UI Root/Main/DozerDollarShop", "click UI Root/DozerDollarShopScreen/Tier1", "show");
+			Assert.Contains("store: purchase of dozer_dollars_tier_1 asked; unpaid, failed", dozer_dollar_shop);
+			Assert.Equal(value(before, "DozerDollars"), value(dozer_dollar_shop, "DozerDollars"));
+		}
+	}
+
+	[Fact]
+	public void APaidPurchaseGrantsWhatItsOfferBuys()
+	{
+		using (GameSession game = new GameSession())
+		{
+			string before = game.Run("show");
+			// Only here is the store taken as paid: it reports the transaction of the starter pack.
+			StoreKitManager.purchaseSuccessfulEvent(new StoreKitTransaction { productIdentifier = IAPGroup.IAP_STARTER_PACK, quantity = 1 });
+			string after = game.Run("wait 1", "show");
+			Assert.Equal(value(before, "Coins") + 500, value(after, "Coins"));
+			Assert.Equal(value(before, "DozerDollars") + 20, value(after, "DozerDollars"));
+		}
+	}
+}
