@@ -58,6 +58,7 @@ public static partial class MainScreen
 		Scene.set(model, "regen_manager_ui", ui(main, "RegenManagerUI").AddComponent<RegenManagerUI>());
 		label(main, "RegenCountdown", "ViewModel.regen_manager_ui.CoinRegenSecondsRemaining");
 		shops(root, main);
+		bonus_items(root, main);
 
 		return;
 	} // build()

@@ -76,6 +76,8 @@ public class BonusItemButton : MonoBehaviour, ICallbackRegistry, INamedValueRegi
 		// update_cost repeats the same steps.
 		string initialCoin = Localization.localizeNumber(new Currency(this.m_confirmation_dialog_info.amount_in_cents).get_amount());
 		this.m_cost_text.Value = initialCoin;
+		// The item is paid in dozer dollars.
+		this.m_item_affordable.Value = DozerDollarManager.DozerDollars >= new Currency(this.m_confirmation_dialog_info.amount_in_cents).get_amount();
 	}
 
 	/// <summary>
@@ -94,6 +96,7 @@ public class BonusItemButton : MonoBehaviour, ICallbackRegistry, INamedValueRegi
 
 		( (INamedValueRegistry) this ).register_value("cost", cost);
 		( (INamedValueRegistry) this ).register_value("enabled", enabled);
+		( (ICallbackRegistry) this ).register_callback("button_clicked", this.button_clicked);
 	}
 
 	/// <summary>

@@ -38,13 +38,18 @@ public class Dialog : MonoBehaviour
 	} // Awake()
 
 	//==========================================================================
-	// Creates the dialog box T showing the screen data for the owner.
+	// Creates the dialog box T, from its prefab of the type's name, showing the screen data for the owner.
 	public T G2U_CreateDialog<T>(object screen_data, GameObject owner = null) where T : Component
 	{
-		GameObject dialog_object = new GameObject(typeof(T).Name);
+		GameObject dialog_object = (GameObject)Instantiate(Resources.Load(typeof(T).Name, typeof(GameObject)));
+		dialog_object.name = typeof(T).Name;
 		dialog_object.transform.parent = transform;
 
-		T dialog_box = dialog_object.AddComponent<T>();
+		T dialog_box = dialog_object.GetComponent<T>();
+		if (dialog_box == null)
+		{
+			dialog_box = dialog_object.AddComponent<T>();
+		} // if
 		Dialog dialog = dialog_box as Dialog;
 		if (dialog != null)
 		{

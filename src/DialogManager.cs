@@ -479,6 +479,8 @@ public partial class DialogManager : MonoBehaviour, ICallbackRegistry {
 			return;
 		} // if
 
+		// Bonus items are paid in dozer dollars.
+		DozerDollarManager.instance.spend_dozer_dollars(new Currency(amount_in_cents).get_amount(), DozerDollarManager.SpendType.ActivateBonusItem, bonus_item_identifier);
 		bonus_items_manager.purchase_bonus_item(bonus_item_identifier, on_purchased);
 
 		return;

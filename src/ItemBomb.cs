@@ -239,7 +239,6 @@ public partial class ItemBomb : Saveable
 	
 	private void apply_effect()
 	{
-		apply_effect_ui();
 		if (s_explosion_target == null)
 			return;
 		
@@ -291,6 +290,8 @@ public partial class ItemBomb : Saveable
 				}
 			}
 		}
+		// The blast's UI part comes after it, passing over the objects the blast hit.
+		apply_effect_ui();
 	}
 
 	private void apply_effect_ui()

@@ -1,10 +1,24 @@
-// Stand-in for NGUI's controls: UIButton, UICheckbox (a click toggles it), UISlider and UIInput (Return submits
-// it while it is selected). Each keeps its value and tells its listeners when the value changes.
+// Stand-in for NGUI's controls: UIButton, UIButtonMessage (a click sends its function's message to its target),
+// UICheckbox (a click toggles it), UISlider and UIInput (Return submits it while it is selected). Each keeps its value and tells its listeners when the value changes.
 using UnityEngine;
 
 public class UIButton : MonoBehaviour
 {
 } // UIButton
+
+public class UIButtonMessage : MonoBehaviour
+{
+	public GameObject target;
+	public string functionName;
+
+	private void OnClick()
+	{
+		if (enabled && !string.IsNullOrEmpty(functionName))
+		{
+			(target != null ? target : gameObject).SendMessage(functionName, gameObject, SendMessageOptions.DontRequireReceiver);
+		}
+	}
+} // UIButtonMessage
 
 public class UICheckbox : MonoBehaviour
 {

@@ -91,6 +91,12 @@ namespace UnityEngine
 
 		public static void reset()
 		{
+			// The scene before is unloaded: its objects are destroyed, as a scene load does.
+			foreach (GameObject go in s_objects)
+			{
+				go.m_destroyed = true;
+				foreach (Component c in go.m_components) { c.m_destroyed = true; }
+			}
 			s_objects.Clear();
 			s_coroutines.Clear();
 			s_invocations.Clear();

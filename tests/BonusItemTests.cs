@@ -1,0 +1,60 @@
+using System.Linq;
+using System.Text.RegularExpressions;
+using UnityEngine;
+using Xunit;
+
+public class BonusItemTests
+{
+	private static int dozer_dollars(string screen)
+	{
+		return int.Parse(Regex.Matches(screen, @"UI Root/Main/DozerDollars: (-?\d+)").Last().Groups[1].Value);
+	}
+
+	[Fact]
+	public void BuyingABombWithDozerDollarsThroughItsConfirmationDropsIt()
+	{
+		using (GameSession game = new GameSession())
+		{
+			DozerDollarManager.instance.add_dozer_dollars(5, DozerDollarManager.EarnType.DebugCheat, "test");
+			// Cancelled, the confirmation spends nothing.
+			string cancelled = game.Run("click UI Root/Main/BonusItems", "click UI Root/BonusItemScreen/Bomb", "show", "click Game/Dialog/DialogBoxBuyAndGetScreen/Cancel", "wait 0.5", "show");
+			Assert.Contains("Game/Dialog/DialogBoxBuyAndGetScreen/Confirm: Buy", cancelled);
+			Assert.DoesNotContain("no active object", cancelled);
+			Assert.Empty(Object.FindObjectsOfType<ItemBomb>());
+
+			string before = game.Run("click UI Root/BonusItemScreen/Bomb", "show");
+			string after = game.Run("click Game/Dialog/DialogBoxBuyAndGetScreen/Confirm", "wait 1", "show");
+			Assert.Equal(dozer_dollars(cancelled), dozer_dollars(before));
+			Assert.Equal(dozer_dollars(before) - 3, dozer_dollars(after));
+			Assert.DoesNotContain("DialogBoxBuyAndGetScreen", after);
+			Assert.Single(Object.FindObjectsOfType<ItemBomb>());
+
+			// Short of dozer dollars, no confirmation opens.
+			DozerDollarManager.instance.spend_dozer_dollars(DozerDollarManager.DozerDollars - 2, DozerDollarManager.SpendType.ActivateBonusItem, "test");
+			string short_of = game.Run("click UI Root/Main/BonusItems", "click UI Root/BonusItemScreen/Bomb", "show");
+			Assert.DoesNotContain("DialogBoxBuyAndGetScreen", short_of);
+		}
+	}
+
+	[Fact]
+	public void ABombOnTheBoardExplodesAndPushesTheItems()
+	{
+		using (GameSession game = new GameSession())
+		{
+			DozerDollarManager.instance.add_dozer_dollars(5, DozerDollarManager.EarnType.DebugCheat, "test");
+			game.Run("click UI Root/Main/BonusItems", "click UI Root/BonusItemScreen/Bomb", "click Game/Dialog/DialogBoxBuyAndGetScreen/Confirm", "wait 1");
+			Object.FindObjectOfType<ItemHandler>().add_coin_to_player(500);
+			game.Run("wait 0.5", "tap 320 700", "wait 0.5", "tap 200 700", "wait 0.5");
+			Coin[] coins = Object.FindObjectsOfType<Coin>();
+			Assert.Equal(2, coins.Length);
+			foreach (Coin coin in coins) { coin.GetComponent<Rigidbody>().velocity = Vector3.zero; }
+
+			string explosion = game.Run("enter ItemBomb(Clone) #" + coins[0].gameObject.GetInstanceID());
+			// The items around are pushed away from the explosion's centre.
+			Vector3 target = GameObject.Find("Machine/BombTarget").transform.position;
+			Vector3 velocity = coins[1].GetComponent<Rigidbody>().velocity;
+			Assert.True(velocity.magnitude > 0.1f);
+			Assert.True(Vector3.Dot(velocity, coins[1].transform.position - target) > 0f);
+		}
+	}
+}
