@@ -11,14 +11,24 @@ public static partial class MainScreen
 		GameObject screen = ui(root, "BonusItemScreen");
 		screen.AddComponent<UIPanel>();
 		screen.AddComponent<BonusItemScreenUI>();
-		GameObject bomb = ui(screen, "Bomb");
-		bomb.AddComponent<UILabel>().text = "Bomb";
-		BonusItemConfirmationInfo info = new BonusItemConfirmationInfo();
-		info.header_text = "Buy a bomb?";
-		info.amount_in_cents = 300;
-		Scene.set(bomb.AddComponent<BonusItemButton>(), "m_premium_item_identifier", "Bomb", "m_identifier", "Bomb", "m_confirmation_dialog_info", info);
-		Scene.set(bomb.AddComponent<OnClickUseCallbackRegistry>(), "m_callback_name", "button_clicked", "m_callback_object", bomb);
+		bonus_item_button(screen, "Bomb", 300);
+		bonus_item_button(screen, DrillItemInterface.GROUP_ID, 500);
+		bonus_item_button(screen, MagnetItemInterface.GROUP_ID, 500);
 
 		return;
 	} // bonus_items()
+
+	// The button of a bonus item, at its cost in dozer dollars (in cents).
+	private static void bonus_item_button(GameObject screen, string identifier, int amount_in_cents)
+	{
+		GameObject go = ui(screen, identifier);
+		go.AddComponent<UILabel>().text = identifier;
+		BonusItemConfirmationInfo info = new BonusItemConfirmationInfo();
+		info.header_text = "Buy a " + identifier + "?";
+		info.amount_in_cents = amount_in_cents;
+		Scene.set(go.AddComponent<BonusItemButton>(), "m_premium_item_identifier", identifier, "m_identifier", identifier, "m_confirmation_dialog_info", info);
+		Scene.set(go.AddComponent<OnClickUseCallbackRegistry>(), "m_callback_name", "button_clicked", "m_callback_object", go);
+
+		return;
+	} // bonus_item_button()
 } // MainScreen

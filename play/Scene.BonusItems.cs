@@ -1,5 +1,6 @@
-// The bonus items: the premium items the bonus items manager sells (a bomb that a purchase drops on the board), the
-// bomb's prefab, the dialogs' host and the bonus item confirmation dialog with its buy and cancel buttons.
+// The bonus items: the premium powers of the machine that the bonus items manager sells (a bomb, a drill and a magnet
+// that a purchase drops on the board), their prefabs, the slide-in offers of the drill and the magnet, the dialogs'
+// host and the bonus item confirmation dialog with its buy and cancel buttons.
 using UnityEngine;
 
 public static partial class Scene
@@ -15,13 +16,15 @@ public static partial class Scene
 		set(bomb.AddComponent<BoxCollider>(), "size", new Vector3(0.3f, 0.3f, 0.3f));
 		bomb.AddComponent<ItemBomb>();
 
-		// The premium items on sale, under the manager; a spawned item starts from the screen point of the drop zone.
-		GameObject manager = game.GetComponentInChildren<BonusItemsManager>().gameObject;
+		// The premium powers on sale; a spawned item starts from the screen point of the drop zone.
+		GameObject powers = child(machine, "PremiumPowers", Vector3.zero);
 		GameObject spawn_point = child(machine, "BonusItemSpawnPoint", new Vector3(320f, 700f, 8f));
-		set(child(manager, "Bomb", Vector3.zero).AddComponent<BonusItemPrefabSpawner>(),
-			"m_identifier", "Bomb", "m_item_prefab", Runtime.make_prefab(bomb), "m_spawn_point", spawn_point.transform,
-			"m_num_items_to_spawn", 1, "m_spawn_force_multiplier", 1f, "m_spawn_interval", 0.5f,
-			"m_initial_scale_factor", 0.5f, "m_final_scale_factor", 1f, "m_scale_duration", 0.5f);
+		set(machine.GetComponent<OriginalMachine>(), "m_available_premium_powers", new PremiumItem[]
+		{
+			premium_power(powers, "Bomb", bomb, spawn_point),
+			premium_power(powers, DrillItemInterface.GROUP_ID, collectable("Drill_Collectable_PREFAB", DrillItemInterface.GROUP_ID), spawn_point),
+			premium_power(powers, MagnetItemInterface.GROUP_ID, collectable("Magnet_Collectable_PREFAB", MagnetItemInterface.GROUP_ID), spawn_point),
+		});
 
 		// The confirmation dialog of a bonus item purchase, made by Dialog from its prefab.
 		GameObject dialog = new GameObject("DialogBoxBuyAndGetScreen");
@@ -32,11 +35,35 @@ public static partial class Scene
 		dialog_button(dialog, "Cancel", "Cancel", "cancel");
 		Resources.register("DialogBoxBuyAndGetScreen", Runtime.make_prefab(dialog));
 
+		// The slide-in offers: the item of the button's name, bought through its toast.
 		foreach (BonusItemSlideInButton slide_in_button in game.GetComponentsInChildren<BonusItemSlideInButton>(true))
 		{
-			set(slide_in_button, "m_confirmation_dialog_info", new BonusItemConfirmationInfo());
+			BonusItemConfirmationInfo info = new BonusItemConfirmationInfo();
+			info.header_text = "Buy a " + slide_in_button.name + "?";
+			info.amount_in_cents = 500;
+			set(slide_in_button, "m_premium_item_identifier", slide_in_button.name, "m_identifier", slide_in_button.name, "m_confirmation_dialog_info", info, "m_hide_delay_seconds", 10f);
+			set(slide_in_button.transform.Find("Toast").gameObject.AddComponent<OnClickUseCallbackRegistry>(), "m_callback_name", "button_clicked", "m_callback_object", slide_in_button.gameObject);
 		}
 	} // bonus_items()
+
+	// A premium power that a purchase spawns the item prefab of.
+	private static PremiumItem premium_power(GameObject parent, string identifier, GameObject item, GameObject spawn_point)
+	{
+		return set(child(parent, identifier, Vector3.zero).AddComponent<BonusItemPrefabSpawner>(),
+			"m_identifier", identifier, "m_item_prefab", Runtime.make_prefab(item), "m_spawn_point", spawn_point.transform,
+			"m_num_items_to_spawn", 1, "m_spawn_force_multiplier", 1f, "m_spawn_interval", 0.5f,
+			"m_initial_scale_factor", 0.5f, "m_final_scale_factor", 1f, "m_scale_duration", 0.5f);
+	} // premium_power()
+
+	// A board item that the front tray collects as a prize, of its group.
+	private static GameObject collectable(string name, string group_id)
+	{
+		GameObject go = new GameObject(name);
+		go.AddComponent<Rigidbody>();
+		set(go.AddComponent<BoxCollider>(), "size", new Vector3(0.3f, 0.1f, 0.3f));
+		go.AddComponent<ItemCollectable>().GroupId = group_id;
+		return go;
+	} // collectable()
 
 	private static void dialog_button(GameObject dialog, string name, string text, string function_name)
 	{

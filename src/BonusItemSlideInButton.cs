@@ -21,6 +21,8 @@ public class BonusItemSlideInButton : BonusItemButton
 
 	public virtual void display()
 	{
+		// The offer shows its cost and whether the player can afford it.
+		init();
 		m_button.display();
 		StopCoroutine(hide_coroutine());
 		StartCoroutine(hide_coroutine());

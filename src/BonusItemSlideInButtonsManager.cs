@@ -35,6 +35,14 @@ public class BonusItemSlideInButtonsManager : MonoBehaviour
 			Debug.LogError("Cannot find any registered slide in buttons. Please check setup.");
 			return;
 		}
+
+		// The buttons' presses, purchases and cancels are passed on to the outside listeners.
+		foreach (BonusItemSlideInButton button in m_current_available_buttons)
+		{
+			button.on_button_pressed_event += bonus_button_pressed_listener;
+			button.on_purchase_made_event += bonus_purchased_listener;
+			button.on_confirmation_cancelled_event += confirmation_cancelled_listener;
+		}
 	}
 
 	public void show_bonus_button(string button_name)

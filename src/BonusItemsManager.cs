@@ -30,8 +30,6 @@ public class BonusItemsManager : MonoBehaviour
 	{
 		m_machine = machine;
 		m_item_handler = item_handler;
-		// The items that can be bought are the premium items under the manager.
-		set_items(GetComponentsInChildren<PremiumItem>(true));
 
 		return;
 	} // init()

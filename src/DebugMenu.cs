@@ -389,6 +389,7 @@ public class DebugMenu : MonoBehaviour
 
     private void show_bonus_button(string button_identifier)
     {
+        m_bonus_item_slide_in_buttons.show_bonus_button(button_identifier);
     }
 
     /// <summary>

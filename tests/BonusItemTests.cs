@@ -57,4 +57,28 @@ public class BonusItemTests
 			Assert.True(Vector3.Dot(velocity, coins[1].transform.position - target) > 0f);
 		}
 	}
+
+	[Fact]
+	public void AMagnetBoughtAndCollectedIsKeptAndEarnsItsInterest()
+	{
+		using (GameSession game = new GameSession())
+		{
+			DozerDollarManager.instance.add_dozer_dollars(5, DozerDollarManager.EarnType.DebugCheat, "test");
+			// The slide-in offer of the magnet shows, and its toast asks for the confirmation.
+			Object.FindObjectOfType<BonusItemSlideInButtonsManager>().show_bonus_button("Magnet");
+			game.Run("wait 0.5", "click Game/BonusItemButtons/Magnet/Toast", "click Game/Dialog/DialogBoxBuyAndGetScreen/Confirm", "wait 1");
+			GameObject magnet = GameObject.Find("Magnet_Collectable_PREFAB(Clone)");
+			Assert.NotNull(magnet);
+
+			// Collected in the front tray (the item collector hears of it), it is kept in the item storage, and it earns
+			// its interest coins.
+			ItemHandler item_handler = Object.FindObjectOfType<ItemHandler>();
+			Object.FindObjectOfType<BonusItemsManager>().Collector.collect_item(magnet.GetComponent<ItemCollectable>());
+			Assert.Contains(magnet.GetComponent<ItemCollectable>(), Object.FindObjectOfType<ItemStorage>().magnets);
+			Assert.Empty(Object.FindObjectOfType<ItemStorage>().drills);
+			int coin_income = ItemHandler.CoinIncome;
+			item_handler.grant_magnet_interest_coins();
+			Assert.True(ItemHandler.CoinIncome > coin_income);
+		}
+	}
 }
