@@ -20,6 +20,7 @@ public static partial class MainScreen
 		button(coin_shop, "StarterPack", "Starter pack", "ViewModel.m_iap_helper.on_starter_pack_button_click");
 		button(coin_shop, "GetDozerDollars", "Dozer Dollars", "ViewModel.m_iap_helper.on_get_dozer_dollars_button_click");
 		button(coin_shop, "Back", "Back", "ViewModel.m_iap_helper.on_coin_shop_back_button_click");
+		label(coin_shop, "SaleTimeRemaining", "ViewModel.m_product_sale_manager.SaleTimeRemaining");
 
 		GameObject dozer_dollar_shop = ui(root, "DozerDollarShopScreen");
 		dozer_dollar_shop.AddComponent<UIPanel>();

@@ -62,7 +62,25 @@ public partial class ProductSaleManager : MonoBehaviour
 
 		// Starter pack should be turning off sone before sales because of the save data
 		calc_if_starter_pack_is_enabled();
+
+		// The time left on the sale counts down on screen.
+		if (!m_is_update_sale_time_coroutine_running)
+		{
+			StartCoroutine(update_sale_time_coroutine());
+		}
 	}
+
+	// ============================================================================
+
+	private System.Collections.IEnumerator update_sale_time_coroutine()
+	{
+		m_is_update_sale_time_coroutine_running = true;
+		while (true)
+		{
+			update_time_remaining_on_sale();
+			yield return new WaitForSeconds(SALE_TIME_REMAINING_UPDATE_INTERVAL);
+		}
+	} // update_sale_time_coroutine()
 	
 	private void setup_coin_sale_ab_tests()
 	{

@@ -17,6 +17,9 @@ public class ShopTests
 		{
 			string before = game.Run("show");
 			Assert.DoesNotContain("CoinShopScreen", before);
+			// The store's product list has the starter pack's offer, so the starter pack is on.
+			Assert.DoesNotContain("Starter pack is disabled", game.Output);
+			Assert.True(ProductSaleManager.StarterPackEnabled);
 
 			string shop = game.Run("click UI Root/Main/CoinShop", "show");
 			Assert.Contains("UI Root/CoinShopScreen/Tier1: Coins tier 1", shop);
