@@ -30,7 +30,9 @@ public static partial class Scene
 		GameObject dialog = new GameObject("DialogBoxBuyAndGetScreen");
 		dialog.layer = MainScreen.NGUI_LAYER;
 		dialog.AddComponent<UIPanel>();
-		dialog.AddComponent<DialogBoxBuyAndGetScreen>();
+		GameObject header = child(dialog, "Header", Vector3.zero);
+		header.layer = MainScreen.NGUI_LAYER;
+		set(dialog.AddComponent<DialogBoxBuyAndGetScreen>(), "m_header_label", header.AddComponent<UILabel>());
 		dialog_button(dialog, "Confirm", "Buy", "confirm");
 		dialog_button(dialog, "Cancel", "Cancel", "cancel");
 		Resources.register("DialogBoxBuyAndGetScreen", Runtime.make_prefab(dialog));

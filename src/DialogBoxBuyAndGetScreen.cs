@@ -28,6 +28,18 @@ public class BonusItemConfirmationScreenData
 
 public class DialogBoxBuyAndGetScreen : Dialog
 {
+	[SerializeField] private UILabel m_header_label;
+
+	//==========================================================================
+	// Shows the header of the item's confirmation.
+	private void Start()
+	{
+		BonusItemConfirmationScreenData screen_data = (BonusItemConfirmationScreenData)ScreenData;
+		m_header_label.text = screen_data.info.header_text;
+
+		return;
+	} // Start()
+
 	//==========================================================================
 	// The confirm button: buys the item and closes.
 	public void confirm()

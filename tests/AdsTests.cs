@@ -17,6 +17,10 @@ public class AdsTests
 			Assert.DoesNotContain("chartboost: show interstitial", game.Run("wait 80"));
 			Assert.Contains("chartboost: show interstitial", game.Run("wait 15"));
 			Assert.DoesNotContain("chartboost: show interstitial", game.Run("wait 80", "tap 10 10", "wait 80"));
+
+			// A new session: back from the background, an interstitial is asked for.
+			string new_session = game.Run("pause", "resume");
+			Assert.True(new_session.Contains("playhaven: content") || new_session.Contains("chartboost: show interstitial"), new_session);
 		}
 	}
 }
