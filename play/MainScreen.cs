@@ -62,6 +62,8 @@ public static partial class MainScreen
 		social(main);
 		puzzle_button(main);
 		prizes(main);
+		shops(root, main);
+		bonus_items(root, main);
 
 		return;
 	} // build()
