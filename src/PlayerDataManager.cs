@@ -22,6 +22,16 @@ public static class PlayerDataManager
 
 	//==========================================================================
 
+	// Reads the settings anew from PlayerPrefs, as the last run saved them.
+	public static void load()
+	{
+		PlayerDataManager.s_settings = new PlayerSettings();
+
+		return;
+	} // load()
+
+	//==========================================================================
+
 	public static void save()
 	{
 		PlayerDataManager.getSettings().save();

@@ -29,6 +29,7 @@ public static class SaveGame
 		SaveGame.Data.is_first_time_playing = (PlayerPrefs.GetInt(HAS_PLAYED_BEFORE_SAVE_KEY, 0) == 0);
 		PlayerPrefs.SetInt(HAS_PLAYED_BEFORE_SAVE_KEY, 1);
 		// XP and level are read by Progression and the coins by ItemHandler when they start
+		PlayerDataManager.load();
 		DozerDollarManager.instance.load();
 
 		return;

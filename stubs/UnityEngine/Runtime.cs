@@ -92,10 +92,9 @@ namespace UnityEngine
 		public static void reset()
 		{
 			// The scene before is unloaded: its objects are destroyed, as a scene load does.
-			foreach (GameObject go in s_objects)
+			foreach (GameObject go in scene_objects())
 			{
-				go.m_destroyed = true;
-				foreach (Component c in go.m_components) { c.m_destroyed = true; }
+				if (go.transform.parent == null) { destroy_now(go); }
 			}
 			s_objects.Clear();
 			s_coroutines.Clear();
