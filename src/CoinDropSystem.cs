@@ -310,6 +310,8 @@ public class CoinDropSystem : MonoBehaviour
 
         GameObject coin_game_object = (GameObject)Instantiate(coin_prefab, spawn_position, m_cached_coin_orientation_transform.rotation);
         coin_game_object.GetComponent<Coin>().init(false);
+        m_machine.getInventoryItemStorage().add_item_collectable(coin_game_object.GetComponent<Coin>());
+        coin_game_object.GetComponent<Coin>().on_delete_event += m_machine.getInventoryItemStorage().remove_item_collectable;
         add_coin_to_internal_list(coin_prefab, coin_game_object);
 
         coin_drop_event();

@@ -19,7 +19,7 @@ public class ItemCollectable : MonoBehaviour
 
 	private Transform m_cached_transform;
 
-	public event Action<ItemCollectable> on_delete_event;
+	public event Action<ItemCollectable> on_delete_event = delegate { };
 
 	public string GroupId
 	{
@@ -85,6 +85,7 @@ public class ItemCollectable : MonoBehaviour
 	//===========================================================
 	public void prepare_for_deletion()
 	{
+		on_delete_event(this);
 	}
 
 	//===========================================================

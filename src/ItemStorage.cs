@@ -116,7 +116,9 @@ public partial class ItemStorage : Singleton<ItemStorage>
 					item_from_saveable = saveable.GetComponent<ItemCollectable>();
 					if(item_from_saveable != null)
 					{
-						item_from_saveable.MetricsId = PuzzleManager.puzzle_space_id_group_id[item_id];
+						string metrics_id;
+						PuzzleManager.puzzle_space_id_group_id.TryGetValue(item_id, out metrics_id);
+						item_from_saveable.MetricsId = metrics_id;
 					}
 				}
 			

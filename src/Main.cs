@@ -95,6 +95,7 @@ public class Main : MonoBehaviour
 		m_item_handler.register_dependencies(m_bonus_item_manager.Collector, m_bonus_system, m_spawner, m_shake_system);
 
 		m_bonus_item_manager.init(machine, m_item_handler);
+		machine.getInventoryItemStorage().init(DEFAULT_MACHINE_NAME, m_bonus_item_manager.Collector, m_puzzle_manager);
 
 		this.m_item_handler_ui.init(m_analytics_sampler.Flurry, m_progression);
 		this.m_game_center_item_handler.init(m_item_handler);
