@@ -1,4 +1,5 @@
 using UnityEngine;
+using System;
 using System.Collections;
 
 public class DayNotification : Notification
@@ -33,6 +34,10 @@ public class DayNotification : Notification
 
 	private void Awake()
 	{
+		// A new variation of the alert each time the game goes to the background
+		this.randomize_alert_variation();
+		EventManager.get_global_event_delegate_list().on_application_pause_event += this.randomize_alert_variation;
+
 		return;
 	} // Awake()
 
@@ -57,8 +62,41 @@ public class DayNotification : Notification
 		return;
 	} // randomize_alert_variation()
 
+	// Schedules the alert of the selected variation m_num_days_from_now days from now, at a random time within
+	// the day's window (weekday or weekend); unless it fires regardless of regen, only when the coins will have
+	// regenerated to the limit by then.
+	public override void schedule(NotificationsManager notifications_manager)
+	{
+		DateTime fire_day = DateTime.Now.Date.AddDays(this.m_num_days_from_now);
+		bool is_weekend = fire_day.DayOfWeek == DayOfWeek.Saturday || fire_day.DayOfWeek == DayOfWeek.Sunday;
+		TimeSpan min_time = TimeSpan.Parse(is_weekend ? this.m_min_notification_time_weekend : this.m_min_notification_time_weekday);
+		TimeSpan max_time = TimeSpan.Parse(is_weekend ? this.m_max_notification_time_weekend : this.m_max_notification_time_weekday);
+		DateTime fire_time = fire_day + min_time + TimeSpan.FromMinutes(MathHelper.get_random_int(0, (int)(max_time - min_time).TotalMinutes + 1));
+
+		if (this.m_should_fire_regardless_of_regen == false && DateTime.Now.AddSeconds(DayNotification.s_regen_manager.SecondsUntilRegenLimit) > fire_time)
+		{
+			return;
+		} // if
+
+		NotificationVariationData variation = this.m_random_alert_variations[this.m_selected_alert_variation_index];
+		Hashtable custom_data = new Hashtable();
+		custom_data[PARAM_FIRE_TIME] = fire_time.ToString("o");
+		custom_data[PARAM_REWARDS_DOZER_DOLLAR] = variation.m_does_reward_dozer_dollar;
+
+		notifications_manager.schedule_notification(this, fire_time, variation.m_alert_body, NOTIFICATION_ALERT_ACTION_TEXT, custom_data);
+		this.m_audit_output_notification_text = NOTIFICATION_NAME + ": " + variation.m_alert_body;
+
+		return;
+	} // schedule()
+
+	// The game was opened from the notification: a variation that rewards gives a dozer dollar.
 	public override void process_notification(Hashtable custom_data)
 	{
+		if (custom_data.ContainsKey(PARAM_REWARDS_DOZER_DOLLAR) && (bool)custom_data[PARAM_REWARDS_DOZER_DOLLAR] == true)
+		{
+			DozerDollarManager.instance.add_dozer_dollars(1, DozerDollarManager.EarnType.Notification, NOTIFICATION_NAME);
+		} // if
+
 		return;
 	} // process_notification()
 } // public class DayNotification

@@ -1,4 +1,5 @@
 using UnityEngine;
+using System;
 using System.Collections;
 
 public class MaxRegenNotification : Notification
@@ -19,6 +20,10 @@ public class MaxRegenNotification : Notification
 
 	private void Awake()
 	{
+		// A new alert text each time the game goes to the background
+		this.randomize_alert_variation();
+		EventManager.get_global_event_delegate_list().on_application_pause_event += this.randomize_alert_variation;
+
 		return;
 	} // Awake()
 
@@ -49,8 +54,33 @@ public class MaxRegenNotification : Notification
 		return;
 	} // notification_scheduled()
 
+	// Schedules the alert for when the coins will have regenerated to the limit, while the regen manager
+	// schedules its notifications and the coins are below the limit.
+	public override void schedule(NotificationsManager notifications_manager)
+	{
+		int seconds_until_regen_limit = MaxRegenNotification.s_regen_manager.SecondsUntilRegenLimit;
+
+		if (MaxRegenNotification.s_regen_manager.RegenNotificationSchedulingEnabled == false || seconds_until_regen_limit <= 0)
+		{
+			return;
+		} // if
+
+		DateTime fire_time = DateTime.Now.AddSeconds(seconds_until_regen_limit);
+		Hashtable custom_data = new Hashtable();
+		custom_data[PARAM_FIRE_TIME] = fire_time.ToString("o");
+
+		notifications_manager.schedule_notification(this, fire_time, this.m_selected_alert_body_text, NOTIFICATION_ALERT_ACTION_TEXT, custom_data);
+		SaveLoad.set_bool(FIRED_LAST_NOTIFICATION_SAVE_KEY, false);
+		this.notification_scheduled();
+
+		return;
+	} // schedule()
+
+	// The game was opened from the notification: it is kept that the last one fired.
 	public override void process_notification(Hashtable custom_data)
 	{
+		SaveLoad.set_bool(FIRED_LAST_NOTIFICATION_SAVE_KEY, true);
+
 		return;
 	} // process_notification()
 } // public class MaxRegenNotification

@@ -28,6 +28,17 @@ public class RegenManager : MonoBehaviour
         set { m_single_regen_rate = value; }
     }
 
+    public bool RegenNotificationSchedulingEnabled
+    {
+        get { return m_regen_notification_scheduling_enabled; }
+    }
+
+    // Seconds until the coins regenerated while away reach the regen limit (0 at it).
+    public int SecondsUntilRegenLimit
+    {
+        get { return Math.Max(0, m_bonus_system.CoinRegenLimit - PlayerCoins) * (m_single_regen_rate ? m_bonus_system.CoinRegenRateOnlineSeconds : m_bonus_system.CoinRegenRateOfflineSeconds); }
+    }
+
     public void init(BonusSystem bonus_system, LevelBonusManager level_bonus_manager, ItemHandler item_handler)
     {
         m_bonus_system = bonus_system;
