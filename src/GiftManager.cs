@@ -256,9 +256,11 @@ public class GiftManager
     //Debug Functions
     public void enable_unlimited_gifting_debug()
     {
+        m_enable_unlimited_gifting = true;
     }
 
     public void add_gift_debug()
     {
+        add_gift(1, GiftSaveKeys.Prizes.dozer_dollar);
     }
 }

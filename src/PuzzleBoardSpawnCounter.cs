@@ -42,6 +42,13 @@ public class PuzzleBoardSpawnCounter : MonoBehaviour
 		SaveLoad.set_int(key_id, m_spawn_counter);
 	}
 
+	// Debug: one step more towards the next spawn.
+	public void increment_debug()
+	{
+		m_spawn_counter++;
+		save();
+	}
+
 	private void save_listener(bool start_new_session_on_next_resume)
 	{
 		save();

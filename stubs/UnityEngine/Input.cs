@@ -6,7 +6,7 @@ namespace UnityEngine
 {
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
-	public enum KeyCode { None, Backspace, Tab, Return, Escape, Space, Menu }
+	public enum KeyCode { None, Backspace, Tab, Return, Escape, Space, Menu, UpArrow, DownArrow }
 
 	public struct Touch
 	{
