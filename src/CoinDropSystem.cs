@@ -47,6 +47,7 @@ public class CoinDropSystem : MonoBehaviour
 
     public static event System.Action coin_drop_event = delegate { };
     public static event System.Action on_out_of_coins_event = delegate { };
+    public static event System.Action on_drop_limit_reached_event = delegate { };
 
     public event System.Action on_all_coins_dropped_event = delegate { };
     public event System.Action on_collectible_landed_event = delegate { };
@@ -289,6 +290,7 @@ public class CoinDropSystem : MonoBehaviour
         if (can_drop_coin_result == CanDropCoinResult.NoDropIndicators)
         {
             Sound.instance.play_sfx(Sound.SoundFX.MaxCoinsPlaced);
+            on_drop_limit_reached_event();
             return;
         }
 

@@ -26,7 +26,11 @@ public class GamePausedPromptBinding : MonoBehaviour
 		s_game_speed = game_speed;
 	}
 
+	// A tap clears the prompt once it has been up for its delay.
 	private void OnClick() {
+		if (Time.realtimeSinceStartup < m_pause_start + m_num_seconds_delay) {
+			return;
+		}
 		NoticeWidgetController.get_instance().clear_notice();
 	}
 }

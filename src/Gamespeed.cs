@@ -82,6 +82,7 @@ public class GameSpeed
 
     public void resume_default_game_speed()
     {
+        Speed = DEFAULT_GAME_SPEED;
     }
 
     // The device's configuration caps the speed: the game starts at the default speed within that cap.

@@ -89,7 +89,7 @@ public class Main : MonoBehaviour
 		this.m_coin_dozer_metrics_handler.initialize_analytics(m_analytics_sampler);
 		this.m_coin_dozer_metrics_handler.initialize_metrics(m_progression, m_item_handler);
 
-		m_s_game.init(m_dialog_manager, m_spawner, m_regen_manager, m_item_handler, m_ad_system, m_game_speed, m_coin_drop_system, null, machine);
+		m_s_game.init(m_dialog_manager, m_spawner, m_regen_manager, m_item_handler, m_ad_system, m_game_speed, m_coin_drop_system, m_item_handler.GetComponent<TutorialPopup>(), machine);
 
 		m_item_handler.init(m_progression, machine.getInventoryItemStorage(), m_bonus_system, machine, m_collections_manager);
 		m_item_handler.register_dependencies(m_bonus_item_manager.Collector, m_bonus_system, m_spawner, m_shake_system);
@@ -209,6 +209,9 @@ public class Main : MonoBehaviour
 		DialogInitOnEnable.set_handlers(m_dialog_manager);
 		DialogOutOfCoins.init(m_dialog_manager, m_offer_wall_manager, m_analytics_sampler.Flurry);
 		GamePausedPromptBinding.init(m_game_speed);
+		TutorialPopup tutorial_popup = m_item_handler.GetComponent<TutorialPopup>();
+		tutorial_popup.init(m_dialog_manager, m_item_handler, m_ad_system, m_game_speed, m_coin_drop_system, m_machine);
+		TutorialSection.set_handlers(m_item_handler, m_game_speed, m_coin_drop_system, m_machine, null, new System.Collections.Generic.Dictionary<string, GameObject>());
 		IAPOfferActionCoins.set_handlers(m_item_handler);
 		InputLogger.init(m_menus);
 		OfferWallManagerCoinDozer.set_handlers(m_item_handler);
@@ -274,6 +277,9 @@ public class Main : MonoBehaviour
 		PlayerPrefs.SetInt(NotificationsManager.SHOULD_PROMPT_FOR_PUSH_NOTIFICATIONS_ON_NEXT_RUN_PLAYER_PREF_KEY, 1);
 
 		NGUIBlockingCollider.Instance.init();
+
+		// On each start the tutorial takes the player to the section still to play
+		tutorial_popup.awake_tutorial_popup();
 
 		return ;
 	} // init()

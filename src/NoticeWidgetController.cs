@@ -1,5 +1,6 @@
 /*
- * The notice widget: the one line of notice shown at the top of the game screen.
+ * The notice widget: the one line of notice shown at the top of the game screen, with the prompt
+ * (one of its children) that goes with it.
  */
 using UnityEngine;
 
@@ -22,6 +23,24 @@ public class NoticeWidgetController : MonoBehaviour
 	{
 		return s_instance;
 	} // get_instance()
+
+	//==========================================================================
+	// Puts the notice on the screen: its text, and the prompt among the widget's prompts that goes with it.
+	public void show_notice(string notice_text, GameObject prompt)
+	{
+		foreach (Transform child in transform)
+		{
+			if (child != m_notice_label.transform)
+			{
+				child.gameObject.SetActive(child.gameObject == prompt);
+			} // if
+		} // foreach
+
+		m_notice_label.text = notice_text;
+		gameObject.SetActive(true);
+
+		return;
+	} // show_notice()
 
 	//==========================================================================
 	// Takes the notice off the screen.

@@ -9,7 +9,16 @@ public class ShakePromptBinding : MonoBehaviour
 	private const int SHAKE_TUTORIAL_HAS_BEEN_DISPLAYED = 1;
 	[SerializeField] private ShakePromptBinding m_next_shake_prompt;
 
+	// True once the shake tutorial has been shown.
+	public static bool HasBeenDisplayed {
+		get { return PlayerPrefs.GetInt(SHAKE_TUTORIAL_PLAYED_PLAYER_PREF, 0) == SHAKE_TUTORIAL_HAS_BEEN_DISPLAYED; }
+	}
+
 	public void activate(bool is_first_prompt) {
+		if (is_first_prompt) {
+			PlayerPrefs.SetInt(SHAKE_TUTORIAL_PLAYED_PLAYER_PREF, SHAKE_TUTORIAL_HAS_BEEN_DISPLAYED);
+		}
+
 		// FindChild searches only direct children by name, so a deeper jolt object is not found.
 		Transform jolt_transform = this.transform.FindChild("jolt");
 		if (jolt_transform != null) {

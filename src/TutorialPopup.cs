@@ -96,7 +96,7 @@ public partial class TutorialPopup : MonoBehaviour, EZData.IPropertyAccessor {
 		m_ad_system = ad_system;
 
 		m_gameplay_tutorial_section_index = SaveLoad.get_int (TUTORIAL_SECTION_SAVE_KEY, TUTORIAL_DEFAULT_INDEX);
-		m_current_tutorial_section = m_FTUE_tutorial_sections[m_gameplay_tutorial_section_index].GetComponent<TutorialSection>();
+		m_current_tutorial_section = m_FTUE_tutorial_sections[Mathf.Min(m_gameplay_tutorial_section_index, m_FTUE_tutorial_sections.Length - 1)].GetComponent<TutorialSection>();
 
 		m_coin_shop_tutorial_popup_index = SaveLoad.get_int (COIN_SHOP_TUTORIAL_SECTION_SAVE_KEY, TUTORIAL_DEFAULT_INDEX);
 
@@ -238,6 +238,11 @@ public partial class TutorialPopup : MonoBehaviour, EZData.IPropertyAccessor {
             }
 		
 			m_current_tutorial_section.gameObject.SetActive(true);
+
+			// No player info animation to end first: the section begins now
+			if (m_additional_tutorial_objects_mapping == null) {
+				m_current_tutorial_section.begin_section();
+			}
 		});
 	}
 
@@ -299,6 +304,8 @@ public partial class TutorialPopup : MonoBehaviour, EZData.IPropertyAccessor {
 
 	public void ftue_tutorial_screen_complete() {
 		s_using_new_ftue_tutorial = false;
+		// The section's screens are done: its dialog closes, and the next section is the one to play
+		m_dialog_manager.close(m_current_tutorial_section.gameObject);
 	}
 
 	public void play_coin_shop_tutorial() {
@@ -327,6 +334,7 @@ public partial class TutorialPopup : MonoBehaviour, EZData.IPropertyAccessor {
 	
 	public void coin_shop_tutorial_screen_complete() {
 		s_using_new_coin_shop_tutorial = false;
+		m_dialog_manager.close(m_current_tutorial_section.gameObject);
 	}
 	
 	private void on_puzzle_and_prizes_back_button_clicked_receiver() {

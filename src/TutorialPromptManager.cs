@@ -35,8 +35,56 @@ public class TutorialPromptManager : MonoBehaviour
 		}
 	}
 
+	// The texts of the prompts' notices.
+	private const string SHAKE_PROMPT_TEXT = "Shake your device to shake the coins loose!";
+	private const string WHY_COIN_LIMIT_PROMPT_TEXT = "Only so many coins can fall at once. Wait for them to land!";
+	private const string COIN_COUNT_PROMPT_TEXT = "That was your last coin. More coins come back over time.";
+	private const string GAME_PAUSED_PROMPT_TEXT = "Game paused. Tap to keep pushing!";
+	// Seconds the game paused prompt stays up before a tap clears it.
+	private const float GAME_PAUSED_PROMPT_DELAY_SECONDS = 0.5f;
+
 	private void Awake() {
 		// The last instance to wake overwrites this, so only one manager is expected per scene.
 		s_instance = this;
+
+		// The moments each prompt names, heard once for the scene's manager
+		ShakeSystem.on_shake_level_changed_event -= on_shake_level_changed_listener;
+		ShakeSystem.on_shake_level_changed_event += on_shake_level_changed_listener;
+		CoinDropSystem.on_drop_limit_reached_event -= on_drop_limit_reached_listener;
+		CoinDropSystem.on_drop_limit_reached_event += on_drop_limit_reached_listener;
+		CoinDropSystem.on_out_of_coins_event -= on_out_of_coins_listener;
+		CoinDropSystem.on_out_of_coins_event += on_out_of_coins_listener;
+		EventManager.get_global_event_delegate_list().on_application_resume_event -= on_application_resume_listener;
+		EventManager.get_global_event_delegate_list().on_application_resume_event += on_application_resume_listener;
+	}
+
+	// No notice shows at the start.
+	private void Start() {
+		NoticeWidgetController.get_instance().clear_notice();
+	}
+
+	// A shake is there to be had for the first time: the shake tutorial's prompt.
+	private static void on_shake_level_changed_listener(int shake_level) {
+		if (shake_level > (int)ShakeSystem.ShakeLevel.None && ShakePromptBinding.HasBeenDisplayed == false) {
+			NoticeWidgetController.get_instance().show_notice(SHAKE_PROMPT_TEXT, s_instance.m_small_shake_prompt.gameObject);
+			s_instance.m_small_shake_prompt.activate(true);
+		}
+	}
+
+	// A drop refused at the drop limit: why the coins are limited.
+	private static void on_drop_limit_reached_listener() {
+		NoticeWidgetController.get_instance().show_notice(WHY_COIN_LIMIT_PROMPT_TEXT, s_instance.m_why_coin_limit_prompt_new.gameObject);
+	}
+
+	// No coin left to drop: the coin count.
+	private static void on_out_of_coins_listener() {
+		NoticeWidgetController.get_instance().show_notice(COIN_COUNT_PROMPT_TEXT, s_instance.m_coin_count_prompt_new.gameObject);
+		s_instance.m_coin_count_prompt_new.activate();
+	}
+
+	// Back from a pause: the game paused prompt, to tap away.
+	private static void on_application_resume_listener(bool new_session_started) {
+		NoticeWidgetController.get_instance().show_notice(GAME_PAUSED_PROMPT_TEXT, s_instance.m_try_tapping_prompt_new.gameObject);
+		s_instance.m_try_tapping_prompt_new.activate(Time.realtimeSinceStartup, GAME_PAUSED_PROMPT_DELAY_SECONDS);
 	}
 }
