@@ -1,8 +1,8 @@
 /*
  * The save game of the player. load() reads it from the player prefs and hands it to the systems
  * that hold it; Data holds what was loaded, such as whether this is the player's first time
- * playing. save() has the systems write their part (XP and level, coins, dozer dollars) and
- * writes the player prefs to disk.
+ * playing. save() has the systems write their part (XP and level, coins, dozer dollars, the items
+ * on the board) and writes the player prefs to disk.
  */
 using UnityEngine;
 
@@ -43,6 +43,7 @@ public static class SaveGame
 		Object.FindObjectOfType<Progression>().save();
 		Object.FindObjectOfType<ItemHandler>().save();
 		DozerDollarManager.instance.save();
+		ItemStorage.instance.save_collectables_on_field();
 
 		SaveLoad.flush();
 

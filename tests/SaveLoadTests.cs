@@ -36,4 +36,17 @@ public class SaveLoadTests
 			Assert.True(Vector3.Distance(dropped[0], back[0]) < 0.001f, dropped[0] + " != " + back[0]);
 		}
 	}
+
+	[Fact]
+	public void TheThirtySecondSaveKeepsTheItemsOnTheBoard()
+	{
+		// No quit: only the save every 30 s writes the coin
+		string early = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "game-test-" + System.Guid.NewGuid().ToString("N"));
+		GameSession.RunProgram(early, "tap 320 700", "wait 10");
+		Assert.DoesNotContain("GoldCoin", GameSession.RunProgram(early, "objects Coin"));
+
+		string saved = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "game-test-" + System.Guid.NewGuid().ToString("N"));
+		GameSession.RunProgram(saved, "tap 320 700", "wait 31");
+		Assert.Contains("GoldCoin(Clone)", GameSession.RunProgram(saved, "objects Coin"));
+	}
 }
