@@ -47,6 +47,7 @@ public class CoinDropSystem : MonoBehaviour
 
     public static event System.Action coin_drop_event = delegate { };
     public static event System.Action on_out_of_coins_event = delegate { };
+    public static event System.Action on_drop_limit_reached_event = delegate { };
 
     public event System.Action on_all_coins_dropped_event = delegate { };
     public event System.Action on_collectible_landed_event = delegate { };
@@ -289,6 +290,7 @@ public class CoinDropSystem : MonoBehaviour
         if (can_drop_coin_result == CanDropCoinResult.NoDropIndicators)
         {
             Sound.instance.play_sfx(Sound.SoundFX.MaxCoinsPlaced);
+            on_drop_limit_reached_event();
             return;
         }
 
@@ -310,6 +312,8 @@ public class CoinDropSystem : MonoBehaviour
 
         GameObject coin_game_object = (GameObject)Instantiate(coin_prefab, spawn_position, m_cached_coin_orientation_transform.rotation);
         coin_game_object.GetComponent<Coin>().init(false);
+        m_machine.getInventoryItemStorage().add_item_collectable(coin_game_object.GetComponent<Coin>());
+        coin_game_object.GetComponent<Coin>().on_delete_event += m_machine.getInventoryItemStorage().remove_item_collectable;
         add_coin_to_internal_list(coin_prefab, coin_game_object);
 
         coin_drop_event();
