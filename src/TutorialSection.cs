@@ -138,6 +138,7 @@ public partial class TutorialSection : MonoBehaviour {
                 this.m_tutorial_objects[i].m_tutorial_screen_object.SetActive(false);
             }
         }
+        TouchInputController.set_input_enable(TouchInputController.DisableReasons.TUTORIAL, true);
     }
 
 	// Function to initialize first tutorial, assumes the intro tutorial is the beginning of the game.

@@ -8,6 +8,9 @@ public class AdsTests
 	{
 		using (GameSession game = new GameSession())
 		{
+			// The first start's tutorial holds the touch input, and with it the idle count, until it is done.
+			game.Run("click Game/ItemHandler/TutorialSection1", "click Game/ItemHandler/TutorialSection1", "click Game/ItemHandler/TutorialSection1");
+
 			// Running out of coins: the out of coins interstitial (a cash deal notice by day, more games by night).
 			Object.FindObjectOfType<ItemHandler>().pop_up_coin_income(ItemHandler.CoinIncome);
 			string out_of_coins = game.Run("wait 0.5", "tap 320 700");

@@ -45,6 +45,10 @@ public class TutorialTests
 		{
 			Assert.DoesNotContain("Notice", game.Run("show"));
 
+			// Once the shake meter holds a shake: the shake prompt, which a tap clears
+			Assert.Contains("UI Root/Main/Notice/ShakePrompt", game.Run("wait 1", "show"));
+			Assert.DoesNotContain("Notice", game.Run("click ShakePrompt", "show"));
+
 			// Back from a pause: the game paused prompt, which a tap clears once it has been up a moment
 			Assert.Contains("UI Root/Main/Notice/TryTappingPrompt", game.Run("pause", "resume", "show"));
 			Assert.Contains("Notice/TryTappingPrompt", game.Run("click TryTappingPrompt", "show"));
