@@ -25,7 +25,7 @@ public static partial class Scene
 		set(game.GetComponentInChildren<GameState>(), "m_feature_unlock_controller", new FeatureUnlockController());
 
 		// The main board, whose pieces spawn by the coins dropped; its lock is the carnival's, opened at a level.
-		PuzzleBoard main_board = puzzle_board(manager.gameObject, "CoinDozer", "Coin Dozer");
+		PuzzleBoard main_board = puzzle_board(manager.gameObject, "CoinDozer", "Main");
 		main_board.gameObject.AddComponent<PuzzleBoardSpawnCounter>();
 		set(main_board.gameObject.AddComponent<FeatureLock>(), "m_save_key_id", GameSaveKeys.Ids.CoinDozerPuzzleBoardFeatureLock);
 		set(main_board.gameObject.AddComponent<FeaturePrerequisiteXpLevel>(), "m_xp_level", PUZZLE_CARNIVAL_LEVEL, "m_progression", game.GetComponentInChildren<Progression>());
@@ -37,7 +37,7 @@ public static partial class Scene
 			"m_dozer_dollar_cost", PUZZLE_BOARD_DOZER_DOLLAR_COST,
 			"m_unlock_message", "Horse Frenzy unlocked!",
 			"m_is_locked_header_text", "Horse Frenzy is locked",
-			"m_is_locked_main_text", "Fill the Coin Dozer puzzle or pay dozer dollars to unlock it.");
+			"m_is_locked_main_text", "Fill the main puzzle or pay dozer dollars to unlock it.");
 		set(second_board.gameObject.AddComponent<PuzzleBoardSpawnTimer>(), "m_save_key_id", GameSaveKeys.Ids.HorseFrenzyPuzzleBoardTimer, "m_legacy_save_key_id", GameSaveKeys.Ids.LegacyHorseFrenzyPuzzleBoardTimer);
 
 		// The puzzle piece that spawns on the board, in front of the pusher.

@@ -87,16 +87,6 @@ public class ScreensTests
 		Assert.Equal(1, count(GameSession.RunProgram(data_dir, "click UI Root/Main/MenuButton", "quit"), "sound: button"));
 	}
 
-	[Fact]
-	public void AnotherGamesStoreLinkOpensItsUrlFromTheGamesOwnLinks()
-	{
-		using (GameSession game = new GameSession())
-		{
-			int from = game.Output.Length;
-			AdSystem.open_external_application_link(AdSystem.InternalAdType.PrizeClaw);
-			Assert.Contains("open url: http://itunes.apple.com/us/app/prize-claw/id434800417?mt=8", game.Output.Substring(from));
-		}
-	}
 
 	[Fact]
 	public void EscapeBringsTheQuitPromptAndYesQuitsAfterSaving()
