@@ -39,12 +39,6 @@ public class PuzzleBoardSpawnCounter : MonoBehaviour
 	// and a new count starts.
 	private void coin_drop_listener()
 	{
-		// Only the boards of the puzzle manager in play count (a counter left from an earlier scene does not)
-		if (PuzzleManager.instance == null || m_puzzle_board.transform.parent != PuzzleManager.instance.transform)
-		{
-			return;
-		}
-
 		if (!m_loaded)
 		{
 			load();
