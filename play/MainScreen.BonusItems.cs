@@ -10,7 +10,7 @@ public static partial class MainScreen
 
 		GameObject screen = ui(root, "BonusItemScreen");
 		screen.AddComponent<UIPanel>();
-		screen.AddComponent<BonusItemScreenUI>();
+		Scene.set(screen.AddComponent<BonusItemScreenUI>(), "m_screen_type", ScreenType.STORE);
 		bonus_item_button(screen, "Bomb", 300);
 		bonus_item_button(screen, DrillItemInterface.GROUP_ID, 500);
 		bonus_item_button(screen, MagnetItemInterface.GROUP_ID, 500);
