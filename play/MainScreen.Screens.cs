@@ -10,7 +10,7 @@ public static partial class MainScreen
 		GameObject main = root.transform.Find("Main").gameObject;
 
 		// The main screen's menu button (the other screens' buttons come with their screens).
-		screen_command_button(main, "MenuButton", "Menu", "ViewModel.menus.menu_button_pressed");
+		button(main, "MenuButton", "Menu", "ViewModel.menus.menu_button_pressed");
 
 		// The about dialog: its panel, its fade, the parameter it was opened with and its close button.
 		GameObject about = screen_panel(null, "DialogAbout", ScreenType.Invalid, "About");
@@ -27,7 +27,7 @@ public static partial class MainScreen
 		GameObject menu = screen_panel(root, "Menu", ScreenType.Menu, "Menu");
 		Scene.set(screen_button(menu, "Options", "Options").AddComponent<NguiSetScreenOnClick>(), "m_screen", ScreenType.DialogSettings);
 		Scene.set(screen_button(menu, "About", "About").AddComponent<OnClickOpenDialog>(), "m_dialog_prefab", about_prefab, "m_parameter", DialogParamType.InternalUrl);
-		screen_command_button(menu, "Back", "Back", "ViewModel.menus.close_all_and_return_to_main_screen");
+		button(menu, "Back", "Back", "ViewModel.menus.close_all_and_return_to_main_screen");
 
 		// The options: the volume slider (across the top of the screen), the check boxes and the links.
 		GameObject options = screen_panel(root, "Options", ScreenType.DialogSettings, "Options");
@@ -38,18 +38,18 @@ public static partial class MainScreen
 			"m_volume_slider", volume.AddComponent<UISlider>(),
 			"m_notification_checkbox", ui(options, "NotificationCheckbox").AddComponent<UICheckbox>(),
 			"m_game_center_checkbox", ui(options, "GameCenterCheckbox").AddComponent<UICheckbox>());
-		screen_command_button(options, "Privacy", "Privacy Policy", "ViewModel.optionsScreen.on_privacy_button_click");
-		screen_command_button(options, "Terms", "Terms of Service", "ViewModel.optionsScreen.on_terms_of_service_button_click");
-		screen_command_button(options, "MoreGames", "More Games", "ViewModel.optionsScreen.on_more_games_button_click");
-		screen_command_button(options, "SpecialCoins", "Special Coins", "ViewModel.optionsScreen.on_special_coins_button_click");
-		screen_command_button(options, "Back", "Back", "ViewModel.optionsScreen.on_back_button_click");
+		button(options, "Privacy", "Privacy Policy", "ViewModel.optionsScreen.on_privacy_button_click");
+		button(options, "Terms", "Terms of Service", "ViewModel.optionsScreen.on_terms_of_service_button_click");
+		button(options, "MoreGames", "More Games", "ViewModel.optionsScreen.on_more_games_button_click");
+		button(options, "SpecialCoins", "Special Coins", "ViewModel.optionsScreen.on_special_coins_button_click");
+		button(options, "Back", "Back", "ViewModel.optionsScreen.on_back_button_click");
 
 		// The exit screen: the quit prompt that the back button brings up on the main screen.
 		GameObject exit = screen_panel(root, "Exit", ScreenType.Quit, "Quit the game?");
 		exit.AddComponent<ExitScreen>();
-		screen_command_button(exit, "Yes", "Yes", "ViewModel.exitScreen.on_yes_button_click");
+		button(exit, "Yes", "Yes", "ViewModel.exitScreen.on_yes_button_click");
 		Scene.set(screen_button(exit, "No", "No").AddComponent<NguiSetScreenOnClick>(), "m_screen", ScreenType.Main);
-		screen_command_button(exit, "MoreGames", "More Games", "ViewModel.exitScreen.on_more_games_button_click");
+		button(exit, "MoreGames", "More Games", "ViewModel.exitScreen.on_more_games_button_click");
 
 		return;
 	} // screens()
@@ -77,11 +77,4 @@ public static partial class MainScreen
 		return go;
 	} // screen_button()
 
-	// A button whose click runs the command at path.
-	private static void screen_command_button(GameObject parent, string name, string text, string path)
-	{
-		screen_button(parent, name, text).AddComponent<NguiOnClickBinding>().Path = path;
-
-		return;
-	} // screen_command_button()
 } // MainScreen

@@ -79,7 +79,7 @@ public static partial class MainScreen
 	} // label()
 
 	// An object on the NGUI layer under the parent (none for a root).
-	private static GameObject ui(GameObject parent, string name)
+	internal static GameObject ui(GameObject parent, string name)
 	{
 		GameObject go = new GameObject(name);
 		go.layer = NGUI_LAYER;

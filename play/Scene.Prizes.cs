@@ -43,7 +43,7 @@ public static partial class Scene
 		short_dialog.AddComponent<UIPanel>();
 		set(short_dialog.AddComponent<DialogBase>(), "m_name", short_dialog.name, "m_additional_prefabs", new GameObject[0], "m_additional_prefab_resource_ids", new ResourceManager.ResourceId[0]);
 		ui_label(short_dialog, "Message", "Not enough dozer dollars");
-		ui_child(short_dialog, "BuyDozerDollars").AddComponent<OnClickBuyDozerDollars>();
+		MainScreen.ui(short_dialog, "BuyDozerDollars").AddComponent<OnClickBuyDozerDollars>();
 
 		// The collections dialog: the selected prize is sold, the selected collection's tier upgraded.
 		GameObject dialog = new GameObject("CollectionsManagerDialog");
@@ -59,10 +59,10 @@ public static partial class Scene
 		{
 			collection_row(dialog, line.name);
 		}
-		set(ui_child(dialog, "SellButton").AddComponent<OnClickUseCallbackRegistry>(), "m_callback_name", "on_sell_button_clicked", "m_callback_object", dialog);
-		GameObject upgrade = ui_child(dialog, "Upgrade");
+		set(MainScreen.ui(dialog, "SellButton").AddComponent<OnClickUseCallbackRegistry>(), "m_callback_name", "on_sell_button_clicked", "m_callback_object", dialog);
+		GameObject upgrade = MainScreen.ui(dialog, "Upgrade");
 		set(upgrade.AddComponent<OnClickUpgradePrizeTier>(), "m_insufficient_dozer_dollars_dialog_prefab", Runtime.make_prefab(short_dialog));
-		set(ui_child(upgrade, "UpgradeButton").AddComponent<OnClickUseCallbackRegistry>(), "m_callback_name", "on_upgrade_button_clicked", "m_callback_object", dialog);
+		set(MainScreen.ui(upgrade, "UpgradeButton").AddComponent<OnClickUseCallbackRegistry>(), "m_callback_name", "on_upgrade_button_clicked", "m_callback_object", dialog);
 
 		DialogManager.PromptDialogPrefab prompt = new DialogManager.PromptDialogPrefab();
 		prompt.prompt = PromptTypes.COLLECTION_MANAGER;
@@ -89,7 +89,7 @@ public static partial class Scene
 	// A collection's row on the collections dialog: its name, tier and the count of each trinket.
 	private static void collection_row(GameObject dialog, string line)
 	{
-		GameObject row = ui_child(dialog, line);
+		GameObject row = MainScreen.ui(dialog, line);
 		ui_label(row, "Name", line);
 		ui_value(row, "Tier", line + "_tier_level");
 		for (int i = 0; i < Collection.COLLECTION_SIZE; i++)
@@ -112,20 +112,13 @@ public static partial class Scene
 	// A label that shows the named int value of the registry above it.
 	private static void ui_value(GameObject parent, string name, string named_value)
 	{
-		GameObject go = ui_child(parent, name);
+		GameObject go = MainScreen.ui(parent, name);
 		go.AddComponent<UILabel>();
 		set(go.AddComponent<smart_value_to_display_specific_value>(), "m_named_value", named_value);
 	} // ui_value()
 
 	private static void ui_label(GameObject parent, string name, string text)
 	{
-		ui_child(parent, name).AddComponent<UILabel>().text = text;
+		MainScreen.ui(parent, name).AddComponent<UILabel>().text = text;
 	} // ui_label()
-
-	private static GameObject ui_child(GameObject parent, string name)
-	{
-		GameObject go = child(parent, name, Vector3.zero);
-		go.layer = MainScreen.NGUI_LAYER;
-		return go;
-	} // ui_child()
 } // Scene

@@ -1,21 +1,22 @@
 /*
  * GiftButton.cs - the gift button: shows its falling-gifts marker while gifts fall on the board.
+ * FallingGiftsButton is what it shares with the more button.
  */
 using UnityEngine;
 
-public class GiftButton : MonoBehaviour
+public abstract class FallingGiftsButton<T> : MonoBehaviour where T : FallingGiftsButton<T>
 {
 	// set every frame by the item handler
 	public static bool gifts_are_falling = false;
 
-	public static GiftButton instance = null;
+	public static T instance = null;
 
 	[SerializeField] private GameObject m_falling_gifts_marker;
 
 	//===========================================================
 	private void Awake()
 	{
-		instance = this;
+		instance = (T)this;
 
 		return;
 	} // Awake()
@@ -30,4 +31,8 @@ public class GiftButton : MonoBehaviour
 
 		return;
 	} // update_gifts()
+} // FallingGiftsButton
+
+public class GiftButton : FallingGiftsButton<GiftButton>
+{
 } // GiftButton

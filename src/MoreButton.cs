@@ -1,33 +1,6 @@
 /*
  * MoreButton.cs - the more button: shows its falling-gifts marker while gifts fall on the board.
  */
-using UnityEngine;
-
-public class MoreButton : MonoBehaviour
+public class MoreButton : FallingGiftsButton<MoreButton>
 {
-	// set every frame by the item handler
-	public static bool gifts_are_falling = false;
-
-	public static MoreButton instance = null;
-
-	[SerializeField] private GameObject m_falling_gifts_marker;
-
-	//===========================================================
-	private void Awake()
-	{
-		instance = this;
-
-		return;
-	} // Awake()
-
-	//===========================================================
-	public void update_gifts()
-	{
-		if (m_falling_gifts_marker != null)
-		{
-			m_falling_gifts_marker.SetActive(gifts_are_falling);
-		}
-
-		return;
-	} // update_gifts()
 } // MoreButton

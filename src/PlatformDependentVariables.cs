@@ -39,8 +39,7 @@ public class PlatformFloat
 	/// </summary>
 	public float PlatformValue
 	{
-		get { return get_slot(); }
-		set { set_slot(value); }
+		get { return slot(); }
 	} // PlatformValue
 
 	public static implicit operator float(PlatformFloat platform_value)
@@ -57,76 +56,35 @@ public class PlatformFloat
 
 	public bool has_valid_value()
 	{
-		return get_slot() != INVALID_VALUE;
+		return slot() != INVALID_VALUE;
 	} // has_valid_value()
 
 	//==========================================================================================
 
-	private float get_slot()
-	{
-		switch (slot_index())
-		{
-			case 1: return m_iphone;
-			case 2: return m_iphone_pro;
-			case 3: return m_ipad;
-			case 4: return m_ipad_pro;
-			case 5: return m_google;
-			case 6: return m_amazon;
-			case 7: return m_ios;
-			case 8: return m_android;
-			default: return m_default;
-		} // switch
-	} // get_slot()
-
-	//==========================================================================================
-
-	private void set_slot(float value)
-	{
-		switch (slot_index())
-		{
-			case 1: m_iphone = value; break;
-			case 2: m_iphone_pro = value; break;
-			case 3: m_ipad = value; break;
-			case 4: m_ipad_pro = value; break;
-			case 5: m_google = value; break;
-			case 6: m_amazon = value; break;
-			case 7: m_ios = value; break;
-			case 8: m_android = value; break;
-			default: m_default = value; break;
-		} // switch
-
-		return;
-	} // set_slot()
-
-	//==========================================================================================
-
-	/// <summary>
-	/// Which of the fields holds the value for the current distribution (0 is the default).
-	/// </summary>
-	private int slot_index()
+	private ref float slot()
 	{
 		switch (s_current_distribution)
 		{
-			case Config.DistributionType.iPhone: if (m_iphone != INVALID_VALUE) { return 1; } break;
-			case Config.DistributionType.iPhonePro: if (m_iphone_pro != INVALID_VALUE) { return 2; } break;
-			case Config.DistributionType.iPad: if (m_ipad != INVALID_VALUE) { return 3; } break;
-			case Config.DistributionType.iPadPro: if (m_ipad_pro != INVALID_VALUE) { return 4; } break;
-			case Config.DistributionType.Google: if (m_google != INVALID_VALUE) { return 5; } break;
-			case Config.DistributionType.Amazon: if (m_amazon != INVALID_VALUE) { return 6; } break;
+			case Config.DistributionType.iPhone: if (m_iphone != INVALID_VALUE) { return ref m_iphone; } break;
+			case Config.DistributionType.iPhonePro: if (m_iphone_pro != INVALID_VALUE) { return ref m_iphone_pro; } break;
+			case Config.DistributionType.iPad: if (m_ipad != INVALID_VALUE) { return ref m_ipad; } break;
+			case Config.DistributionType.iPadPro: if (m_ipad_pro != INVALID_VALUE) { return ref m_ipad_pro; } break;
+			case Config.DistributionType.Google: if (m_google != INVALID_VALUE) { return ref m_google; } break;
+			case Config.DistributionType.Amazon: if (m_amazon != INVALID_VALUE) { return ref m_amazon; } break;
 		} // switch
 
 		if ((s_current_distribution & Config.DistributionType.iOS) != 0 && m_ios != INVALID_VALUE)
 		{
-			return 7;
+			return ref m_ios;
 		} // if
 
 		if ((s_current_distribution & Config.DistributionType.Android) != 0 && m_android != INVALID_VALUE)
 		{
-			return 8;
+			return ref m_android;
 		} // if
 
-		return 0;
-	} // slot_index()
+		return ref m_default;
+	} // slot()
 } // PlatformFloat
 
 [System.Serializable]
@@ -168,8 +126,8 @@ public class PlatformInt
 	/// </summary>
 	public int Value
 	{
-		get { return get_slot(); }
-		set { set_slot(value); }
+		get { return slot(); }
+		set { slot() = value; }
 	} // Value
 
 	public static implicit operator int(PlatformInt platform_value)
@@ -186,74 +144,33 @@ public class PlatformInt
 
 	public bool has_valid_value()
 	{
-		return get_slot() != INVALID_VALUE;
+		return slot() != INVALID_VALUE;
 	} // has_valid_value()
 
 	//==========================================================================================
 
-	private int get_slot()
-	{
-		switch (slot_index())
-		{
-			case 1: return m_iphone;
-			case 2: return m_iphone_pro;
-			case 3: return m_ipad;
-			case 4: return m_ipad_pro;
-			case 5: return m_google;
-			case 6: return m_amazon;
-			case 7: return m_ios;
-			case 8: return m_android;
-			default: return m_default;
-		} // switch
-	} // get_slot()
-
-	//==========================================================================================
-
-	private void set_slot(int value)
-	{
-		switch (slot_index())
-		{
-			case 1: m_iphone = value; break;
-			case 2: m_iphone_pro = value; break;
-			case 3: m_ipad = value; break;
-			case 4: m_ipad_pro = value; break;
-			case 5: m_google = value; break;
-			case 6: m_amazon = value; break;
-			case 7: m_ios = value; break;
-			case 8: m_android = value; break;
-			default: m_default = value; break;
-		} // switch
-
-		return;
-	} // set_slot()
-
-	//==========================================================================================
-
-	/// <summary>
-	/// Which of the fields holds the value for the current distribution (0 is the default).
-	/// </summary>
-	private int slot_index()
+	private ref int slot()
 	{
 		switch (s_current_distribution)
 		{
-			case Config.DistributionType.iPhone: if (m_iphone != INVALID_VALUE) { return 1; } break;
-			case Config.DistributionType.iPhonePro: if (m_iphone_pro != INVALID_VALUE) { return 2; } break;
-			case Config.DistributionType.iPad: if (m_ipad != INVALID_VALUE) { return 3; } break;
-			case Config.DistributionType.iPadPro: if (m_ipad_pro != INVALID_VALUE) { return 4; } break;
-			case Config.DistributionType.Google: if (m_google != INVALID_VALUE) { return 5; } break;
-			case Config.DistributionType.Amazon: if (m_amazon != INVALID_VALUE) { return 6; } break;
+			case Config.DistributionType.iPhone: if (m_iphone != INVALID_VALUE) { return ref m_iphone; } break;
+			case Config.DistributionType.iPhonePro: if (m_iphone_pro != INVALID_VALUE) { return ref m_iphone_pro; } break;
+			case Config.DistributionType.iPad: if (m_ipad != INVALID_VALUE) { return ref m_ipad; } break;
+			case Config.DistributionType.iPadPro: if (m_ipad_pro != INVALID_VALUE) { return ref m_ipad_pro; } break;
+			case Config.DistributionType.Google: if (m_google != INVALID_VALUE) { return ref m_google; } break;
+			case Config.DistributionType.Amazon: if (m_amazon != INVALID_VALUE) { return ref m_amazon; } break;
 		} // switch
 
 		if ((s_current_distribution & Config.DistributionType.iOS) != 0 && m_ios != INVALID_VALUE)
 		{
-			return 7;
+			return ref m_ios;
 		} // if
 
 		if ((s_current_distribution & Config.DistributionType.Android) != 0 && m_android != INVALID_VALUE)
 		{
-			return 8;
+			return ref m_android;
 		} // if
 
-		return 0;
-	} // slot_index()
+		return ref m_default;
+	} // slot()
 } // PlatformInt

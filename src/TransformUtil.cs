@@ -194,15 +194,4 @@ public static class TransformUtil {
 
 		return;
 	} // SetLocalPositionX()
-
-	//==========================================================================================
-
-	public static void SetLocalPositionZ(this Transform transform, float z)
-	{
-		Vector3 local_position = transform.localPosition;
-		local_position.z = z;
-		transform.localPosition = local_position;
-
-		return;
-	} // SetLocalPositionZ()
 } // TransformUtil

@@ -7,7 +7,7 @@ public class BonusItemTests
 {
 	private static int dozer_dollars(string screen)
 	{
-		return int.Parse(Regex.Matches(screen, @"UI Root/Main/DozerDollars: (-?\d+)").Last().Groups[1].Value);
+		return GameSession.Shown(screen, "UI Root/Main/DozerDollars");
 	}
 
 	[Fact]

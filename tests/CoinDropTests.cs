@@ -9,7 +9,7 @@ public class CoinDropTests
 
 	private static int coins(string screen)
 	{
-		return int.Parse(Regex.Matches(screen, @"UI Root/Main/Coins: (-?\d+)").Last().Groups[1].Value);
+		return GameSession.Shown(screen, "UI Root/Main/Coins");
 	}
 
 	private static int drop_limit_dots(string screen)

@@ -9,7 +9,7 @@ public class CollectTests
 
 	private static int coins(string screen)
 	{
-		return int.Parse(Regex.Matches(screen, @"UI Root/Main/Coins: (-?\d+)").Last().Groups[1].Value);
+		return GameSession.Shown(screen, "UI Root/Main/Coins");
 	}
 
 	// Drops a coin and returns the command that makes the physics report it entering the trigger.

@@ -3,6 +3,8 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -32,6 +34,12 @@ public sealed class GameSession : IDisposable
 	}
 
 	public string Output { get { return m_output.ToString(); } }
+
+	// The number the last `show` in the output printed for the object at path.
+	public static int Shown(string output, string path)
+	{
+		return int.Parse(Regex.Matches(output, Regex.Escape(path) + @": (-?\d+)").Last().Groups[1].Value);
+	}
 
 	// A start of its own: the start program as a new process in the data folder, fed the commands; its output.
 	// The game's static state does not carry over, as it would between two runs in one process.

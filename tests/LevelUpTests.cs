@@ -10,7 +10,7 @@ public class LevelUpTests
 {
 	private static int level(string screen)
 	{
-		return int.Parse(Regex.Matches(screen, @"UI Root/Main/Level: (\d+)").Last().Groups[1].Value);
+		return GameSession.Shown(screen, "UI Root/Main/Level");
 	}
 
 	// Gives XP up to one short of the next level, as coins collected before would have.

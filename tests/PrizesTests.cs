@@ -10,7 +10,7 @@ public class PrizesTests
 	// The last value the screen showed for the label at path.
 	private static int Last(string output, string path)
 	{
-		return Regex.Matches(output, Regex.Escape(path) + @": (\d+)").Select(m => int.Parse(m.Groups[1].Value)).Last();
+		return GameSession.Shown(output, path);
 	}
 
 	[Fact]

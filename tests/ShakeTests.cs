@@ -8,7 +8,7 @@ public class ShakeTests
 {
 	private static int meter(string screen)
 	{
-		return int.Parse(Regex.Matches(screen, @"UI Root/Main/ShakeMeter: (-?\d+)").Last().Groups[1].Value);
+		return GameSession.Shown(screen, "UI Root/Main/ShakeMeter");
 	}
 
 	[Fact]

@@ -7,7 +7,7 @@ public class ShopTests
 {
 	private static int value(string screen, string name)
 	{
-		return int.Parse(Regex.Matches(screen, "UI Root/Main/" + name + @": (-?\d+)").Last().Groups[1].Value);
+		return GameSession.Shown(screen, "UI Root/Main/" + name);
 	}
 
 	[Fact]
