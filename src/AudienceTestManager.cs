@@ -1,6 +1,6 @@
 /*
- * Audience test of one kind of score: listeners of on_test_active_event hear the player's score
- * when the test becomes active for the player. One instance per score type, through Instance.
+ * Audience test of one kind of score: the event on_test_active_event for the listeners of the
+ * test. One instance per score type, through Instance.
  */
 using System;
 
@@ -22,14 +22,4 @@ public class AudienceTestManager<T>
 			return s_instance;
 		}
 	}
-
-	//==========================================================================
-
-	// Makes the test active for the player with the given score.
-	public void activate_test(T score)
-	{
-		this.on_test_active_event(score);
-
-		return;
-	} // activate_test()
 } // AudienceTestManager

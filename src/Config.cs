@@ -53,18 +53,6 @@ public static class Config
     //==========================================================================================
 
     /// <summary>
-    /// Sets a boolean patched in from live data.
-    /// </summary>
-    public static void set_patch_boolean(string patch_key, bool value)
-    {
-        s_patch_booleans[patch_key] = value;
-
-        return;
-    } // set_patch_boolean()
-
-    //==========================================================================================
-
-    /// <summary>
     /// The boolean patched in under the key, or default_value when none was.
     /// </summary>
     public static bool patch_boolean(string patch_key, bool default_value)

@@ -1,7 +1,6 @@
 /*
- * Keeps whether the device is connected to the network. The code that checks the connection calls
- * set_connected; listeners of on_connection_changed_event hear every change, and
- * should_send_network_request tells whether a network request may go out now (and why not).
+ * Keeps whether the device is connected to the network; listeners of on_connection_changed_event hear a
+ * change, and should_send_network_request tells whether a network request may go out now (and why not).
  */
 
 public static class ConnectionMonitor
@@ -24,25 +23,6 @@ public static class ConnectionMonitor
 	{
 		get { return s_is_connected; }
 	} // is_connected
-
-	//==========================================================================================
-
-	public static void set_connected(bool connected)
-	{
-		if (connected == s_is_connected)
-		{
-			return;
-		} // if
-
-		s_is_connected = connected;
-
-		if (on_connection_changed_event != null)
-		{
-			on_connection_changed_event(connected);
-		} // if
-
-		return;
-	} // set_connected()
 
 	//==========================================================================================
 

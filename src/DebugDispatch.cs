@@ -54,16 +54,4 @@ public class DebugDispatch {
 
         return;
     } // assert()
-
-    //==========================================================================================
-
-    /// <summary>
-    /// Reports an error unless exactly one of the two conditions holds.
-    /// </summary>
-    public static void assert_xor(bool first_condition, bool second_condition)
-    {
-        assert(first_condition != second_condition, "Exactly one of the two conditions must hold");
-
-        return;
-    } // assert_xor()
 } // DebugDispatch

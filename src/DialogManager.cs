@@ -339,18 +339,6 @@ public partial class DialogManager : MonoBehaviour, ICallbackRegistry {
 	} // get_dialog_parameters()
 
 	//==========================================================================
-	public INamedValueRegistry get_dialog_named_values(GameObject dialog_object)
-	{
-		INamedValueRegistry named_values;
-		if (m_dialog_named_values.TryGetValue(dialog_object, out named_values))
-		{
-			return named_values;
-		} // if
-
-		return null;
-	} // get_dialog_named_values()
-
-	//==========================================================================
 	// True while a dialog opened as the given type ("Tutorial", "Other"...) is open.
 	public bool has_dialog_type(string dialog_type)
 	{

@@ -1,6 +1,6 @@
 /*
- * GCFacebookCallbackHandler.cs - receives the Facebook plug-in's messages (login succeeded or
- * failed, app request sent) and passes each to the listeners GCFacebook has added.
+ * GCFacebookCallbackHandler.cs - keeps the listeners GCFacebook adds for the Facebook plug-in's
+ * messages, and passes the app request sent to its listeners.
  */
 using System;
 using UnityEngine;
@@ -45,23 +45,4 @@ public class GCFacebookCallbackHandler : MonoBehaviour
 
 		return;
 	} // on_app_request_success()
-
-	//===========================================================
-	// The plug-in has started a session; result is its answer.
-	//===========================================================
-	public void on_login_succeeded(string result)
-	{
-		s_login_succeeded_event(null, result);
-
-		return;
-	} // on_login_succeeded()
-
-	//===========================================================
-	public void on_login_failed(string error)
-	{
-		Debug.Log("GCFacebookCallbackHandler.on_login_failed(): " + error);
-		s_login_failed_event(error);
-
-		return;
-	} // on_login_failed()
 } // GCFacebookCallbackHandler

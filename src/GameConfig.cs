@@ -9,14 +9,6 @@ public static class GameConfig
 	private static Dictionary<string, string> s_key_strings = new Dictionary<string, string>();
 
 	//==========================================================================
-	public static void setKeyString(string key, string value)
-	{
-		s_key_strings[key] = value;
-
-		return;
-	} // setKeyString()
-
-	//==========================================================================
 	public static string getKeyString(string key)
 	{
 		string value;

@@ -16,21 +16,6 @@ public class CrossPromoSlotUtility
 {
 	private readonly Dictionary<string, Dictionary<string, string>> m_slot_parameters = new Dictionary<string, Dictionary<string, string>>();
 
-	public void set_slot_parameter(string slot_name, string parameter_name, string parameter_value)
-	{
-		Dictionary<string, string> parameters;
-
-		if (this.m_slot_parameters.TryGetValue(slot_name, out parameters) == false)
-		{
-			parameters = new Dictionary<string, string>();
-			this.m_slot_parameters[slot_name] = parameters;
-		} // if
-
-		parameters[parameter_name] = parameter_value;
-
-		return;
-	} // set_slot_parameter()
-
 	//==========================================================================
 
 	public Dictionary<string, string> getSlotParameter(string slot_name)

@@ -35,12 +35,4 @@ public static class GameVault
 
 		return null;
 	} // get_vault_item()
-
-	//==========================================================================
-	public static void put_vault_item(RSVaultObject vault_item)
-	{
-		s_vault_items[vault_item.Name] = vault_item;
-
-		return;
-	} // put_vault_item()
 } // GameVault

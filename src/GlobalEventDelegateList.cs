@@ -137,18 +137,6 @@ public class GlobalEventDelegateList
 
 	//==========================================================================================
 
-	public void fire_event_on_collectables_on_field_loaded_event()
-	{
-		if (this.on_collectables_on_field_loaded_event != null)
-		{
-			this.on_collectables_on_field_loaded_event();
-		} // if
-
-		return;
-	} // fire_event_on_collectables_on_field_loaded_event()
-
-	//==========================================================================================
-
 	public void fire_event_on_main_init_event(GameSpeed game_speed)
 	{
 		if (this.on_main_init_event != null)

@@ -20,16 +20,6 @@ public class MatchboxPublisher
 
 		return;
 	} // subscribe()
-
-	//===========================================================
-	// Passes points granted by provider to every subscriber.
-	//===========================================================
-	public void publish(int points, OfferWallProviders provider)
-	{
-		m_on_points_published(points, provider);
-
-		return;
-	} // publish()
 } // MatchboxPublisher
 
 // The game's IMatchboxService: one publisher for the offer-wall points.

@@ -1,7 +1,7 @@
 /*
  * An abstract base that gives every registry entry a name; the constructor and the Name setter are
- * protected, so only subclasses such as SmartValue can create instances or set the name. Observers
- * added with add_observer are kept in SmartValueEvents under the value's id.
+ * protected, so only subclasses such as SmartValue can create instances or set the name.
+ * Observers added with add_observer are kept in SmartValueEvents under the value's id.
  */
 using UnityEngine;
 

@@ -96,20 +96,6 @@ public class PlayerSettings
 	private const string SAVE_KEY_PREFIX = "PlayerSettings.";
 	private const string LAST_SLOT_PLAYED_SAVE_KEY = SAVE_KEY_PREFIX + "last_slot_played";
 
-	// Prize counts of the collections
-	public readonly PlayerSettingVariable<int> bear_count		= new PlayerSettingVariable<int>(SAVE_KEY_PREFIX + "bear_count", 0);
-	public readonly PlayerSettingVariable<int> dice_count		= new PlayerSettingVariable<int>(SAVE_KEY_PREFIX + "dice_count", 0);
-	public readonly PlayerSettingVariable<int> gems_count		= new PlayerSettingVariable<int>(SAVE_KEY_PREFIX + "gems_count", 0);
-	public readonly PlayerSettingVariable<int> hearts_count		= new PlayerSettingVariable<int>(SAVE_KEY_PREFIX + "hearts_count", 0);
-	public readonly PlayerSettingVariable<int> whistle_count	= new PlayerSettingVariable<int>(SAVE_KEY_PREFIX + "whistle_count", 0);
-	public readonly PlayerSettingVariable<int> yoyo_count		= new PlayerSettingVariable<int>(SAVE_KEY_PREFIX + "yoyo_count", 0);
-	public readonly PlayerSettingVariable<int> umbrella_count	= new PlayerSettingVariable<int>(SAVE_KEY_PREFIX + "umbrella_count", 0);
-	public readonly PlayerSettingVariable<int> sunglasses_count	= new PlayerSettingVariable<int>(SAVE_KEY_PREFIX + "sunglasses_count", 0);
-	public readonly PlayerSettingVariable<int> fish_count		= new PlayerSettingVariable<int>(SAVE_KEY_PREFIX + "fish_count", 0);
-	public readonly PlayerSettingVariable<int> dog_count		= new PlayerSettingVariable<int>(SAVE_KEY_PREFIX + "dog_count", 0);
-	public readonly PlayerSettingVariable<int> car_count		= new PlayerSettingVariable<int>(SAVE_KEY_PREFIX + "car_count", 0);
-	public readonly PlayerSettingVariable<int> watch_count		= new PlayerSettingVariable<int>(SAVE_KEY_PREFIX + "watch_count", 0);
-
 	// Prize tiers of the collections
 	public readonly PlayerSettingVariable<int> bear_tier		= new PlayerSettingVariable<int>(SAVE_KEY_PREFIX + "bear_tier", 0);
 	public readonly PlayerSettingVariable<int> dice_tier		= new PlayerSettingVariable<int>(SAVE_KEY_PREFIX + "dice_tier", 0);
@@ -170,8 +156,6 @@ public class PlayerSettings
 	{
 		PlayerSettingVariable<int>[] int_variables =
 		{
-			bear_count, dice_count, gems_count, hearts_count, whistle_count, yoyo_count,
-			umbrella_count, sunglasses_count, fish_count, dog_count, car_count, watch_count,
 			bear_tier, dice_tier, gem_tier, heart_tier, whistle_tier, yoyo_tier,
 			umbrella_tier, sunglasses_tier, fish_tier, dog_tier, car_tier, watch_tier,
 			fake_bear, fake_car, trail_8, trail_16, trail_32,

@@ -320,10 +320,10 @@ public class Progression : MonoBehaviour
 		if (s_loaded_xp == false)
 		{
 			CurrentXP    = (int)SaveLoad.get_int(GameSaveKeys.TOTAL_XP);
-			NextLevelXPRequirement = m_previous_level_xp_requirement = 0; // worked out again from the XP, as the saved req was
+			NextLevelXPRequirement = m_previous_level_xp_requirement = 0;
 			CurrentLevel = 0;
 
-			// Loop until we've reached the saved req
+			// Work the level and its requirements out from the saved XP
 			while (NextLevelXPRequirement <= m_previous_level_xp_requirement)
 			{
 				calc_level_and_level_requirements_version_1(CurrentXP);

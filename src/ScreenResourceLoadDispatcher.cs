@@ -11,16 +11,6 @@ public class ScreenResourceLoadDispatcher
 	private Dictionary<string, Delegate> m_listeners = new Dictionary<string, Delegate>();
 
 	//==========================================================================
-	public void AddListener<T1, T2>(string event_name, Action<T1, T2> listener)
-	{
-		Delegate listeners;
-		m_listeners.TryGetValue(event_name, out listeners);
-		m_listeners[event_name] = Delegate.Combine(listeners, listener);
-
-		return;
-	} // AddListener()
-
-	//==========================================================================
 	public void Dispatch<T1, T2>(string event_name, T1 arg1, T2 arg2)
 	{
 		Delegate listeners;

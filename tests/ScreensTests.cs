@@ -5,7 +5,7 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-// Screens and dialogs (#14), options (#15), the back button and quit (#22), loading and welcome screens (#24).
+// Screens and dialogs, options, the back button and quit, loading and welcome screens.
 public class ScreensTests
 {
 	private static string new_data_dir() { return Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N")); }
