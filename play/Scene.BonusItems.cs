@@ -1,6 +1,6 @@
 // The bonus items: the premium powers of the machine that the bonus items manager sells (a bomb, a drill and a magnet
-// that a purchase drops on the board), their prefabs, the slide-in offers of the drill and the magnet, the dialogs'
-// host and the bonus item confirmation dialog with its buy and cancel buttons.
+// that a purchase drops on the board), their prefabs, the slide-in offers of the drill and the magnet and the bonus
+// item confirmation dialog with its buy and cancel buttons.
 using UnityEngine;
 
 public static partial class Scene
@@ -8,7 +8,6 @@ public static partial class Scene
 	private static void bonus_items(GameObject machine, GameObject game)
 	{
 		system<NGUIInputManager>(game);
-		system<Dialog>(game);
 
 		// The bomb: a board item that explodes when it hits something.
 		GameObject bomb = new GameObject("ItemBomb");

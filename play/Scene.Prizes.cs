@@ -10,11 +10,8 @@ public static partial class Scene
 
 	private static void prizes(GameObject machine, GameObject game)
 	{
-		// The systems a prize collected in the tray reaches, when the scene has none yet.
-		if (Object.FindObjectOfType<TutorialManager>() == null) { system<TutorialManager>(game); }
-		if (Object.FindObjectOfType<PrizeAttackManager>() == null) { system<PrizeAttackManager>(game); }
 		// The dialog boxes made from code, such as the dozer dollar shop.
-		if (Object.FindObjectOfType<Dialog>() == null) { system<Dialog>(game); }
+		system<Dialog>(game);
 
 		CollectionsManager manager = game.GetComponentInChildren<CollectionsManager>();
 		collection(manager, Prize.TRINKET_BEARS, Collection.LegacyIndexValue.Bears, BonusSystem.Type.Fake_Outline_1, "Bear");

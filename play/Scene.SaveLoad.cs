@@ -1,6 +1,6 @@
-// Saving and loading the items on the board: the CONFIGURATION object the item storage reads, the tutorial
-// manager it asks, and the coin prefabs, each with its saved part, registered for Resources.Load under the
-// names the storage saves the items' types by.
+// Saving and loading the items on the board: the CONFIGURATION object the item storage reads and the coin
+// prefabs, each with its saved part, registered for Resources.Load under the names the storage saves the items'
+// types by.
 using System.Reflection;
 using UnityEngine;
 
@@ -9,7 +9,6 @@ public static partial class Scene
 	private static void save_load(GameObject machine, GameObject game)
 	{
 		new GameObject("CONFIGURATION").AddComponent<Configuration>();
-		system<TutorialManager>(game);
 
 		CoinDropSystem coin_drop_system = game.GetComponentInChildren<CoinDropSystem>();
 		foreach (string field in new[] { "m_prefab_gold_coin", "m_prefab_gift_coin" })
