@@ -89,10 +89,12 @@ public class Timer
 	
 	public void subscribe_expiration_listener(Action expiration_listener)
 	{
+		expiration_event += expiration_listener;
 	}
 	
 	public void unsubscribe_expiration_listener(Action expiration_listener)
 	{
+		expiration_event -= expiration_listener;
 	}
 	
 	public void save()
@@ -114,6 +116,17 @@ public class Timer
 	/// </summary>
 	public void update()
 	{
+		if (m_is_paused || m_time_counter >= m_duration)
+		{
+			return;
+		}
+
+		m_time_counter += UnityEngine.Time.deltaTime;
+
+		if (m_time_counter >= m_duration)
+		{
+			expire();
+		}
 	}
 		
 	private void one_shot_countdown_post_update_listener()
@@ -126,11 +139,11 @@ public class Timer
 	
 	public void reset()
 	{
+		m_time_counter = 0.0f;
 	}
 
-	//==========================================================================================
-
 	private bool m_is_paused = false;
+	private bool m_has_expired = false;
 
 	/// <summary>
 	/// Seconds left until the timer runs out (0 once it has).
@@ -138,9 +151,7 @@ public class Timer
 	public float remaining_seconds
 	{
 		get { return Math.Max(0.0f, m_duration - m_time_counter); }
-	} // remaining_seconds
-
-	//==========================================================================================
+	}
 
 	/// <summary>
 	/// Sets how long the timer runs, and winds it back to the start.
@@ -149,11 +160,7 @@ public class Timer
 	{
 		m_duration = duration_seconds;
 		m_time_counter = 0.0f;
-
-		return;
-	} // set_in_seconds()
-
-	//==========================================================================================
+	}
 
 	/// <summary>
 	/// Starts the timer from the beginning; a repeating timer starts over each time it runs out.
@@ -163,11 +170,7 @@ public class Timer
 		m_timer_type = is_repeating ? Type.Repeating : Type.OneShot;
 		m_time_counter = 0.0f;
 		m_is_paused = false;
-
-		return;
-	} // start()
-
-	//==========================================================================================
+	}
 
 	/// <summary>
 	/// Leaves the given seconds on the timer.
@@ -177,48 +180,25 @@ public class Timer
 		if (remaining > m_duration)
 		{
 			m_duration = remaining;
-		} // if
+		}
 
 		m_time_counter = m_duration - remaining;
-
-		return;
-	} // set_remaining_time()
-
-	//==========================================================================================
+	}
 
 	public void pause(bool is_paused)
 	{
 		m_is_paused = is_paused;
-
-		return;
-	} // pause()
-
-	//==========================================================================================
+	}
 
 	/// <summary>
-	/// Advances the timer by the frame time unless it is paused; true when it runs out with this
-	/// tick, and then the expiration listeners hear it (a repeating timer starts over).
+	/// Updates the timer; true when it runs out with this update.
 	/// </summary>
 	public bool tick()
 	{
-		if (m_is_paused || m_time_counter >= m_duration)
-		{
-			return false;
-		} // if
-
-		m_time_counter += UnityEngine.Time.deltaTime;
-
-		if (m_time_counter < m_duration)
-		{
-			return false;
-		} // if
-
-		expire();
-
-		return true;
-	} // tick()
-
-	//==========================================================================================
+		m_has_expired = false;
+		update();
+		return m_has_expired;
+	}
 
 	/// <summary>
 	/// Runs the timer out now.
@@ -226,38 +206,29 @@ public class Timer
 	public void force_complete()
 	{
 		m_time_counter = m_duration;
-
 		expire();
+	}
 
-		return;
-	} // force_complete()
-
-	//==========================================================================================
-
-	/// <summary>
-	/// Winds the timer back to the start.
-	/// </summary>
 	public void reset_timer()
 	{
-		m_time_counter = 0.0f;
+		reset();
+	}
 
-		return;
-	} // reset_timer()
-
-	//==========================================================================================
-
+	/// <summary>
+	/// The expiration listeners hear it; a repeating timer starts over.
+	/// </summary>
 	private void expire()
 	{
+		m_has_expired = true;
+
 		if (expiration_event != null)
 		{
 			expiration_event();
-		} // if
+		}
 
 		if (m_timer_type == Type.Repeating)
 		{
 			m_time_counter = 0.0f;
-		} // if
-
-		return;
-	} // expire()
-} // Timer
+		}
+	}
+}
