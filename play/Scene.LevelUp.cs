@@ -11,7 +11,8 @@ public static partial class Scene
 		set(bonuses.GetComponent<LevelBonusManager>(),
 			"LEVEL_BONUSES_A", new[] { level_bonus(bonuses, LevelBonus.Type.CoinWall), level_bonus(bonuses, LevelBonus.Type.CoinShower), level_bonus(bonuses, LevelBonus.Type.GiantCoin) },
 			"LEVEL_BONUSES_B", new[] { level_bonus(bonuses, LevelBonus.Type.RegenLimit), level_bonus(bonuses, LevelBonus.Type.SilverBurst), level_bonus(bonuses, LevelBonus.Type.GiftCoin) });
-		machine.AddComponent<AutoCoinDropper>();
+		// The auto coin dropper presses at random points over the drop zones (x across the board, y along it).
+		set(machine.AddComponent<AutoCoinDropper>(), "m_x_min", -1.4f, "m_x_max", 1.4f, "m_y_min", -0.9f, "m_y_max", 0.4f);
 
 		// The bonus coins come in on the board in front of the pusher; the gift card's is a gold giant coin.
 		ConfigData.GiftCardBonus gift_card_bonus = game.GetComponentInChildren<ConfigData>().m_gift_card_bonus;

@@ -1,7 +1,7 @@
 /*
  * Touch input of the game: InputManager sends every batch of touches, as TouchResult entries with the
  * game object each touch hit, to the listeners of on_touched_event. debug_dispatch_touch_press lets
- * code (e.g. the automatic coin dropper) send a press as if a finger had touched the screen.
+ * code (e.g. the automatic coin dropper) send a press at a point of the board, as if a finger had touched it there.
  */
 using System.Collections.Generic;
 using UnityEngine;
@@ -81,16 +81,19 @@ public class InputManager : MonoBehaviour
 
 	//==========================================================================================
 
-	public void debug_dispatch_touch_press(Vector2 screen_position)
+	// A press at a point of the board (x across it, y along it), where the main camera shows that point.
+	public void debug_dispatch_touch_press(Vector2 board_position)
 	{
+		Camera camera = Camera.main;
+		Vector2 screen_position = (camera != null) ? (Vector2)camera.WorldToScreenPoint(new Vector3(board_position.x, 0f, board_position.y)) : board_position;
+
 		TouchResult touch_result = new TouchResult();
 		touch_result.phase = TouchResult.Phase.Began;
 		touch_result.position = screen_position;
 
-		Camera camera = Camera.main;
 		RaycastHit hit;
 
-		if (camera != null && Physics.Raycast(camera.ScreenPointToRay(screen_position), out hit))
+		if (camera != null && Physics.Raycast(camera.ScreenPointToRay(screen_position), out hit, camera.farClipPlane, camera.cullingMask))
 		{
 			touch_result.game_object = hit.collider.gameObject;
 		} // if

@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 using System.Diagnostics;
 
 public class LevelBonus : MonoBehaviour
@@ -15,6 +16,7 @@ public class LevelBonus : MonoBehaviour
 	};
 
 	private const string SILVER_BURST_COIN_RESOURCE = "SilverBurstCoin";
+	private const float COIN_SHOWER_DURATION_SEC = 5.0f;
 
 	[SerializeField] private Type m_bonus_type;
     [SerializeField] private string m_sprite_name;
@@ -102,10 +104,19 @@ public class LevelBonus : MonoBehaviour
 		if (m_machine != null)
 		{
 			m_machine.gameObject.GetComponent<AutoCoinDropper>().update_delay();
+			this.StartCoroutine(this.coin_shower());
 		} // if
 
 		return;
 	} // do_coin_shower_bonus()
+
+	// The machine's auto coin dropper drops coins for the coin shower's time.
+	private IEnumerator coin_shower()
+	{
+		this.m_machine.IsAutodropOn = true;
+		yield return new WaitForSeconds(COIN_SHOWER_DURATION_SEC);
+		this.m_machine.IsAutodropOn = false;
+	} // coin_shower()
 
 	// A giant coin drops onto the board, where the bonus coins come in.
 	private void do_giant_coin_bonus()

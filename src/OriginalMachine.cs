@@ -11,7 +11,7 @@ public class OriginalMachine : Machine
 
 	public override bool IsAutodropOn
 	{
-		set {}
+		set { m_auto_coin_dropper.IsOn = value; }
 	}
 
 	public override void init(SmartValue<float> barrier_duration, BonusSystem bonus_system,

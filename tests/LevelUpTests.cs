@@ -49,6 +49,27 @@ public class LevelUpTests
 		}
 	}
 
+	[Fact]
+	public void TheCoinShowerDropsCoinsOnTheBoardWithNoTapForItsTime()
+	{
+		using (GameSession game = new GameSession())
+		{
+			// The next bonus is the second of the table, the coin shower
+			Object.FindObjectOfType<LevelBonusManager>().update_level_bonus(1, true);
+			xp_to_one_short();
+			game.Run("tap 320 700", "enter GoldCoin(Clone) Machine/Pan_Player", "wait 0.1");
+			Assert.Empty(Object.FindObjectsOfType<Coin>());
+
+			game.Run("wait 6");
+			int showered = Object.FindObjectsOfType<Coin>().Length;
+			Assert.InRange(showered, 4, 13);
+
+			// The shower is over: no more coins drop
+			game.Run("wait 3");
+			Assert.Equal(showered, Object.FindObjectsOfType<Coin>().Length);
+		}
+	}
+
 	// A start restores the level's place in the bonus table: the level up from 2 gives the giant coin, from 4 the
 	// silver burst coin, from 5 the gift coin (levels above 3 need more XP each, worked out alike by a start and a level up).
 	[Theory]

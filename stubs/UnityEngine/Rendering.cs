@@ -58,6 +58,14 @@ namespace UnityEngine
 			return new Ray(transform.position, direction);
 		}
 
+		// Where a world point shows on the screen: x,y in pixels, z its distance along the view.
+		public Vector3 WorldToScreenPoint(Vector3 world)
+		{
+			Vector3 local = Quaternion.Inverse(transform.rotation) * (world - transform.position);
+			float half = orthographic ? orthographicSize : local.z * (float)Math.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
+			return new Vector3((local.x / (half * aspect) + 1f) * 0.5f * Screen.width, (local.y / half + 1f) * 0.5f * Screen.height, local.z);
+		}
+
 		private static Vector3 inverse(Vector3 v) { return new Vector3(1f / v.x, 1f / v.y, 1f / v.z); }
 	} // Camera
 
