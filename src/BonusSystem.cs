@@ -46,6 +46,8 @@ public class BonusSystem
     }
 
     private const string BONUS_LEVEL_SAVE_KEY_PREFIX = "BonusSystem.Level.";
+    private const string TOTAL_COINS_COLLECTED_SAVE_KEY = "BonusSystem.TotalCoinsCollected";
+    private const string PRIZE_COINS_COLLECTED_SAVE_KEY = "BonusSystem.PrizeCoinsCollected";
 
     private Machine m_machine;
     private Spawner m_spawner;
@@ -237,15 +239,7 @@ public class BonusSystem
         // The game state's barrier duration follows the bonus
         m_barrier_duration.on_changed_event += m_state.barrier_trigger_duration.on_changed_listener;
 
-        foreach (Type type in System.Enum.GetValues(typeof(Type)))
-        {
-            string save_key = BONUS_LEVEL_SAVE_KEY_PREFIX + type;
-
-            if (PlayerPrefs.HasKey(save_key))
-            {
-                m_bonus_levels[type] = PlayerPrefs.GetInt(save_key);
-            }
-        }
+        load_all_bonus_levels();
 
         update_regen_bonuses();
         m_state.barrier_trigger_duration.Value = m_barrier_duration.Value;
@@ -312,6 +306,9 @@ public class BonusSystem
         {
             ++prize_coins_collected;
         }
+
+        PlayerPrefs.SetString(TOTAL_COINS_COLLECTED_SAVE_KEY, m_total_coins_collected.ToString());
+        PlayerPrefs.SetInt(PRIZE_COINS_COLLECTED_SAVE_KEY, prize_coins_collected);
     }
 
     public long get_total_coins_stat_value_for_leaderboard_and_achievements()
@@ -319,8 +316,21 @@ public class BonusSystem
         return m_total_coins_collected;
     }
 
+    // The bonus levels saved before, and the coins collected kept with them.
     private void load_all_bonus_levels()
     {
+        foreach (Type type in System.Enum.GetValues(typeof(Type)))
+        {
+            string save_key = BONUS_LEVEL_SAVE_KEY_PREFIX + type;
+
+            if (PlayerPrefs.HasKey(save_key))
+            {
+                m_bonus_levels[type] = PlayerPrefs.GetInt(save_key);
+            }
+        }
+
+        m_total_coins_collected = long.Parse(PlayerPrefs.GetString(TOTAL_COINS_COLLECTED_SAVE_KEY, "0"));
+        prize_coins_collected = PlayerPrefs.GetInt(PRIZE_COINS_COLLECTED_SAVE_KEY, 0);
     }
 
     private void save_all_bonus_levels()

@@ -20,7 +20,12 @@ public class GameCenterScript : MonoBehaviour
 		// Dispatcher setup
 		GlobalEventDelegateList delegate_list = EventManager.get_global_event_delegate_list();
 		delegate_list.on_application_pause_event += on_application_pause_listener;
+		delegate_list.on_main_init_event += on_main_init_listener;
+	}
 
+	// Once the game is loaded, Game Center starts with the player's stats.
+	private void on_main_init_listener( GameSpeed game_speed )
+	{
 		toggle_game_center_enabled_state();
 	}
 

@@ -1,4 +1,7 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Text.RegularExpressions;
 using Xunit;
 
 public class SocialTests
@@ -16,6 +19,19 @@ public class SocialTests
 
 			Assert.Contains("facebook: app request \"Come and play\"", game.Run("click UI Root/Main/Invite"));
 		}
+	}
+
+	[Fact]
+	public void GameCenterReportsTheCoinsCollectedBeforeARestartOnceTheGameIsLoaded()
+	{
+		string data_dir = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(data_dir);
+		string first = GameSession.RunProgram(data_dir, "tap 320 700", "wait 1", "tap 320 700", "wait 1",
+			"enter GoldCoin(Clone) Machine/Pan_Player", "wait 0.1", "enter GoldCoin(Clone) Machine/Pan_Player", "quit");
+		Assert.Contains("game center: report score 0 to", first);
+
+		string second = GameSession.RunProgram(data_dir, "quit");
+		Assert.InRange(long.Parse(Regex.Match(second, @"game center: report score (\d+) to").Groups[1].Value), 2, long.MaxValue);
 	}
 
 	[Fact]
