@@ -438,17 +438,28 @@ public class DebugMenu : MonoBehaviour
 
     private void increase_level_by_1()
     {
-        m_progression.increase_level_debug(1);
+        increase_level_debug(1);
 
         return;
     } // increase_level_by_1()
 
     private void increase_level_by_10()
     {
-        m_progression.increase_level_debug(10);
+        increase_level_debug(10);
 
         return;
     } // increase_level_by_10()
+
+    // Each level in turn gets the XP its next level needs.
+    private void increase_level_debug(int num_levels)
+    {
+        for (int i = 0; i < num_levels; ++i)
+        {
+            m_progression.add_xp(Progression.NextLevelXPRequirement - Progression.CurrentXP, false);
+        }
+
+        return;
+    } // increase_level_debug()
 
     private void add_dozer_dollar()
     {

@@ -28,6 +28,12 @@ public class DebugMenuTests
 				Assert.Contains("UI Root/Main/Coins: 50\n", output);
 				Assert.Contains("UI Root/Main/DozerDollars: 6\n", output);
 
+				// The level rises by 1, then by 10
+				Assert.Contains("UI Root/Main/Level: 1\n", Choose(game, "Level +1") + game.Run("show"));
+				output = Choose(game, "Level +10") + game.Run("show");
+				Assert.Contains("UI Root/Main/Level: 11\n", output);
+				Assert.DoesNotContain("exception", output);
+
 				// Back to the main menu, and the list closes after a choice
 				Choose(game, "[BACK]");
 				Assert.NotNull(GameObject.Find("Game/DebugMenu"));
