@@ -1131,24 +1131,18 @@ public partial class ItemHandler : MonoBehaviour
 		{
 			if (go.gameObject.name.Contains("Collectable_PREFAB"))
 			{
-				GameObject clone = Instantiate(go) as GameObject;
-
-				clone.transform.position = new Vector3(go.gameObject.transform.position.x - 1f, go.gameObject.transform.position.y, go.gameObject.transform.position.z);
-				game_play_objects_on_field.Add(clone);
+				game_play_objects_on_field.Add(go);
 			}
 		}
 
 		foreach (GameObject go in game_coins_on_field)
 		{
-			GameObject clone = Instantiate(go) as GameObject;
-
-			clone.transform.position = new Vector3(go.gameObject.transform.position.x + 1f, go.gameObject.transform.position.y, go.gameObject.transform.position.z);
-			game_play_objects_on_field.Add(clone);
+			game_play_objects_on_field.Add(go);
 		}
 		
 		Action <Collider> on_trigger_enter = (Collider other) => {
-			// Call normal OnTriggerEnter function again
-			collect_via_collider(other);
+			// Collected as the machine's tray collects it: it leaves the board
+			m_machine.on_collect_collider_event(other);
 		}; 
 		
 		// Actual process happen here

@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
 using Xunit;
+using Object = UnityEngine.Object;
 
 public class DebugMenuTests
 {
@@ -39,6 +40,34 @@ public class DebugMenuTests
 				Assert.NotNull(GameObject.Find("Game/DebugMenu"));
 				game.Run("click Game/DebugMenu");
 				Assert.NotNull(GameObject.Find("Game/DebugMenu/Drop-down List/Effects"));
+			}
+		}
+		finally
+		{
+			Environment.SetEnvironmentVariable("GAME_DEBUG", null);
+		}
+	}
+
+	[Fact]
+	public void AutoCoinDropPutsCoinsOnTheBoardAndCollectFieldCollectsThem()
+	{
+		Environment.SetEnvironmentVariable("GAME_DEBUG", "1");
+		try
+		{
+			using (GameSession game = new GameSession())
+			{
+				Choose(game, "Effects");
+				Choose(game, "Toggle Auto Coin Drop");
+				game.Run("wait 4");
+				Choose(game, "Toggle Auto Coin Drop");
+				int on_board = Object.FindObjectsOfType<Coin>().Length;
+				Assert.InRange(on_board, 3, 12);
+				int coins = GameSession.Shown(game.Run("wait 2", "show"), "UI Root/Main/Coins");
+
+				string output = Choose(game, "Collect Field") + game.Run("wait 2", "show");
+				Assert.Empty(Object.FindObjectsOfType<Coin>());
+				Assert.Equal(coins + on_board, GameSession.Shown(output, "UI Root/Main/Coins"));
+				Assert.DoesNotContain("exception", output);
 			}
 		}
 		finally
