@@ -1,5 +1,5 @@
 // The debug menu's popup list, on the debug menu's own object (shown in a debug build only): its title label,
-// and its messages sent to the debug menu; the banner script its plug-in entries start.
+// and its messages sent to the debug menu; the banner script its plug-in entries start; the FPS counter's line and the coin counter's pulse.
 using UnityEngine;
 
 public static partial class Scene
@@ -25,5 +25,20 @@ public static partial class Scene
 
 		// The banner script the debug menu's plug-in entries start.
 		system<AdMobScript>(game);
+
+		// The FPS counter's line on the main screen, shown while the debug menu's setting is on.
+		set(game.GetComponentInChildren<ViewModel>(), "debugSystem", system<DebugSystem>(game));
+		GameObject fps_counter = MainScreen.ui(GameObject.Find("UI Root/Main"), "FPSCounter");
+		fps_counter.AddComponent<UILabel>();
+		fps_counter.AddComponent<NguiTextBinding>().Path = "ViewModel.debugSystem.FPSCount";
+		fps_counter.AddComponent<NguiVisibilityBinding>().Path = "ViewModel.debugSystem.FPSCounterVisible";
+
+		// The coin counter's pulse: it scales up and back while the display value manager's scaling plays.
+		GameObject coins = GameObject.Find("UI Root/Main/Coins");
+		TweenScale pulse = coins.AddComponent<TweenScale>();
+		pulse.to = new Vector3(1.25f, 1.25f, 1f);
+		pulse.duration = 0.25f;
+		pulse.enabled = false;
+		coins.AddComponent<NguiTweenBinding>().Path = "ViewModel.display_value_manager.PlayerCoinsScalingActive";
 	} // debug_menu()
 } // Scene

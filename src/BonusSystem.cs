@@ -362,7 +362,13 @@ public class BonusSystem
     [System.Diagnostics.Conditional("DEBUG")]
     public void debug_log_bonus_system_values()
     {
+        Debug.Log("Bonus system version " + m_version + ": coins collected " + m_total_coins_collected + ", prize coins collected " + prize_coins_collected);
+        Debug.Log("Bonus system values: coin regen limit " + CoinRegenLimit + ", regen seconds online " + CoinRegenRateOnlineSeconds + ", offline " + CoinRegenRateOfflineSeconds + ", barrier duration " + m_barrier_duration.Value);
 
+        foreach (System.Collections.Generic.KeyValuePair<Type, int> bonus_level in m_bonus_levels)
+        {
+            Debug.Log("Bonus system level of " + bonus_level.Key + ": " + bonus_level.Value);
+        }
     }
 
 }

@@ -20,13 +20,25 @@ public class DebugSystem : MonoBehaviour {
     private const int WARNING_LOW_FPS = 30;
 
     private void Start() {
+        m_time_remaining = FPS_UPDATE_INTERVAL;
     }
 
     #region Unity Methods
     private void Awake() {
     }
 
+    // The frames of each interval over the game time they took.
     private void Update() {
+        m_time_accumulator += Time.deltaTime;
+        ++m_frames;
+        m_time_remaining -= Time.deltaTime;
+
+        if (m_time_remaining <= 0.0f) {
+            FPSCount = Mathf.RoundToInt(m_frames / m_time_accumulator);
+            m_time_accumulator = 0.0f;
+            m_frames = 0;
+            m_time_remaining = FPS_UPDATE_INTERVAL;
+        }
     }
     #endregion // Unity Methods
 }

@@ -118,7 +118,9 @@ public partial class DisplayValueManager : MonoBehaviour {
 		StartCoroutine(increment_value(m_display_coin_coroutine_info));
 	}
 
+	// The coin counter's scaling plays once.
 	public static void pulse_coin_counter() {
+		PlayerCoinsScalingActive = true;
 	}
 
 	//==========================================================================

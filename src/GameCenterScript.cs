@@ -26,6 +26,8 @@ public class GameCenterScript : MonoBehaviour
 	// Once the game is loaded, Game Center starts with the player's stats.
 	private void on_main_init_listener( GameSpeed game_speed )
 	{
+		EventManager.get_global_event_delegate_list().on_main_init_event -= on_main_init_listener;
+
 		toggle_game_center_enabled_state();
 	}
 

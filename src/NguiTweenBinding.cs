@@ -1,6 +1,7 @@
 /*
  * Collects every UITweener on this GameObject in Awake and points each one's onFinished at
- * on_tweener_finished. ApplyNewValue derives the bound boolean after _negate and _if.
+ * on_tweener_finished. ApplyNewValue derives the bound boolean after _negate and _if; a true value plays
+ * the tweens from their start, and each plays back once it has played out.
  */
 using UnityEngine;
 
@@ -23,8 +24,16 @@ public class NguiTweenBinding : NguiBooleanBinding {
 			newValue = !newValue;
 		if (_if != ActivationBindingType.True)
 			newValue = !newValue;
+		if (newValue && m_ui_tweener != null) {
+			foreach (UITweener ut in m_ui_tweener) {
+				ut.Play(true);
+				ut.Reset();
+			}
+		}
 	}
 
+	// Played out, a tween plays back to its start.
 	void on_tweener_finished(UITweener tweener) {
+		tweener.Play(false);
 	}
 }

@@ -1,4 +1,7 @@
 using System;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
@@ -6,16 +9,16 @@ using Object = UnityEngine.Object;
 public class DebugMenuTests
 {
 	// Opens the debug menu's list and clicks its entry, as a player's taps would.
-	private static string Choose(GameSession game, string entry)
+	private static string Choose(GameSession game, string entry, string wait = "wait 1")
 	{
 		game.Run("click Game/DebugMenu");
 		GameObject item = GameObject.Find("Game/DebugMenu/Drop-down List/" + entry);
 		Assert.NotNull(item);
-		return game.Run("click #" + item.GetInstanceID(), "wait 1");
+		return game.Run("click #" + item.GetInstanceID(), wait);
 	}
 
 	[Fact]
-	public void ADebugMenuSelectionAddsCoins()
+	public void ADebugMenuSelectionAddsCoinsAndLevels()
 	{
 		Environment.SetEnvironmentVariable("GAME_DEBUG", "1");
 		try
@@ -29,18 +32,21 @@ public class DebugMenuTests
 				Assert.Contains("UI Root/Main/Coins: 50\n", output);
 				Assert.Contains("UI Root/Main/DozerDollars: 6\n", output);
 
-				// The level rises by 1, then by 10
-				Assert.Contains("UI Root/Main/Level: 1\n", Choose(game, "Level +1") + game.Run("show"));
-				output = Choose(game, "Level +10") + game.Run("show");
-				Assert.Contains("UI Root/Main/Level: 11\n", output);
-				Assert.DoesNotContain("exception", output);
-
 				// Back to the main menu, and the list closes after a choice
 				Choose(game, "[BACK]");
 				Assert.NotNull(GameObject.Find("Game/DebugMenu"));
 				game.Run("click Game/DebugMenu");
 				Assert.NotNull(GameObject.Find("Game/DebugMenu/Drop-down List/Effects"));
 			}
+
+			// The level rises by 1, then by 10 (in a start of its own: the level ups' bonuses stay out of the other tests)
+			string data_dir = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(data_dir);
+			string levels = GameSession.RunProgram(data_dir, "click Game/DebugMenu", "click Game/DebugMenu/Drop-down List/Resources",
+				"click Game/DebugMenu", "click Game/DebugMenu/Drop-down List/Level +1", "show",
+				"click Game/DebugMenu", "click Game/DebugMenu/Drop-down List/Level +10", "show", "quit");
+			Assert.Equal(new[] { 1, 11 }, Regex.Matches(levels, @"UI Root/Main/Level: (\d+)").Select(m => int.Parse(m.Groups[1].Value)));
+			Assert.DoesNotContain("exception", levels);
 		}
 		finally
 		{
@@ -68,6 +74,37 @@ public class DebugMenuTests
 				Assert.Empty(Object.FindObjectsOfType<Coin>());
 				Assert.Equal(coins + on_board, GameSession.Shown(output, "UI Root/Main/Coins"));
 				Assert.DoesNotContain("exception", output);
+			}
+		}
+		finally
+		{
+			Environment.SetEnvironmentVariable("GAME_DEBUG", null);
+		}
+	}
+
+	[Fact]
+	public void TheFpsLineTheCoinCounterPulseAndTheBonusLogShow()
+	{
+		Environment.SetEnvironmentVariable("GAME_DEBUG", "1");
+		try
+		{
+			using (GameSession game = new GameSession())
+			{
+				Assert.DoesNotContain("FPSCounter", game.Run("show"));
+				Choose(game, "Settings");
+				Assert.Contains("UI Root/Main/FPSCounter: 60\n", Choose(game, "Toggle FPS Counter") + game.Run("show"));
+
+				Choose(game, "[BACK]");
+				Choose(game, "System");
+				Assert.Contains("Bonus system version 1: coins collected 0, prize coins collected 0", Choose(game, "Log Bonus System"));
+
+				Choose(game, "[BACK]");
+				Choose(game, "Effects");
+				Transform counter = GameObject.Find("UI Root/Main/Coins").transform;
+				Choose(game, "Pulse Coin Counter", "wait 0.25");
+				Assert.True(counter.localScale.x > 1.1f);
+				game.Run("wait 0.5");
+				Assert.Equal(1f, counter.localScale.x);
 			}
 		}
 		finally

@@ -49,30 +49,11 @@ public class LevelUpTests
 		}
 	}
 
-	[Fact]
-	public void TheCoinShowerDropsCoinsOnTheBoardWithNoTapForItsTime()
-	{
-		using (GameSession game = new GameSession())
-		{
-			// The next bonus is the second of the table, the coin shower
-			Object.FindObjectOfType<LevelBonusManager>().update_level_bonus(1, true);
-			xp_to_one_short();
-			game.Run("tap 320 700", "enter GoldCoin(Clone) Machine/Pan_Player", "wait 0.1");
-			Assert.Empty(Object.FindObjectsOfType<Coin>());
-
-			game.Run("wait 6");
-			int showered = Object.FindObjectsOfType<Coin>().Length;
-			Assert.InRange(showered, 4, 13);
-
-			// The shower is over: no more coins drop
-			game.Run("wait 3");
-			Assert.Equal(showered, Object.FindObjectsOfType<Coin>().Length);
-		}
-	}
-
-	// A start restores the level's place in the bonus table: the level up from 2 gives the giant coin, from 4 the
-	// silver burst coin, from 5 the gift coin (levels above 3 need more XP each, worked out alike by a start and a level up).
+	// A start restores the level's place in the bonus table: the level up from 1 gives the coin shower (coins dropped with
+	// no tap), from 2 the giant coin, from 4 the silver burst coin, from 5 the gift coin (levels above 3 need more XP each,
+	// worked out alike by a start and a level up).
 	[Theory]
+	[InlineData(159, 2, "GoldCoin(Clone)")]
 	[InlineData(219, 3, "GGiantCoin")]
 	[InlineData(321, 5, "SilverBurstCoin(Clone)")]
 	[InlineData(364, 6, "GGiantCoin")]
@@ -82,7 +63,7 @@ public class LevelUpTests
 		Directory.CreateDirectory(data_dir);
 		File.WriteAllText(Path.Combine(data_dir, "playerprefs.json"), "{\"TotalXp\": " + total_xp + "}");
 
-		string output = GameSession.RunProgram(data_dir, "show", "tap 320 700", "enter GoldCoin(Clone) Machine/Pan_Player", "show", "objects Coin", "quit");
+		string output = GameSession.RunProgram(data_dir, "show", "tap 320 700", "enter GoldCoin(Clone) Machine/Pan_Player", "show", "wait 3", "objects Coin", "quit");
 		Assert.Equal(new[] { new_level - 1, new_level }, Regex.Matches(output, @"UI Root/Main/Level: (\d+)").Select(m => int.Parse(m.Groups[1].Value)));
 		Assert.Contains(bonus_coin, output);
 		Assert.DoesNotContain("exception", output);

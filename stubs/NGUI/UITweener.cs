@@ -146,3 +146,15 @@ public abstract class UITweener : MonoBehaviour
 		return comp;
 	}
 } // UITweener
+
+// NGUI's scale tween: the target's local scale from `from` to `to`.
+public class TweenScale : UITweener
+{
+	public Vector3 from = Vector3.one;
+	public Vector3 to = Vector3.one;
+
+	protected override void OnUpdate(float factor, bool is_finished)
+	{
+		transform.localScale = from * (1f - factor) + to * factor;
+	}
+} // TweenScale
