@@ -1,5 +1,6 @@
 // The debug menu's popup list, on the debug menu's own object (shown in a debug build only): its title label,
-// and its messages sent to the debug menu; the banner script its plug-in entries start; the FPS counter's line and the coin counter's pulse.
+// and its messages sent to the debug menu; the banner script its plug-in entries start; the FPS counter's line
+// and the coin counter's pulse.
 using UnityEngine;
 
 public static partial class Scene

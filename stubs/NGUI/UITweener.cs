@@ -1,4 +1,4 @@
-// Stand-in for NGUI's UITweener: a tween plays
+// Stand-in for NGUI's UITweener (and its TweenScale): a tween plays
 // while it is enabled, over game time (or unscaled time with ignoreTimeScale), sets its value on its target
 // each frame and, when a one-shot tween ends, calls onFinished and eventReceiver's callWhenFinished and
 // disables itself.
