@@ -1,4 +1,4 @@
-// Stand-in for NGUI's UITweener: a tween plays
+// Stand-in for NGUI's UITweener (and its TweenScale): a tween plays
 // while it is enabled, over game time (or unscaled time with ignoreTimeScale), sets its value on its target
 // each frame and, when a one-shot tween ends, calls onFinished and eventReceiver's callWhenFinished and
 // disables itself.
@@ -146,3 +146,15 @@ public abstract class UITweener : MonoBehaviour
 		return comp;
 	}
 } // UITweener
+
+// NGUI's scale tween: the target's local scale from `from` to `to`.
+public class TweenScale : UITweener
+{
+	public Vector3 from = Vector3.one;
+	public Vector3 to = Vector3.one;
+
+	protected override void OnUpdate(float factor, bool is_finished)
+	{
+		transform.localScale = from * (1f - factor) + to * factor;
+	}
+} // TweenScale
