@@ -16,4 +16,16 @@ public class BonusItemScreenUI : folder_screen<BonusItemScreenUI>
 
 		return;
 	} // Show()
+
+	//==========================================================================
+	// Leaving the screen turns touch input back on, which the bonus items button turned off.
+	private void OnDisable()
+	{
+		if (NGUIInputManager.Instance != null)
+		{
+			NGUIInputManager.Instance.CanProcessInput = true;
+		} // if
+
+		return;
+	} // OnDisable()
 } // BonusItemScreenUI

@@ -275,7 +275,7 @@ public partial class ShakeSystem : MonoBehaviour
     }
 
     /// <summary>
-    /// Pushes the coins on the board at the current shake level, harder the more of them lie flat.
+    /// Pushes the coins on the board at the shake level asked for, harder the more of them lie flat.
     /// </summary>
     public void do_shake_effect(ShakeLevel shake_level)
     {
@@ -286,7 +286,7 @@ public partial class ShakeSystem : MonoBehaviour
                 num_flat_coins++;
         }
 
-        apply_shake_forces(m_camera_to_shake.gameObject, num_flat_coins);
+        apply_shake_forces(m_camera_to_shake.gameObject, num_flat_coins, shake_level);
     }
 
     /// <summary>
@@ -360,7 +360,7 @@ public partial class ShakeSystem : MonoBehaviour
         }
     }
 
-    private void apply_shake_forces(GameObject obj_to_shake, int num_flat_coins)
+    private void apply_shake_forces(GameObject obj_to_shake, int num_flat_coins, ShakeLevel shake_level)
     {
         var all_coins = m_spawner.AllCoinsReadIgnoreDelete;
         if (all_coins.Count == 0)
@@ -369,19 +369,19 @@ public partial class ShakeSystem : MonoBehaviour
         //get point of gravity & transition
         Transform pog = obj_to_shake.transform;
 
-        if (m_current_shake_level == ShakeLevel.None)
+        if (shake_level == ShakeLevel.None)
         {
             return;
         }
-        else if (m_current_shake_level == ShakeLevel.Small)
+        else if (shake_level == ShakeLevel.Small)
         {
             s_addForceSmall(all_coins, num_flat_coins, pog);
         }
-        else if (m_current_shake_level == ShakeLevel.Medium)
+        else if (shake_level == ShakeLevel.Medium)
         {
             s_addForceMedium(all_coins, num_flat_coins, pog);
         }
-        else if (m_current_shake_level == ShakeLevel.Large)
+        else if (shake_level == ShakeLevel.Large)
         {
             s_addForceLarge(all_coins, num_flat_coins, pog);
         }

@@ -53,6 +53,49 @@ public class ShakeTests
 	}
 
 	[Fact]
+	public void AfterTheBonusItemScreenATapDropsACoinAndTheShakeButtonTakesATap()
+	{
+		using (GameSession game = new GameSession())
+		{
+			string back = game.Run("wait 2", "click UI Root/Main/BonusItems", "key Escape", "show");
+			Assert.DoesNotContain("BonusItemScreen", back);
+			// The shake button in the screen's bottom left corner
+			Assert.InRange(meter(game.Run("tap 56 72", "show")), meter(back) - 20, meter(back) - 19);
+			game.Run("tap 320 700", "wait 0.1");
+			Assert.Single(Object.FindObjectsOfType<Coin>());
+		}
+	}
+
+	[Fact]
+	public void ABombShakesTheBoardAtItsOwnLevelOnAnEmptyAndAFullMeter()
+	{
+		string full_dir = Path.Combine(Path.GetTempPath(), "game-test-" + System.Guid.NewGuid().ToString("N"));
+		using (GameSession game = new GameSession(full_dir)) { game.Run("wait 50", "quit"); }
+		int full_meter, empty_meter;
+		Vector3 full = bomb_push(full_dir, out full_meter);
+		Vector3 empty = bomb_push(null, out empty_meter);
+		Assert.True(full_meter >= 900 && empty_meter < 20);
+		Assert.InRange(full.y, empty.y * 0.9f, empty.y * 1.1f);
+	}
+
+	// A bomb bought and dropped explodes on one of two coins: the other coin's push, and the meter before it.
+	private static Vector3 bomb_push(string data_dir, out int shake_meter)
+	{
+		using (GameSession game = new GameSession(data_dir))
+		{
+			DozerDollarManager.instance.add_dozer_dollars(5, DozerDollarManager.EarnType.DebugCheat, "test");
+			game.Run("click UI Root/Main/BonusItems", "click UI Root/BonusItemScreen/Bomb", "click Game/Dialog/DialogBoxBuyAndGetScreen/Confirm", "wait 0.5");
+			Object.FindObjectOfType<ItemHandler>().add_coin_to_player(500);
+			game.Run("tap 320 700", "tap 200 700", "wait 0.2");
+			Coin[] coins = Object.FindObjectsOfType<Coin>();
+			foreach (Coin coin in coins) { coin.GetComponent<Rigidbody>().velocity = Vector3.zero; }
+			shake_meter = meter(game.Run("show"));
+			game.Run("enter ItemBomb(Clone) #" + coins[0].gameObject.GetInstanceID());
+			return coins[1].GetComponent<Rigidbody>().velocity;
+		}
+	}
+
+	[Fact]
 	public void TheMeterIsKeptAcrossAStart()
 	{
 		string data_dir = Path.Combine(Path.GetTempPath(), "game-test-" + System.Guid.NewGuid().ToString("N"));
