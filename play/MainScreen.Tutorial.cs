@@ -11,9 +11,10 @@ public static partial class MainScreen
 	{
 		GameObject main = GameObject.Find("UI Root/Main");
 
-		// The notice widget: its text and its prompts, each cleared by a tap.
+		// The notice widget: its text and its prompts, each cleared by a tap. It lies in front of the screen, over the
+		// middle of the board, between the drop zone and the tutorial's steps.
 		GameObject notice = ui(main, "Notice");
-		notice.transform.localPosition = new Vector3(0f, 300f, 0f);
+		notice.transform.localPosition = new Vector3(0f, 0.1f, -1f);
 		UILabel notice_label = ui(notice, "Text").AddComponent<UILabel>();
 		Scene.set(notice.AddComponent<NoticeWidgetController>(), "m_notice_label", notice_label);
 		ShakePromptBinding shake_prompt = prompt<ShakePromptBinding>(notice, "ShakePrompt");
@@ -62,7 +63,7 @@ public static partial class MainScreen
 	{
 		GameObject go = ui(notice, name);
 		go.AddComponent<UISprite>().spriteName = name;
-		go.AddComponent<BoxCollider>();
+		Scene.set(go.AddComponent<BoxCollider>(), "size", new Vector3(1f, 0.2f, 1f));
 		return go.AddComponent<T>();
 	} // prompt()
 
@@ -75,12 +76,13 @@ public static partial class MainScreen
 	} // loader()
 
 	// A tutorial section: a dialog whose steps each show a text, hidden until the section shows it; a tap on
-	// the section moves on.
+	// the section, in the lower middle of the screen, moves on. A step after the first waits for the player to
+	// read it, the game paused.
 	private static ResourceLoader section(GameObject parent, string name, params string[] steps)
 	{
 		GameObject dialog = ui(null, name);
 		dialog.AddComponent<UIPanel>();
-		dialog.AddComponent<BoxCollider>();
+		Scene.set(dialog.AddComponent<BoxCollider>(), "center", new Vector3(0f, -0.4f, 0f), "size", new Vector3(1f, 0.2f, 1f));
 		Scene.set(dialog.AddComponent<DialogBase>(), "m_name", "Tutorial", "m_is_tutorial", true, "m_additional_prefabs", new GameObject[0], "m_additional_prefab_resource_ids", new ResourceManager.ResourceId[0]);
 
 		Type description_type = typeof(TutorialSection).GetNestedType("TutorialDescription", BindingFlags.NonPublic);
@@ -90,7 +92,7 @@ public static partial class MainScreen
 			GameObject screen = ui(dialog, "Step" + (i + 1));
 			screen.AddComponent<UILabel>().text = steps[i];
 			screen.SetActive(false);
-			descriptions.SetValue(Scene.set(Activator.CreateInstance(description_type), "m_tutorial_screen_object", screen, "m_close_after_change_to_screen", ScreenType.Invalid), i);
+			descriptions.SetValue(Scene.set(Activator.CreateInstance(description_type), "m_tutorial_screen_object", screen, "m_close_after_change_to_screen", ScreenType.Invalid, "m_pause_while_active", i > 0), i);
 		}
 		Scene.set(dialog.AddComponent<TutorialSection>(),
 			"m_tutorial_objects", descriptions,

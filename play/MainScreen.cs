@@ -15,6 +15,8 @@ public static partial class MainScreen
 		NguiRootContext view = root.AddComponent<NguiRootContext>();
 		Camera camera = ui(root, "Camera").AddComponent<Camera>();
 		camera.orthographic = true;
+		// As NGUI's, its view starts behind the dialogs, which stack toward it from the screen.
+		camera.nearClipPlane = -1000f;
 		camera.clearFlags = CameraClearFlags.Depth;
 		camera.cullingMask = 1 << NGUI_LAYER;
 		camera.gameObject.AddComponent<UICamera>().eventReceiverMask = 1 << NGUI_LAYER;

@@ -272,13 +272,10 @@ public partial class TutorialPopup : MonoBehaviour, EZData.IPropertyAccessor {
 	} // timer()
 
 	//==========================================================================
-	// The FTUE section closed: the next section is the one to play, and the tutorial is over for now.
+	// The FTUE section closed, finished or not: the tutorial is over for now.
 	private void ftue_tutorial_closed(DialogBase dialog_base)
 	{
 		dialog_base.on_destroy_event -= ftue_tutorial_closed;
-
-		m_gameplay_tutorial_section_index = Mathf.Min(m_gameplay_tutorial_section_index + 1, NUMBER_OF_FTUE_TUTORIAL_SECTIONS);
-		SaveLoad.set_int(TUTORIAL_SECTION_SAVE_KEY, m_gameplay_tutorial_section_index);
 
 		m_3d_overlay_camera_object.SetActive(false);
 		s_using_new_ftue_tutorial = false;
@@ -288,13 +285,10 @@ public partial class TutorialPopup : MonoBehaviour, EZData.IPropertyAccessor {
 	} // ftue_tutorial_closed()
 
 	//==========================================================================
-	// The coin shop section closed: the next section is the one to play, and the tutorial is over for now.
+	// The coin shop section closed, finished or not: the tutorial is over for now.
 	private void coin_shop_tutorial_closed(DialogBase dialog_base)
 	{
 		dialog_base.on_destroy_event -= coin_shop_tutorial_closed;
-
-		m_coin_shop_tutorial_popup_index = Mathf.Min(m_coin_shop_tutorial_popup_index + 1, NUMBER_OF_COIN_SHOP_TUTORIAL_SECTIONS);
-		SaveLoad.set_int(COIN_SHOP_TUTORIAL_SECTION_SAVE_KEY, m_coin_shop_tutorial_popup_index);
 
 		s_using_new_coin_shop_tutorial = false;
 		TutorialPopup.IsTutorialActive = false;
@@ -304,7 +298,11 @@ public partial class TutorialPopup : MonoBehaviour, EZData.IPropertyAccessor {
 
 	public void ftue_tutorial_screen_complete() {
 		s_using_new_ftue_tutorial = false;
-		// The section's screens are done: its dialog closes, and the next section is the one to play
+		// The section's screens are done: the next section is the one to play, and its dialog closes
+		// whatever dialog lies on top of it
+		m_gameplay_tutorial_section_index = Mathf.Min(m_gameplay_tutorial_section_index + 1, NUMBER_OF_FTUE_TUTORIAL_SECTIONS);
+		SaveLoad.set_int(TUTORIAL_SECTION_SAVE_KEY, m_gameplay_tutorial_section_index);
+		m_current_tutorial_section.GetComponent<DialogBase>().is_covered = false;
 		m_dialog_manager.close(m_current_tutorial_section.gameObject);
 	}
 
@@ -334,6 +332,9 @@ public partial class TutorialPopup : MonoBehaviour, EZData.IPropertyAccessor {
 	
 	public void coin_shop_tutorial_screen_complete() {
 		s_using_new_coin_shop_tutorial = false;
+		m_coin_shop_tutorial_popup_index = Mathf.Min(m_coin_shop_tutorial_popup_index + 1, NUMBER_OF_COIN_SHOP_TUTORIAL_SECTIONS);
+		SaveLoad.set_int(COIN_SHOP_TUTORIAL_SECTION_SAVE_KEY, m_coin_shop_tutorial_popup_index);
+		m_current_tutorial_section.GetComponent<DialogBase>().is_covered = false;
 		m_dialog_manager.close(m_current_tutorial_section.gameObject);
 	}
 	

@@ -130,15 +130,24 @@ public partial class TutorialSection : MonoBehaviour {
     }
 
     /// <summary>
-    /// Hides every screen in the section, not only the current one.
+    /// Hides every screen in the section, not only the current one; a screen that paused the game
+    /// lets it run again.
     /// </summary>
     private void deactivate_tutorials_in_section() {
         for (int i = 0; i < this.m_tutorial_objects.Length; i++) {
             if (this.m_tutorial_objects[i].m_tutorial_screen_object.activeSelf) {
                 this.m_tutorial_objects[i].m_tutorial_screen_object.SetActive(false);
+                if (this.m_tutorial_objects[i].m_pause_while_active) {
+                    s_game_speed.resume_default_game_speed();
+                }
             }
         }
         TouchInputController.set_input_enable(TouchInputController.DisableReasons.TUTORIAL, true);
+    }
+
+    // A section closed before its end (the Menu closes every dialog) hides its screens as it goes.
+    private void OnDestroy() {
+        this.deactivate_tutorials_in_section();
     }
 
 	// Function to initialize first tutorial, assumes the intro tutorial is the beginning of the game.

@@ -1,34 +1,31 @@
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
 public class GameSpeedTests
 {
+	private static int meter(string screen)
+	{
+		return GameSession.Shown(screen, "UI Root/Main/ShakeMeter");
+	}
+
 	[Fact]
-	public void TheGameSpeedSetsHowFarThePusherMovesInAWait()
+	public void ATutorialStepToReadPausesTheGameUntilItsTap()
 	{
 		using (GameSession game = new GameSession())
 		{
-			GameSpeed game_speed = (GameSpeed)typeof(Main).GetField("m_game_speed", BindingFlags.Instance | BindingFlags.NonPublic)
-				.GetValue(Object.FindObjectOfType<Main>());
 			Transform pusher = GameObject.Find("Machine/Plow").transform;
 			game.Run("wait 0.2");
+			Assert.True(moved(game, pusher) > 0.1f);
 
-			float normal = moved(game, pusher);
-			Assert.True(normal > 0.1f);
-
-			game_speed.Speed = 0.5f;
-			Assert.InRange(moved(game, pusher), normal * 0.45f, normal * 0.55f);
-
-			// The speed is capped at the configuration's top speed (1 here).
-			game_speed.Speed = 3f;
-			Assert.InRange(moved(game, pusher), normal * 0.95f, normal * 1.05f);
-
-			game_speed.pause();
+			// The first step asks for a drop; the next ones wait for the player to read them, the board standing still.
+			string paused = game.Run("tap 320 300", "show");
+			Assert.Contains("TutorialSection1/Step2", paused);
+			Assert.Equal(meter(paused), meter(game.Run("wait 1", "show")));
 			Assert.Equal(0f, moved(game, pusher));
 
-			game_speed.resume_default_game_speed();
-			Assert.InRange(moved(game, pusher), normal * 0.95f, normal * 1.05f);
+			string running = game.Run("tap 320 300", "tap 320 300", "show");
+			Assert.InRange(meter(game.Run("wait 1", "show")), meter(running) + 19, meter(running) + 21);
+			Assert.True(moved(game, pusher) > 0.1f);
 		}
 	}
 

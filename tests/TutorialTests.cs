@@ -16,7 +16,8 @@ public class TutorialTests
 			Assert.Contains(SECTION + "/Step1: Welcome!", first);
 			Assert.DoesNotContain("/Step2", first);
 
-			string second = game.Run("click " + SECTION, "show");
+			// A tap on the step, in the lower middle of the screen
+			string second = game.Run("tap 320 300", "show");
 			Assert.Contains(SECTION + "/Step2: ", second);
 			Assert.DoesNotContain("/Step1", second);
 
@@ -31,8 +32,12 @@ public class TutorialTests
 	public void TheNextStartPlaysTheNextSectionOnlyOnceTheFirstIsDone()
 	{
 		string data_dir = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
-		Assert.Contains("TutorialSection1/Step2", GameSession.RunProgram(data_dir, "click " + SECTION, "show", "quit"));
-		Assert.Contains("TutorialSection1/Step1", GameSession.RunProgram(data_dir, "show", "click " + SECTION, "click " + SECTION, "click " + SECTION, "quit"));
+		// The Menu closes the section unfinished: the game it paused runs again, and the section is not seen
+		string[] menu = GameSession.RunProgram(data_dir, "click " + SECTION, "show", "click UI Root/Main/MenuButton", "wait 1", "show", "quit").Split("UI Root/Main/Coins: ");
+		Assert.Contains("TutorialSection1/Step2", menu[1]);
+		Assert.True(GameSession.Shown(menu[2], "UI Root/Main/ShakeMeter") >= GameSession.Shown(menu[1], "UI Root/Main/ShakeMeter") + 19);
+		// Finished under the prizes dialog, it closes and is seen
+		Assert.Contains("TutorialSection1/Step1", GameSession.RunProgram(data_dir, "show", "click UI Root/Main/PrizesButton", "click " + SECTION, "click " + SECTION, "click " + SECTION, "quit"));
 		string next = GameSession.RunProgram(data_dir, "show", "quit");
 		Assert.Contains("TutorialSection2/Step1: ", next);
 		Assert.DoesNotContain("exception", next);
