@@ -9,7 +9,10 @@ public static partial class Scene
 		DebugMenu menu = game.GetComponentInChildren<DebugMenu>();
 		GameObject popup = menu.gameObject;
 		popup.layer = MainScreen.NGUI_LAYER;
-		set(popup.AddComponent<BoxCollider>(), "size", new Vector3(200f, 40f, 1f));
+		// Its button sits in the screen's top right corner, in front of the screen, over no other control
+		// (a tap at 608 945).
+		popup.transform.localPosition = new Vector3(0.6f, 0.97f, -1f);
+		set(popup.AddComponent<BoxCollider>(), "size", new Vector3(0.1f, 0.05f, 1f));
 		GameObject title = child(popup, "Label", Vector3.zero);
 		title.layer = MainScreen.NGUI_LAYER;
 		UILabel label = title.AddComponent<UILabel>();

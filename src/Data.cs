@@ -1,8 +1,9 @@
 /*
  * Shared data the ad and bonus item code reach without a reference: the live data sent by the
  * server (placement ids and other strings), the debug menu's settings, and the relay for bonus
- * item purchase events. No server is reached here, so live data holds only what the game puts in
- * it, and an unknown key reads as an empty string.
+ * item purchase events. No server is reached here, so live data holds its offline defaults (a
+ * placement named after each key the code reads) and what the game puts in it; an unknown key reads
+ * as an empty string.
  */
 using System;
 using System.Collections.Generic;
@@ -14,7 +15,17 @@ public static class Data
 	/// </summary>
 	public class LiveData
 	{
-		public readonly Dictionary<string, string> values = new Dictionary<string, string>();
+		public readonly Dictionary<string, string> values = new Dictionary<string, string>()
+		{
+			{ "PH_GAME_START", "game_start" },
+			{ "PH_NEW_SESSION", "new_session" },
+			{ "PH_QUIT_GAME", "quit_game" },
+			{ "PH_OUT_OF_COINS_IOS", "out_of_coins" },
+			{ "PH_MORE_GAMES_MAIN_LEFT_SIDE", "more_games_main_left_side" },
+			{ "PH_MORE_GAMES_MAIN_RIGHT_SIDE", "more_games_main_right_side" },
+			{ "PH_MORE_GAMES_MAIN_MENU", "more_games_main_menu" },
+			{ "PH_MORE_GAMES_EXIT", "more_games_exit" },
+		};
 
 		//==========================================================================================
 

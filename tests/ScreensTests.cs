@@ -76,11 +76,12 @@ public class ScreensTests
 		string data_dir = new_data_dir();
 		string first = GameSession.RunProgram(data_dir,
 			"click UI Root/Main/MenuButton", "click UI Root/Menu/Options", "tap 80 930", "click UI Root/Options/Privacy",
-			"click UI Root/Options/Terms", "click UI Root/Options/Back", "click UI Root/Menu/Back", "click UI Root/Main/MenuButton", "quit");
+			"click UI Root/Options/Terms", "click UI Root/Options/MoreGames", "wait 2.1", "click UI Root/Options/Back", "click UI Root/Menu/Back", "click UI Root/Main/MenuButton", "quit");
 		Assert.DoesNotContain("exception", first);
 		Assert.Equal(1, count(first, "sound: button"));
 		Assert.Contains("open url: http://dalratec.example/index.php?mid=PrivacyPolicy", first);
 		Assert.Contains("open url: http://dalratec.example/index.php?mid=TermsOfService", first);
+		Assert.Contains("playhaven: content more_games_main_menu requested", first);
 
 		string again = GameSession.RunProgram(data_dir, "click UI Root/Main/MenuButton", "click UI Root/Menu/Options", "tap 560 930", "click UI Root/Options/Back", "quit");
 		Assert.Equal(0, count(again, "sound: button"));
@@ -114,12 +115,24 @@ public class ScreensTests
 		Assert.DoesNotContain("LoadingText", shows[2]);
 		Assert.Contains("WelcomeScreen/Continue/Text: Continue", shows[2]);
 
-		using (GameSession game = new GameSession())
+		// In a debug build, Continue does not open the debug menu, whose button is in the top right corner.
+		Environment.SetEnvironmentVariable("GAME_DEBUG", "1");
+		try
 		{
-			game.Run("wait 2.1", "tap 320 80");
-			Assert.Equal(ScreenType.Main, Menus.CurrentScreen);
-			Assert.Null(GameObject.Find("WelcomeScreen"));
-			Assert.DoesNotContain("exception", game.Output);
+			using (GameSession game = new GameSession())
+			{
+				game.Run("wait 2.1", "tap 320 80");
+				Assert.Equal(ScreenType.Main, Menus.CurrentScreen);
+				Assert.Null(GameObject.Find("WelcomeScreen"));
+				Assert.Null(GameObject.Find("Game/DebugMenu/Drop-down List"));
+				game.Run("tap 608 945");
+				Assert.NotNull(GameObject.Find("Game/DebugMenu/Drop-down List"));
+				Assert.DoesNotContain("exception", game.Output);
+			}
+		}
+		finally
+		{
+			Environment.SetEnvironmentVariable("GAME_DEBUG", null);
 		}
 	}
 }
