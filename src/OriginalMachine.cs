@@ -58,6 +58,7 @@ public class OriginalMachine : Machine
 	//===========================================================
 	private void on_gutter_collider_listener(Collider collider)
 	{
+		prepare_for_deletion(collider);
 		Destroy(collider.gameObject);
 
 		return;
@@ -68,10 +69,25 @@ public class OriginalMachine : Machine
 	//===========================================================
 	private void on_collect_collider_listener(Collider collider)
 	{
+		prepare_for_deletion(collider);
 		Destroy(collider.gameObject);
 
 		return;
 	} // on_collect_collider_listener()
+
+	//===========================================================
+	// An item that leaves the board leaves the saved board too.
+	//===========================================================
+	private void prepare_for_deletion(Collider collider)
+	{
+		ItemCollectable item_collectable = collider.GetComponent<ItemCollectable>();
+		if (item_collectable != null)
+		{
+			item_collectable.prepare_for_deletion();
+		} // if
+
+		return;
+	} // prepare_for_deletion()
 
 	private void on_drop_coin_button_listener(Vector3 intersection_point_vector3) {}
 
