@@ -47,6 +47,14 @@ public class sGame : MonoBehaviour
             PlayerPrefs.SetString(PLAY_COUNT_SAVE_KEY, "{\"count\":" + count + "}");
             return;
         } // save_to_json()
+
+        // Reads the count save_to_json wrote.
+        public void load_from_json()
+        {
+            string json = PlayerPrefs.GetString(PLAY_COUNT_SAVE_KEY, "{\"count\":0}");
+            count = int.Parse(json.Substring(json.IndexOf(':') + 1).TrimEnd('}'));
+            return;
+        } // load_from_json()
     } // PlayCount
 
     public readonly PlayCount play_count = new PlayCount();
@@ -71,6 +79,7 @@ public class sGame : MonoBehaviour
         m_spawner = spawner;
         m_coin_drop_system = coin_drop_system;
         m_tutorial_popup = tutorial_popup;
+        play_count.load_from_json();
 
         // Dispatcher setup
         GlobalEventDelegateList delegate_list = EventManager.get_global_event_delegate_list();
