@@ -323,7 +323,7 @@ public class BonusSystem
     {
     }
 
-    private void save_all_bonus_levels()
+    public void save_all_bonus_levels()
     {
         foreach (Type type in m_bonus_levels.Keys)
         {

@@ -230,6 +230,7 @@ public class Main : MonoBehaviour
 		OnClickPayToUnlockPuzzle.init(m_dialog_manager);
 		OnClickUpgradePrizeTier.init(m_dialog_manager, m_collections_manager);
 		PuzzleBoardSpawnCounter.init(m_bonus_system);
+		SaveGame.init(m_bonus_system);
 		PuzzleBoardSpawnTimer.init(m_puzzle_manager, m_spawner);
 		RegenManagerUI.init(m_regen_manager, null);
 		ScreenResourceLoader.set_handlers(m_dialog_manager);

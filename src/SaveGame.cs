@@ -2,7 +2,7 @@
  * The save game of the player. load() reads it from the player prefs and hands it to the systems
  * that hold it; Data holds what was loaded, such as whether this is the player's first time
  * playing. save() has the systems write their part (XP and level, coins, dozer dollars, the items
- * on the board) and writes the player prefs to disk.
+ * on the board, the shake meter, the bonus levels) and writes the player prefs to disk.
  */
 using UnityEngine;
 
@@ -17,10 +17,21 @@ public static class SaveGame
 
 	public static SaveGameData Data { get; private set; }
 
+	private static BonusSystem s_bonus_system = null;
+
 	static SaveGame()
 	{
 		SaveGame.Data = new SaveGameData();
 	} // SaveGame()
+
+	//==========================================================================
+
+	public static void init(BonusSystem bonus_system)
+	{
+		s_bonus_system = bonus_system;
+
+		return;
+	} // init()
 
 	//==========================================================================
 
@@ -45,6 +56,9 @@ public static class SaveGame
 		Object.FindObjectOfType<ItemHandler>().save();
 		DozerDollarManager.instance.save();
 		ItemStorage.instance.save_collectables_on_field();
+		// What pause and quit write besides: the shake meter and the bonus levels
+		Object.FindObjectOfType<ShakeSystem>().save();
+		s_bonus_system.save_all_bonus_levels();
 
 		SaveLoad.flush();
 

@@ -200,7 +200,7 @@ public partial class ShakeSystem : MonoBehaviour
             add_shake_points(PlayerPrefs.GetInt(CURRENT_SHAKE_POINTS_SAVE_KEY), ShakeSystem.ShakePointsTransactionType.GutterCoin);
     }
 
-    private void save()
+    public void save()
     {
         PlayerPrefs.SetInt(CURRENT_SHAKE_POINTS_SAVE_KEY, CurrentShakePoints);
     }
