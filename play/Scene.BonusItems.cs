@@ -57,13 +57,15 @@ public static partial class Scene
 			"m_initial_scale_factor", 0.5f, "m_final_scale_factor", 1f, "m_scale_duration", 0.5f);
 	} // premium_power()
 
-	// A board item that the front tray collects as a prize, of its group.
+	// A board item that the front tray collects as a prize, of its group; it is kept on the saved board.
 	private static GameObject collectable(string name, string group_id)
 	{
 		GameObject go = new GameObject(name);
 		go.AddComponent<Rigidbody>();
 		set(go.AddComponent<BoxCollider>(), "size", new Vector3(0.3f, 0.1f, 0.3f));
 		go.AddComponent<ItemCollectable>().GroupId = group_id;
+		go.AddComponent<ItemSaveable>();
+		Resources.register(name, go);
 		return go;
 	} // collectable()
 

@@ -24,7 +24,7 @@ public static partial class Scene
 		game.GetComponentInChildren<CollectionsManagerUI>().gameObject.AddComponent<CollectionDisplayList>();
 		game.GetComponentInChildren<CollectionsManagerUI>().gameObject.tag = "CollectionsManagerUI";
 
-		// A trinket lying on the board in front of the pusher.
+		// A trinket lying on the board in front of the pusher (on a first start: later the saved board is loaded).
 		Collection gems = manager.transform.Find(Prize.TRINKET_GEMS).GetComponent<Collection>();
 		GameObject trinket = Object.Instantiate(gems.m_item_prefabs[3]);
 		trinket.name = gems.m_item_prefabs[3].name;
@@ -80,6 +80,7 @@ public static partial class Scene
 		for (int i = 0; i < prefabs.Length; i++)
 		{
 			prefabs[i] = Runtime.make_prefab(trinket(line, i));
+			Resources.register(prefabs[i].name, prefabs[i]);
 		}
 		set(go.AddComponent<Collection>(), "m_item_prefabs", prefabs, "m_prize_line_type", line, "m_legacy_index", legacy_index,
 			"m_bonus_type", bonus_type, "m_metric_name", line, "m_sell_value", PRIZE_SELL_VALUE);
@@ -98,7 +99,8 @@ public static partial class Scene
 		}
 	} // collection_row()
 
-	// A trinket: the prize line it counts in, its index there, a body and a collider. Its name marks it a collectable.
+	// A trinket: the prize line it counts in, its index there, a body and a collider. Its name marks it a collectable;
+	// it is kept on the saved board, registered under its name.
 	private static GameObject trinket(string line, int index)
 	{
 		GameObject go = new GameObject(line + (index + 1) + "_Collectable_PREFAB");
@@ -106,6 +108,8 @@ public static partial class Scene
 		go.AddComponent<Rigidbody>();
 		set(go.AddComponent<BoxCollider>(), "size", new Vector3(0.3f, 0.2f, 0.3f));
 		set(go.AddComponent<Prize>(), "m_prize_line_type", line, "m_item_index", index, "PREFAB_COIN_BOUNCE_SFX", new AudioClip { name = "prize_bounce" });
+		go.AddComponent<ItemCollectable>();
+		go.AddComponent<ItemSaveable>();
 		return go;
 	} // trinket()
 

@@ -46,6 +46,7 @@ public static partial class Scene
 		piece.AddComponent<Rigidbody>();
 		set(piece.AddComponent<BoxCollider>(), "size", new Vector3(0.4f, 0.05f, 0.4f));
 		set(piece.AddComponent<ItemCollectablePuzzle>(), "m_system_id", "Puzzle", "m_plane", child(piece, "plane", Vector3.zero), "m_glow", child(piece, "glow", Vector3.zero));
+		piece.AddComponent<ItemSaveable>();
 		GameObject piece_prefab = Runtime.make_prefab(piece);
 		Resources.register("PuzzlePiece_Collectable_PREFAB", piece_prefab);
 

@@ -15,6 +15,7 @@ public class BonusItemPrefabSpawner : BonusItemSpawner
 		for (int i = 0; i < num_items; ++i)
 		{
 			items[i] = (GameObject)Instantiate(m_item_prefab);
+			ItemStorage.instance.add_item_collectable(items[i].GetComponent<ItemCollectable>());
 		} // for
 
 		return items;

@@ -400,7 +400,9 @@ public partial class Collection : MonoBehaviour {
     public GameObject spawn_trinket(CollectionsManager.PrizeSpawnType spawn_type) {
         int prize_index = Random.Range(0, m_item_prefabs.Length);
 
-        return (GameObject)Instantiate(m_item_prefabs[prize_index]);
+        GameObject trinket = (GameObject)Instantiate(m_item_prefabs[prize_index]);
+        ItemStorage.instance.add_item_collectable(trinket.GetComponent<ItemCollectable>());
+        return trinket;
     }
 
     // Raises the tier limit of the collection by one.

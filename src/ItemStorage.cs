@@ -97,6 +97,20 @@ public partial class ItemStorage : Singleton<ItemStorage>
 
 		bool is_ride_piece_on_field = false;
 		
+		// The first start's board is the scene's; once a board is saved, the save's
+		bool is_board_saved = SaveLoad.has_key(SaveLoad.make_key(m_machine_name, name, NUM_COLLECTABLES_ON_FIELD_SAVE_KEY));
+		foreach (ItemCollectable scene_item in FindObjectsOfType<ItemCollectable>())
+		{
+			if (is_board_saved)
+			{
+				Destroy(scene_item.gameObject);
+			}
+			else
+			{
+				add_item_collectable(scene_item);
+			}
+		}
+		
 		// Load all the collectables in the field
 		for (int i = 0; i < num_collectables; i++)
 		{
@@ -203,6 +217,7 @@ public partial class ItemStorage : Singleton<ItemStorage>
 		if (!CollectablesOnField.Contains(item_collectable))
 		{
 			CollectablesOnField.Add(item_collectable);
+			item_collectable.on_delete_event += remove_item_collectable;
 		}
 	}
 	

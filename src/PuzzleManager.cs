@@ -49,6 +49,12 @@ public class PuzzleManager : MonoBehaviour
 		foreach (PuzzleBoard board in this.m_puzzle_boards)
 		{
 			this.m_puzzle_board_dictionary[board.Identifier] = board;
+
+			// The board of each piece, by which a piece on the saved board is made again
+			foreach (PuzzlePiece piece in board.Pieces)
+			{
+				PuzzleManager.puzzle_space_id_group_id[piece.identifier] = board.Identifier;
+			} // foreach
 		} // foreach
 
 		this.m_current_board_identifier = this.m_main_board_identifier;
@@ -66,6 +72,12 @@ public class PuzzleManager : MonoBehaviour
 		{
 			board.init();
 			board.load();
+
+			// A piece back on the board from the save is out on the playfield already
+			foreach (PuzzlePiece piece in board.Pieces)
+			{
+				piece.assigned = this._collected_this_run.Contains(piece.identifier);
+			} // foreach
 		} // foreach
 
 		// The main board's lock is the puzzle carnival's, which its prerequisites open
@@ -184,6 +196,7 @@ public class PuzzleManager : MonoBehaviour
 				item.ItemId = piece.identifier;
 
 				piece.assigned = true;
+				ItemStorage.instance.add_item_collectable(item);
 
 				return item;
 			} // if
