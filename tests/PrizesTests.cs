@@ -68,7 +68,9 @@ public class PrizesTests
 		Assert.Equal(5, Last(upgraded, "UI Root/Main/DozerDollars"));
 		Assert.Equal(2, Last(upgraded, "Gems/Tier"));
 
-		string restarted = GameSession.RunProgram(data_dir, "click PrizesButton", "show", "quit");
+		// The trinket collected on the first start is not back on the board.
+		string restarted = GameSession.RunProgram(data_dir, "objects Trinket", "click PrizesButton", "show", "quit");
+		Assert.DoesNotContain("Gems4_Collectable_PREFAB", restarted);
 		Assert.Equal(5, Last(restarted, "UI Root/Main/DozerDollars"));
 		Assert.Equal(2, Last(restarted, "Gems/Tier"));
 		Assert.Equal(1, Last(restarted, "Gems/Count4"));

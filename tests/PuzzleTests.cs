@@ -97,11 +97,14 @@ public class PuzzleTests
 	}
 
 	[Fact]
-	public void ACollectedPieceStaysOnItsBoardAfterARestart()
+	public void APieceLeftOnTheBoardIsBackAfterARestartAndOnceCollectedStaysOnItsBoard()
 	{
 		string data_dir = data_dir_with_puzzles(drops_to_next_piece: 1);
-		string output = GameSession.RunProgram(data_dir, DROP_ZONE_TAP, "wait 1", "enter " + PIECE + " Machine/Pan_Player", "wait 1", "objects Item", "quit");
-		Assert.DoesNotContain(PIECE, output);
+		Assert.Contains(PIECE, GameSession.RunProgram(data_dir, DROP_ZONE_TAP, "wait 1", "objects Item", "quit"));
+
+		// Back on the board, listed once: before it is collected, not after.
+		string output = GameSession.RunProgram(data_dir, "objects Item", "enter " + PIECE + " Machine/Pan_Player", "wait 1", "objects Item", "quit");
+		Assert.Single(Regex.Matches(output, Regex.Escape(PIECE)));
 		Assert.DoesNotContain("exception", output);
 
 		using (GameSession game = new GameSession(data_dir))

@@ -25,5 +25,11 @@ public class StartTests
 		string again = GameSession.RunProgram(data_dir, "show", "quit");
 		Assert.DoesNotContain("exception", again);
 		Assert.Equal(MainScreen(first), MainScreen(again));
+
+		// The third start counts on from the play count the second saved.
+		using (GameSession game = new GameSession(data_dir))
+		{
+			Assert.Equal(3, UnityEngine.Object.FindObjectOfType<sGame>().play_count.count);
+		}
 	}
 }
