@@ -333,7 +333,7 @@ public class BonusSystem
         prize_coins_collected = PlayerPrefs.GetInt(PRIZE_COINS_COLLECTED_SAVE_KEY, 0);
     }
 
-    private void save_all_bonus_levels()
+    public void save_all_bonus_levels()
     {
         foreach (Type type in m_bonus_levels.Keys)
         {
