@@ -55,7 +55,7 @@ public static partial class MainScreen
 	} // screens()
 
 	// A screen's panel with its title, shown only while the current screen is its screen (a dialog's: always).
-	private static GameObject screen_panel(GameObject parent, string name, ScreenType screen_type, string title)
+	internal static GameObject screen_panel(GameObject parent, string name, ScreenType screen_type, string title)
 	{
 		GameObject go = ui(parent, name);
 		go.AddComponent<UIPanel>();

@@ -35,7 +35,7 @@ public static partial class MainScreen
 	} // shops()
 
 	// A button showing its text, whose click runs the command at path.
-	private static GameObject button(GameObject parent, string name, string text, string path)
+	internal static GameObject button(GameObject parent, string name, string text, string path)
 	{
 		GameObject go = ui(parent, name);
 		go.AddComponent<UILabel>().text = text;

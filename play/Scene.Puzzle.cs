@@ -1,6 +1,6 @@
 // The puzzles: the puzzle manager's boards and their pieces, the puzzle piece prefab that spawns on the board,
 // the main board's lock (the carnival's) that a level opens, the board a full main board (or dozer dollars) unlocks, the pay dialogs
-// and the puzzle screen's locked indicator.
+// and the puzzle screen with each board's UI, and its locked indicator.
 using UnityEngine;
 
 public static partial class Scene
@@ -64,23 +64,36 @@ public static partial class Scene
 		GameObject unlock_dialog = puzzle_dialog("DialogPayToUnlockPuzzle", "Unlock this board for dozer dollars?");
 		set(pay_button(unlock_dialog).AddComponent<OnClickPayToUnlockPuzzle>(), "m_insufficient_dozer_dollars_dialog_prefab", short_dialog);
 		Resources.register(unlock_dialog.name, Runtime.make_prefab(unlock_dialog));
+
+		// The puzzle screen: the puzzle manager's UI, and the UI of each board, shown while its board is: the number
+		// collected of each piece and the board's buttons.
+		GameObject screen = MainScreen.screen_panel(GameObject.Find("UI Root"), "Puzzle", ScreenType.Puzzle, "Puzzles");
+		game.GetComponentInChildren<PuzzleManagerUI>().transform.SetParent(screen.transform, false);
+		MainScreen.button(screen, "Back", "Back", "ViewModel.menus.close_all_and_return_to_main_screen");
 		foreach (PuzzleBoard board in manager.Boards)
 		{
-			GameObject board_ui = child(board.gameObject, "PuzzleBoardUI", Vector3.zero);
-			set(board_ui.AddComponent<PuzzleBoardUI>(), "m_board_name", board.Identifier, "m_dialog_unlocked_puzzle_spawn_with_dozer_dollars", spawn_dialog, "m_dialog_locked_puzzle_unlocked_by_dozer_dollars", unlock_dialog,
+			GameObject board_ui = MainScreen.ui(screen, board.Identifier);
+			board_ui.AddComponent<UILabel>().text = board.BoardName;
+			PuzzleBoardUI puzzle_ui = set(board_ui.AddComponent<PuzzleBoardUI>(), "m_board_name", board.Identifier, "m_dialog_unlocked_puzzle_spawn_with_dozer_dollars", spawn_dialog, "m_dialog_locked_puzzle_unlocked_by_dozer_dollars", unlock_dialog,
 				"m_sub_board_identifiers", new string[0], "m_sub_board_resource_ids", new ResourceManager.ResourceId[0]);
+			set(board, "m_puzzle_ui", puzzle_ui);
+			for (int i = 0; i < board.Pieces.Length; ++i)
+			{
+				GameObject piece_count = MainScreen.ui(board_ui, "Piece" + (i + 1));
+				piece_count.AddComponent<UILabel>();
+				set(piece_count.AddComponent<smart_value_to_display_specific_value>(), "m_named_value", "num_collected_pieces_" + i);
+			}
 		}
 
 		// The main board's button to the second board: it opens the board when unlocked, else its pay to unlock
-		// dialog (the resource the board UI loads for it).
-		GameObject main_board_ui = main_board.PuzzleUI.gameObject;
+		// dialog (the resource the board UI loads for it). The second board's buttons: a piece for dozer dollars, and
+		// back to the main board.
 		set(main_board.PuzzleUI, "m_sub_board_identifiers", new string[] { second_board.Identifier }, "m_sub_board_resource_ids", new ResourceManager.ResourceId[] { ResourceManager.ResourceId.UIPuzzleHorseFrenzy });
 		Resources.register(ResourceManager.ResourceId.UIPuzzleHorseFrenzy.ToString(), unlock_dialog);
-		GameObject sub_board_button = child(main_board_ui, "HorseFrenzyButton", Vector3.zero);
-		sub_board_button.layer = MainScreen.NGUI_LAYER;
-		set(sub_board_button.AddComponent<BoxCollider>(), "size", new Vector3(100f, 40f, 1f));
-		sub_board_button.AddComponent<UILabel>().text = second_board.BoardName;
-		set(sub_board_button.AddComponent<OnClickUseCallbackRegistry>(), "m_callback_name", "sub_puzzle_clicked", "m_callback_parameter", 0, "m_callback_object", main_board_ui);
+		puzzle_button(main_board.PuzzleUI.gameObject, "HorseFrenzyButton", second_board.BoardName, "sub_puzzle_clicked", new Vector3(0.3f, -0.7f, 0f));
+		GameObject second_board_ui = second_board.PuzzleUI.gameObject;
+		puzzle_button(second_board_ui, "SpawnPiece", "Spawn a piece", "spawn_piece_clicked", new Vector3(0.3f, -0.7f, 0f));
+		puzzle_button(second_board_ui, "Close", "Close", "close_clicked", new Vector3(-0.3f, -0.7f, 0f));
 
 		// The indicator over the puzzle button while the carnival is locked (it shows nothing of its own).
 		child(game, "LockedUnlockableIndicator", Vector3.zero).AddComponent<LockedUnlockableIndicator>();
@@ -115,6 +128,16 @@ public static partial class Scene
 		message.AddComponent<UILabel>().text = text;
 		return dialog;
 	} // puzzle_dialog()
+
+	// A button of a board's UI, which calls the board UI's callback.
+	private static void puzzle_button(GameObject board_ui, string name, string text, string callback, Vector3 position)
+	{
+		GameObject button = MainScreen.ui(board_ui, name);
+		button.transform.localPosition = position;
+		set(button.AddComponent<BoxCollider>(), "size", new Vector3(0.3f, 0.1f, 1f));
+		button.AddComponent<UILabel>().text = text;
+		set(button.AddComponent<OnClickUseCallbackRegistry>(), "m_callback_name", callback, "m_callback_parameter", 0, "m_callback_object", board_ui);
+	} // puzzle_button()
 
 	// The dialog's pay button.
 	private static GameObject pay_button(GameObject dialog)

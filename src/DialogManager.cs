@@ -198,7 +198,9 @@ public partial class DialogManager : MonoBehaviour, ICallbackRegistry {
 	}
 
 	public void close_up_to_dialog(string dialog_name) {
-		foreach(var dialog in new List<DialogBase>(m_dialog_list)) {
+		// From the top down, as a covered dialog does not close: each one closed uncovers the one below it
+		for (var i = m_dialog_list.Count-1; i >= 0; --i) {
+			var dialog = m_dialog_list[i];
 			if(dialog.name == dialog_name) {
 				break;
 			}

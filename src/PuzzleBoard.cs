@@ -22,6 +22,7 @@ public partial class PuzzleBoard : MonoBehaviour
 
 	private FeatureLock m_feature_lock;
 	[SerializeField] private bool m_show_locked_dialog_reward_info = false;
+	[SerializeField] private PuzzleBoardUI m_puzzle_ui = null;
 
 	private bool m_awake_has_run = false;
 
@@ -68,7 +69,7 @@ public partial class PuzzleBoard : MonoBehaviour
 
 	public PuzzleBoardUI PuzzleUI
 	{
-		get { return GetComponentInChildren<PuzzleBoardUI>(true); }
+		get { return m_puzzle_ui; }
 	}
 
 	public int num_uncollected_pieces

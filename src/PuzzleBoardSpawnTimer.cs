@@ -98,7 +98,13 @@ public class PuzzleBoardSpawnTimer : MonoBehaviour
 	public void save()
 	{
 		if (m_spawn_timer != null)
+		{
 			SaveLoad.set_float(m_save_key_id.ToString(), SpawnTimer.remaining_seconds);
+
+			// The time of the save, from which the next load counts the time away
+			SaveLoad.set_string(GameSaveKeys.LAST_PLAY_TIME, System.DateTime.UtcNow.ToString());
+			SaveLoad.set_int(GameSaveKeys.LAST_SAVE_TIMESTAMP, (int)(System.DateTime.UtcNow - new System.DateTime(1970, 1, 1)).TotalSeconds);
+		}
 	}
 	#endregion Inits and Events
 
@@ -116,7 +122,7 @@ public class PuzzleBoardSpawnTimer : MonoBehaviour
 
             if (System.DateTime.TryParse(SaveLoad.get_string(GameSaveKeys.LAST_PLAY_TIME), out last_time))
 			{
-				time_elapsed = Mathf.Max(0.0f, (System.DateTime.UtcNow - last_time).Seconds);
+				time_elapsed = Mathf.Max(0.0f, (float)(System.DateTime.UtcNow - last_time).TotalSeconds);
 			}
 
 			// Ensure last_save_timestamp is cleared

@@ -104,6 +104,30 @@ public class PuzzleBoardUI : MonoBehaviour, IDialogCallbacks, ICallbackRegistry,
     {
     }
 
+    // The board this UI shows: the number collected of each of its pieces, as the board collects them
+    public void set_board(PuzzleBoard board)
+    {
+        m_board = board;
+        m_num_collected_pieces = new SmartValue<int>[board.Pieces.Length];
+        for (int i = 0; i < m_num_collected_pieces.Length; ++i)
+        {
+            m_num_collected_pieces[i] = new SmartValue<int>(board.Pieces[i].IsCollected ? 1 : 0);
+        }
+        m_named_values.register_value(this, NamedValueRegistry.NameCreationRules.NVR_FIELD_NAMING);
+        foreach (smart_value_to_display_specific_value display in GetComponentsInChildren<smart_value_to_display_specific_value>(true))
+        {
+            display.init();
+        }
+
+        board.on_puzzle_piece_collected_event += (string board_id, string piece_id, int coin_reward, int xp_reward, int dozer_dollar_reward, string metrics_id) =>
+        {
+            for (int i = 0; i < m_num_collected_pieces.Length; ++i)
+            {
+                m_num_collected_pieces[i].Value = m_board.Pieces[i].IsCollected ? 1 : 0;
+            }
+        };
+    }
+
     private void puzzle_piece_clicked_listener(int index, GameObject button)
     {
         //send to the appropriate destination
@@ -165,6 +189,12 @@ public class PuzzleBoardUI : MonoBehaviour, IDialogCallbacks, ICallbackRegistry,
         {
             Debug.LogError("PuzzleBoardUI: Invalid Puzzle selected: " + index);
         }
+    }
+
+    private void spawn_piece_clicked_listener(int index, GameObject button)
+    {
+        //an open board's next piece for dozer dollars
+        PuzzleBoardUI.open_dozer_dollar_unlocked_board_dialog(m_board, s_puzzle_manager.FeatureToUnlockWithDozerDollars(), m_dialog_unlocked_puzzle_spawn_with_dozer_dollars);
     }
 
     public static void open_dozer_dollar_unlocked_board_dialog(PuzzleBoard board, FeatureUnlockWithDozerDollars feature_unlock_with_dozer_dollars, GameObject unlocked_dialog)

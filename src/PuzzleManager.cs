@@ -144,6 +144,10 @@ public class PuzzleManager : MonoBehaviour
 		foreach (PuzzleBoard board in this.m_puzzle_boards)
 		{
 			board.gameObject.SetActive(board.Identifier == board_identifier);
+			if (board.PuzzleUI != null)
+			{
+				board.PuzzleUI.gameObject.SetActive(board.Identifier == board_identifier);
+			} // if
 		} // foreach
 
 		return;

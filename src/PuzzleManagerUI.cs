@@ -62,6 +62,7 @@ public class PuzzleManagerUI : MonoBehaviour {
             // The board's rewards are not the listener's to give here: the feature's unlock gives its own prize
             board.on_board_completed_event += (string board_id) => puzzle_board_completed_listener(board_id, 0, 0, 0);
             board.on_board_completed_event += (string board_id) => on_puzzle_system_unlocked_event_listener();
+            board.PuzzleUI.set_board(board);
         }
         Menus.on_after_screen_change_event += on_after_screen_change_listener;
     }
@@ -177,5 +178,14 @@ public class PuzzleManagerUI : MonoBehaviour {
         }
 
         GameState.instance.on_puzzle_unlocked();
+    }
+
+    // Quitting leaves the puzzle menu too: an unlock that waits for it is made now, and saved with the game
+    private void OnApplicationQuit()
+    {
+        if (GameState.instance.PuzzleState == GameState.Puzzle.PuzzleMenu)
+        {
+            GameState.instance.on_puzzle_unlocked();
+        }
     }
 }

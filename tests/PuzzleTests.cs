@@ -10,6 +10,8 @@ public class PuzzleTests
 {
 	private const string DROP_ZONE_TAP = "tap 320 700";
 	private const string PIECE = "PuzzlePiece_Collectable_PREFAB(Clone)";
+	// The puzzle screen's button of a board (the main board's to the second board, the second board's to a piece).
+	private const string BOARD_BUTTON_TAP = "tap 464 144";
 
 	// A first start of a player whom the puzzle A/B test placed in its case with the puzzles.
 	private static GameSession start_with_puzzles(bool carnival_unlocked = false)
@@ -57,7 +59,8 @@ public class PuzzleTests
 			SaveLoad.set_int("CoinDozer_spawn_counter", 3);
 			Object.FindObjectOfType<PuzzleBoardSpawnCounter>().load();
 
-			game.Run(DROP_ZONE_TAP, DROP_ZONE_TAP);
+			// The taps drop coins, and open no puzzle dialog.
+			Assert.DoesNotContain("DialogPayToUnlockPuzzle", game.Run(DROP_ZONE_TAP, DROP_ZONE_TAP, "show"));
 			Assert.Empty(pieces(game));
 			game.Run(DROP_ZONE_TAP);
 			Assert.Single(pieces(game));
@@ -114,27 +117,28 @@ public class PuzzleTests
 	[Fact]
 	public void DozerDollarsUnlockABoardAndSpawnAPieceAndAreRefusedWhenShort()
 	{
-		using (GameSession game = start_with_puzzles())
+		using (GameSession game = start_with_puzzles(carnival_unlocked: true))
 		{
 			PuzzleBoard second_board = board("HorseFrenzy");
-			FeatureUnlockWithDozerDollars unlock = second_board.GetComponent<FeatureUnlockWithDozerDollars>();
 			Assert.Contains("UI Root/Main/DozerDollars: 5", game.Run("show"));
 
 			// The main board's button to the locked second board: 5 dozer dollars do not pay the 10 of the unlock.
-			string refused = game.Run("click HorseFrenzyButton", "wait 0.5", "click Game/DialogManager/DialogPayToUnlockPuzzle/Pay", "wait 0.5", "show");
+			string refused = game.Run("click PuzzleButton", "wait 0.5", BOARD_BUTTON_TAP, "wait 0.5", "click Game/DialogManager/DialogPayToUnlockPuzzle/Pay", "wait 0.5", "show");
 			Assert.Contains("DialogInsufficientDozerDollars/Message: Not enough dozer dollars!", refused);
 			Assert.Contains("UI Root/Main/DozerDollars: 5", refused);
 			Assert.False(second_board.IsUnlocked);
 
 			DozerDollarManager.instance.add_dozer_dollars(10, DozerDollarManager.EarnType.DebugCheat, "test");
-			Assert.Contains("UI Root/Main/DozerDollars: 5", game.Run("click Game/DialogManager/DialogPayToUnlockPuzzle/Pay", "wait 0.5", "show"));
+			string unlocked = game.Run("click Game/DialogManager/DialogPayToUnlockPuzzle/Pay", "wait 0.5", "show");
+			Assert.Contains("UI Root/Main/DozerDollars: 5", unlocked);
 			Assert.True(second_board.IsUnlocked);
+			// Paid, the dialog closes: the board is bought once.
+			Assert.DoesNotContain("DialogPayToUnlockPuzzle", unlocked);
 
-			// The open board's next piece for the 5 of its timer's override; then the player is short again.
-			game.Run("click HorseFrenzyButton", "wait 0.5");
+			// The open board's next piece for the 5 of its timer's override, from its button; then the player is short again.
+			game.Run(BOARD_BUTTON_TAP, "wait 0.5");
 			Assert.False(board("CoinDozer").gameObject.activeSelf);
-			PuzzleBoardUI.open_dozer_dollar_unlocked_board_dialog(second_board, unlock, Resources.Load<GameObject>("DialogPayToSpawnPuzzlePiece"));
-			string paid = game.Run("wait 0.5", "click Game/DialogManager/DialogPayToSpawnPuzzlePiece/Pay", "wait 0.5", "show");
+			string paid = game.Run(BOARD_BUTTON_TAP, "wait 0.5", "click Game/DialogManager/DialogPayToSpawnPuzzlePiece/Pay", "wait 0.5", "show");
 			Assert.Contains("UI Root/Main/DozerDollars: 0", paid);
 			Assert.Single(pieces(game));
 			Assert.Equal("HorseFrenzy", Object.FindObjectOfType<ItemCollectablePuzzle>().GroupId);
@@ -157,8 +161,16 @@ public class PuzzleTests
 		// A player whose carnival a level unlocked before.
 		using (GameSession game = start_with_puzzles(carnival_unlocked: true))
 		{
-			Assert.DoesNotContain("puzzle_screen_locked_dialog", game.Run("click PuzzleButton", "wait 0.5", "show"));
+			string screen = game.Run("click PuzzleButton", "wait 0.5", "show");
+			Assert.DoesNotContain("puzzle_screen_locked_dialog", screen);
 			Assert.Equal(ScreenType.Puzzle, Menus.CurrentScreen);
+
+			// The screen lists the board's pieces, and a piece collected shows there.
+			Assert.Contains("UI Root/Puzzle/CoinDozer/Piece1: 0", screen);
+			PuzzleManager.instance.spawn_item();
+			string collected = game.Run("enter " + pieces(game).Single() + " Machine/Pan_Player", "wait 0.5", "show");
+			Assert.Contains("UI Root/Puzzle/CoinDozer/Piece1: 1", collected);
+			Assert.Contains("UI Root/Puzzle/CoinDozer/Piece2: 0", collected);
 
 			// The second board, unlocked and on show: its timer spawns its pieces.
 			PuzzleBoard second_board = board("HorseFrenzy");
@@ -171,6 +183,46 @@ public class PuzzleTests
 			game.Run("wait 1.5");
 			Assert.Single(pieces(game));
 			Assert.Equal("HorseFrenzy", Object.FindObjectOfType<ItemCollectablePuzzle>().GroupId);
+		}
+	}
+
+	[Fact]
+	public void TheSpawnTimerSavedGoesOnAtTheNextStartLessTheTimeAway()
+	{
+		string data_dir = data_dir_with_puzzles(carnival_unlocked: true);
+		SaveLoad.set_bool(GameSaveKeys.Ids.HorseFrenzyPuzzleBoardFeatureLock.ToString(), false);
+		SaveLoad.set_float(GameSaveKeys.Ids.HorseFrenzyPuzzleBoardTimer.ToString(), 123f);
+		PlayerPrefs.Save();
+		GameSession.RunProgram(data_dir, "click PuzzleButton", "wait 0.5", BOARD_BUTTON_TAP, "wait 0.5", "quit");
+
+		// Two minutes away from the save.
+		Runtime.reset();
+		SaveLoad.set_string(GameSaveKeys.LAST_PLAY_TIME, DateTime.UtcNow.AddMinutes(-2).ToString());
+		PlayerPrefs.Save();
+		using (GameSession game = new GameSession(data_dir))
+		{
+			game.Run("click PuzzleButton", "wait 0.5", BOARD_BUTTON_TAP, "wait 1");
+			Assert.Empty(pieces(game));
+			game.Run("wait 2");
+			Assert.Single(pieces(game));
+		}
+	}
+
+	[Fact]
+	public void ABoardCompletedOnThePuzzleScreenKeepsItsUnlockAfterQuit()
+	{
+		string data_dir = data_dir_with_puzzles(carnival_unlocked: true, drops_to_next_piece: 1);
+		for (int i = 2; i <= 9; ++i)
+		{
+			PlayerPrefs.SetInt("CoinDozer.CoinDozer_" + i + ".collected", 1);
+		}
+		PlayerPrefs.Save();
+		GameSession.RunProgram(data_dir, DROP_ZONE_TAP, "wait 1", "click PuzzleButton", "wait 0.5", "enter " + PIECE + " Machine/Pan_Player", "wait 1", "quit");
+
+		using (GameSession game = new GameSession(data_dir))
+		{
+			Assert.Equal(0, board("CoinDozer").num_uncollected_pieces);
+			Assert.True(board("HorseFrenzy").IsUnlocked);
 		}
 	}
 }

@@ -234,7 +234,7 @@ namespace UnityEngine
 		{
 			foreach (MonoBehaviour mb in live_behaviours())
 			{
-				if (s_started.Add(mb) && is_live(mb)) { call(mb, "Start"); }
+				if (is_live(mb) && s_started.Add(mb)) { call(mb, "Start"); }
 			}
 		}
 
