@@ -163,10 +163,7 @@ public class Main : MonoBehaviour
 
 	private void Update()
 	{
-		if (this.m_save_game_timer.tick() == true)
-		{
-			SaveGame.save();
-		} // if
+		this.m_save_game_timer.update();
 
 		return;
 	} // Update()
@@ -287,6 +284,7 @@ public class Main : MonoBehaviour
 
 		this.m_save_game_timer.set_in_seconds(SAVE_GAME_INTERVAL_SEC);
 		this.m_save_game_timer.start(true);
+		this.m_save_game_timer.subscribe_expiration_listener(SaveGame.save);
 
 		PlayerPrefs.SetInt(NotificationsManager.SHOULD_PROMPT_FOR_PUSH_NOTIFICATIONS_ON_NEXT_RUN_PLAYER_PREF_KEY, 1);
 

@@ -64,6 +64,7 @@ public class RegenManager : MonoBehaviour
         Config.cross_session_regen_timer_delay = m_bonus_system.CoinRegenRateOnlineSeconds;
         m_regen_timer.set_in_seconds(m_bonus_system.CoinRegenRateOnlineSeconds);
         m_regen_timer.start(true);
+        m_regen_timer.subscribe_expiration_listener(on_regen_timer_listener);
     }
 
     // Seconds since the game was last saved; with no save, the player counts as away since ever.
@@ -104,11 +105,11 @@ public class RegenManager : MonoBehaviour
     {
         if (PlayerCoins >= m_bonus_system.CoinRegenLimit)
         {
-            m_regen_timer.reset_timer();
+            m_regen_timer.reset();
         }
-        else if (m_regen_timer.tick())
+        else
         {
-            on_regen_timer_listener();
+            m_regen_timer.update();
         }
 
         on_regen_timer_update_event((int)m_regen_timer.TimeCounter);
