@@ -54,37 +54,45 @@ public class PlatformFloat
 
 	//==========================================================================================
 
-	public bool has_valid_value()
+	private ref float slot()
 	{
-		return slot() != INVALID_VALUE;
-	} // has_valid_value()
+		return ref pick(INVALID_VALUE, ref m_default, ref m_ios, ref m_iphone, ref m_iphone_pro, ref m_ipad, ref m_ipad_pro,
+			ref m_android, ref m_google, ref m_amazon);
+	} // slot()
 
 	//==========================================================================================
 
-	private ref float slot()
+	/// <summary>
+	/// The field for the current distribution: its own when set, else its operating system's when set, else
+	/// the default one. PlatformInt picks its field through it too.
+	/// </summary>
+	internal static ref T pick<T>(T invalid, ref T default_value, ref T ios, ref T iphone, ref T iphone_pro, ref T ipad,
+		ref T ipad_pro, ref T android, ref T google, ref T amazon)
 	{
+		System.Collections.Generic.EqualityComparer<T> comparer = System.Collections.Generic.EqualityComparer<T>.Default;
+
 		switch (s_current_distribution)
 		{
-			case Config.DistributionType.iPhone: if (m_iphone != INVALID_VALUE) { return ref m_iphone; } break;
-			case Config.DistributionType.iPhonePro: if (m_iphone_pro != INVALID_VALUE) { return ref m_iphone_pro; } break;
-			case Config.DistributionType.iPad: if (m_ipad != INVALID_VALUE) { return ref m_ipad; } break;
-			case Config.DistributionType.iPadPro: if (m_ipad_pro != INVALID_VALUE) { return ref m_ipad_pro; } break;
-			case Config.DistributionType.Google: if (m_google != INVALID_VALUE) { return ref m_google; } break;
-			case Config.DistributionType.Amazon: if (m_amazon != INVALID_VALUE) { return ref m_amazon; } break;
+			case Config.DistributionType.iPhone: if (!comparer.Equals(iphone, invalid)) { return ref iphone; } break;
+			case Config.DistributionType.iPhonePro: if (!comparer.Equals(iphone_pro, invalid)) { return ref iphone_pro; } break;
+			case Config.DistributionType.iPad: if (!comparer.Equals(ipad, invalid)) { return ref ipad; } break;
+			case Config.DistributionType.iPadPro: if (!comparer.Equals(ipad_pro, invalid)) { return ref ipad_pro; } break;
+			case Config.DistributionType.Google: if (!comparer.Equals(google, invalid)) { return ref google; } break;
+			case Config.DistributionType.Amazon: if (!comparer.Equals(amazon, invalid)) { return ref amazon; } break;
 		} // switch
 
-		if ((s_current_distribution & Config.DistributionType.iOS) != 0 && m_ios != INVALID_VALUE)
+		if ((s_current_distribution & Config.DistributionType.iOS) != 0 && !comparer.Equals(ios, invalid))
 		{
-			return ref m_ios;
+			return ref ios;
 		} // if
 
-		if ((s_current_distribution & Config.DistributionType.Android) != 0 && m_android != INVALID_VALUE)
+		if ((s_current_distribution & Config.DistributionType.Android) != 0 && !comparer.Equals(android, invalid))
 		{
-			return ref m_android;
+			return ref android;
 		} // if
 
-		return ref m_default;
-	} // slot()
+		return ref default_value;
+	} // pick()
 } // PlatformFloat
 
 [System.Serializable]
@@ -103,11 +111,6 @@ public class PlatformInt
 	[SerializeField] private int m_android = INVALID_VALUE;
 	[SerializeField] private int m_google = INVALID_VALUE;
 	[SerializeField] private int m_amazon = INVALID_VALUE;
-
-	/// <summary>
-	/// The distribution the build runs as; the game sets it at start. Invalid reads the default value.
-	/// </summary>
-	public static Config.DistributionType s_current_distribution = Config.DistributionType.Invalid;
 
 	public PlatformInt()
 	{
@@ -151,26 +154,7 @@ public class PlatformInt
 
 	private ref int slot()
 	{
-		switch (s_current_distribution)
-		{
-			case Config.DistributionType.iPhone: if (m_iphone != INVALID_VALUE) { return ref m_iphone; } break;
-			case Config.DistributionType.iPhonePro: if (m_iphone_pro != INVALID_VALUE) { return ref m_iphone_pro; } break;
-			case Config.DistributionType.iPad: if (m_ipad != INVALID_VALUE) { return ref m_ipad; } break;
-			case Config.DistributionType.iPadPro: if (m_ipad_pro != INVALID_VALUE) { return ref m_ipad_pro; } break;
-			case Config.DistributionType.Google: if (m_google != INVALID_VALUE) { return ref m_google; } break;
-			case Config.DistributionType.Amazon: if (m_amazon != INVALID_VALUE) { return ref m_amazon; } break;
-		} // switch
-
-		if ((s_current_distribution & Config.DistributionType.iOS) != 0 && m_ios != INVALID_VALUE)
-		{
-			return ref m_ios;
-		} // if
-
-		if ((s_current_distribution & Config.DistributionType.Android) != 0 && m_android != INVALID_VALUE)
-		{
-			return ref m_android;
-		} // if
-
-		return ref m_default;
+		return ref PlatformFloat.pick(INVALID_VALUE, ref m_default, ref m_ios, ref m_iphone, ref m_iphone_pro, ref m_ipad, ref m_ipad_pro,
+			ref m_android, ref m_google, ref m_amazon);
 	} // slot()
 } // PlatformInt
