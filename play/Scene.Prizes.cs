@@ -1,6 +1,7 @@
 // The prize collections: the collections under the collections manager, each with its four trinket prefabs; a
-// trinket lying on the board; the prizes screen and its collections dialog, with a row for each collection (its tier
-// and counts) and the sell and upgrade buttons; and the dialog that leads to the shop when dozer dollars are short.
+// trinket lying on the board; the prizes screen and its collections dialog, with a row for each collection (its name
+// button, tier and counts) and the sell and upgrade buttons; and the dialog that leads to the shop when dozer dollars
+// are short.
 using UnityEngine;
 
 public static partial class Scene
@@ -55,14 +56,15 @@ public static partial class Scene
 		dialog.tag = "CollectionsCallbackHolder";
 		set(dialog.AddComponent<CollectionsManagerDialog>(), "m_collections_manager_serialized", manager);
 		ui_label(dialog, "Title", "Prizes");
-		foreach (Collection line in manager.GetComponentsInChildren<Collection>())
+		Collection[] lines = manager.GetComponentsInChildren<Collection>();
+		for (int i = 0; i < lines.Length; i++)
 		{
-			collection_row(dialog, line.name);
+			collection_row(dialog, lines[i].name, i);
 		}
-		set(MainScreen.ui(dialog, "SellButton").AddComponent<OnClickUseCallbackRegistry>(), "m_callback_name", "on_sell_button_clicked", "m_callback_object", dialog);
+		set(ui_label(dialog, "SellButton", "Sell").AddComponent<OnClickUseCallbackRegistry>(), "m_callback_name", "on_sell_button_clicked", "m_callback_object", dialog);
 		GameObject upgrade = MainScreen.ui(dialog, "Upgrade");
 		set(upgrade.AddComponent<OnClickUpgradePrizeTier>(), "m_insufficient_dozer_dollars_dialog_prefab", Runtime.make_prefab(short_dialog));
-		set(MainScreen.ui(upgrade, "UpgradeButton").AddComponent<OnClickUseCallbackRegistry>(), "m_callback_name", "on_upgrade_button_clicked", "m_callback_object", dialog);
+		set(ui_label(upgrade, "UpgradeButton", "Upgrade").AddComponent<OnClickUseCallbackRegistry>(), "m_callback_name", "on_upgrade_button_clicked", "m_callback_object", dialog);
 
 		DialogManager.PromptDialogPrefab prompt = new DialogManager.PromptDialogPrefab();
 		prompt.prompt = PromptTypes.COLLECTION_MANAGER;
@@ -86,11 +88,12 @@ public static partial class Scene
 		set(go.AddComponent<CollectionUI>(), "m_prize_line_name", line);
 	} // collection()
 
-	// A collection's row on the collections dialog: its name, tier and the count of each trinket.
-	private static void collection_row(GameObject dialog, string line)
+	// A collection's row on the collections dialog: its name, a button that selects the collection; its tier and the
+	// count of each trinket.
+	private static void collection_row(GameObject dialog, string line, int index)
 	{
 		GameObject row = MainScreen.ui(dialog, line);
-		ui_label(row, "Name", line);
+		set(ui_label(row, "Name", line).AddComponent<OnClickUseCallbackRegistry>(), "m_callback_name", "on_prize_name_button_clicked", "m_callback_parameter", index, "m_callback_object", dialog);
 		ui_value(row, "Tier", line + "_tier_level");
 		for (int i = 0; i < Collection.COLLECTION_SIZE; i++)
 		{
@@ -117,8 +120,10 @@ public static partial class Scene
 		set(go.AddComponent<smart_value_to_display_specific_value>(), "m_named_value", named_value);
 	} // ui_value()
 
-	private static void ui_label(GameObject parent, string name, string text)
+	private static GameObject ui_label(GameObject parent, string name, string text)
 	{
-		MainScreen.ui(parent, name).AddComponent<UILabel>().text = text;
+		GameObject go = MainScreen.ui(parent, name);
+		go.AddComponent<UILabel>().text = text;
+		return go;
 	} // ui_label()
 } // Scene

@@ -107,6 +107,13 @@ public partial class Collection : MonoBehaviour {
         }
     }
 
+    // Index in UNLOCKED_MAX_TIER of the top tier of the collection's tier unlock level (past the last level, the last).
+    public int TierUnlockLevelIndex {
+        get {
+            return Mathf.Min(m_current_tier_unlock_level, UNLOCKED_MAX_TIER.Length) - 1;
+        }
+    }
+
     #endregion // Private Accessors
 
     #region Unity Methods
@@ -211,7 +218,7 @@ public partial class Collection : MonoBehaviour {
 
     // Call from code to unlock tier of collection.
     public void unlock_tiers() {
-        if (m_tier == UNLOCKED_MAX_TIER[m_tier - 1]) {
+        if (m_tier == UNLOCKED_MAX_TIER[TierUnlockLevelIndex]) {
             return;
         }
 

@@ -136,7 +136,7 @@ public class CollectionUI : MonoBehaviour, ICallbackRegistry, INamedValueRegistr
 
         m_prize_line_name = m_collection.name;
 
-        m_upgrade_available_value.Value = m_collection.Tier != Collection.UNLOCKED_MAX_TIER[m_collection.Tier - 1];
+        m_upgrade_available_value.Value = m_collection.Tier != Collection.UNLOCKED_MAX_TIER[m_collection.TierUnlockLevelIndex];
     }
 
     #endregion // Handlers

@@ -70,6 +70,11 @@ public partial class CollectionsManagerDialog : MonoBehaviour, IDialogCallbacks,
             collection.on_prize_count_changed_event += collections_listener;
         }
 
+        // A collection is selected before the values update.
+        if (!m_initialized) {
+            init();
+        }
+
         on_tier_limit_unlock_listener(0);
 
         Dictionary<DialogParamType, object> dialog_parameters = GameState.get_dialog_manager().get_dialog_parameters(gameObject);
@@ -170,9 +175,10 @@ public partial class CollectionsManagerDialog : MonoBehaviour, IDialogCallbacks,
             display.init();
         }
 
-        // The dialog's sell and upgrade buttons call these.
+        // The dialog's sell, upgrade and prize name buttons call these.
         m_callbacks.register_callback("on_sell_button_clicked", on_sell_button_clicked);
         m_callbacks.register_callback("on_upgrade_button_clicked", on_upgrade_button_clicked);
+        m_callbacks.register_callback("on_prize_name_button_clicked", on_prize_name_button_clicked);
 
         m_selected_collection = LookUpScript.prize_line_collection_script(2);
         m_selected_prize_index = 3;
@@ -196,6 +202,11 @@ public partial class CollectionsManagerDialog : MonoBehaviour, IDialogCallbacks,
                 break;
             }
         }
+    }
+
+    // A prize name button passes the index of its collection.
+    private void on_prize_name_button_clicked(int index, GameObject game_object) {
+        fire_on_prize_name_button_clicked(m_collection_uis[index].name);
     }
 
     // Leaves the dialog for the one about missing Dozer Dollars, keeping the collection to upgrade selected.
@@ -226,7 +237,7 @@ public partial class CollectionsManagerDialog : MonoBehaviour, IDialogCallbacks,
     }
 
     private void update_smart_values() {
-        m_is_upgrade_available.Value = m_selected_collection != null && m_selected_collection.Tier != Collection.UNLOCKED_MAX_TIER[m_selected_collection.Tier - 1];
+        m_is_upgrade_available.Value = m_selected_collection != null && m_selected_collection.Tier != Collection.UNLOCKED_MAX_TIER[m_selected_collection.TierUnlockLevelIndex];
 
         DebugDispatch.assert(m_selected_collection != null, "m_selected_collection shouldn't be null");
 
@@ -241,7 +252,7 @@ public partial class CollectionsManagerDialog : MonoBehaviour, IDialogCallbacks,
             int max_count = (m_collection_uis[0].PrizeLineName == Prize.TRINKET_BEARS) ? 4 : 5;
 
             m_selling_will_lock.Value = ((m_selected_collection.Tier == m_selected_collection.get_prize_count((uint)m_selected_prize_index)) &&
-                                         (m_selected_collection.Tier != Collection.UNLOCKED_MAX_TIER[m_selected_collection.Tier - 1]) &&
+                                         (m_selected_collection.Tier != Collection.UNLOCKED_MAX_TIER[m_selected_collection.TierUnlockLevelIndex]) &&
                                          ((m_selected_collection.Tier + m_selected_collection.get_total_prize_count()) == max_count));
         }
     }
@@ -268,7 +279,7 @@ public partial class CollectionsManagerDialog : MonoBehaviour, IDialogCallbacks,
 
         int max_count = (m_collection_uis[0].PrizeLineName == Prize.TRINKET_BEARS) ? 4 : 5;
         bool will_lock = ((m_selected_collection.Tier == m_selected_collection.get_prize_count((uint)m_selected_prize_index)) &&
-                          (m_selected_collection.Tier != Collection.UNLOCKED_MAX_TIER[m_selected_collection.Tier - 1]) &&
+                          (m_selected_collection.Tier != Collection.UNLOCKED_MAX_TIER[m_selected_collection.TierUnlockLevelIndex]) &&
                           (m_selected_collection.Tier + m_selected_collection.get_total_prize_count() == max_count));
 
         if (will_lock) {
@@ -281,7 +292,7 @@ public partial class CollectionsManagerDialog : MonoBehaviour, IDialogCallbacks,
     }
 
     private void on_upgrade_button_clicked(int index, GameObject game_object) {
-        if (m_selected_collection.Tier >= Collection.UNLOCKED_MAX_TIER[m_selected_collection.Tier - 1]) {
+        if (m_selected_collection.Tier >= Collection.UNLOCKED_MAX_TIER[m_selected_collection.TierUnlockLevelIndex]) {
             return;
         }
         MetricsTracker.Instance.increment_value(SmartDictionary.MetricsIdentifier.WatchTiersUnlocked + m_selected_collection.GetComponent<CollectionDisplayInfo>().collection_name);

@@ -12,9 +12,10 @@ public static class ShopKeys
 public class DialogBoxShop : Dialog
 {
 	//==========================================================================
-	// Opens the shop of the given type, outside of any other purchase.
-	public static DialogBoxShop purchase_not_connected_shop_type(string shop_key)
+	// Opens the shop of the given type, outside of any other purchase: the dozer dollar shop screen, as the main
+	// screen's button opens it.
+	public static void purchase_not_connected_shop_type(string shop_key)
 	{
-		return Dialog.instance.G2U_CreateDialog<DialogBoxShop>(shop_key);
+		DozerDollarShopScreenUI.get_instance().show();
 	} // purchase_not_connected_shop_type()
 } // DialogBoxShop

@@ -12,5 +12,6 @@ public class OnClickBuyDozerDollars : MonoBehaviour
 	public void OnClick()
 	{
 		DialogBoxShop.purchase_not_connected_shop_type(ShopKeys.SHOP_DOZER_DOLLAR);
+		s_dialog_manager.close(NGUITools.FindInParents<DialogBase>(gameObject).gameObject);
 	}
 }
