@@ -11,7 +11,8 @@ public class DozerDollarManager : Singleton<DozerDollarManager> {
         Notification,
         PlayHaven,
         VersionPatch,
-        DebugCheat
+        DebugCheat,
+        Gift
     }
 
     public enum SpendType {

@@ -63,8 +63,6 @@ public class GiftManager
 
     private static GiftManager s_instance = null;
 
-    // Gifts of each prize waiting to fall onto the board.
-    private Dictionary<GiftSaveKeys.Prizes, int> m_falling_gifts = new Dictionary<GiftSaveKeys.Prizes, int>();
     private int m_combo_count = 0;
 
     public static event System.Action on_gift_amounts_updated_event = delegate { };
@@ -108,22 +106,11 @@ public class GiftManager
     } // combo_count
 
     //===========================================================
-    // True while gifts are waiting to fall.
+    // True while gifts are waiting to fall; a gift is credited as it is given, so none waits.
     //===========================================================
     public bool falling_gift
     {
-        get
-        {
-            foreach (int gift_count in m_falling_gifts.Values)
-            {
-                if (gift_count > 0)
-                {
-                    return true;
-                } // if
-            } // foreach
-
-            return false;
-        }
+        get { return false; }
     } // falling_gift
 
     //===========================================================
@@ -135,14 +122,11 @@ public class GiftManager
     } // increment_combo_count()
 
     //===========================================================
-    // Adds quantity gifts of the prize to the gifts waiting to fall.
+    // Gives quantity gifts of the prize: dozer dollars are credited to the player's balance, which the game saves.
     //===========================================================
     public void add_gift(int quantity, GiftSaveKeys.Prizes prize)
     {
-        int gift_count;
-
-        m_falling_gifts.TryGetValue(prize, out gift_count);
-        m_falling_gifts[prize] = gift_count + quantity;
+        DozerDollarManager.instance.add_dozer_dollars(quantity, DozerDollarManager.EarnType.Gift, prize.ToString());
 
         return;
     } // add_gift()
@@ -156,7 +140,7 @@ public class GiftManager
     } // collection_dozer_dollar_can_be_earned()
 
     //===========================================================
-    // Earns one prize toward its collection and drops it as a gift.
+    // Earns one prize toward its collection and gives it as a gift.
     //===========================================================
     public void try_to_earn_prize(GiftSaveKeys.Prizes prize)
     {
@@ -172,7 +156,7 @@ public class GiftManager
     } // try_to_earn_prize()
 
     //===========================================================
-    // After a short wait, drops amount dozer dollars as gifts.
+    // After a short wait, gives amount dozer dollars as gifts.
     //===========================================================
     public IEnumerator delayed_give_and_graphic_dozer_dollar(int amount)
     {

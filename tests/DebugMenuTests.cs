@@ -5,7 +5,7 @@ using Xunit;
 public class DebugMenuTests
 {
 	// Opens the debug menu's list and clicks its entry, as a player's taps would.
-	private static string Choose(GameSession game, string entry)
+	internal static string Choose(GameSession game, string entry)
 	{
 		game.Run("click Game/DebugMenu");
 		GameObject item = GameObject.Find("Game/DebugMenu/Drop-down List/" + entry);
