@@ -9,7 +9,7 @@ using Object = UnityEngine.Object;
 public class DebugMenuTests
 {
 	// Opens the debug menu's list and clicks its entry, as a player's taps would.
-	private static string Choose(GameSession game, string entry, string wait = "wait 1")
+	internal static string Choose(GameSession game, string entry, string wait = "wait 1")
 	{
 		game.Run("click Game/DebugMenu");
 		GameObject item = GameObject.Find("Game/DebugMenu/Drop-down List/" + entry);
