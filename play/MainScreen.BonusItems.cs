@@ -28,6 +28,9 @@ public static partial class MainScreen
 		info.amount_in_cents = amount_in_cents;
 		Scene.set(go.AddComponent<BonusItemButton>(), "m_premium_item_identifier", identifier, "m_identifier", identifier, "m_confirmation_dialog_info", info);
 		Scene.set(go.AddComponent<OnClickUseCallbackRegistry>(), "m_callback_name", "button_clicked", "m_callback_object", go);
+		GameObject cost = ui(go, "Cost");
+		cost.AddComponent<UILabel>();
+		Scene.set(cost.AddComponent<ValueTextFieldBinding>(), "m_named_value", "cost");
 
 		return;
 	} // bonus_item_button()

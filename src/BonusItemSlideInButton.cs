@@ -21,8 +21,9 @@ public class BonusItemSlideInButton : BonusItemButton
 
 	public virtual void display()
 	{
-		// The offer shows its cost and whether the player can afford it.
+		// The offer shows its cost on its toast and whether the player can afford it.
 		init();
+		m_button.set_cost_from_slot(m_cost_text);
 		m_button.display();
 		StopCoroutine(hide_coroutine());
 		StartCoroutine(hide_coroutine());

@@ -91,7 +91,8 @@ public abstract partial class BonusItemSpawner : PremiumItem
 
 	protected virtual void finish_spawning()
 	{
-
+		// The purchase's effect ends with its last item spawned.
+		m_is_active = false;
 	}
 
 	private IEnumerator reset_scale_coroutine(GameObject item)

@@ -463,7 +463,7 @@ public partial class ItemHandler : MonoBehaviour
 		int interest_coins = m_item_storage.magnets.Count * m_magnet_interest_coins;
 		if (interest_coins > 0)
 		{
-			add_coin_to_player(interest_coins, "MagnetInterest");
+			add_coin_to_player(ItemStorage.coins_to_cents(interest_coins), "MagnetInterest");
 		}
 	}
 	

@@ -6,6 +6,8 @@ using Debug = UnityEngine.Debug;
 public partial class ItemStorage : Singleton<ItemStorage>
 {
 	private const string NUM_COLLECTABLES_ON_FIELD_SAVE_KEY = "ItemStorage.NumCollectables";
+	private const string NUM_DRILLS_SAVE_KEY = "ItemStorage.NumDrills";
+	private const string NUM_MAGNETS_SAVE_KEY = "ItemStorage.NumMagnets";
 	
 	private const int CENTS_PER_COIN = 100;
 
@@ -88,6 +90,10 @@ public partial class ItemStorage : Singleton<ItemStorage>
 		{
 			CollectablesOnField[i].save_from_index(m_machine_name, i);
 		}
+
+		// The drills and magnets held are kept by their number
+		SaveLoad.save_int(drills.Count, m_machine_name, name, NUM_DRILLS_SAVE_KEY);
+		SaveLoad.save_int(magnets.Count, m_machine_name, name, NUM_MAGNETS_SAVE_KEY);
 	}
 
 	public void load_collectables_on_field(PuzzleManager puzzle_manager)
@@ -148,6 +154,10 @@ public partial class ItemStorage : Singleton<ItemStorage>
 		}
 
 		IsRidePieceOnBoard = is_ride_piece_on_field;
+
+		// The drills and magnets held: a collected item has left the board, so only their number is kept
+		drills.AddRange(new ItemCollectable[SaveLoad.load_int(m_machine_name, name, NUM_DRILLS_SAVE_KEY, 0)]);
+		magnets.AddRange(new ItemCollectable[SaveLoad.load_int(m_machine_name, name, NUM_MAGNETS_SAVE_KEY, 0)]);
 	}
 	
 	//===========================================================

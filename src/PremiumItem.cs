@@ -1,6 +1,6 @@
 /*
  * Base of the premium (bonus) items the player can buy: a purchase marks the item active and
- * applies its effects, which each kind of item supplies.
+ * applies its effects, which each kind of item supplies; it is active until they end.
  */
 using UnityEngine;
 
@@ -8,7 +8,7 @@ public abstract class PremiumItem : MonoBehaviour
 {
 	[SerializeField] protected string m_identifier;
 
-	private bool m_is_active = false;
+	protected bool m_is_active = false;
 
 	public string Identifier
 	{

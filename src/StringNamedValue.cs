@@ -6,6 +6,11 @@ public class StringNamedValue : NamedValue
 {
 	private readonly SmartValue<string> m_smart_value;
 
+	public SmartValue<string> SmartValue
+	{
+		get { return m_smart_value; }
+	} // SmartValue
+
 	public StringNamedValue(SmartValue<string> smart_value)
 	{
 		m_smart_value = smart_value;

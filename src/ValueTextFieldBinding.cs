@@ -1,6 +1,7 @@
 using UnityEngine;
 
 // Value textfield binding is a component that binds a named value, expected to be an integer, to a ui widget.
+// It shows the value of the nearest named value registry above (an int or a string) between its prefix and postfix.
 //
 [RequireComponent(typeof(UILabel))]
 public class ValueTextFieldBinding : MonoBehaviour
@@ -28,6 +29,7 @@ public class ValueTextFieldBinding : MonoBehaviour
     private void Awake()
     {
         validity_checks();
+        m_cached_ui_label = GetComponent<UILabel>();
     }
     
     /// <summary>
@@ -35,26 +37,42 @@ public class ValueTextFieldBinding : MonoBehaviour
     /// </summary>
     private void OnDestroy()
     {
+        if (m_int_value != null)
+        {
+            on_int_value_disconnect_listener(m_int_value);
+        }
+        if (m_string_value != null)
+        {
+            on_string_value_disconnect_listener(m_string_value);
+        }
     }
     
     private void on_int_value_changed_listener(SmartValue<int> value_in)
     {
+        set_text();
     }
     
     private void on_int_value_disconnect_listener(SmartValue<int> value_in)
     {
+        value_in.on_changed_event -= on_int_value_changed_listener;
+        m_int_value = null;
     }
     
     private void on_string_value_changed_listener(SmartValue<string> value_in)
     {
+        set_text();
     }
     
     private void on_string_value_disconnect_listener(SmartValue<string> value_in)
     {
+        value_in.on_changed_event -= on_string_value_changed_listener;
+        m_string_value = null;
     }
     
     private void set_text()
     {
+        string value = (m_int_value != null) ? m_int_value.Value.ToString() : m_string_value.Value;
+        m_cached_ui_label.text = m_prefix + value + m_postfix;
     }
     
     /// <summary>
@@ -62,5 +80,24 @@ public class ValueTextFieldBinding : MonoBehaviour
     /// </summary>
     private void Update()
     {
+        // The value is found in the registry above once it is registered there.
+        if (m_int_value == null && m_string_value == null)
+        {
+            INamedValueRegistry[] registries = GetComponentsInParent<INamedValueRegistry>(true);
+            m_value_registry = (registries.Length > 0) ? registries[0] : null;
+            NamedValue value = (m_value_registry != null) ? m_value_registry.get_named_value(m_named_value) : null;
+            m_int_value = value as SmartValue<int>;
+            m_string_value = (value is StringNamedValue) ? ((StringNamedValue)value).SmartValue : value as SmartValue<string>;
+            if (m_int_value != null)
+            {
+                m_int_value.on_changed_event += on_int_value_changed_listener;
+                set_text();
+            }
+            else if (m_string_value != null)
+            {
+                m_string_value.on_changed_event += on_string_value_changed_listener;
+                set_text();
+            }
+        }
     }
 }
