@@ -10,7 +10,7 @@ public class ExitScreen : MonoBehaviour
 			Vortex.Instance.stop_playing();	
 		}
 
-		Application.Quit();
+		ExternalActivity.quit_app();
 	}
 
 	// Called by Button "More Games"

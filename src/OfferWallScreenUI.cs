@@ -19,13 +19,13 @@ public class OfferWallScreenUI : folder_screen<OfferWallScreenUI>
 	} // set_handlers()
 
 	//==========================================================================
-	// The screen waits hidden until it is shown.
-	private void Start()
+	// The wall opened, the screen hides again, so the next press shows it anew.
+	private void LateUpdate()
 	{
 		gameObject.SetActive(false);
 
 		return;
-	} // Start()
+	} // LateUpdate()
 
 	//==========================================================================
 	private void OnEnable()

@@ -25,8 +25,10 @@ public class FreeCoinsTests
 			Assert.Equal(before + 25, coins(first));
 
 			// The same balance on the next start is not granted again.
-			string second = GameSession.RunProgram(data_dir, "click UI Root/Main/FreeCoins", "wait 1", "show", "quit");
+			string second = GameSession.RunProgram(data_dir, "click UI Root/Main/FreeCoins", "wait 1", "click UI Root/Main/FreeCoins", "wait 1", "click UI Root/Main/FreeCoins", "wait 1", "show", "quit");
 			Assert.Equal(coins(first), coins(second));
+			// Each press opens the wall.
+			Assert.Equal(3, Regex.Matches(second, "tapjoy: show offers").Count);
 		}
 		finally
 		{

@@ -99,6 +99,8 @@ public class ScreensTests
 		Assert.DoesNotContain("UI Root/Exit/", shows[0]);
 		Assert.Contains("UI Root/Exit/Title: Quit the game?", shows[1]);
 		Assert.StartsWith("39", shows[1]);
+		// Yes quits through the quit interstitial.
+		Assert.Contains("playhaven: content", shows[1]);
 
 		Assert.Contains("UI Root/Main/Coins: 39", GameSession.RunProgram(data_dir, "show", "quit"));
 	}
