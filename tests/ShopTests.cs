@@ -23,6 +23,8 @@ public class ShopTests
 
 			string shop = game.Run("click UI Root/Main/CoinShop", "show");
 			Assert.Contains("UI Root/CoinShopScreen/Tier1: Coins tier 1", shop);
+			// The time left on a sale, in the game's language data's time units (no sale: none left).
+			Assert.Contains("UI Root/CoinShopScreen/SaleTimeRemaining: 0d 0h 0m 0s", shop);
 
 			string after = game.Run("click UI Root/CoinShopScreen/Tier4", "click UI Root/CoinShopScreen/RemoveAds", "wait 1", "show");
 			Assert.Contains("store: purchase of coins_tier_4 asked; unpaid, failed", after);

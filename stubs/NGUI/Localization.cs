@@ -1,15 +1,31 @@
-// Stand-in for NGUI's Localization and UILocalize. The game ships no language file, so a key's text is the key
-// itself; UILocalize puts it on its label when it starts and whenever its key changes. formatTime and
+// Stand-in for NGUI's Localization and UILocalize. A key's text comes from the game's language file (Resources/English.txt),
+// else it is the key itself; UILocalize puts it on its label when it starts and whenever its key changes. formatTime and
 // localizeNumber are the game's additions to Localization.
+using System;
+using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using UnityEngine;
 
 public class Localization : MonoBehaviour
 {
-	// The text of a key in the current language: with no language file, the key.
+	private static Dictionary<string, string> s_texts = null;
+
+	// The text of a key in the current language, from the game's language file ("key = text" lines); else the key.
 	public static string Get(string key)
 	{
-		return key;
+		if (s_texts == null)
+		{
+			s_texts = new Dictionary<string, string>();
+			string path = Path.Combine(AppContext.BaseDirectory, "Resources", "English.txt");
+			foreach (string line in File.Exists(path) ? File.ReadAllLines(path) : new string[0])
+			{
+				int equals = line.IndexOf('=');
+				if (equals > 0) { s_texts[line.Substring(0, equals).Trim()] = line.Substring(equals + 1).Trim(); }
+			}
+		}
+		string text;
+		return s_texts.TryGetValue(key, out text) ? text : key;
 	}
 
 	// A count of minutes as hours and minutes, "h:mm".
