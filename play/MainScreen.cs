@@ -64,6 +64,7 @@ public static partial class MainScreen
 		prizes(main);
 		shops(root, main);
 		bonus_items(root, main);
+		ads(main);
 
 		return;
 	} // build()

@@ -11,10 +11,10 @@ public class AdsTests
 			// The first start's tutorial holds the touch input, and with it the idle count, until it is done.
 			game.Run("click Game/ItemHandler/TutorialSection1", "click Game/ItemHandler/TutorialSection1", "click Game/ItemHandler/TutorialSection1");
 
-			// Running out of coins: the out of coins interstitial (a cash deal notice by day, more games by night).
+			// Running out of coins: the out of coins notice (a cash deal by day, more games by night).
 			Object.FindObjectOfType<ItemHandler>().pop_up_coin_income(ItemHandler.CoinIncome);
 			string out_of_coins = game.Run("wait 0.5", "tap 320 700");
-			Assert.True(out_of_coins.Contains("notification NO_COINS_INTERSTITIAL_IOS") || out_of_coins.Contains("playhaven: content"), out_of_coins);
+			Assert.Contains("notification NO_COINS_INTERSTITIAL_IOS", out_of_coins);
 
 			// Idle time: nothing before the idle time, an interstitial once it has passed, and a touch starts it over.
 			Assert.DoesNotContain("chartboost: show interstitial", game.Run("wait 80"));
@@ -23,7 +23,20 @@ public class AdsTests
 
 			// A new session: back from the background, an interstitial is asked for.
 			string new_session = game.Run("pause", "resume");
-			Assert.True(new_session.Contains("playhaven: content") || new_session.Contains("chartboost: show interstitial"), new_session);
+			Assert.Contains("playhaven: content", new_session);
+		}
+	}
+
+	[Fact]
+	public void LeavingAScreenRotatesTheInHouseBanners()
+	{
+		using (GameSession game = new GameSession())
+		{
+			string first = game.Run("wait 6", "click UI Root/Main/MenuButton", "click UI Root/Menu/Back", "wait 1", "show");
+			string next = game.Run("wait 5", "click UI Root/Main/MenuButton", "click UI Root/Menu/Back", "wait 1", "show");
+			Assert.Contains("UI Root/Main/AdSpaceFiller/HorseFrenzy: [banner_HorseFrenzy]", first);
+			Assert.Contains("UI Root/Main/AdSpaceFiller/FrogToss: [banner_FrogToss]", next);
+			Assert.DoesNotContain("HorseFrenzy", next);
 		}
 	}
 }
