@@ -57,6 +57,10 @@ public static partial class MainScreen
 		// The coin regeneration's countdown to the next coin, from the regen manager's UI.
 		Scene.set(model, "regen_manager_ui", ui(main, "RegenManagerUI").AddComponent<RegenManagerUI>());
 		label(main, "RegenCountdown", "ViewModel.regen_manager_ui.CoinRegenSecondsRemaining");
+		// The multi-coin bonus, level up and +1 regen popups, shown while they are up.
+		popup(main, "CoinPopup", "ViewModel.m_item_handler.CoinPopupActive");
+		popup(main, "LevelUpPopup", "ViewModel.progression.LevelUpPopupActive");
+		popup(main, "PlusOneRegenPopup", "ViewModel.progression.PlusOneRegenPopupActive");
 		shake(main);
 		free_coins(main);
 		social(main);
@@ -77,6 +81,16 @@ public static partial class MainScreen
 
 		return;
 	} // label()
+
+	// A label with the popup's name, shown while the value at path is true.
+	private static void popup(GameObject parent, string name, string path)
+	{
+		GameObject go = ui(parent, name);
+		go.AddComponent<UILabel>().text = name;
+		go.AddComponent<NguiVisibilityBinding>().Path = path;
+
+		return;
+	} // popup()
 
 	// An object on the NGUI layer under the parent (none for a root).
 	internal static GameObject ui(GameObject parent, string name)

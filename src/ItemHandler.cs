@@ -675,22 +675,22 @@ public partial class ItemHandler : MonoBehaviour
 		switch (bonus_Type) 
 		{
 		case 0:
-			pop_up_coin_income(stage_reward.multicoin_bonus_1);
+			add_coin_to_player(stage_reward.multicoin_bonus_1, "MultiCoinBonus");
 			
 			MentorsManager.instance.complete_criteria(MentorSaveKeys.CompletionCriteria.indicator4);
 			break;
 		case 1:
-			pop_up_coin_income(stage_reward.multicoin_bonus_2);
+			add_coin_to_player(stage_reward.multicoin_bonus_2, "MultiCoinBonus");
 			
 			MentorsManager.instance.complete_criteria(MentorSaveKeys.CompletionCriteria.indicator5);
 			break;
 		case 2:
-			pop_up_coin_income(stage_reward.multicoin_bonus_3);
+			add_coin_to_player(stage_reward.multicoin_bonus_3, "MultiCoinBonus");
 			
 			MentorsManager.instance.complete_criteria(MentorSaveKeys.CompletionCriteria.indicator6);
 			break;
 		case 3:
-			pop_up_coin_income(stage_reward.multicoin_bonus_4);
+			add_coin_to_player(stage_reward.multicoin_bonus_4, "MultiCoinBonus");
 			
 			MentorsManager.instance.complete_criteria(MentorSaveKeys.CompletionCriteria.indicator7);
 			
@@ -704,7 +704,7 @@ public partial class ItemHandler : MonoBehaviour
 			}
 			break;
 		default:
-			pop_up_coin_income(stage_reward.multicoin_bonus_5);
+			add_coin_to_player(stage_reward.multicoin_bonus_5, "MultiCoinBonus");
 			
 			// if collection of dozer dollars is not complete, earn prize instead
 			if (GiftManager.instance.collection_dozer_dollar_can_be_earned())
@@ -1049,7 +1049,7 @@ public partial class ItemHandler : MonoBehaviour
 		{
 			Metrics.coin_gutted(coin_script._type);
 			
-			on_coin_guttered_event(coin_script._type, ItemStorage.coin_script_to_cents(coin_script));
+			process_coin_collected(coin_script);
 			
 			// Update the item collector
 			m_item_collector.gutter_item(coin_script);
@@ -1081,7 +1081,7 @@ public partial class ItemHandler : MonoBehaviour
 				Metrics.prize_gutted(Prize.MetricsPrizeId[0]);
 			}
 
-			on_prize_guttered_event(other_game_object.name, 1);
+			process_prize_collected(other_game_object);
 			
 			// Update the item collector
 			m_item_collector.gutter_item(other_collider.GetComponent<ItemCollectable>());

@@ -35,8 +35,9 @@ public class CollectTests
 		}
 	}
 
+	// A coin in a gutter is processed as the tray's is (the first commit's gutter_via_collider): its coin and XP.
 	[Fact]
-	public void ACoinInAGutterIsLost()
+	public void ACoinInAGutterIsProcessedAsCollected()
 	{
 		using (GameSession game = new GameSession())
 		{
@@ -45,14 +46,13 @@ public class CollectTests
 			int xp_before = Progression.CurrentXP;
 
 			string after = game.Run(enter, "show");
-			Assert.Equal(coins_before, coins(after));
-			Assert.Equal(xp_before, Progression.CurrentXP);
+			Assert.Equal(coins_before + 1, coins(after));
+			Assert.Equal(xp_before + Progression.basic_coin_xp, Progression.CurrentXP);
 			Assert.Empty(Object.FindObjectsOfType<Coin>());
-			Assert.DoesNotContain("Combo", after);
 		}
 	}
 
-	// Coins collected one right after another: the combo count shows; 35 more in a row earn the multi-coin bonus popup.
+	// Coins collected one right after another: the combo count shows; 35 in a row pay the multi-coin bonus, its popup shows.
 	[Fact]
 	public void CoinsCollectedInARowShowTheComboAndTheMultiCoinBonus()
 	{
@@ -69,8 +69,11 @@ public class CollectTests
 			Assert.Contains("Combo(Clone): x2", two);
 			Assert.False(ItemHandler.CoinPopupActive);
 
-			game.Run(Enumerable.Repeat("enter GoldCoin(Clone) Machine/Pan_Player", 34).ToArray());
+			int coins_before = coins(game.Run("show"));
+			string after = game.Run(Enumerable.Repeat("enter GoldCoin(Clone) Machine/Pan_Player", 34).Concat(new[] { "wait 3", "show" }).ToArray());
 			Assert.True(ItemHandler.CoinPopupActive);
+			Assert.Contains("CoinPopup: CoinPopup", after);
+			Assert.True(coins(after) > coins_before + 34);
 		}
 	}
 }

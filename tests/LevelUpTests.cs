@@ -50,7 +50,8 @@ public class LevelUpTests
 	}
 
 	// A start restores the level's place in the bonus table: the level up from 2 gives the giant coin, from 4 the
-	// silver burst coin, from 5 the gift coin (levels above 3 need more XP each, worked out alike by a start and a level up).
+	// silver burst coin, from 5 the gift coin (levels above 3 need more XP each, worked out alike by a start and a level up);
+	// the level-up popup shows, and the bonus coin is collected (a silver burst with its XP popup and combo).
 	[Theory]
 	[InlineData(219, 3, "GGiantCoin")]
 	[InlineData(321, 5, "SilverBurstCoin(Clone)")]
@@ -61,9 +62,11 @@ public class LevelUpTests
 		Directory.CreateDirectory(data_dir);
 		File.WriteAllText(Path.Combine(data_dir, "playerprefs.json"), "{\"TotalXp\": " + total_xp + "}");
 
-		string output = GameSession.RunProgram(data_dir, "show", "tap 320 700", "enter GoldCoin(Clone) Machine/Pan_Player", "show", "objects Coin", "quit");
+		string output = GameSession.RunProgram(data_dir, "show", "tap 320 700", "enter GoldCoin(Clone) Machine/Pan_Player", "wait 0.1", "show", "objects Coin",
+			"enter " + bonus_coin + " Machine/Pan_Player", "wait 0.1", "quit");
 		Assert.Equal(new[] { new_level - 1, new_level }, Regex.Matches(output, @"UI Root/Main/Level: (\d+)").Select(m => int.Parse(m.Groups[1].Value)));
 		Assert.Contains(bonus_coin, output);
-		Assert.DoesNotContain("exception", output);
+		Assert.Contains("LevelUpPopup: LevelUpPopup", output);
+		Assert.DoesNotContain("exception", output, StringComparison.OrdinalIgnoreCase);
 	}
 }
