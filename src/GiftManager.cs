@@ -63,7 +63,9 @@ public class GiftManager
 
     private static GiftManager s_instance = null;
 
+    private const float COMBO_SECONDS = 1.0f;
     private int m_combo_count = 0;
+    private float m_last_combo_time = float.MinValue;
 
     public static event System.Action on_gift_amounts_updated_event = delegate { };
     public static event System.Action<int> on_gifts_sent_event = delegate { };
@@ -116,7 +118,14 @@ public class GiftManager
     //===========================================================
     public void increment_combo_count()
     {
+        // A coin collected longer than COMBO_SECONDS from the one before begins a new row.
+        if (Mathf.Abs(Time.time - m_last_combo_time) > COMBO_SECONDS)
+        {
+            m_combo_count = 0;
+        } // if
+
         ++m_combo_count;
+        m_last_combo_time = Time.time;
 
         return;
     } // increment_combo_count()
