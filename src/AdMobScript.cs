@@ -91,8 +91,6 @@ public partial class AdMobScript : MonoBehaviour
         AndroidAdMobInterface.createBanner();
     }
 
-    //==============================================================================================
-
     /// <summary>
     /// Tells the ad plug-in, before a banner is created, whether the player bought remove-ads.
     /// </summary>
@@ -100,8 +98,6 @@ public partial class AdMobScript : MonoBehaviour
     {
         bool application_purchased = PlayerPrefs.GetInt(IAPOfferActionRemoveAds.REMOVE_ADS_PURCHASED_PLAYER_PREF_KEY, 0) != 0;
         AndroidAdMobInterface.appendApplicationPurchasedInfo(application_purchased);
-
-        return;
     } // append_ad_manager_application_purchased_info_ext()
 
     IEnumerator init_and_create_banner_coroutine()

@@ -280,13 +280,10 @@ public partial class AdSystem : MonoBehaviour {
         reset_static_variables();
     }
 
-    //==============================================================================================
-
     /// <summary>
     /// Static state outlives a scene reload, so Awake puts every shared flag back to its start value.
     /// </summary>
-    private static void reset_static_variables()
-    {
+    private static void reset_static_variables() {
         s_is_interstitial_active                = false;
         s_is_waiting_for_more_games_content     = false;
         s_more_games_content_request_timestamp  = 0f;
@@ -297,23 +294,18 @@ public partial class AdSystem : MonoBehaviour {
         return;
     } // reset_static_variables()
 
-    //==============================================================================================
-
     /// <summary>
     /// Called by Main once the game is set up: players who bought remove-ads keep the banners
     /// hidden; everyone else gets the banners and the idle interstitial check.
     /// </summary>
-    public void initialize_ad_if_player_can_see_ads()
-    {
+    public void initialize_ad_if_player_can_see_ads() {
         // The game starts with no intro video, so its info is there once the game is set up.
         HasReceivedIntroVideoInfo = true;
 
-        if (PlayerPrefs.GetInt(IAPOfferActionRemoveAds.REMOVE_ADS_PURCHASED_PLAYER_PREF_KEY, 0) != 0)
-        {
+        if (PlayerPrefs.GetInt(IAPOfferActionRemoveAds.REMOVE_ADS_PURCHASED_PLAYER_PREF_KEY, 0) != 0) {
             this.disable_ads();
         }
-        else
-        {
+        else {
             this.enable_ads();
             set_idle_interstitial_counter_active(true);
         }
@@ -321,22 +313,17 @@ public partial class AdSystem : MonoBehaviour {
         return;
     } // initialize_ad_if_player_can_see_ads()
 
-    //==============================================================================================
-
     /// <summary>
     /// Started on Android when a Chartboost request fails: on the next frame, if the failure is
     /// still waiting, the back-button PlayHaven placement is shown in its place.
     /// </summary>
-    private System.Collections.IEnumerator show_playhaven_interstitial_callback()
-    {
+    private System.Collections.IEnumerator show_playhaven_interstitial_callback() {
         yield return null;
 
-        if (this.m_chartboost_failed_and_waiting)
-        {
+        if (this.m_chartboost_failed_and_waiting) {
             this.m_chartboost_failed_and_waiting = false;
 
-            if (!String.IsNullOrEmpty(this.m_playhaven_placement_id))
-            {
+            if (!String.IsNullOrEmpty(this.m_playhaven_placement_id)) {
                 show_playhaven_content(this.m_playhaven_placement_id);
             }
         }

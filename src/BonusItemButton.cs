@@ -62,13 +62,9 @@ public class BonusItemButton : MonoBehaviour, ICallbackRegistry, INamedValueRegi
 		return ((INamedValueRegistry)this.m_named_values).get_named_value<T>(name);
 	}
 
-	//==========================================================================
 	// Shows the cost that the server sent for the bonus item.
-	public void set_cost_from_slot(SmartValue<string> cost_slot)
-	{
+	public void set_cost_from_slot(SmartValue<string> cost_slot) {
 		this.m_cost_text.Value = cost_slot.Value;
-
-		return;
 	} // set_cost_from_slot()
 
 	public virtual void init() {
@@ -117,7 +113,7 @@ public class BonusItemButton : MonoBehaviour, ICallbackRegistry, INamedValueRegi
 
 	protected virtual void update_cost() {
 		string format_commas = Localization.localizeNumber(new Currency(m_confirmation_dialog_info.amount_in_cents).get_amount());
-        m_cost_text.Value = format_commas;
+		m_cost_text.Value = format_commas;
 	}
 
 	/// <summary>

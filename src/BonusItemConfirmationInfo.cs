@@ -15,4 +15,4 @@ public class BonusItemConfirmationInfo
 [System.Serializable]
 public class BonusItemConfirmationInfoLottery : BonusItemConfirmationInfo
 {
-} // BonusItemConfirmationInfoLottery
+}

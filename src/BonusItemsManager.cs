@@ -23,45 +23,39 @@ public class BonusItemsManager : MonoBehaviour
 	public ItemCollector Collector
 	{
 		get { return m_collector; }
-	} // Collector
+	}
 
-	//==========================================================================
 	public void init(Machine machine, ItemHandler item_handler)
 	{
 		m_machine = machine;
 		m_item_handler = item_handler;
+	}
 
-		return;
-	} // init()
-
-	//==========================================================================
 	// The available item of the identifier, or null.
 	private PremiumItem find_item(string identifier)
 	{
 		if (m_available_items == null)
 		{
 			return null;
-		} // if
+		}
 
 		foreach (PremiumItem item in m_available_items)
 		{
 			if (item != null && item.Identifier == identifier)
 			{
 				return item;
-			} // if
-		} // foreach
+			}
+		}
 
 		return null;
-	} // find_item()
+	}
 
-	//==========================================================================
 	public bool is_premium_item_active(string identifier)
 	{
 		PremiumItem item = find_item(identifier);
 		return item != null && item.IsActive;
-	} // is_premium_item_active()
+	}
 
-	//==========================================================================
 	// Buys the available item of the identifier, then tells the caller which one was bought.
 	public void purchase_bonus_item(string identifier, System.Action<string> on_purchased)
 	{
@@ -70,17 +64,15 @@ public class BonusItemsManager : MonoBehaviour
 		{
 			Debug.LogError("No available bonus item '" + identifier + "' to purchase.");
 			return;
-		} // if
+		}
 
 		item.purchase();
 
 		if (on_purchased != null)
 		{
 			on_purchased(identifier);
-		} // if
-
-		return;
-	} // purchase_bonus_item()
+		}
+	}
 	
 	public void set_items(PremiumItem[] items)
 	{

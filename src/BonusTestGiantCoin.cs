@@ -17,7 +17,5 @@ public class BonusTestGiantCoin : BonusTest
 		s_collections_manager = collections_manager;
 		s_item_storage = item_storage;
 		s_spawner = spawner;
-
-		return;
-	} // init()
+	}
 }

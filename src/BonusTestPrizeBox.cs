@@ -13,7 +13,5 @@ public class BonusTestPrizeBox : BonusTest
 	public static void init(CollectionsManager collections_manager)
 	{
 		s_collections_manager = collections_manager;
-
-		return;
-	} // init()
+	}
 }

@@ -14,7 +14,7 @@ public class CallbackRegistry : ICallbackRegistry
     public enum NameCreationRules
     {
         CALLBACK_NAMING_CONVENTION_DEFAULT
-    } // NameCreationRules
+    }
 
     private const string LISTENER_SUFFIX = "_listener";
 
@@ -40,7 +40,6 @@ public class CallbackRegistry : ICallbackRegistry
         }
     }
 
-    //==========================================================================
     /// <summary>
     /// Adds callback to those registered as name; all of them run when name is called.
     /// </summary>
@@ -49,11 +48,8 @@ public class CallbackRegistry : ICallbackRegistry
         CallbackRegistryDelegate registered;
         m_callbacks.TryGetValue(name, out registered);
         m_callbacks[name] = registered + callback;
+    }
 
-        return;
-    } // register_callback()
-
-    //==========================================================================
     /// <summary>
     /// Runs the callbacks registered as name; false when there are none.
     /// </summary>
@@ -68,15 +64,13 @@ public class CallbackRegistry : ICallbackRegistry
         registered(index, game_object);
 
         return true;
-    } // call()
+    }
 
-    //==========================================================================
     public bool call_callback_no_arg(string name)
     {
         return call(name, 0, null);
-    } // call_callback_no_arg()
+    }
 
-    //==========================================================================
     /// <summary>
     /// Calls name for sender. The parameter's value gives the index when it is an int and the
     /// GameObject when it is one or a component; otherwise sender's GameObject is passed.
@@ -101,20 +95,16 @@ public class CallbackRegistry : ICallbackRegistry
         }
 
         return call(name, index, game_object);
-    } // trigger_callback()
+    }
 
-    //==========================================================================
     /// <summary>
     /// The dialog's parameters arrive as the index (their count) of the "on_parameters" callback.
     /// </summary>
     public void on_parameters(Dictionary<DialogParamType, object> param_list)
     {
         call("on_parameters", (param_list != null) ? param_list.Count : 0, null);
+    }
 
-        return;
-    } // on_parameters()
-
-    //==========================================================================
     public void on_create()     { call_callback_no_arg("on_create");     return; } // on_create()
     public void on_destroy()    { call_callback_no_arg("on_destroy");    return; } // on_destroy()
     public void on_enable()     { call_callback_no_arg("on_enable");     return; } // on_enable()
@@ -127,4 +117,4 @@ public class CallbackRegistry : ICallbackRegistry
     public void on_uncovered()  { call_callback_no_arg("on_uncovered");  return; } // on_uncovered()
     public void on_hiding()     { call_callback_no_arg("on_hiding");     return; } // on_hiding()
     public void on_hidden()     { call_callback_no_arg("on_hidden");     return; } // on_hidden()
-} // CallbackRegistry
+}

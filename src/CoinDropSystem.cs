@@ -93,13 +93,10 @@ public class CoinDropSystem : MonoBehaviour
     }
 
 
-    //===========================================================
     private void Awake()
     {
         instance = this;
-
-        return;
-    } // Awake()
+    }
 
     public void init(DialogManager dialog_manager, ItemHandler item_handler, ItemHandlerUI item_handler_ui, Machine machine, Spawner spawner, ShakeSystem shake_system)
     {
@@ -115,18 +112,14 @@ public class CoinDropSystem : MonoBehaviour
         m_cached_coin_orientation_transform = m_coin_orientation_transform.transform;
 
         Menus.on_before_screen_change_event += on_before_screen_change_listener;
-
-        return;
-    } // init()
+    }
 
     [System.Diagnostics.Conditional("UNITY_EDITOR")]
     private void validity_checks()
     {
     }
 
-    //===========================================================
     // The drop-limit dots follow the limiter: one dot for each drop it allows, shown while that drop is left.
-    //===========================================================
     void Update()
     {
         if (m_drop_limit_dots.Count != m_coin_drop_limiter.TotalIndicatorCount)
@@ -142,9 +135,7 @@ public class CoinDropSystem : MonoBehaviour
 
         AvailableCoinDrops = available_drops;
         OutOfDropsEffectActive = (available_drops <= 0);
-
-        return;
-    } // Update()
+    }
 
     private enum CanDropCoinResult
     {
@@ -155,15 +146,13 @@ public class CoinDropSystem : MonoBehaviour
     }
 
 
-    //===========================================================
     // Whether a coin can drop now: a gold coin while the player has one, else a gift coin, and only while
     // the drop limiter has an indicator left.
-    //===========================================================
     private CanDropCoinResult can_drop_coin()
     {
         bool has_gold_coin = (ItemHandler.CoinIncome >= ItemStorage.coin_script_to_cents(m_prefab_gold_coin.GetComponent<Coin>()));
 
-        if (has_gold_coin == false && ItemHandler.GiftCoinAmount <= 0)
+        if (!has_gold_coin && ItemHandler.GiftCoinAmount <= 0)
         {
             return CanDropCoinResult.NoCoins;
         }
@@ -174,11 +163,9 @@ public class CoinDropSystem : MonoBehaviour
         }
 
         return (has_gold_coin ? CanDropCoinResult.CanDropNormalCoin : CanDropCoinResult.CanDropGiftCoin);
-    } // can_drop_coin()
+    }
 
-    //===========================================================
     // One dot for each drop the limiter allows, in a row under the dots' parent, m_drop_limit_dot_spread apart.
-    //===========================================================
     private void initialize_drop_limit_dots()
     {
         foreach (GameObject old_dot in m_drop_limit_dots)
@@ -200,25 +187,17 @@ public class CoinDropSystem : MonoBehaviour
         }
 
         MaxCoinDrops = dot_count;
+    }
 
-        return;
-    } // initialize_drop_limit_dots()
-
-    //===========================================================
     // A coin is about to drop: it takes a drop indicator until it regenerates, and it is heard.
-    //===========================================================
     private void on_before_coin_drop()
     {
         m_coin_drop_limiter.remove_indicator();
         CoinStashUpdater.s_is_out_of_coins = false;
         Sound.instance.play_random_coin_drop_sound();
+    }
 
-        return;
-    } // on_before_coin_drop()
-
-    //===========================================================
     // The player tapped with no coin left to drop: the out of coins dialog opens, once while it is up.
-    //===========================================================
     private void on_no_coins_left_for_player_to_drop()
     {
         CoinStashUpdater.s_is_out_of_coins = true;
@@ -226,24 +205,18 @@ public class CoinDropSystem : MonoBehaviour
         m_item_handler_ui.play_no_coins_effect();
 
         m_show_out_of_coins_dialog_cooldown_period_active = (m_out_of_coins_dialog != null);
-        if (m_show_out_of_coins_dialog_cooldown_period_active == false)
+        if (!m_show_out_of_coins_dialog_cooldown_period_active)
         {
             m_out_of_coins_dialog = m_dialog_manager.open_dialog(m_out_of_coins_dialog_prefab, DialogManager.ClosedDialog.Other);
         }
+    }
 
-        return;
-    } // on_no_coins_left_for_player_to_drop()
-
-    //===========================================================
     // The player's last coin has dropped.
-    //===========================================================
     private void on_player_consumed_all_coins()
     {
         CoinStashUpdater.s_is_out_of_coins = true;
         on_all_coins_dropped_event();
-
-        return;
-    } // on_player_consumed_all_coins()
+    }
 
     private void set_tap_here_button_active(bool is_activate)
     {
@@ -253,13 +226,11 @@ public class CoinDropSystem : MonoBehaviour
     {
     }
 
-    //===========================================================
     // The coins in play are kept in a list for each kind of coin; coins gone from the board leave it.
-    //===========================================================
     private void add_coin_to_internal_list(GameObject coin_prefab, GameObject coin_game_object)
     {
         List<GameObject> coins;
-        if (m_coins_in_play.TryGetValue(coin_prefab, out coins) == false)
+        if (!m_coins_in_play.TryGetValue(coin_prefab, out coins))
         {
             coins = new List<GameObject>();
             m_coins_in_play[coin_prefab] = coins;
@@ -267,16 +238,12 @@ public class CoinDropSystem : MonoBehaviour
 
         coins.RemoveAll(coin => coin == null);
         coins.Add(coin_game_object);
+    }
 
-        return;
-    } // add_coin_to_internal_list()
-
-    //===========================================================
     // The player tapped a drop zone: a coin from the player's coins (a gift coin when no gold coin is
     // left) is placed on the board at the drop point, given in the frame of the coin orientation
     // transform and in front of the pusher. With no coin left the out of coins path runs; with no drop
     // indicator left the max coins placed sound plays.
-    //===========================================================
     public void drop_coin(Vector3 hit_position_vector)
     {
         CanDropCoinResult can_drop_coin_result = can_drop_coin();
@@ -322,17 +289,11 @@ public class CoinDropSystem : MonoBehaviour
         {
             on_player_consumed_all_coins();
         }
+    }
 
-        return;
-    } // drop_coin()
-
-    //===========================================================
     // The gold coin dropped is taken from the player's coin income.
-    //===========================================================
     private void consume_gold_coin()
     {
         m_item_handler.pop_up_coin_income(ItemStorage.coin_script_to_cents(m_prefab_gold_coin.GetComponent<Coin>()));
-
-        return;
-    } // consume_gold_coin()
+    }
 }

@@ -22,7 +22,6 @@ public partial class ComparableColor : IComparable
         set { m_color = value; }
     }
 
-    //==========================================================================
     /// <summary>
     /// 0 for the same color; otherwise ordered by r, then g, b and a. Anything that is not a
     /// ComparableColor sorts before it.
@@ -50,6 +49,6 @@ public partial class ComparableColor : IComparable
         }
 
         return result;
-    } // CompareTo()
+    }
 
 }

@@ -31,7 +31,6 @@ public partial class ComparableGameObject : IComparable
         return new ComparableGameObject(game_object);
     }
 
-    //==========================================================================
     /// <summary>
     /// 0 when both wrap the same GameObject; otherwise ordered by instance id, with anything that
     /// is not a ComparableGameObject first.
@@ -52,6 +51,6 @@ public partial class ComparableGameObject : IComparable
         int other_id = ((object)other_object.m_game_object != null) ? other_object.m_game_object.GetInstanceID() : 0;
 
         return (id != other_id) ? id.CompareTo(other_id) : 1;
-    } // CompareTo()
+    }
 
 }

@@ -50,8 +50,6 @@ public static class Config
     private static readonly System.Collections.Generic.Dictionary<string, bool> s_patch_booleans =
         new System.Collections.Generic.Dictionary<string, bool>();
 
-    //==========================================================================================
-
     /// <summary>
     /// The boolean patched in under the key, or default_value when none was.
     /// </summary>
@@ -62,8 +60,8 @@ public static class Config
         if (s_patch_booleans.TryGetValue(patch_key, out value))
         {
             return value;
-        } // if
+        }
 
         return default_value;
-    } // patch_boolean()
-} // Config
+    }
+}

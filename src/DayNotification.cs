@@ -73,7 +73,7 @@ public class DayNotification : Notification
 		TimeSpan max_time = TimeSpan.Parse(is_weekend ? this.m_max_notification_time_weekend : this.m_max_notification_time_weekday);
 		DateTime fire_time = fire_day + min_time + TimeSpan.FromMinutes(MathHelper.get_random_int(0, (int)(max_time - min_time).TotalMinutes + 1));
 
-		if (this.m_should_fire_regardless_of_regen == false && DateTime.Now.AddSeconds(DayNotification.s_regen_manager.SecondsUntilRegenLimit) > fire_time)
+		if (!this.m_should_fire_regardless_of_regen && DateTime.Now.AddSeconds(DayNotification.s_regen_manager.SecondsUntilRegenLimit) > fire_time)
 		{
 			return;
 		} // if
@@ -92,7 +92,7 @@ public class DayNotification : Notification
 	// The game was opened from the notification: a variation that rewards gives a dozer dollar.
 	public override void process_notification(Hashtable custom_data)
 	{
-		if (custom_data.ContainsKey(PARAM_REWARDS_DOZER_DOLLAR) && (bool)custom_data[PARAM_REWARDS_DOZER_DOLLAR] == true)
+		if (custom_data.ContainsKey(PARAM_REWARDS_DOZER_DOLLAR) && (bool)custom_data[PARAM_REWARDS_DOZER_DOLLAR])
 		{
 			DozerDollarManager.instance.add_dozer_dollars(1, DozerDollarManager.EarnType.Notification, NOTIFICATION_NAME);
 		} // if

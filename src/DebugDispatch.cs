@@ -31,27 +31,16 @@ public class DebugDispatch {
 #endif
     }
 
-    //==========================================================================================
-
-    public static void log_error_format(string format, params object[] args)
-    {
+    public static void log_error_format(string format, params object[] args) {
         log_error(string.Format(format, args));
-
-        return;
-    } // log_error_format()
-
-    //==========================================================================================
+    }
 
     /// <summary>
     /// Reports the message as an error when the condition does not hold.
     /// </summary>
-    public static void assert(bool condition, string message)
-    {
-        if (!condition)
-        {
+    public static void assert(bool condition, string message) {
+        if (!condition) {
             log_error("Assertion failed: " + message);
-        } // if
-
-        return;
-    } // assert()
-} // DebugDispatch
+        }
+    }
+}

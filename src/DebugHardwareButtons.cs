@@ -16,8 +16,6 @@ public class DebugHardwareButtons : MonoBehaviour, ICallbackRegistry
         m_callbacks.register_callback(name, callback);
     }
 
-    //==========================================================================================
-
     /// <summary>
     /// Calls the callback registered under the name in the component's own registry.
     /// </summary>
@@ -26,17 +24,15 @@ public class DebugHardwareButtons : MonoBehaviour, ICallbackRegistry
         if (m_callbacks == null)
         {
             return false;
-        } // if
+        }
 
         return ((ICallbackRegistry)m_callbacks).call(name, index, game_object);
-    } // call()
+    }
 
     private void Awake()
     {
         m_callbacks = new CallbackRegistry(this, CallbackRegistry.NameCreationRules.CALLBACK_NAMING_CONVENTION_DEFAULT);
     }
-
-    //==========================================================================================
 
     /// <summary>
     /// An on-screen stand-in for the hardware back button.
@@ -44,7 +40,5 @@ public class DebugHardwareButtons : MonoBehaviour, ICallbackRegistry
     private void back_button_listener(int index, GameObject button)
     {
         HardwareButtonInputManager.back_button();
-
-        return;
-    } // back_button_listener()
+    }
 }

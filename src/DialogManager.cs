@@ -13,27 +13,24 @@ public partial class DialogManager : MonoBehaviour, ICallbackRegistry {
 
 	// A dialog prefab shown for a prompt type (see show and is_showing).
 	[System.Serializable]
-	public class PromptDialogPrefab
-	{
+	public class PromptDialogPrefab {
 		public PromptTypes prompt;
 		public GameObject dialog_prefab;
-	} // PromptDialogPrefab
+	}
 
 	// A dialog prefab shown when the game enters a state (see display_dialog).
 	[System.Serializable]
-	public class StateDialogPrefab
-	{
+	public class StateDialogPrefab {
 		public ScreenType state;
 		public GameObject dialog_prefab;
-	} // StateDialogPrefab
+	}
 
 	// The awardables listed on the confirmation screen of a buy-and-get bonus item.
 	[System.Serializable]
-	public class BonusItemAwardables
-	{
+	public class BonusItemAwardables {
 		public string bonus_item_identifier;
 		public string[] awardables;
-	} // BonusItemAwardables
+	}
 
 	[SerializeField] private PromptDialogPrefab[] m_prompt_dialog_prefabs = new PromptDialogPrefab[0];
 	[SerializeField] private StateDialogPrefab[] m_state_dialog_prefabs = new StateDialogPrefab[0];
@@ -209,55 +206,42 @@ public partial class DialogManager : MonoBehaviour, ICallbackRegistry {
 		}
 	}
 
-	//==========================================================================
 	// The references of the dialogs loaded by the screen resource loader.
-	public List<Transform> DatDialogReferences
-	{
+	public List<Transform> DatDialogReferences {
 		get { return s_dialog_references; }
-	} // DatDialogReferences
+	}
 
-	//==========================================================================
 	// Reaches the listeners of the screen loads.
-	public ScreenResourceLoadDispatcher Dispatcher
-	{
+	public ScreenResourceLoadDispatcher Dispatcher {
 		get { return m_dispatcher; }
-	} // Dispatcher
+	}
 
-	//==========================================================================
-	public static void initialize_dialog_reference(Transform dialog_transform, DialogBase dialog_base, ScreenType screen)
-	{
-		if (dialog_base == null)
-		{
+	public static void initialize_dialog_reference(Transform dialog_transform, DialogBase dialog_base, ScreenType screen) {
+		if (dialog_base == null) {
 			dialog_base = dialog_transform.GetComponent<DialogBase>();
-		} // if
+		}
 
 		s_dialog_references.Add(dialog_transform);
 		s_dialog_reference_screens[dialog_transform] = screen;
 
-		if (dialog_base != null)
-		{
-			dialog_base.on_destroy_event += (destroyed_dialog) =>
-			{
+		if (dialog_base != null) {
+			dialog_base.on_destroy_event += (destroyed_dialog) => {
 				s_dialog_references.Remove(dialog_transform);
 				s_dialog_reference_screens.Remove(dialog_transform);
 			};
-		} // if
+		}
 
 		return;
-	} // initialize_dialog_reference()
+	}
 
-	//==========================================================================
-	public static void initialize_dialog_reference_for_non_dialog(Transform screen_transform, ScreenType screen)
-	{
+	public static void initialize_dialog_reference_for_non_dialog(Transform screen_transform, ScreenType screen) {
 		s_screen_references[screen] = screen_transform;
 
 		return;
-	} // initialize_dialog_reference_for_non_dialog()
+	}
 
-	//==========================================================================
 	// Instantiates a dialog prefab, keeps its parameters and shows it on top of the others.
-	public GameObject open_dialog(GameObject dialog_prefab, ClosedDialog closed_dialog, Dictionary<DialogParamType, object> param_list)
-	{
+	public GameObject open_dialog(GameObject dialog_prefab, ClosedDialog closed_dialog, Dictionary<DialogParamType, object> param_list) {
 		GameObject dialog_object = (GameObject)Instantiate(dialog_prefab);
 		dialog_object.name = dialog_prefab.name;
 		dialog_object.transform.parent = transform;
@@ -269,376 +253,297 @@ public partial class DialogManager : MonoBehaviour, ICallbackRegistry {
 		show_dialog_object(dialog_object);
 
 		return dialog_object;
-	} // open_dialog()
+	}
 
-	//==========================================================================
-	public GameObject open_dialog(GameObject dialog_prefab, ClosedDialog closed_dialog)
-	{
+	public GameObject open_dialog(GameObject dialog_prefab, ClosedDialog closed_dialog) {
 		return open_dialog(dialog_prefab, closed_dialog, new Dictionary<DialogParamType, object>());
-	} // open_dialog()
+	}
 
-	//==========================================================================
 	// Opens the dialog that the loader hands over.
-	public GameObject open_dialog(ResourceLoader resource_loader, ClosedDialog closed_dialog)
-	{
+	public GameObject open_dialog(ResourceLoader resource_loader, ClosedDialog closed_dialog) {
 		GameObject dialog_object = null;
-		resource_loader.LoadResource((resource_object) =>
-		{
+		resource_loader.LoadResource((resource_object) => {
 			dialog_object = open_dialog(resource_object, closed_dialog);
 		});
 
 		return dialog_object;
-	} // open_dialog()
+	}
 
-	//==========================================================================
 	// Opens the dialog prefab of the given resource path.
-	public GameObject open_dialog(string dialog_name)
-	{
+	public GameObject open_dialog(string dialog_name) {
 		GameObject dialog_prefab = Resources.Load(dialog_name) as GameObject;
-		if (dialog_prefab == null)
-		{
+		if (dialog_prefab == null) {
 			Debug.LogError("Failed to find dialog '" + dialog_name + "' to open.");
 			return null;
-		} // if
+		}
 
 		return open_dialog(dialog_prefab, ClosedDialog.Other);
-	} // open_dialog()
+	}
 
-	//==========================================================================
 	// Puts an instantiated dialog in front; the dialogs below it are covered when hide_others is set.
-	public void add_new_dialog_to_hide(GameObject dialog_object, bool hide_others, System.Action on_hidden, Dictionary<DialogParamType, object> param_list)
-	{
+	public void add_new_dialog_to_hide(GameObject dialog_object, bool hide_others, System.Action on_hidden, Dictionary<DialogParamType, object> param_list) {
 		m_dialog_closed_types[dialog_object] = ClosedDialog.Other;
 		m_dialog_parameters[dialog_object] = param_list;
-		if (on_hidden != null)
-		{
+		if (on_hidden != null) {
 			m_on_hidden_callbacks[dialog_object] = on_hidden;
-		} // if
+		}
 
-		if (hide_others)
-		{
-			foreach (var dialog in m_dialog_list)
-			{
+		if (hide_others) {
+			foreach (var dialog in m_dialog_list) {
 				cover_dialog(dialog);
-			} // foreach
-		} // if
+			}
+		}
 
 		show_dialog_object(dialog_object);
 
 		return;
-	} // add_new_dialog_to_hide()
+	}
 
-	//==========================================================================
-	public Dictionary<DialogParamType, object> get_dialog_parameters(GameObject dialog_object)
-	{
+	public Dictionary<DialogParamType, object> get_dialog_parameters(GameObject dialog_object) {
 		Dictionary<DialogParamType, object> param_list;
-		if (m_dialog_parameters.TryGetValue(dialog_object, out param_list))
-		{
+		if (m_dialog_parameters.TryGetValue(dialog_object, out param_list)) {
 			return param_list;
-		} // if
+		}
 
 		return null;
-	} // get_dialog_parameters()
+	}
 
-	//==========================================================================
 	// True while a dialog opened as the given type ("Tutorial", "Other"...) is open.
-	public bool has_dialog_type(string dialog_type)
-	{
-		foreach (var pair in m_dialog_closed_types)
-		{
-			if (pair.Key != null && pair.Value.ToString() == dialog_type)
-			{
+	public bool has_dialog_type(string dialog_type) {
+		foreach (var pair in m_dialog_closed_types) {
+			if (pair.Key != null && pair.Value.ToString() == dialog_type) {
 				return true;
-			} // if
-		} // foreach
+			}
+		}
 
 		return false;
-	} // has_dialog_type()
+	}
 
-	//==========================================================================
-	public bool is_showing(PromptTypes prompt)
-	{
+	public bool is_showing(PromptTypes prompt) {
 		GameObject dialog_object;
 		return m_prompt_dialogs.TryGetValue(prompt, out dialog_object) && dialog_object != null;
-	} // is_showing()
+	}
 
-	//==========================================================================
 	// Opens the dialog set for the prompt, once.
-	public void show(PromptTypes prompt)
-	{
-		if (is_showing(prompt))
-		{
+	public void show(PromptTypes prompt) {
+		if (is_showing(prompt)) {
 			return;
-		} // if
+		}
 
-		foreach (var prompt_dialog in m_prompt_dialog_prefabs)
-		{
-			if (prompt_dialog.prompt == prompt)
-			{
+		foreach (var prompt_dialog in m_prompt_dialog_prefabs) {
+			if (prompt_dialog.prompt == prompt) {
 				m_prompt_dialogs[prompt] = open_dialog(prompt_dialog.dialog_prefab, ClosedDialog.Other);
 				return;
-			} // if
-		} // foreach
+			}
+		}
 
 		Debug.LogError("No dialog is set for the prompt " + prompt);
 
 		return;
-	} // show()
+	}
 
-	//==========================================================================
 	// Queues a dialog; the dialogs of one queue are shown one after the other.
-	public void show_dialog(GameObject dialog_prefab, INamedValueRegistry named_values, DialogQueue.Queue queue)
-	{
+	public void show_dialog(GameObject dialog_prefab, INamedValueRegistry named_values, DialogQueue.Queue queue) {
 		m_dialog_queue.enqueue(queue, dialog_prefab, named_values);
 		show_next_queued_dialog(queue);
 
 		return;
-	} // show_dialog()
+	}
 
-	//==========================================================================
-	private void show_next_queued_dialog(DialogQueue.Queue queue)
-	{
-		if (m_dialog_queue.is_showing(queue))
-		{
+	private void show_next_queued_dialog(DialogQueue.Queue queue) {
+		if (m_dialog_queue.is_showing(queue)) {
 			return;
-		} // if
+		}
 
 		DialogQueue.Entry entry = m_dialog_queue.dequeue(queue);
-		if (entry == null)
-		{
+		if (entry == null) {
 			return;
-		} // if
+		}
 
 		GameObject dialog_object = open_dialog(entry.dialog_prefab, ClosedDialog.Other);
 		m_dialog_named_values[dialog_object] = entry.named_values;
 		m_dialog_queue.set_showing(queue, dialog_object);
 
 		return;
-	} // show_next_queued_dialog()
+	}
 
-	//==========================================================================
 	// Opens the dialog set for the state the game is in.
-	public void display_dialog(ScreenType state)
-	{
-		foreach (var state_dialog in m_state_dialog_prefabs)
-		{
-			if (state_dialog.state == state && state_dialog.dialog_prefab != null)
-			{
+	public void display_dialog(ScreenType state) {
+		foreach (var state_dialog in m_state_dialog_prefabs) {
+			if (state_dialog.state == state && state_dialog.dialog_prefab != null) {
 				open_dialog(state_dialog.dialog_prefab, ClosedDialog.Other);
-			} // if
-		} // foreach
+			}
+		}
 
 		return;
-	} // display_dialog()
+	}
 
-	//==========================================================================
 	// Brings the menu dialog back up, closing the one already open.
-	public void force_display_dialog_for_menu()
-	{
-		for (var i = m_dialog_list.Count - 1; i >= 0; --i)
-		{
-			if (m_dialog_list[i].name == m_menu_dialog_prefab.name)
-			{
+	public void force_display_dialog_for_menu() {
+		for (var i = m_dialog_list.Count - 1; i >= 0; --i) {
+			if (m_dialog_list[i].name == m_menu_dialog_prefab.name) {
 				start_close_all_animation(i, m_dialog_list[i].gameObject);
-			} // if
-		} // for
+			}
+		}
 
 		open_dialog(m_menu_dialog_prefab, ClosedDialog.Other);
 
 		return;
-	} // force_display_dialog_for_menu()
+	}
 
-	//==========================================================================
-	public string[] get_awardables_for_bonus_item(string bonus_item_identifier)
-	{
-		foreach (var bonus_item in m_bonus_item_awardables)
-		{
-			if (bonus_item.bonus_item_identifier == bonus_item_identifier)
-			{
+	public string[] get_awardables_for_bonus_item(string bonus_item_identifier) {
+		foreach (var bonus_item in m_bonus_item_awardables) {
+			if (bonus_item.bonus_item_identifier == bonus_item_identifier) {
 				return bonus_item.awardables;
-			} // if
-		} // foreach
+			}
+		}
 
 		return new string[0];
-	} // get_awardables_for_bonus_item()
+	}
 
-	//==========================================================================
 	// Buys the bonus item through the bonus items manager, which reports the purchase.
-	public void purchase_button_pressed(int amount_in_cents, string bonus_item_identifier, string cost_text, System.Action<string> on_purchased)
-	{
+	public void purchase_button_pressed(int amount_in_cents, string bonus_item_identifier, string cost_text, System.Action<string> on_purchased) {
 		BonusItemsManager bonus_items_manager = GameObject.FindObjectOfType<BonusItemsManager>();
-		if (bonus_items_manager == null)
-		{
+		if (bonus_items_manager == null) {
 			Debug.LogError("No bonus items manager to buy '" + bonus_item_identifier + "' for " + cost_text);
 			return;
-		} // if
+		}
 
 		// Bonus items are paid in dozer dollars.
 		DozerDollarManager.instance.spend_dozer_dollars(new Currency(amount_in_cents).get_amount(), DozerDollarManager.SpendType.ActivateBonusItem, bonus_item_identifier);
 		bonus_items_manager.purchase_bonus_item(bonus_item_identifier, on_purchased);
 
 		return;
-	} // purchase_button_pressed()
+	}
 
-	//==========================================================================
-	private void start_open_animation(GameObject dialog_prefab)
-	{
+	private void start_open_animation(GameObject dialog_prefab) {
 		open_dialog(dialog_prefab, ClosedDialog.Other);
 
 		return;
-	} // start_open_animation()
+	}
 
-	//==========================================================================
 	// Enables the dialog, hands it its parameters, covers the one below and shows it.
-	private void show_dialog_object(GameObject dialog_object)
-	{
+	private void show_dialog_object(GameObject dialog_object) {
 		DialogBase previous_dialog = (m_dialog_list.Count > 0 ? m_dialog_list[m_dialog_list.Count - 1] : null);
 
 		dialog_object.SetActive(true);
 		var dialog_base = dialog_object.GetComponent<DialogBase>();
-		if (dialog_base != null && !m_dialog_list.Contains(dialog_base))
-		{
+		if (dialog_base != null && !m_dialog_list.Contains(dialog_base)) {
 			enable_dialog(dialog_object);
-		} // if
+		}
 
 		Dictionary<DialogParamType, object> param_list = get_dialog_parameters(dialog_object);
-		if (param_list != null)
-		{
+		if (param_list != null) {
 			apply_parameters(dialog_object, param_list);
-		} // if
+		}
 
-		if (previous_dialog != null && previous_dialog != dialog_base)
-		{
+		if (previous_dialog != null && previous_dialog != dialog_base) {
 			cover_dialog(previous_dialog);
-		} // if
+		}
 
-		if (dialog_base != null)
-		{
+		if (dialog_base != null) {
 			dialog_base.is_open = true;
 			call_dialog_callbacks(dialog_base, (callback) => callback.on_enable());
 			call_dialog_callbacks(dialog_base, (callback) => callback.on_showing());
 			call_dialog_callbacks(dialog_base, (callback) => callback.on_shown());
-		} // if
+		}
 
 		return;
-	} // show_dialog_object()
+	}
 
-	//==========================================================================
-	private void start_close_animation(GameObject dialog_object)
-	{
+	private void start_close_animation(GameObject dialog_object) {
 		hide_dialog_object(dialog_object);
 
-		if (m_dialog_list.Count > 0)
-		{
+		if (m_dialog_list.Count > 0) {
 			uncover_dialog(m_dialog_list[m_dialog_list.Count - 1]);
-		} // if
+		}
 
 		return;
-	} // start_close_animation()
+	}
 
-	//==========================================================================
-	private void start_close_all_animation(int index, GameObject dialog_object)
-	{
+	private void start_close_all_animation(int index, GameObject dialog_object) {
 		hide_dialog_object(dialog_object);
 
 		return;
-	} // start_close_all_animation()
+	}
 
-	//==========================================================================
 	// Hides the dialog, drops what was kept for it, destroys it and shows the next queued one.
-	private void hide_dialog_object(GameObject dialog_object)
-	{
+	private void hide_dialog_object(GameObject dialog_object) {
 		var dialog_base = dialog_object.GetComponent<DialogBase>();
-		if (dialog_base != null)
-		{
+		if (dialog_base != null) {
 			call_dialog_callbacks(dialog_base, (callback) => callback.on_hiding());
 			call_dialog_callbacks(dialog_base, (callback) => callback.on_hidden());
 			call_dialog_callbacks(dialog_base, (callback) => callback.on_disable());
 			dialog_base.is_open = false;
 			m_dialog_list.Remove(dialog_base);
 			dialog_base.shutdown();
-		} // if
+		}
 
 		System.Action on_hidden;
-		if (m_on_hidden_callbacks.TryGetValue(dialog_object, out on_hidden))
-		{
+		if (m_on_hidden_callbacks.TryGetValue(dialog_object, out on_hidden)) {
 			m_on_hidden_callbacks.Remove(dialog_object);
 			on_hidden();
-		} // if
+		}
 
 		m_dialog_parameters.Remove(dialog_object);
 		m_dialog_closed_types.Remove(dialog_object);
 		m_dialog_named_values.Remove(dialog_object);
 
 		var prompts = new List<PromptTypes>(m_prompt_dialogs.Keys);
-		foreach (var prompt in prompts)
-		{
-			if (m_prompt_dialogs[prompt] == dialog_object)
-			{
+		foreach (var prompt in prompts) {
+			if (m_prompt_dialogs[prompt] == dialog_object) {
 				m_prompt_dialogs.Remove(prompt);
-			} // if
-		} // foreach
+			}
+		}
 
 		DialogQueue.Queue queue;
 		bool was_queued = m_dialog_queue.release(dialog_object, out queue);
 
 		Destroy(dialog_object);
 
-		if (was_queued)
-		{
+		if (was_queued) {
 			show_next_queued_dialog(queue);
-		} // if
+		}
 
 		return;
-	} // hide_dialog_object()
+	}
 
-	//==========================================================================
-	private void cover_dialog(DialogBase dialog_base)
-	{
-		if (dialog_base.is_covered)
-		{
+	private void cover_dialog(DialogBase dialog_base) {
+		if (dialog_base.is_covered) {
 			return;
-		} // if
+		}
 
 		call_dialog_callbacks(dialog_base, (callback) => callback.on_covering());
 		call_dialog_callbacks(dialog_base, (callback) => callback.on_covered());
 		dialog_base.is_covered = true;
 
 		return;
-	} // cover_dialog()
+	}
 
-	//==========================================================================
-	private void uncover_dialog(DialogBase dialog_base)
-	{
-		if (!dialog_base.is_covered)
-		{
+	private void uncover_dialog(DialogBase dialog_base) {
+		if (!dialog_base.is_covered) {
 			return;
-		} // if
+		}
 
 		call_dialog_callbacks(dialog_base, (callback) => callback.on_uncovering());
 		call_dialog_callbacks(dialog_base, (callback) => callback.on_uncovered());
 		dialog_base.is_covered = false;
 
 		return;
-	} // uncover_dialog()
+	}
 
-	//==========================================================================
 	// The layer of a dialog is its place in the list of open dialogs.
-	private void set_depth(DialogBase dialog_base)
-	{
+	private void set_depth(DialogBase dialog_base) {
 		dialog_base.LayerIndex = (uint)(m_dialog_list.Count + 1);
 
 		return;
-	} // set_depth()
+	}
 
-	//==========================================================================
-	private void call_dialog_callbacks(DialogBase dialog_base, System.Action<IDialogCallbacks> action)
-	{
-		foreach (var callback in dialog_base.GetComponentsInChildren<IDialogCallbacks>())
-		{
+	private void call_dialog_callbacks(DialogBase dialog_base, System.Action<IDialogCallbacks> action) {
+		foreach (var callback in dialog_base.GetComponentsInChildren<IDialogCallbacks>()) {
 			action(callback);
-		} // foreach
+		}
 
 		return;
-	} // call_dialog_callbacks()
-} // DialogManager
+	}
+}

@@ -123,7 +123,6 @@ public partial class DisplayValueManager : MonoBehaviour {
 		PlayerCoinsScalingActive = true;
 	}
 
-	//==========================================================================
 	/// <summary>
 	/// Moves the shown value to info's target one step every m_time_steps seconds. Within
 	/// m_difference_before_time_based_mode of the target it counts by one; a larger gap is covered
@@ -171,5 +170,5 @@ public partial class DisplayValueManager : MonoBehaviour {
 		}
 
 		info.m_coroutine_running = false;
-	} // increment_value()
+	}
 }

@@ -23,7 +23,7 @@ public partial class FirstCoinDropTracking : GameTimeTrackingData
 	protected override string BaseSaveKey
 	{
 		get { return "GameTime.FirstCoinDrop"; }
-	} // BaseSaveKey
+	}
 
 	// Tracking starts at the first run; a first drop already tracked is not tracked again.
 	public override void load()

@@ -23,7 +23,7 @@ public partial class FirstTimeOutOfCoinsTracking : GameTimeTrackingData
 	protected override string BaseSaveKey
 	{
 		get { return "GameTime.FirstTimeOutOfCoins"; }
-	} // BaseSaveKey
+	}
 
 	public override void load()
 	{

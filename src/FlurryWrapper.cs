@@ -87,9 +87,7 @@ public class FlurryWrapper : Singleton<FlurryWrapper> {
 		}
 	}
 
-	//===========================================================
 	// Records an analytics event with its parameters; a timed event is marked as such.
-	//===========================================================
 	public void logEvent(string event_name, bool is_timed, Dictionary<string, string> parameters) {
 		Analytics events = new Analytics();
 
@@ -106,7 +104,7 @@ public class FlurryWrapper : Singleton<FlurryWrapper> {
 		events.save();
 
 		return;
-	} // logEvent()
+	}
 
 	private void show_ad() {
 		Debug.Assert((m_offerwall_manager == null) ^ (m_item_handler == null));

@@ -84,10 +84,8 @@ public partial class GCFacebook : MonoBehaviour {
 		public string ErrorCode;
 	}
 
-	//===========================================================
 	// Logs in to Facebook, initializing the SDK first when needed, and hands the outcome to
 	// on_authenticated.
-	//===========================================================
 	private static void AuthenticateWithFacebook(Action<AuthenticationResult> on_authenticated) {
 		if (!FB.IsInitialized) {
 			FB.Init(null);
@@ -100,12 +98,10 @@ public partial class GCFacebook : MonoBehaviour {
 		on_authenticated(result);
 
 		return;
-	} // AuthenticateWithFacebook()
+	}
 
-	//===========================================================
 	// A Facebook session has started: load the user (whose arrival raises the login succeeded
 	// event), the friends with their scores, and the app requests.
-	//===========================================================
 	private static void on_session_login_succeded(string error_code, object session_data) {
 		load_current_user();
 		load_friends();
@@ -113,7 +109,7 @@ public partial class GCFacebook : MonoBehaviour {
 		load_requests();
 
 		return;
-	} // on_session_login_succeded()
+	}
 
 	public static void login() {
 		if (Application.isEditor || Application.platform == RuntimePlatform.WindowsPlayer || Application.platform == RuntimePlatform.OSXPlayer) {
@@ -237,14 +233,12 @@ public partial class GCFacebook : MonoBehaviour {
 		post_to_feed(s_instance.m_share_post);
 	}
 
-	//===========================================================
 	// Sends the game's invite through Facebook's request dialog, where the player picks the friends.
-	//===========================================================
 	public static void send_invite() {
 		send_request(s_instance.m_invite_request);
 
 		return;
-	} // send_invite()
+	}
 
 	public static void send_request(FacebookRequest request) {
 		if (request.title.Length > 50) {
@@ -290,19 +284,15 @@ public partial class GCFacebook : MonoBehaviour {
 		GCFacebook.send_app_request(request_to_send);
 	}
 
-	//===========================================================
 	// Sends the request to its users through Facebook's request dialog.
-	//===========================================================
 	private static void send_app_request(FacebookRequest request) {
 		FB.AppRequest(request.message, request.to.Split(','), request.data, request.title, on_app_request_sent);
 
 		return;
-	} // send_app_request()
+	}
 
-	//===========================================================
 	// The request at the front of the queue has been sent (request_id null: it was not), so
 	// the next one goes out.
-	//===========================================================
 	private static void on_app_request_sent(string request_id) {
 		if (s_pending_requests == null) {
 			return;
@@ -320,7 +310,7 @@ public partial class GCFacebook : MonoBehaviour {
 		send_pending_requests();
 
 		return;
-	} // on_app_request_sent()
+	}
 
 	private static void check_pending_requests(string result) {
 		if (int.Parse(result) == s_pending_requests.Count) {
@@ -397,10 +387,8 @@ public partial class GCFacebook : MonoBehaviour {
 		s_instance.StartCoroutine(post_open_graph_internal(action, properties, require_token));
 	}
 
-	//===========================================================
 	// Posts the open graph action with its properties for the user; an action that needs the
 	// user's token waits a moment for a login and is dropped without one.
-	//===========================================================
 	private static IEnumerator post_open_graph_internal(string action, Dictionary<string, object> properties, bool require_token) {
 		if (require_token && !FB.IsLoggedIn) {
 			yield return new WaitForSeconds(GCFacebook.LOAD_USER_AND_FRIENDS_WAIT_TIME);
@@ -422,7 +410,7 @@ public partial class GCFacebook : MonoBehaviour {
 				Debug.Log("Facebook failure post_open_graph: \n" + error);
 			}
 		}, form_data);
-	} // post_open_graph_internal()
+	}
 
 	private static void load_current_user() {
 
@@ -475,10 +463,8 @@ public partial class GCFacebook : MonoBehaviour {
 		}
 	}
 
-	//===========================================================
 	// Loads the picture at the front of the queue, gives it to its user, and goes on with the
 	// rest of the queue; a failed load is tried again until its attempts run out.
-	//===========================================================
 	private static void load_single_user_picture() {
 		PictureLoadRequest picture_to_load;
 
@@ -515,9 +501,8 @@ public partial class GCFacebook : MonoBehaviour {
 		}, true);
 
 		return;
-	} // load_single_user_picture()
+	}
 
-	//===========================================================
 	private static void set_user_picture(string user_id, Texture2D picture) {
 		if (s_current_user != null && s_current_user.id == user_id) {
 			s_current_user.picture = picture;
@@ -538,7 +523,7 @@ public partial class GCFacebook : MonoBehaviour {
 		}
 
 		return;
-	} // set_user_picture()
+	}
 
 	private static void login_failed_event(string error) {
 		SocialPlatform.Instance.login_failed(SocialPlatform.PlatformType.FACEBOOK);

@@ -48,16 +48,14 @@ public class GameCenterItemHandler : MonoBehaviour
     public string coins_leaderboard_id
     {
         get { return m_coins_leaderboard_id; }
-    } // coins_leaderboard_id
+    }
 
     public void init(ItemHandler item_handler)
     {
         m_item_handler = item_handler;
 
         m_game_center_objects_collected = SaveLoad.get_int(GAME_CENTER_OBJ_COLLECTED_SAVE_KEY, 0);
-
-        return;
-    } // init()
+    }
 
     public void game_center_object_recieved()
     {
@@ -67,83 +65,67 @@ public class GameCenterItemHandler : MonoBehaviour
     {
     }
 
-    //===========================================================
     // The ids of every achievement of the kind (PRIZE or COINS).
-    //===========================================================
     public string[] get_id_list_for_type(int achievement_type)
     {
         if (achievement_type == PRIZE)
         {
             return (string[])m_prize_achievement_ids.Clone();
-        } // if
+        }
 
         return (string[])m_coin_achievement_ids.Clone();
-    } // get_id_list_for_type()
+    }
 
-    //===========================================================
     // Takes the player's stats and skips the achievements they have already unlocked.
-    //===========================================================
     public void set_ids(int prize_coins_collected, long total_coins)
     {
         m_prize_coins_collected = prize_coins_collected;
         m_total_coins = total_coins;
         m_next_prize_achievement_index = count_levels_reached(m_prize_achievement_levels, prize_coins_collected);
         m_next_coin_achievement_index = count_levels_reached(m_coin_achievement_levels, m_game_center_objects_collected);
+    }
 
-        return;
-    } // set_ids()
-
-    //===========================================================
     // The id of the next coin achievement when gc_objs_collected reaches it, else null.
-    //===========================================================
     public string get_next_coin_achievement_id(int gc_objs_collected)
     {
         m_game_center_objects_collected = gc_objs_collected;
 
         return get_next_achievement_id(m_coin_achievement_ids, m_coin_achievement_levels, ref m_next_coin_achievement_index, gc_objs_collected);
-    } // get_next_coin_achievement_id()
+    }
 
-    //===========================================================
     // The id of the next prize achievement when prize_coins_collected reaches it, else null.
-    //===========================================================
     public string get_next_prize_achievement_id(int prize_coins_collected)
     {
         m_prize_coins_collected = prize_coins_collected;
 
         return get_next_achievement_id(m_prize_achievement_ids, m_prize_achievement_levels, ref m_next_prize_achievement_index, prize_coins_collected);
-    } // get_next_prize_achievement_id()
+    }
 
-    //===========================================================
     // Reports every achievement the player's stats have reached, and the coins score.
-    //===========================================================
     public void update_achievements()
     {
         report_reached_achievements(m_coin_achievement_ids, m_coin_achievement_levels, m_game_center_objects_collected);
         report_reached_achievements(m_prize_achievement_ids, m_prize_achievement_levels, m_prize_coins_collected);
 
-        if (string.IsNullOrEmpty(m_coins_leaderboard_id) == false)
+        if (!string.IsNullOrEmpty(m_coins_leaderboard_id))
         {
             GameCenterBinding.reportScore(m_total_coins, m_coins_leaderboard_id);
-        } // if
+        }
+    }
 
-        return;
-    } // update_achievements()
-
-    //===========================================================
     private static string get_next_achievement_id(string[] ids, int[] levels, ref int next_index, int count)
     {
         if (next_index >= ids.Length || next_index >= levels.Length || count < levels[next_index])
         {
             return null;
-        } // if
+        }
 
         string id = ids[next_index];
         ++next_index;
 
         return id;
-    } // get_next_achievement_id()
+    }
 
-    //===========================================================
     private static int count_levels_reached(int[] levels, int count)
     {
         int levels_reached = 0;
@@ -151,12 +133,11 @@ public class GameCenterItemHandler : MonoBehaviour
         while (levels_reached < levels.Length && count >= levels[levels_reached])
         {
             ++levels_reached;
-        } // while
+        }
 
         return levels_reached;
-    } // count_levels_reached()
+    }
 
-    //===========================================================
     private static void report_reached_achievements(string[] ids, int[] levels, int count)
     {
         for (int index = 0; index < ids.Length && index < levels.Length; index++)
@@ -164,9 +145,7 @@ public class GameCenterItemHandler : MonoBehaviour
             if (count >= levels[index])
             {
                 GameCenterBinding.reportAchievement(ids[index], 100);
-            } // if
-        } // for
-
-        return;
-    } // report_reached_achievements()
+            }
+        }
+    }
 }

@@ -34,9 +34,7 @@ public class GameCenterScript : MonoBehaviour
 	public static void set_drake_type_to_report( DrillFacility.type drake_type )
 	{
 		s_drake_type_to_report = drake_type;
-
-		return;
-	} // set_drake_type_to_report()
+	}
 
 	public void init( BonusSystem bonus_system, GameCenterItemHandler game_center_item_handler )
 	{

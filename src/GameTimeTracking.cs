@@ -36,16 +36,14 @@ public partial class GameTimeTracking : MonoBehaviour
 		foreach (GameTimeTrackingData tracking_object in m_game_time_tracking_objects)
 		{
 			tracking_object.on_tracking_stopped_event += destroy_tracked_object;
-		} // foreach
+		}
 
 		GlobalEventDelegateList delegate_list = EventManager.get_global_event_delegate_list();
 		delegate_list.on_application_pause_event += on_application_pause_listener;
 		delegate_list.on_application_force_quit_event += on_application_quit_listener;
 
 		return;
-	} // Awake()
-
-	//==========================================================================================
+	}
 
 	[System.Diagnostics.Conditional("UNITY_EDITOR")]
 	private static void validity_check_internal()
@@ -53,10 +51,10 @@ public partial class GameTimeTracking : MonoBehaviour
 		if (s_instance == null)
 		{
 			Debug.LogError("GameTimeTracking.init(): no " + GAME_TIME_TRACKING_NAME + " object is in the scene");
-		} // if
+		}
 
 		return;
-	} // validity_check_internal()
+	}
 
 	void Update()
 	{

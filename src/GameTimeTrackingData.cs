@@ -24,9 +24,7 @@ public abstract partial class GameTimeTrackingData : MonoBehaviour
 		m_tracking_stop_time = null;
 
 		on_tracking_stopped();
-
-		return;
-	} // become_ineligible()
+	}
 
 	/// <summary>
 	/// Writes the times tracked so far.
@@ -36,14 +34,12 @@ public abstract partial class GameTimeTrackingData : MonoBehaviour
 		if (m_tracking_start_time.HasValue)
 		{
 			SaveLoad.set_float(BaseSaveKey + START_KEY_SUFFIX, m_tracking_start_time.Value);
-		} // if
+		}
 		if (m_tracking_stop_time.HasValue)
 		{
 			SaveLoad.set_float(BaseSaveKey + STOP_KEY_SUFFIX, m_tracking_stop_time.Value);
-		} // if
-
-		return;
-	} // save()
+		}
+	}
 
 	public event Action<GameTimeTrackingData> on_tracking_stopped_event;
 	protected virtual void on_tracking_stopped()

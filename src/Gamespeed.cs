@@ -77,8 +77,7 @@ public class GameSpeed
     public void init()
     {
         init_game_speed_based_on_device();
-        return;
-    } // init()
+    }
 
     public void resume_default_game_speed()
     {
@@ -89,6 +88,5 @@ public class GameSpeed
     private void init_game_speed_based_on_device()
     {
         Speed = DEFAULT_GAME_SPEED;
-        return;
-    } // init_game_speed_based_on_device()
+    }
 }

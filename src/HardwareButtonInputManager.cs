@@ -9,23 +9,17 @@ public class HardwareButtonInputManager : MonoBehaviour
     void Awake()
     {
         HardwareButtonInputManager.s_instance = this;
+    }
 
-        return;
-    } // Awake()
-
-    //==========================================================================
     // The back button (Escape) goes back a screen; on the main screen it brings up the quit prompt.
     private void Update()
     {
-        if (Input.GetKeyDown(KeyCode.Escape) == true)
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             HardwareButtonInputManager.back_button();
-        } // if
+        }
+    }
 
-        return;
-    } // Update()
-
-    //==========================================================================
     public static void back_button()
     {
         Menus menus = GameObject.FindObjectOfType<Menus>();
@@ -46,8 +40,6 @@ public class HardwareButtonInputManager : MonoBehaviour
         default:
             menus.close_all_and_return_to_main_screen();
             break;
-        } // switch
-
-        return;
-    } // back_button()
-} // HardwareButtonInputManager
+        }
+    }
+}

@@ -72,8 +72,6 @@ public class IAPHelper : MonoBehaviour
         refresh_remove_ads_purchased_ui();
         refresh_remove_ads_button_visibility();
         refresh_dozer_dollar_ui();
-
-        return;
     } // initialize()
 
     private void on_purchase_remove_ads()
@@ -82,37 +80,27 @@ public class IAPHelper : MonoBehaviour
         refresh_remove_ads_purchased_ui();
         refresh_remove_ads_button_visibility();
         refresh_dozer_dollar_ui();
-
-        return;
     } // on_purchase_remove_ads()
 
     public static void refresh_remove_ads_purchased_ui()
     {
         RemoveAdsPurchased = PlayerPrefs.GetInt(IAPOfferActionRemoveAds.REMOVE_ADS_PURCHASED_PLAYER_PREF_KEY, 0) != 0;
-
-        return;
     } // refresh_remove_ads_purchased_ui()
 
     private void refresh_dozer_dollar_ui()
     {
         refresh_center_dozer_dollar_button();
-
-        return;
     } // refresh_dozer_dollar_ui()
 
     private void on_active_sale_changed_listener(IIAPSale old_sale, IIAPSale new_sale)
     {
         SaleActive = new_sale != null && new_sale.TimeLeft > 0;
-
-        return;
     } // on_active_sale_changed_listener()
 
     // The store did not take the payment: nothing was granted; the player is told.
     private void on_purchase_failed_listener(string reason)
     {
         Object.FindObjectOfType<Menus>().push_popup(reason);
-
-        return;
     } // on_purchase_failed_listener()
 
     /// <summary>
@@ -123,8 +111,6 @@ public class IAPHelper : MonoBehaviour
     public void on_coin_shop_back_button_click()
     {
         Menus.set_screen(ScreenType.Main, false);
-
-        return;
     } // on_coin_shop_back_button_click()
 
     /// <summary>
@@ -133,8 +119,6 @@ public class IAPHelper : MonoBehaviour
     public void on_get_dozer_dollars_button_click()
     {
         DozerDollarShopScreenUI.get_instance().show();
-
-        return;
     } // on_get_dozer_dollars_button_click()
 
     /// <summary>
@@ -143,8 +127,6 @@ public class IAPHelper : MonoBehaviour
     public void on_tier_1_coins_button_click()
     {
         attempt_coin_purchase(new List<string> { COINS_TIER_1 });
-
-        return;
     } // on_tier_1_coins_button_click()
 
     /// <summary>
@@ -153,8 +135,6 @@ public class IAPHelper : MonoBehaviour
     public void on_tier_2_coins_button_click()
     {
         attempt_coin_purchase(new List<string> { COINS_TIER_2 });
-
-        return;
     } // on_tier_2_coins_button_click()
 
     /// <summary>
@@ -163,8 +143,6 @@ public class IAPHelper : MonoBehaviour
     public void on_tier_3_coins_button_click()
     {
         attempt_coin_purchase(new List<string> { COINS_TIER_3 });
-
-        return;
     } // on_tier_3_coins_button_click()
 
     /// <summary>
@@ -173,8 +151,6 @@ public class IAPHelper : MonoBehaviour
     public void on_tier_4_coins_button_click()
     {
         attempt_coin_purchase(new List<string> { COINS_TIER_4 });
-
-        return;
     } // on_tier_4_coins_button_click()
 
     /// <summary>
@@ -183,8 +159,6 @@ public class IAPHelper : MonoBehaviour
     public void on_tier_1_dozer_dollars_button_click()
     {
         attempt_dollar_purchase(DOZER_DOLLARS_TIER_1);
-
-        return;
     } // on_tier_1_dozer_dollars_button_click()
 
     /// <summary>
@@ -193,8 +167,6 @@ public class IAPHelper : MonoBehaviour
     public void on_tier_2_dozer_dollars_button_click()
     {
         attempt_dollar_purchase(DOZER_DOLLARS_TIER_2);
-
-        return;
     } // on_tier_2_dozer_dollars_button_click()
 
     /// <summary>
@@ -203,8 +175,6 @@ public class IAPHelper : MonoBehaviour
     public void on_tier_3_dozer_dollars_button_click()
     {
         attempt_dollar_purchase(DOZER_DOLLARS_TIER_3);
-
-        return;
     } // on_tier_3_dozer_dollars_button_click()
 
     // Buys the first of the offers that the store lists.
@@ -220,29 +190,21 @@ public class IAPHelper : MonoBehaviour
             }
         }
         Debug.LogError("No coin offer from the store: " + string.Join(", ", offer_names));
-
-        return;
     } // attempt_coin_purchase()
 
     private void attempt_dollar_purchase(string offer_name)
     {
         AppShell.instance.IAPManager.purchase(offer_name);
-
-        return;
     } // attempt_dollar_purchase()
 
     public void on_remove_ads_button_click()
     {
         AppShell.instance.IAPManager.purchase(REMOVE_ADS);
-
-        return;
     } // on_remove_ads_button_click()
 
     public void on_starter_pack_button_click()
     {
         AppShell.instance.IAPManager.purchase(IAPGroup.IAP_STARTER_PACK);
-
-        return;
     } // on_starter_pack_button_click()
 
     //Whether or not to use the larger center dozer dollar purchase button on the iap shop
@@ -250,14 +212,10 @@ public class IAPHelper : MonoBehaviour
     {
         // The remove ads button gone, the dozer dollar button takes the middle.
         CenterDozerDollarButton = PlayerPrefs.GetInt(IAPOfferActionRemoveAds.REMOVE_ADS_PURCHASED_PLAYER_PREF_KEY, 0) != 0;
-
-        return;
     } // refresh_center_dozer_dollar_button()
 
     public static void refresh_remove_ads_button_visibility()
     {
         RemoveAdsButtonVisibility = PlayerPrefs.GetInt(IAPOfferActionRemoveAds.REMOVE_ADS_PURCHASED_PLAYER_PREF_KEY, 0) == 0;
-
-        return;
     } // refresh_remove_ads_button_visibility()
 }

@@ -12,14 +12,10 @@ public class IAPOfferActionCoins : IAPOfferActionConsumable
     public static void set_handlers(ItemHandler item_handler)
     {
         s_item_handler = item_handler;
-
-        return;
-    } // set_handlers()
+    }
 
     public override void unlock_from_purchase()
     {
         s_item_handler.add_coin_to_player(ItemStorage.coins_to_cents(m_amount), "InAppPurchase");
-
-        return;
-    } // unlock_from_purchase()
+    }
 }

@@ -13,7 +13,5 @@ public class IAPOfferActionDozerDollars : IAPOfferActionConsumable
     public override void unlock_from_purchase()
     {
         DozerDollarManager.instance.add_dozer_dollars(m_amount, DozerDollarManager.EarnType.InAppPurchase, name);
-
-        return;
-    } // unlock_from_purchase()
+    }
 }

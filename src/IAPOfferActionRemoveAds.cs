@@ -16,9 +16,7 @@ public class IAPOfferActionRemoveAds : IAPOfferActionEntitlement
     void OnEnable()
     {
         s_has_purchased = PlayerPrefs.GetInt(REMOVE_ADS_PURCHASED_PLAYER_PREF_KEY, 0) != 0;
-
-        return;
-    } // OnEnable()
+    }
 
     public static void unlock()
     {
@@ -26,14 +24,10 @@ public class IAPOfferActionRemoveAds : IAPOfferActionEntitlement
         PlayerPrefs.SetInt(REMOVE_ADS_PURCHASED_PLAYER_PREF_KEY, 1);
         PlayerPrefs.Save();
         on_purchased_event();
-
-        return;
-    } // unlock()
+    }
 
     public override void unlock_from_purchase()
     {
         unlock();
-
-        return;
-    } // unlock_from_purchase()
+    }
 }

@@ -56,9 +56,7 @@ public static class InputLogger
         s_menu_script = menu_script;
 
         WelcomeScreen.on_loading_countdown_finished_event += loading_countdown_finished_listener;
-
-        return;
-    } // init()
+    }
     
     public static void loading_countdown_finished_listener()
     {

@@ -31,9 +31,7 @@ public class ItemHandlerUI : MonoBehaviour
         validity_checks();
 
         ItemHandler.on_coin_updated_event += on_coins_updated_listener;
-
-        return;
-    } // init()
+    }
 
     [System.Diagnostics.Conditional("UNITY_EDITOR")]
     private void validity_checks()

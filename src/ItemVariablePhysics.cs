@@ -35,8 +35,6 @@ public partial class ItemVariablePhysics : MonoBehaviour
 		StartCoroutine(WaitThenUpdateMassLogic());
 	}
 
-	//==========================================================================================
-
 	/// <summary>
 	/// Every interval, sets the mass and angular drag of the item from how far it has been pushed
 	/// along the board.
@@ -50,7 +48,7 @@ public partial class ItemVariablePhysics : MonoBehaviour
 			if (m_cached_rigid_body == null)
 			{
 				continue;
-			} // if
+			}
 
 			float t = 0.0f;
 
@@ -59,10 +57,10 @@ public partial class ItemVariablePhysics : MonoBehaviour
 				case VariableType.LerpPositionZ:
 					t = Mathf.InverseLerp(LERP_START_POSITION_Z, LERP_END_POSITION_Z, m_cached_transform.position.z);
 					break;
-			} // switch
+			}
 
 			m_cached_rigid_body.mass = Mathf.Max(MIN_MASS, Mathf.Lerp(m_starting_mass, m_ending_mass, t));
 			m_cached_rigid_body.angularDrag = Mathf.Lerp(m_angular_drag_start, m_angular_drag_end, t);
-		} // while
-	} // WaitThenUpdateMassLogic()
-} // ItemVariablePhysics
+		}
+	}
+}

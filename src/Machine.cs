@@ -46,9 +46,7 @@ public class Machine : MonoBehaviour
 		// The premium powers of this machine are the ones the bonus items manager sells
 		bonus_items_manager.set_items(m_available_premium_powers);
 		bonus_item_button_manager.load_bonus_buttons(m_bonus_buttons_loader_name);
-
-		return;
-	} // init()
+	}
 
 	//===========================================================
 	//
@@ -84,9 +82,7 @@ public class Machine : MonoBehaviour
 	public virtual void set_tutorial_active(bool is_active)
 	{
 		m_is_tutorial_active = is_active;
-
-		return;
-	} // set_tutorial_active()
+	}
 
 	//===========================================================
 	// The machine takes no more input from the player.
@@ -94,9 +90,7 @@ public class Machine : MonoBehaviour
 	public virtual void disable_input_entirely()
 	{
 		m_is_input_disabled = true;
-
-		return;
-	} // disable_input_entirely()
+	}
 
 	//===========================================================
 	// Counts the coins the machine has given the player.
@@ -104,9 +98,7 @@ public class Machine : MonoBehaviour
 	public virtual void coin_collected_feedback(Coin coin_script)
 	{
 		m_num_coins_collected++;
-
-		return;
-	} // coin_collected_feedback()
+	}
 
 	//===========================================================
 	// After a short wait, coins standing still in the jam zone get a push forward.
@@ -130,7 +122,7 @@ public class Machine : MonoBehaviour
 				}
 			}
 		}
-	} // prevent_balls_from_jamming_logic()
+	}
 
 	//===========================================================
 	// Coins waiting to be dispensed on the board, in order.
@@ -138,9 +130,7 @@ public class Machine : MonoBehaviour
 	public virtual void addCoinToDispenserQueue(Transform coin_transform)
 	{
 		m_coin_dispenser_queue.Enqueue(coin_transform);
-
-		return;
-	} // addCoinToDispenserQueue()
+	}
 
 	//===========================================================
 	//
@@ -148,7 +138,7 @@ public class Machine : MonoBehaviour
 	public ItemStorage getInventoryItemStorage()
 	{
 		return m_inventory_item_storage;
-	} // getInventoryItemStorage()
+	}
 
 	//===========================================================
 	//
@@ -156,7 +146,7 @@ public class Machine : MonoBehaviour
 	public object get_bonus_game()
 	{
 		return m_bonus_game;
-	} // get_bonus_game()
+	}
 
 	//===========================================================
 	//
@@ -164,5 +154,5 @@ public class Machine : MonoBehaviour
 	public Jukebox get_jukebox()
 	{
 		return m_jukebox;
-	} // get_jukebox()
+	}
 }

@@ -7,17 +7,13 @@ public static class MathHelper
     /// A tiny float value, copying Mathf.Epsilon but which isn't out of date
     private const float FLOAT_EPSILON = 1e-08f;
 
-    //==========================================================================================
-
     /// <summary>
     /// A random int from min_inclusive up to, but not including, max_exclusive.
     /// </summary>
     public static int get_random_int(int min_inclusive, int max_exclusive)
     {
         return Random.Range(min_inclusive, max_exclusive);
-    } // get_random_int()
-
-    //==========================================================================================
+    }
 
     /// <summary>
     /// The value snapped to the nearest whole step of quantum above min, kept within min..max.
@@ -27,5 +23,5 @@ public static class MathHelper
         float steps = Mathf.Round((value - min) / quantum);
 
         return Mathf.Clamp(min + steps * quantum, min, max);
-    } // smallest_quantum_in_range()
-} // MathHelper
+    }
+}

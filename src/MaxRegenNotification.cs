@@ -60,7 +60,7 @@ public class MaxRegenNotification : Notification
 	{
 		int seconds_until_regen_limit = MaxRegenNotification.s_regen_manager.SecondsUntilRegenLimit;
 
-		if (MaxRegenNotification.s_regen_manager.RegenNotificationSchedulingEnabled == false || seconds_until_regen_limit <= 0)
+		if (!MaxRegenNotification.s_regen_manager.RegenNotificationSchedulingEnabled || seconds_until_regen_limit <= 0)
 		{
 			return;
 		} // if

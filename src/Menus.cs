@@ -421,7 +421,6 @@ public partial class Menus : MonoBehaviour
 		return;
 	} // on_application_resume_listener()
 
-	//==========================================================================
 	// Shows the medal screen of a completed puzzle board.
 	public void activate_medal_screen()
 	{
@@ -430,7 +429,6 @@ public partial class Menus : MonoBehaviour
 		return;
 	} // activate_medal_screen()
 
-	//==========================================================================
 	// Queues a message popup; the messages are shown one after the other.
 	public void push_popup(string message)
 	{
@@ -440,7 +438,6 @@ public partial class Menus : MonoBehaviour
 		return;
 	} // push_popup()
 
-	//==========================================================================
 	private void Update()
 	{
 		this.show_next_popup_message();
@@ -448,7 +445,6 @@ public partial class Menus : MonoBehaviour
 		return;
 	} // Update()
 
-	//==========================================================================
 	private void show_next_popup_message()
 	{
 		if (this.m_message_popup.activeSelf || this.m_popup_messages.Count == 0)
@@ -462,7 +458,6 @@ public partial class Menus : MonoBehaviour
 		return;
 	} // show_next_popup_message()
 
-	//==========================================================================
 	// Closes every menu dialog that is open.
 	private void closeAllMenus()
 	{

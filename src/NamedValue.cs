@@ -9,17 +9,17 @@ using UnityEngine;
 /// Define base NamedValue class for use with NamedValueRegistry.
 /// </summary>
 public abstract class NamedValue {
-	protected NamedValue()
-	{
-		m_id = ++s_last_id;
-	}
+    protected NamedValue()
+    {
+        m_id = ++s_last_id;
+    }
 
-	private static int s_last_id = 0;
+    private static int s_last_id = 0;
 
-	/// <summary>
-	/// Unique per instance; the key of this value's observers in SmartValueEvents.
-	/// </summary>
-	private readonly int m_id;
+    /// <summary>
+    /// Unique per instance; the key of this value's observers in SmartValueEvents.
+    /// </summary>
+    private readonly int m_id;
 
 	/// <summary>
     /// The name of the registry
@@ -30,46 +30,34 @@ public abstract class NamedValue {
         get { return m_name; }
         protected set
 		{
-			m_name = value;
+            m_name = value;
 		}
 		
     }
 
-	//==========================================================================
-	/// <summary>
-	/// observer runs after every change of the value, until the value is discarded.
-	/// </summary>
-	public void add_observer(System.Action observer)
-	{
-		SmartValueEvents.instance.add_observer(m_id, observer);
+    /// <summary>
+    /// observer runs after every change of the value, until the value is discarded.
+    /// </summary>
+    public void add_observer(System.Action observer)
+    {
+        SmartValueEvents.instance.add_observer(m_id, observer);
+    }
 
-		return;
-	} // add_observer()
+    /// <summary>
+    /// Called when the value is discarded from its registry; its observers are dropped.
+    /// </summary>
+    public virtual void disconnect()
+    {
+        remove_observers();
+    }
 
-	//==========================================================================
-	/// <summary>
-	/// Called when the value is discarded from its registry; its observers are dropped.
-	/// </summary>
-	public virtual void disconnect()
-	{
-		remove_observers();
+    protected void notify_observers()
+    {
+        SmartValueEvents.instance.notify(m_id);
+    }
 
-		return;
-	} // disconnect()
-
-	//==========================================================================
-	protected void notify_observers()
-	{
-		SmartValueEvents.instance.notify(m_id);
-
-		return;
-	} // notify_observers()
-
-	//==========================================================================
-	protected void remove_observers()
-	{
-		SmartValueEvents.instance.remove_observers(m_id);
-
-		return;
-	} // remove_observers()
-} // NamedValue
+    protected void remove_observers()
+    {
+        SmartValueEvents.instance.remove_observers(m_id);
+    }
+}

@@ -27,7 +27,7 @@ public class NamedValueRegistry : INamedValueRegistry {
 		NVR_FIELD_NAMING = 0,
 		NVR_COMPONENT_NAMING_WITH_CLASS_NAME = 1,
 		NVR_CLIP_CLASS_NAME = 2
-	} // NameCreationRules
+	}
 
 	/// <summary>
     /// Internal data
@@ -57,16 +57,12 @@ public class NamedValueRegistry : INamedValueRegistry {
 		}
 	}
 
-	//==========================================================================
 	public void register_value(string name, NamedValue value_in)
 	{
 		m_values[name] = value_in;
 		debug_update_keys();
+	}
 
-		return;
-	} // register_value()
-
-	//==========================================================================
 	/// <summary>
 	/// Registers every NamedValue field, and every element of a NamedValue array field, of owner.
 	/// </summary>
@@ -110,11 +106,8 @@ public class NamedValueRegistry : INamedValueRegistry {
 				}
 			}
 		}
+	}
 
-		return;
-	} // register_value()
-
-	//==========================================================================
 	public NamedValue get_named_value(string name)
 	{
 		NamedValue value_out = null;
@@ -124,9 +117,8 @@ public class NamedValueRegistry : INamedValueRegistry {
 		}
 
 		return value_out;
-	} // get_named_value()
+	}
 
-	//==========================================================================
 	/// <summary>
 	/// The current value of the SmartValue&lt;T&gt; registered as name; default(T) when there is none.
 	/// </summary>
@@ -134,17 +126,15 @@ public class NamedValueRegistry : INamedValueRegistry {
 	{
 		SmartValue<T> smart_value;
 		return get_value(name, out smart_value) ? smart_value.Value : default(T);
-	} // get_named_value()
+	}
 
-	//==========================================================================
 	public bool get_value<T>(string name, out SmartValue<T> value_out) where T : IComparable
 	{
 		value_out = get_named_value(name) as SmartValue<T>;
 
 		return value_out != null;
-	} // get_value()
+	}
 
-	//==========================================================================
 	/// <summary>
 	/// The string value registered as name, made and registered first when there is none.
 	/// </summary>
@@ -158,18 +148,14 @@ public class NamedValueRegistry : INamedValueRegistry {
 		}
 
 		return value_out;
-	} // GetSmartValue()
+	}
 	
-	//==========================================================================
 	public void clear_values()
 	{
 		m_values.Clear();
 		debug_update_keys();
+	}
 
-		return;
-	} // clear_values()
-
-	//==========================================================================
 	/// <summary>
 	/// Disconnects every registered value, so its listeners let go, and empties the registry.
 	/// </summary>
@@ -180,9 +166,7 @@ public class NamedValueRegistry : INamedValueRegistry {
 			value_in.disconnect();
 		}
 		clear_values();
-
-		return;
-	} // discard_all()
+	}
     
     public void output_debug_info()
     {
@@ -190,15 +174,11 @@ public class NamedValueRegistry : INamedValueRegistry {
 		{
 			Debug.Log("NamedValueRegistry: " + key + " = " + m_values[key]);
 		}
-
-		return;
-    } // output_debug_info()
+	}
     
     private void debug_update_keys()
     {
 		m_keys = new string[m_values.Count];
 		m_values.Keys.CopyTo(m_keys, 0);
-
-		return;
-    } // debug_update_keys()
-} // NamedValueRegistry
+	}
+}

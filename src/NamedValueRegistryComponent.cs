@@ -8,29 +8,25 @@ using UnityEngine;
 /// Implement a NamedValueRegistry component.
 /// </summary>
 public class NamedValueRegistryComponent : MonoBehaviour, INamedValueRegistry {
-	private NamedValueRegistry m_named_values = new NamedValueRegistry();
+    private NamedValueRegistry m_named_values = new NamedValueRegistry();
 
     void INamedValueRegistry.register_value(string name, NamedValue value_in)
 	{
-		m_named_values.register_value(name, value_in);
+        m_named_values.register_value(name, value_in);
+    }
 
-		return;
-	}
+    NamedValue INamedValueRegistry.get_named_value(string name)
+    {
+        return m_named_values.get_named_value(name);
+    }
 
-	NamedValue INamedValueRegistry.get_named_value(string name)
-	{
-		return m_named_values.get_named_value(name);
-	}
-
-	T INamedValueRegistry.get_named_value<T>(string name)
-	{
-		return m_named_values.get_named_value<T>(name);
+    T INamedValueRegistry.get_named_value<T>(string name)
+    {
+        return m_named_values.get_named_value<T>(name);
 	}
     
     void INamedValueRegistry.output_debug_info()
     {
-		m_named_values.output_debug_info();
-
-		return;
+        m_named_values.output_debug_info();
     }
 }

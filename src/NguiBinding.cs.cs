@@ -29,31 +29,23 @@ public class NguiBinding : MonoBehaviour, EZData.IBinding
     {
         _contexts = null;
         UpdateBinding();
-
-        return;
-    } // OnContextChange()
+    }
 
     public virtual void UpdateBinding()
     {
         _valueProperty = ResolvePath(Path) as EZData.Property;
-
-        return;
-    } // UpdateBinding()
+    }
 
     public virtual void Start()
     {
         UpdateBinding();
+    }
 
-        return;
-    } // Start()
-
-    //==========================================================================
     public IList<string> ReferencedPaths
     {
         get { return new List<string> { Path }; }
     }
 
-    //==========================================================================
     /// <summary>
     /// Resolves path to a property of T (converting through As when the stored type differs).
     /// </summary>
@@ -63,9 +55,8 @@ public class NguiBinding : MonoBehaviour, EZData.IBinding
         property = (found != null) ? found.As<T>() : null;
 
         return property != null;
-    } // FindValidProperty()
+    }
 
-    //==========================================================================
     /// <summary>
     /// Sets target to what Path resolves to when that is a T, and says whether it did.
     /// </summary>
@@ -80,9 +71,8 @@ public class NguiBinding : MonoBehaviour, EZData.IBinding
         target = found;
 
         return true;
-    } // UpdateFromOwner()
+    }
 
-    //==========================================================================
     /// <summary>
     /// Takes the command of the nearest T binding above this one (e.g. a list's item command),
     /// for a binding whose own Path gives none.
@@ -104,9 +94,8 @@ public class NguiBinding : MonoBehaviour, EZData.IBinding
         }
 
         return false;
-    } // UpdateDefaultCommandFromOwner()
+    }
 
-    //==========================================================================
     /// <summary>
     /// Walks path from the context of the nearest NguiDataContext; null when a step is missing.
     /// </summary>
@@ -133,9 +122,8 @@ public class NguiBinding : MonoBehaviour, EZData.IBinding
         }
 
         return node;
-    } // ResolvePath()
+    }
 
-    //==========================================================================
     private NguiDataContext FindDataContext()
     {
         if (_contexts == null)
@@ -161,9 +149,8 @@ public class NguiBinding : MonoBehaviour, EZData.IBinding
         }
 
         return null;
-    } // FindDataContext()
+    }
 
-    //==========================================================================
     private static object GetMember(object node, Type node_type, string name)
     {
         const BindingFlags FLAGS = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance |
@@ -212,5 +199,5 @@ public class NguiBinding : MonoBehaviour, EZData.IBinding
         }
 
         return null;
-    } // GetMember()
-} // NguiBinding
+    }
+}

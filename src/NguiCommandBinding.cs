@@ -13,17 +13,13 @@ public class NguiCommandBinding : NguiBinding {
             UpdateDefaultCommandFromOwner<NguiDelegateBinding>(ref _command);
     }
 
-    //==========================================================================
     /// <summary>
     /// Runs a bound command that takes an index and a GameObject, as registry callbacks do.
     /// </summary>
-    protected void Command(int index, UnityEngine.GameObject game_object)
-    {
+    protected void Command(int index, UnityEngine.GameObject game_object) {
         if (_command is CallbackRegistryDelegate)
             (_command as CallbackRegistryDelegate)(index, game_object);
         else if (_command is System.Action<int, UnityEngine.GameObject>)
             (_command as System.Action<int, UnityEngine.GameObject>)(index, game_object);
-
-        return;
-    } // Command()
+    }
 }

@@ -20,7 +20,6 @@ public abstract class NguiCustomBoundsNumericBinding : NguiNumericBinding
     readonly System.Collections.Generic.Dictionary<int, Property<double>> _boundsChanges =
         new System.Collections.Generic.Dictionary<int, Property<double>>();
 
-    //==========================================================================
     /// <summary>
     /// The property that reports changes of Min or Max for this key; calls with the same key share
     /// it.
@@ -35,18 +34,15 @@ public abstract class NguiCustomBoundsNumericBinding : NguiNumericBinding
         }
 
         return bounds;
-    } // RegisterBoundsChanges()
+    }
 
-    //==========================================================================
     void OnValidate()
     {
         foreach (Property<double> bounds in _boundsChanges.Values)
         {
             bounds.SetValue(Max - Min);
         }
-
-        return;
-    } // OnValidate()
+    }
 
     public override void Awake() {
         // Update whenever the min or max change

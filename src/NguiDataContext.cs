@@ -9,12 +9,11 @@ using UnityEngine;
 public class NguiDataContext : MonoBehaviour {
     protected Context _context = null;
 
-    //==========================================================================
     /// <summary>
     /// The context the bindings below this object resolve their paths against.
     /// </summary>
     public Context GetContext()
     {
         return _context;
-    } // GetContext()
+    }
 }

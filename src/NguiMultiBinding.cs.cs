@@ -19,11 +19,8 @@ public class NguiMultiBinding : MonoBehaviour, EZData.IBinding
     public void OnContextChange()
     {
         UpdateBinding();
+    }
 
-        return;
-    } // OnContextChange()
-
-    //==========================================================================
     public IList<string> ReferencedPaths
     {
         get { return Paths; }

@@ -20,7 +20,6 @@ public abstract class NguiNumericBinding : NguiBinding
 
     abstract protected void ApplyNewValue(double val);
 
-    //==========================================================================
     /// <summary>
     /// The bound property's value as a double; 0 while nothing is bound or it holds no number.
     /// </summary>
@@ -31,7 +30,7 @@ public abstract class NguiNumericBinding : NguiBinding
 
         Property<double> property = _valueProperty.As<double>();
         return (property != null) ? property.Get() : 0;
-    } // GetNumericValue()
+    }
 
     public override void Awake()
     {

@@ -51,17 +51,15 @@ public abstract class NguiVector3Binding : NguiBinding {
 		_ignoreChanges = false;
 	}
 
-	//==========================================================================
 	/// <summary>
 	/// The bound property's vector; while nothing is bound, the vector last applied.
 	/// </summary>
-	protected Vector3 GetVector3Value()
-	{
+	protected Vector3 GetVector3Value() {
 		if (_t2property != null)
 			_lastValue = _t2property.Get();
 
 		return _lastValue;
-	} // GetVector3Value()
+	}
 
 	void OnChange() {
 		if (_ignoreChanges)

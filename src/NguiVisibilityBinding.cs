@@ -32,21 +32,21 @@ public class NguiVisibilityBinding : NguiBooleanBinding {
     public void init() {
         InvalidateParent();
         UpdateBinding();
-    } // init()
+    }
 
     /// <summary>
     /// Shows this object's subtree, as a true value would.
     /// </summary>
     public void activate() {
         SetVisible(gameObject, true);
-    } // activate()
+    }
 
     /// <summary>
     /// Hides this object's subtree, as a false value would.
     /// </summary>
     public void deactivate() {
         SetVisible(gameObject, false);
-    } // deactivate()
+    }
 
     void UpdateParentVisibility() {
         _parentIsValid = true;

@@ -139,38 +139,26 @@ public class OfferWallManager
 		m_offer_wall_showing = false;
 	}
 
-	//===========================================================
 	// True from show_offerwall until offerwall_closed_handler.
-	//===========================================================
 	public bool offer_wall_is_open() {
 		return this.m_offer_wall_showing;
 	} // offer_wall_is_open()
 
-	//===========================================================
 	public void offerwall_ad_loaded(bool is_loaded) {
 		this.m_offerwall_ad_loaded = is_loaded;
-
-		return;
 	} // offerwall_ad_loaded()
 
-	//===========================================================
 	public bool get_pub_science_offerwall_active() {
 		return this.m_pub_science_offerwall_active;
 	} // get_pub_science_offerwall_active()
 
-	//===========================================================
 	// Opens the offer wall of the default provider as the offer-wall dialog.
-	//===========================================================
 	public void show_pub_science_dialog() {
 		this.show_offerwall();
-
-		return;
 	} // show_pub_science_dialog()
 
-	//===========================================================
 	// Shows the offer wall for display_type unless one is already open; returns whether it was
 	// shown.
-	//===========================================================
 	public bool try_show_offerwall(VoyageOfferWallManager.VOYAGE_DISPLAY_TYPE display_type) {
 		if (this.m_offer_wall_showing == true) {
 			Debug.Log("OfferWallManager.try_show_offerwall(): offer wall not shown for " + display_type);

@@ -22,9 +22,9 @@ public class OfferWallTapjoy : IOfferWall
     public event Action <int, OfferWallProviders> on_points_received_event = delegate { };
 	public event Action on_offerwall_closed_event = delegate { };
 
-	OfferWallProviders IOfferWall.get_provider() {
-		return OfferWallProviders.TapJoy;
-	}
+    OfferWallProviders IOfferWall.get_provider() {
+        return OfferWallProviders.TapJoy;
+    }
 
 	void IOfferWall.initialize(AdvertisingConfiguration config) {
 		// Do nothing.
@@ -74,11 +74,11 @@ public class OfferWallTapjoy : IOfferWall
     }
 
     void IOfferWall.restore_point_data() {
-		OfferWallTapjoy.s_tapjoy_balance = PlayerPrefs.GetInt(TAPJOY_BALANCE_SAVE_KEY, 0);
+        OfferWallTapjoy.s_tapjoy_balance = PlayerPrefs.GetInt(TAPJOY_BALANCE_SAVE_KEY, 0);
 	}
 
 	void IOfferWall.save_point_data() {
-		PlayerPrefs.SetInt(TAPJOY_BALANCE_SAVE_KEY, OfferWallTapjoy.s_tapjoy_balance);
+        PlayerPrefs.SetInt(TAPJOY_BALANCE_SAVE_KEY, OfferWallTapjoy.s_tapjoy_balance);
 	}
 
 	void IOfferWall.action_complete(string action_id) {

@@ -53,9 +53,7 @@ public class OriginalMachine : Machine
 		return;
 	} // init
 
-	//===========================================================
 	// An item lost into a gutter leaves the board.
-	//===========================================================
 	private void on_gutter_collider_listener(Collider collider)
 	{
 		prepare_for_deletion(collider);
@@ -64,9 +62,7 @@ public class OriginalMachine : Machine
 		return;
 	} // on_gutter_collider_listener()
 
-	//===========================================================
 	// An item collected into the tray leaves the board.
-	//===========================================================
 	private void on_collect_collider_listener(Collider collider)
 	{
 		prepare_for_deletion(collider);
@@ -75,9 +71,7 @@ public class OriginalMachine : Machine
 		return;
 	} // on_collect_collider_listener()
 
-	//===========================================================
 	// An item that leaves the board leaves the saved board too.
-	//===========================================================
 	private void prepare_for_deletion(Collider collider)
 	{
 		ItemCollectable item_collectable = collider.GetComponent<ItemCollectable>();
@@ -95,9 +89,7 @@ public class OriginalMachine : Machine
 
 	public override void pause(bool on_off) {}
 
-	//===========================================================
 	// The coin walls rise, for the barrier duration.
-	//===========================================================
 	public override void raise_walls()
 	{
 		foreach (CoinWall wall in m_walls)

@@ -52,15 +52,11 @@ public class PlatformFloat
 		return new PlatformFloat(value, INVALID_VALUE, INVALID_VALUE);
 	} // operator PlatformFloat()
 
-	//==========================================================================================
-
 	private ref float slot()
 	{
 		return ref pick(INVALID_VALUE, ref m_default, ref m_ios, ref m_iphone, ref m_iphone_pro, ref m_ipad, ref m_ipad_pro,
 			ref m_android, ref m_google, ref m_amazon);
 	} // slot()
-
-	//==========================================================================================
 
 	/// <summary>
 	/// The field for the current distribution: its own when set, else its operating system's when set, else
@@ -143,14 +139,10 @@ public class PlatformInt
 		return new PlatformInt(value, INVALID_VALUE, INVALID_VALUE);
 	} // operator PlatformInt()
 
-	//==========================================================================================
-
 	public bool has_valid_value()
 	{
 		return slot() != INVALID_VALUE;
 	} // has_valid_value()
-
-	//==========================================================================================
 
 	private ref int slot()
 	{

@@ -75,7 +75,6 @@ public class PopupManager : MonoBehaviour
 		}
 	}
 
-	//==========================================================================
 	// The popup prefab of the given kind, or null.
 	public T get_popup_prefab<T>() where T : Popup
 	{
@@ -91,7 +90,6 @@ public class PopupManager : MonoBehaviour
 		return null;
 	} // get_popup_prefab()
 
-	//==========================================================================
 	// Shows the popup at once, in front of the one showing.
 	public void activatePerfectDialog(ResourceManager.ResourceId popup_id)
 	{

@@ -41,7 +41,7 @@ public partial class ProductSaleManager : MonoBehaviour
 	private static readonly EZData.Property<string> _privateSaleTimeRemainingProperty = new EZData.Property<string>();
 	public static string SaleTimeRemaining { get { return (string)_privateSaleTimeRemainingProperty.Value; } private set { _privateSaleTimeRemainingProperty.Value = value; } }
 
-    private static readonly EZData.Property<bool> m_starter_pack_enabled_property = new EZData.Property<bool>();
+	private static readonly EZData.Property<bool> m_starter_pack_enabled_property = new EZData.Property<bool>();
     public static bool StarterPackEnabled { get { return (bool)m_starter_pack_enabled_property.Value; } private set { m_starter_pack_enabled_property.Value = value; } }
 
 	// ============================================================================
@@ -282,7 +282,7 @@ public partial class ProductSaleManager : MonoBehaviour
 			TimeUtil.seconds_to_dhms(TimeUtil.get_difference_in_time(CurrSaleActivationDate.AddDays(SALE_DURATION_IN_DAYS), DateTime.UtcNow).TotalSeconds, out new_days, out new_hours, out new_minutes, out new_seconds);
 		}
 
-        SaleTimeRemaining = string.Format(Localization.Get("d_h_m_s") , new_days, new_hours, new_minutes, new_seconds);
+		SaleTimeRemaining = string.Format(Localization.Get("d_h_m_s") , new_days, new_hours, new_minutes, new_seconds);
 	}
 
 	[System.Diagnostics.Conditional("DEBUG")]	// HACK: Force a paid build to stop this being called, otherwise multiple dialogs from this getting shown confuse QAs
@@ -341,8 +341,6 @@ public partial class ProductSaleManager : MonoBehaviour
 	private void save_sale_number_and_dates(int sale_number)
 	{
 		save_sale_number_and_dates(sale_number, CurrSaleActivationDate);
-
-		return;
 	} // save_sale_number_and_dates()
 
 	// ============================================================================
@@ -360,7 +358,5 @@ public partial class ProductSaleManager : MonoBehaviour
 		PlayerPrefs.SetInt(SALE_NUMBER_SAVE_KEY, sale_number);
 		PlayerPrefs.SetString(SALE_NUMBER_SAVE_KEY + ACTIVIATION_DATE_SAVE_KEY_SUFFIX, activation_date.Ticks.ToString());
 		PlayerPrefs.Save();
-
-		return;
 	} // save_sale_number_and_dates()
 }

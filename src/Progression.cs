@@ -76,7 +76,7 @@ public class Progression : MonoBehaviour
 	private static readonly EZData.Property<int> _privateCurrentXPProperty = new EZData.Property<int>();
     public static int CurrentXP { get { return (int)_privateCurrentXPProperty.Value; } private set { _privateCurrentXPProperty.Value = value; } }
 
-    private static readonly EZData.Property<string> _privateCurrentXPStringProperty = new EZData.Property<string>();
+	private static readonly EZData.Property<string> _privateCurrentXPStringProperty = new EZData.Property<string>();
     public static string CurrentXPString { get { return (string)_privateCurrentXPStringProperty.Value; } private set { _privateCurrentXPStringProperty.Value = value; } }
 
 	private static readonly EZData.Property<int> _privateCurrentLevelProperty = new EZData.Property<int>();

@@ -59,7 +59,7 @@ public partial class PuzzleBoard : MonoBehaviour
 
 	public bool IsUnlocked
 	{
-		get { return m_feature_lock == null || m_feature_lock.IsLocked == false; }
+		get { return m_feature_lock == null || !m_feature_lock.IsLocked; }
 	}
 
 	public bool IsDozerDollarUnlocked

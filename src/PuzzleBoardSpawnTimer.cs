@@ -120,7 +120,7 @@ public class PuzzleBoardSpawnTimer : MonoBehaviour
 			//Calculate offline time.
 			System.DateTime last_time;
 
-            if (System.DateTime.TryParse(SaveLoad.get_string(GameSaveKeys.LAST_PLAY_TIME), out last_time))
+			if (System.DateTime.TryParse(SaveLoad.get_string(GameSaveKeys.LAST_PLAY_TIME), out last_time))
 			{
 				time_elapsed = Mathf.Max(0.0f, (float)(System.DateTime.UtcNow - last_time).TotalSeconds);
 			}

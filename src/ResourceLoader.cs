@@ -56,8 +56,6 @@ public class ResourceLoader : MonoBehaviour
         }
     }
 
-    //==========================================================================================
-
     private static readonly System.Collections.Generic.Dictionary<ResourceManager.ResourceId, System.Collections.Generic.List<GameObject>> s_pools =
         new System.Collections.Generic.Dictionary<ResourceManager.ResourceId, System.Collections.Generic.List<GameObject>>();
 
@@ -78,7 +76,7 @@ public class ResourceLoader : MonoBehaviour
 
     public ResourceLoader()
     {
-    } // ResourceLoader()
+    }
 
     /// <summary>
     /// A loader for the resource id that takes the path and prefab of the template loader, if any.
@@ -93,8 +91,8 @@ public class ResourceLoader : MonoBehaviour
             m_or_prefab = template_loader.m_or_prefab;
             m_is_caching = template_loader.m_is_caching;
             m_destroy_on_unload = template_loader.m_destroy_on_unload;
-        } // if
-    } // ResourceLoader()
+        }
+    }
 
     /// <summary>
     /// The object the loader loads: its prefab, else the object at its path, else its resource id's.
@@ -106,30 +104,28 @@ public class ResourceLoader : MonoBehaviour
             if (m_cached_object != null)
             {
                 return m_cached_object;
-            } // if
+            }
 
             GameObject loaded_object = m_or_prefab;
 
             if (loaded_object == null && !string.IsNullOrEmpty(m_or_resource_path))
             {
                 loaded_object = Resources.Load<GameObject>(m_or_resource_path);
-            } // if
+            }
 
             if (loaded_object == null)
             {
                 loaded_object = ResourceManager.load<GameObject>(m_resource_id);
-            } // if
+            }
 
             if (m_is_caching)
             {
                 m_cached_object = loaded_object;
-            } // if
+            }
 
             return loaded_object;
-        } // get
-    } // ObjectToLoad
-
-    //==========================================================================================
+        }
+    }
 
     /// <summary>
     /// Loads the resource and tells the listeners of on_completed_event.
@@ -141,12 +137,8 @@ public class ResourceLoader : MonoBehaviour
         if (on_completed_event != null)
         {
             on_completed_event(m_resource_id, loaded_object);
-        } // if
-
-        return;
-    } // start_loading()
-
-    //==========================================================================================
+        }
+    }
 
     /// <summary>
     /// Loads the resource and hands it to on_loaded.
@@ -158,12 +150,8 @@ public class ResourceLoader : MonoBehaviour
         if (loaded_object != null)
         {
             on_loaded(loaded_object);
-        } // if
-
-        return;
-    } // LoadResource()
-
-    //==========================================================================================
+        }
+    }
 
     /// <summary>
     /// An instance of the resource of the id: an inactive one from the pool when there is one,
@@ -177,7 +165,7 @@ public class ResourceLoader : MonoBehaviour
         {
             pool = new System.Collections.Generic.List<GameObject>();
             s_pools[resource_id] = pool;
-        } // if
+        }
 
         pool.RemoveAll(pooled_object => pooled_object == null);
 
@@ -187,16 +175,14 @@ public class ResourceLoader : MonoBehaviour
             {
                 pooled_object.SetActive(true);
                 return pooled_object;
-            } // if
-        } // foreach
+            }
+        }
 
         GameObject instance = (GameObject)Object.Instantiate(ResourceManager.load<GameObject>(resource_id));
         pool.Add(instance);
 
         return instance;
-    } // LoadResourceFromPool()
-
-    //==========================================================================================
+    }
 
     /// <summary>
     /// Destroys the screen made from the resource and lets go of the cached object.
@@ -207,10 +193,8 @@ public class ResourceLoader : MonoBehaviour
         {
             Object.Destroy(screen);
             screen = null;
-        } // if
+        }
 
         m_cached_object = null;
-
-        return;
-    } // dispose()
-} // ResourceLoader
+    }
+}

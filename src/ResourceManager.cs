@@ -48,8 +48,6 @@ public class ResourceManager : MonoBehaviour
         }
     }
 
-    //==========================================================================================
-
     /// <summary>
     /// The path in Resources of the resource: its registered name, else the name of its id.
     /// </summary>
@@ -60,19 +58,15 @@ public class ResourceManager : MonoBehaviour
         if (RESOURCE_NAMES.TryGetValue(resource_id, out resource_name))
         {
             return resource_name;
-        } // if
+        }
 
         return resource_id.ToString();
-    } // get_resource_path()
-
-    //==========================================================================================
+    }
 
     public static T load<T>(ResourceId resource_id) where T : Object
     {
         return Resources.Load<T>(get_resource_path(resource_id));
-    } // load()
-
-    //==========================================================================================
+    }
 
     /// <summary>
     /// A loader for the resource.
@@ -80,7 +74,7 @@ public class ResourceManager : MonoBehaviour
     public static ResourceLoader get_resource(ResourceId resource_id)
     {
         return new ResourceLoader(resource_id, null);
-    } // get_resource()
+    }
 
     public enum ResourceId
     {

@@ -42,8 +42,6 @@ public partial class RidePieceBehavior : MonoBehaviour
         }
     }
 
-    //==========================================================================================
-
     /// <summary>
     /// The further the piece has been pushed towards the front of the board, the lighter it gets and
     /// the less it resists turning.
@@ -57,7 +55,5 @@ public partial class RidePieceBehavior : MonoBehaviour
 
         float drag_t = Mathf.InverseLerp(MASS_START_POSITION, DRAG_ENDING_POSITION, z);
         m_rigid_body.angularDrag = Mathf.Lerp(ANGULAR_DRAG_START, ANGULAR_DRAG_END, drag_t);
-
-        return;
-    } // update_physics()
-} // RidePieceBehavior
+    }
+}

@@ -45,7 +45,7 @@ public class ScreenResourceLoader : MonoBehaviour
         //validate that we dont have any empty ScreenResourceLoader references and dont have any Array elements with Null ScreenTypes
 		validity_checks();
 #endif
-		Menus.on_before_screen_change_event += on_before_screen_change_listener;
+        Menus.on_before_screen_change_event += on_before_screen_change_listener;
     }
 
     public static void set_handlers(DialogManager dialog_manager)

@@ -59,7 +59,7 @@ public class ScrollingPanel : MonoBehaviour, IDialogCallbacks
     public class ScrollingPanelValue
     {
         public NamedValueRegistry named_values;
-    } // ScrollingPanelValue
+    }
 
     private readonly Queue<ScrollingPanelValue> m_queued_values = new Queue<ScrollingPanelValue>();
 
@@ -69,9 +69,7 @@ public class ScrollingPanel : MonoBehaviour, IDialogCallbacks
     public int NumQueuedValues
     {
         get { return m_queued_values.Count; }
-    } // NumQueuedValues
-
-    //==========================================================================================
+    }
 
     /// <summary>
     /// Queues the values to be shown in the panel after the ones already waiting.
@@ -81,10 +79,8 @@ public class ScrollingPanel : MonoBehaviour, IDialogCallbacks
         foreach (ScrollingPanelValue value in values)
         {
             m_queued_values.Enqueue(value);
-        } // foreach
-
-        return;
-    } // enqueue_objects()
+        }
+    }
     
     void IDialogCallbacks.on_parameters(Dictionary<DialogParamType, object> param_list) {}
     void IDialogCallbacks.on_enable() { }

@@ -74,7 +74,7 @@ public class SmartValue<T>: NamedValue where T : IComparable {
 	public T Value
 	{
 		get { return m_value; }
-        set
+		set
 		{
 			// Compared through IComparable, so setting an equal value raises no event.
 			bool unchanged = (m_value == null) ? (value == null) : (value != null && m_value.CompareTo(value) == 0);
@@ -98,16 +98,12 @@ public class SmartValue<T>: NamedValue where T : IComparable {
 		return smart_value.Value;
 	}
 
-	//==========================================================================
 	public void set_time_tracked_value(T new_value)
 	{
 		Value = new_value;
 		m_last_change_time = Time.time;
+	}
 
-		return;
-    } // set_time_tracked_value()
-
-	//==========================================================================
 	/// <summary>
 	/// Sets the value; with track_change the time of the change is kept for the metrics.
 	/// </summary>
@@ -121,11 +117,8 @@ public class SmartValue<T>: NamedValue where T : IComparable {
 		{
 			Value = new_value;
 		}
+	}
 
-		return;
-	} // set_with_metrics()
-
-	//==========================================================================
 	/// <summary>
 	/// Writes the value to PlayerPrefs under its Name.
 	/// </summary>
@@ -145,11 +138,8 @@ public class SmartValue<T>: NamedValue where T : IComparable {
 			PlayerPrefs.SetString(Name, (boxed != null) ? boxed.ToString() : string.Empty);
 		}
 		PlayerPrefs.Save();
+	}
 
-		return;
-	} // do_save()
-
-	//==========================================================================
 	/// <summary>
 	/// Names this value and registers it with the nearest INamedValueRegistry at or above
 	/// participant, where the value bindings look it up.
@@ -163,32 +153,24 @@ public class SmartValue<T>: NamedValue where T : IComparable {
 		{
 			registries[0].register_value(name, this);
 		}
+	}
 
-		return;
-	} // set_participant()
-
-	//==========================================================================
 	public void on_changed_listener(SmartValue <T> update_from)
 	{
 		Value = update_from.Value;
-
-		return;
-	} // on_changed_listener()
+	}
     
-	//==========================================================================
 	/// <summary>
 	/// Tells the listeners this value is going away; they are expected to let go of it.
 	/// </summary>
-    public override void disconnect()
+	public override void disconnect()
     {
 		if (on_disconnect_event != null)
 		{
 			on_disconnect_event(this);
 		}
 		remove_observers();
-
-		return;
-    } // disconnect()
+	}
 	
 	
 }

@@ -68,7 +68,7 @@ public class Sound : MonoBehaviour {
 	{
 		public ScreenType m_state;
 		public SoundFX m_sound;
-	} // StateSound
+	}
 
 	[SerializeField] private StateSound[] m_state_sounds = new StateSound[0];
     [SerializeField] private float m_default_editor_volume = Sound.DEFAULT_VOLUME_LEVEL;
@@ -102,7 +102,7 @@ public class Sound : MonoBehaviour {
 
     void Awake()
     {
-        Sound.instance = this;
+		Sound.instance = this;
         setup_audio_array();
         var audio_source_comp = GetComponent<AudioSource>();
 		audio_source_comp.enabled = false;
@@ -189,28 +189,18 @@ public class Sound : MonoBehaviour {
 		StartCoroutine(S_play_sfx_delayed(s_audio_source, delay, 1f, sound_to_play));
     }
 
-	//==========================================================================================
-
 	/// <summary>
 	/// Applies the saved volume to the audio source.
 	/// </summary>
 	public void init()
 	{
 		s_audio_source.volume = s_volume;
-
-		return;
-	} // init()
-
-	//==========================================================================================
+	}
 
 	public void play_button_sfx()
 	{
 		play_sfx(SoundFX.Button);
-
-		return;
-	} // play_button_sfx()
-
-	//==========================================================================================
+	}
 
 	/// <summary>
 	/// Plays a clip that is not one of the SoundFX once, at the current volume.
@@ -219,11 +209,7 @@ public class Sound : MonoBehaviour {
 	{
 		s_audio_source.enabled = true;
 		s_audio_source.PlayOneShot(clip, s_volume);
-
-		return;
-	} // play_oneshot()
-
-	//==========================================================================================
+	}
 
 	/// <summary>
 	/// Lowers the volume of the audio source to the fraction of the set volume.
@@ -231,11 +217,7 @@ public class Sound : MonoBehaviour {
 	public void TurnDown(float volume_scale)
 	{
 		s_audio_source.volume = s_volume * volume_scale;
-
-		return;
-	} // TurnDown()
-
-	//==========================================================================================
+	}
 
 	/// <summary>
 	/// Starts or stops the sound set for the screen state.
@@ -247,22 +229,18 @@ public class Sound : MonoBehaviour {
 			if (state_sound.m_state != state)
 			{
 				continue;
-			} // if
+			}
 
 			if (action == PlayAction.start)
 			{
 				play_sfx(state_sound.m_sound);
-			} // if
+			}
 			else if (s_audio_source.clip == m_sounds[(int)state_sound.m_sound])
 			{
 				s_audio_source.Stop();
-			} // else if
-		} // foreach
-
-		return;
-	} // play_sound_for_state()
-
-	//==========================================================================================
+			}
+		}
+	}
 
 	public void play_sfx_custom_volume(SoundFX sound_to_play, float volume_scale)
     {
@@ -307,7 +285,7 @@ public class Sound : MonoBehaviour {
         //Alter the comp source, but store the original volume for use later
         var currentVolume = audio_source.volume;
         var currentPitch = audio_source.pitch;
-        audio_source.volume = clip_volume * s_volume;
+		audio_source.volume = clip_volume * s_volume;
 		yield return new WaitForSeconds(delay);
         audio_source.pitch = 1f;
 		if (!audio_source.isPlaying)

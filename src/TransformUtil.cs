@@ -127,52 +127,38 @@ public static class TransformUtil {
 		transform.localScale = local_scale;
 	}
 
-	//==========================================================================================
-
 	/// <summary>
 	/// Puts the transform and everything under it on the layer.
 	/// </summary>
-	public static void set_layer_recursively(Transform transform, int layer)
-	{
+	public static void set_layer_recursively(Transform transform, int layer) {
 		transform.gameObject.layer = layer;
 
-		foreach (Transform child in transform)
-		{
+		foreach (Transform child in transform) {
 			set_layer_recursively(child, layer);
-		} // foreach
-
-		return;
-	} // set_layer_recursively()
-
-	//==========================================================================================
+		}
+	}
 
 	/// <summary>
 	/// The nearest component of type T on the transform or one of its parents (null when none has one).
 	/// </summary>
-	public static T find_first_ancestor_with_component<T>(Transform transform) where T : Component
-	{
-		for (Transform current = transform; current != null; current = current.parent)
-		{
+	public static T find_first_ancestor_with_component<T>(Transform transform) where T : Component {
+		for (Transform current = transform; current != null; current = current.parent) {
 			T component = current.GetComponent<T>();
 
-			if (component != null)
-			{
+			if (component != null) {
 				return component;
-			} // if
-		} // for
+			}
+		}
 
 		return null;
-	} // find_first_ancestor_with_component()
-
-	//==========================================================================================
+	}
 
 	/// <summary>
 	/// Sets the world position: each axis given a constant takes it, then each axis given an amount
 	/// to add moves by it.
 	/// </summary>
 	public static void SetPosition(this Transform transform, float? xConstant = null, float? yConstant = null, float? zConstant = null,
-		float xAdd = 0.0f, float yAdd = 0.0f, float zAdd = 0.0f)
-	{
+		float xAdd = 0.0f, float yAdd = 0.0f, float zAdd = 0.0f) {
 		Vector3 position = transform.position;
 
 		position.x = (xConstant.HasValue ? xConstant.Value : position.x) + xAdd;
@@ -180,18 +166,11 @@ public static class TransformUtil {
 		position.z = (zConstant.HasValue ? zConstant.Value : position.z) + zAdd;
 
 		transform.position = position;
+	}
 
-		return;
-	} // SetPosition()
-
-	//==========================================================================================
-
-	public static void SetLocalPositionX(this Transform transform, float x)
-	{
+	public static void SetLocalPositionX(this Transform transform, float x) {
 		Vector3 local_position = transform.localPosition;
 		local_position.x = x;
 		transform.localPosition = local_position;
-
-		return;
-	} // SetLocalPositionX()
-} // TransformUtil
+	}
+}

@@ -246,22 +246,15 @@ public partial class TutorialPopup : MonoBehaviour, EZData.IPropertyAccessor {
 		});
 	}
 
-	//==========================================================================
 	// Starts the pause before a tip: the tip's timer runs out the delay from now.
-	public void set_animator(float num_seconds_delay)
-	{
+	public void set_animator(float num_seconds_delay) {
 		m_num_seconds_delay = num_seconds_delay;
 		m_pause_start = Time.realtimeSinceStartup;
-
-		return;
 	} // set_animator()
 
-	//==========================================================================
 	// Waits out the delay of the tip, marks the tip shown and lets the machine play again.
-	public System.Collections.IEnumerator timer(string tip_save_key, Machine machine)
-	{
-		while (Time.realtimeSinceStartup < m_pause_start + m_num_seconds_delay)
-		{
+	public System.Collections.IEnumerator timer(string tip_save_key, Machine machine) {
+		while (Time.realtimeSinceStartup < m_pause_start + m_num_seconds_delay) {
 			yield return null;
 		} // while
 
@@ -271,29 +264,21 @@ public partial class TutorialPopup : MonoBehaviour, EZData.IPropertyAccessor {
 		yield break;
 	} // timer()
 
-	//==========================================================================
 	// The FTUE section closed, finished or not: the tutorial is over for now.
-	private void ftue_tutorial_closed(DialogBase dialog_base)
-	{
+	private void ftue_tutorial_closed(DialogBase dialog_base) {
 		dialog_base.on_destroy_event -= ftue_tutorial_closed;
 
 		m_3d_overlay_camera_object.SetActive(false);
 		s_using_new_ftue_tutorial = false;
 		TutorialPopup.IsTutorialActive = false;
-
-		return;
 	} // ftue_tutorial_closed()
 
-	//==========================================================================
 	// The coin shop section closed, finished or not: the tutorial is over for now.
-	private void coin_shop_tutorial_closed(DialogBase dialog_base)
-	{
+	private void coin_shop_tutorial_closed(DialogBase dialog_base) {
 		dialog_base.on_destroy_event -= coin_shop_tutorial_closed;
 
 		s_using_new_coin_shop_tutorial = false;
 		TutorialPopup.IsTutorialActive = false;
-
-		return;
 	} // coin_shop_tutorial_closed()
 
 	public void ftue_tutorial_screen_complete() {

@@ -65,7 +65,7 @@ public class TutorialPromptManager : MonoBehaviour
 
 	// A shake is there to be had for the first time: the shake tutorial's prompt.
 	private static void on_shake_level_changed_listener(int shake_level) {
-		if (shake_level > (int)ShakeSystem.ShakeLevel.None && ShakePromptBinding.HasBeenDisplayed == false) {
+		if (shake_level > (int)ShakeSystem.ShakeLevel.None && !ShakePromptBinding.HasBeenDisplayed) {
 			NoticeWidgetController.get_instance().show_notice(SHAKE_PROMPT_TEXT, s_instance.m_small_shake_prompt.gameObject);
 			s_instance.m_small_shake_prompt.activate(true);
 		}

@@ -218,8 +218,7 @@ public partial class TutorialSection : MonoBehaviour {
 
     //==========================================================================
     // Starts the section from its first tutorial screen.
-    public void begin_section()
-    {
+    public void begin_section() {
         this.set_common_objects_active(true);
         this.m_current_tutorial_index = 0;
         this.activate_tutorial_in_section();
@@ -232,45 +231,36 @@ public partial class TutorialSection : MonoBehaviour {
     // back to its speed and, when asked, to the main screen; the next screen shows now or, when the one
     // dismissed waits for a coin to land or to be collected or for a prize, then. Past the last screen the
     // section is complete.
-    private void OnClick()
-    {
-        if (this.m_current_tutorial_index >= this.m_tutorial_objects.Length)
-        {
+    private void OnClick() {
+        if (this.m_current_tutorial_index >= this.m_tutorial_objects.Length) {
             return;
         } // if
 
         TutorialDescription current_tutorial = this.m_tutorial_objects[this.m_current_tutorial_index];
         current_tutorial.m_tutorial_screen_object.SetActive(false);
 
-        if (current_tutorial.m_coins_gained_on_dismiss > 0)
-        {
+        if (current_tutorial.m_coins_gained_on_dismiss > 0) {
             s_item_handler.add_coin_to_player(ItemStorage.coins_to_cents(current_tutorial.m_coins_gained_on_dismiss), "Tutorial");
         } // if
-        if (current_tutorial.m_pause_while_active)
-        {
+        if (current_tutorial.m_pause_while_active) {
             s_game_speed.resume_default_game_speed();
         } // if
-        if (current_tutorial.m_go_to_main_after_dismiss)
-        {
+        if (current_tutorial.m_go_to_main_after_dismiss) {
             Menus.set_screen(ScreenType.Main, false);
         } // if
 
         this.m_current_tutorial_index++;
-        if (this.m_current_tutorial_index >= this.m_tutorial_objects.Length)
-        {
+        if (this.m_current_tutorial_index >= this.m_tutorial_objects.Length) {
             this.deactivate_tutorials_in_section();
             this.set_common_objects_active(false);
-            if (this.m_coin_shop_tip)
-            {
+            if (this.m_coin_shop_tip) {
                 this.m_tutorial_popup.coin_shop_tutorial_screen_complete();
             }
-            else
-            {
+            else {
                 this.m_tutorial_popup.ftue_tutorial_screen_complete();
             } // if-else
         }
-        else if (!current_tutorial.m_activate_after_coin_land && !current_tutorial.m_activate_after_coin_collected && !current_tutorial.m_activate_after_prize_collected)
-        {
+        else if (!current_tutorial.m_activate_after_coin_land && !current_tutorial.m_activate_after_coin_collected && !current_tutorial.m_activate_after_prize_collected) {
             this.activate_tutorial_in_section();
         } // else if
 
@@ -326,10 +316,8 @@ public partial class TutorialSection : MonoBehaviour {
 
     //==========================================================================
     // No tutorial of the section closes on a coin drop any more.
-    private void set_no_close_on_coin_drop_for_all_tutorials()
-    {
-        for (int i = 0; i < this.m_tutorial_objects.Length; i++)
-        {
+    private void set_no_close_on_coin_drop_for_all_tutorials() {
+        for (int i = 0; i < this.m_tutorial_objects.Length; i++) {
             this.m_tutorial_objects[i].m_close_after_coin_drop = false;
         } // for
 

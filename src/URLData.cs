@@ -93,6 +93,6 @@ public static class URLData
         string internal_key = app_type.ToString() + StoreKitEventListener.INTERNAL_URL_KEY_SUFFIX;
         string external_key = app_type.ToString() + StoreKitEventListener.EXTERNAL_URL_KEY_SUFFIX;
         if (string.IsNullOrEmpty(Data.liveData.getString(internal_key))) { Data.liveData.values[internal_key] = internal_url; }
-        if (string.IsNullOrEmpty(external_url) == false && string.IsNullOrEmpty(Data.liveData.getString(external_key))) { Data.liveData.values[external_key] = external_url; }
+        if (!string.IsNullOrEmpty(external_url) && string.IsNullOrEmpty(Data.liveData.getString(external_key))) { Data.liveData.values[external_key] = external_url; }
     }//add_urls
 }

@@ -54,8 +54,6 @@ using Object = UnityEngine.Object;
             }
         }
 
-        //==========================================================================================
-
         /// <summary>
         /// The first object named child_name anywhere under the parent (null when there is none).
         /// </summary>
@@ -79,14 +77,10 @@ using Object = UnityEngine.Object;
             return null;
         } // get_child()
 
-        //==========================================================================================
-
         public static GameObject get_child(GameObject parent, string child_name)
         {
             return get_child(parent.transform, child_name);
         } // get_child()
-
-        //==========================================================================================
 
         /// <summary>
         /// Activates or deactivates the object and, when asked, each object under it as well.
@@ -102,11 +96,7 @@ using Object = UnityEngine.Object;
                     set_active_and_propagate_to_children(child.gameObject, is_active, true);
                 } // foreach
             } // if
-
-            return;
         } // set_active_and_propagate_to_children()
-
-        //==========================================================================================
 
         /// <summary>
         /// Destroys the object when there is one.
@@ -117,11 +107,7 @@ using Object = UnityEngine.Object;
             {
                 Object.Destroy(object_to_kill);
             } // if
-
-            return;
         } // kill()
-
-        //==========================================================================================
 
         public static void set_enable(this Renderer[] renderers, bool is_enabled)
         {
@@ -129,11 +115,7 @@ using Object = UnityEngine.Object;
             {
                 renderer.enabled = is_enabled;
             } // foreach
-
-            return;
         } // set_enable()
-
-        //==========================================================================================
 
         public static void set_enable(this Behaviour[] behaviours, bool is_enabled)
         {
@@ -141,7 +123,5 @@ using Object = UnityEngine.Object;
             {
                 behaviour.enabled = is_enabled;
             } // foreach
-
-            return;
         } // set_enable()
     } //UnityHelper

@@ -103,7 +103,7 @@ public class ValueBoolBinding : MonoBehaviour, IDialogCallbacks
     {
     	if (m_parameter == DialogParamType.Invalid)
     	{
-	        m_value_registry = Service.Get<INamedValueRegistry>();   		
+            m_value_registry = Service.Get<INamedValueRegistry>();   		
     	}
     }
 

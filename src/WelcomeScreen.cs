@@ -36,42 +36,34 @@ public class WelcomeScreen : MonoBehaviour
         // The buttons wait hidden until the loading countdown is over.
         OBJ_B_CONTINUE.SetActive(false);
         OBJ_B_WHY.SetActive(false);
-
-        return;
-    } // Awake()
+    }
 
     [Conditional("UNITY_EDITOR")] private void validity_checks() { }
 
     public static void init(RegenManager regen_manager)
     {
         s_regen_manager = regen_manager;
-
-        return;
-    } // init()
+    }
 
     public void OnEnable()
     {
         Menus.set_screen(ScreenType.Welcome, false);
         InputManager.instance.on_touched_event += on_touched_event_listener;
 
-        if (s_loading_countdown_shown == false)
+        if (!s_loading_countdown_shown)
         {
             StartCoroutine(loading_countdown_coroutine());
-        } // if
+        }
         else
         {
             show_continue_button();
-        } // else
-
-        return;
-    } // OnEnable()
+        }
+    }
 
     private void OnDisable()
     {
         InputManager.instance.on_touched_event -= on_touched_event_listener;
-
-        return;
-    } // OnDisable()
+    }
 
     private void show_continue_button()
     {
@@ -79,9 +71,7 @@ public class WelcomeScreen : MonoBehaviour
         OBJ_B_CONTINUE.SetActive(true);
         OBJ_B_WHY.SetActive(true);
         set_rendering();
-
-        return;
-    } // show_continue_button()
+    }
 
     // The button texts draw in front of the board.
     private void set_rendering()
@@ -90,9 +80,7 @@ public class WelcomeScreen : MonoBehaviour
         RENDERER_T_CONTINUE.material.renderQueue = WELCOME_SCREEN_BUTTON_RENDER_QUEUE;
         RENDERER_T_WHY.enabled = true;
         RENDERER_T_WHY.material.renderQueue = WELCOME_SCREEN_BUTTON_RENDER_QUEUE;
-
-        return;
-    } // set_rendering()
+    }
 
     //////////////////////////////
     // Button Handling
@@ -105,25 +93,21 @@ public class WelcomeScreen : MonoBehaviour
             if (touched_object != OBJ_B_CONTINUE && touched_object != OBJ_B_WHY)
             {
                 continue;
-            } // if
+            }
 
             switch (touch_result.phase)
             {
             case TouchResult.Phase.Began: button_down(touched_object); break;
             case TouchResult.Phase.Ended: button_up(touched_object); break;
             case TouchResult.Phase.Canceled: button_cancel(touched_object); break;
-            } // switch
-        } // foreach
-
-        return;
-    } // on_touched_event_listener()
+            }
+        }
+    }
 
     private void button_down(GameObject touched_object)
     {
         m_down_button = touched_object;
-
-        return;
-    } // button_down()
+    }
 
     // A button let go where it was pressed leads into the game.
     private void button_up(GameObject touched_object)
@@ -131,21 +115,17 @@ public class WelcomeScreen : MonoBehaviour
         if (touched_object != m_down_button)
         {
             return;
-        } // if
+        }
 
         m_down_button = null;
         Menus.set_screen(ScreenType.Main, false);
         gameObject.SetActive(false);
-
-        return;
-    } // button_up()
+    }
 
     private void button_cancel(GameObject touched_object)
     {
         m_down_button = null;
-
-        return;
-    } // button_cancel()
+    }
 
     //////////////////////////////
     // Coroutines
@@ -162,8 +142,8 @@ public class WelcomeScreen : MonoBehaviour
         if (on_loading_countdown_finished_event != null)
         {
             on_loading_countdown_finished_event();
-        } // if
+        }
 
         yield break;
-    } // loading_countdown_coroutine()
+    }
 }

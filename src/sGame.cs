@@ -39,23 +39,20 @@ public class sGame : MonoBehaviour
         public void increment()
         {
             ++count;
-            return;
-        } // increment()
+        }
 
         public void save_to_json()
         {
             PlayerPrefs.SetString(PLAY_COUNT_SAVE_KEY, "{\"count\":" + count + "}");
-            return;
-        } // save_to_json()
+        }
 
         // Reads the count save_to_json wrote.
         public void load_from_json()
         {
             string json = PlayerPrefs.GetString(PLAY_COUNT_SAVE_KEY, "{\"count\":0}");
             count = int.Parse(json.Substring(json.IndexOf(':') + 1).TrimEnd('}'));
-            return;
-        } // load_from_json()
-    } // PlayCount
+        }
+    }
 
     public readonly PlayCount play_count = new PlayCount();
 
@@ -69,8 +66,7 @@ public class sGame : MonoBehaviour
     {
         play_count.increment();
         EventManager.get_global_event_delegate_list().fire_event_on_start_new_session_event();
-        return;
-    } // start_new_session()
+    }
 
     public void init(DialogManager dialog_manager, Spawner spawner, RegenManager regen_manager, ItemHandler item_handler, AdSystem ad_system, GameSpeed game_speed, CoinDropSystem coin_drop_system, TutorialPopup tutorial_popup, Machine machine)
     {
@@ -86,9 +82,7 @@ public class sGame : MonoBehaviour
         delegate_list.on_application_pause_event += on_application_pause_listener;
         delegate_list.on_start_new_session_event += on_new_session_clean_up_listener;
         delegate_list.on_application_force_quit_event += on_application_quit_listener;
-
-        return;
-    } // init()
+    }
 
     public void show_first_player_interaction() { }
 

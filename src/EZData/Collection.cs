@@ -127,27 +127,23 @@ namespace EZData
 			}
 		}
 
-		//======================================================================
 		public void Add(T item)
 		{
 			_items.Add(item);
 			ItemsCount = _items.Count;
 			InvokeOnItemInsert(_items.Count - 1, item);
-		} // Add()
+		}
 
-		//======================================================================
 		public override Context GetBaseItem(int index)
 		{
 			return _items[index];
-		} // GetBaseItem()
+		}
 
-		//======================================================================
 		public override void SelectItem(int index)
 		{
 			SelectedIndex = index;
-		} // SelectItem()
+		}
 
-		//======================================================================
 		public override void MoveItem(int from, int to)
 		{
 			T item = _items[from];
@@ -157,9 +153,8 @@ namespace EZData
 
 			if (_selectedIndex == from)
 				SelectedIndex = to;
-		} // MoveItem()
+		}
 
-		//======================================================================
 		public override void Remove(int index)
 		{
 			_items.RemoveAt(index);
@@ -170,9 +165,8 @@ namespace EZData
 				SelectedIndex = -1;
 			else if (_selectedIndex > index)
 				SelectedIndex = _selectedIndex - 1;
-		} // Remove()
+		}
 
-		//======================================================================
 		/// <summary>
 		/// A variable holding the item now at collectionItemIndex, or null when there is none.
 		/// </summary>
@@ -180,6 +174,6 @@ namespace EZData
 		{
 			T item = (collectionItemIndex >= 0 && collectionItemIndex < _items.Count) ? _items[collectionItemIndex] : null;
 			return new VariableContext<T>(item);
-		} // GetItemPlaceholder()
-	} // Collection
+		}
+	}
 }

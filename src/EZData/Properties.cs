@@ -28,7 +28,6 @@ namespace EZData
                 OnChange();
         }
 
-        //======================================================================
         /// <summary>
         /// Untyped access to the stored value, used by the converting views of As.
         /// </summary>
@@ -36,7 +35,6 @@ namespace EZData
 
         public abstract void SetBoxedValue(object value);
 
-        //======================================================================
         /// <summary>
         /// Returns this property as a Property of TOut. A property that already holds TOut is
         /// returned itself; any other gets a view that converts on each read and write and shares
@@ -68,7 +66,7 @@ namespace EZData
             }
 
             return view as Property<TOut>;
-        } // As()
+        }
 
         System.Collections.Generic.Dictionary<System.Type, Property> _views;
     }
@@ -109,7 +107,6 @@ namespace EZData
             return (_name != null) ? _name : base.ToString();
         }
 
-        //======================================================================
         public T Value
         {
             get { return Get(); }
@@ -243,7 +240,6 @@ namespace EZData
             _source.SetBoxedValue(value);
         }
 
-        //======================================================================
         /// <summary>
         /// True when a value of the source's current type converts to target_type, e.g. an int
         /// to a double; false for a Texture2D to a double.
@@ -259,6 +255,6 @@ namespace EZData
                 return true;
             }
             return (sample is System.IConvertible) && typeof(System.IConvertible).IsAssignableFrom(target_type);
-        } // can_convert()
-    } // ConvertedProperty
+        }
+    }
 }
