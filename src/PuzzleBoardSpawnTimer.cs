@@ -46,6 +46,10 @@ public class PuzzleBoardSpawnTimer : MonoBehaviour
 		s_spawn_timers.Add(this);
 		subscribe_puzzle_event_listeners();
 		m_cached_feature_lock.on_feature_lock_change_event += on_puzzle_lock_change_listener;
+	}
+
+	private void Start()
+	{
 		load();
 	}
 

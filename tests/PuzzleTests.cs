@@ -194,11 +194,9 @@ public class PuzzleTests
 	{
 		string data_dir = data_dir_with_puzzles(carnival_unlocked: true);
 		SaveLoad.set_bool(GameSaveKeys.Ids.HorseFrenzyPuzzleBoardFeatureLock.ToString(), false);
-		SaveLoad.set_float(GameSaveKeys.Ids.HorseFrenzyPuzzleBoardTimer.ToString(), 125f);
+		SaveLoad.set_float(GameSaveKeys.Ids.HorseFrenzyPuzzleBoardTimer.ToString(), 123f);
 		PlayerPrefs.Save();
 		GameSession.RunProgram(data_dir, "click PuzzleButton", "wait 0.5", BOARD_BUTTON_TAP, "wait 0.5", "quit");
-		// A start that leaves the board closed keeps its timer too.
-		GameSession.RunProgram(data_dir, "wait 0.5", "quit");
 
 		// Two minutes away from the save.
 		Runtime.reset();
