@@ -60,6 +60,15 @@ public partial class ProductSaleManager : MonoBehaviour
 
 		setup_coin_sale_ab_tests();
 
+		// The sale timer begins at the first start; a sale in progress is read back.
+		if (AreCoinSalesEnabled && !PlayerPrefs.HasKey(GameSaveKeys.CURRENT_SALE_START_TIME))
+		{
+			PlayerPrefs.SetInt(GameSaveKeys.CURRENT_SALE_START_TIME, TimeUtil.date_time_to_time_stamp(DateTime.UtcNow));
+		}
+		long activation_ticks;
+		long.TryParse(PlayerPrefs.GetString(SALE_NUMBER_SAVE_KEY + ACTIVIATION_DATE_SAVE_KEY_SUFFIX, string.Empty), out activation_ticks);
+		save_sale_number_and_dates(PlayerPrefs.GetInt(SALE_NUMBER_SAVE_KEY, 0), new DateTime(activation_ticks, DateTimeKind.Utc));
+
 		// Starter pack should be turning off sone before sales because of the save data
 		calc_if_starter_pack_is_enabled();
 
@@ -101,6 +110,7 @@ public partial class ProductSaleManager : MonoBehaviour
 		if (StarterPackEnabled && offer.group.data_name == IAPGroup.IAP_STARTER_PACK)
 		{
 			StarterPackEnabled = false;
+			PlayerPrefs.SetInt(ProfileManager.STARTER_PACK_PURCHASED_SAVE_KEY, 1);
 		}
 	}
 	
@@ -124,9 +134,7 @@ public partial class ProductSaleManager : MonoBehaviour
 				if (TimeUtil.get_difference_in_time(first_sale_activation_date, DateTime.UtcNow).TotalSeconds > 0)
 				{
 					// Start the first sale
-					IsSecondSaleActive = false;
-					IsFirstSaleActive = true;
-					CurrSaleActivationDate = TimeUtil.time_stamp_to_date_time(PlayerPrefs.GetInt(GameSaveKeys.CURRENT_SALE_START_TIME));
+					save_sale_number_and_dates(1, first_sale_activation_date);
 				}
 				else
 				{
@@ -140,10 +148,7 @@ public partial class ProductSaleManager : MonoBehaviour
 				if (TimeUtil.get_difference_in_time(second_sale_activation_date, DateTime.UtcNow).TotalSeconds > 0)
 				{
 					// Start the second sale
-					IsFirstSaleActive = false;
-					
-					IsSecondSaleActive = true;
-					CurrSaleActivationDate = TimeUtil.time_stamp_to_date_time(PlayerPrefs.GetInt(GameSaveKeys.CURRENT_SALE_START_TIME));
+					save_sale_number_and_dates(2, second_sale_activation_date);
 				}
 				else
 				{
@@ -265,6 +270,11 @@ public partial class ProductSaleManager : MonoBehaviour
             if (!ProfileManager.has_starter_pack_timer_expired() && !ProfileManager.has_purchased_starter_pack() && AreCoinSalesEnabled)
             {
                 StarterPackEnabled =(float)iap_result.response_offer.price > 0.02f;
+                // The offer's timer begins when the starter pack is first on.
+                if (StarterPackEnabled && !PlayerPrefs.HasKey(ProfileManager.STARTER_PACK_TIMER_END_SAVE_KEY))
+                {
+                    PlayerPrefs.SetString(ProfileManager.STARTER_PACK_TIMER_END_SAVE_KEY, DateTime.UtcNow.AddDays(SALE_DURATION_IN_DAYS).Ticks.ToString());
+                }
             }
         }
         else
@@ -279,7 +289,7 @@ public partial class ProductSaleManager : MonoBehaviour
 
 		if (AreCoinSalesEnabled && (IsSecondSaleActive || IsFirstSaleActive))
 		{
-			TimeUtil.seconds_to_dhms(TimeUtil.get_difference_in_time(CurrSaleActivationDate.AddDays(SALE_DURATION_IN_DAYS), DateTime.UtcNow).TotalSeconds, out new_days, out new_hours, out new_minutes, out new_seconds);
+			TimeUtil.seconds_to_dhms(TimeUtil.get_difference_in_time(DateTime.UtcNow, CurrSaleActivationDate.AddDays(SALE_DURATION_IN_DAYS)).TotalSeconds, out new_days, out new_hours, out new_minutes, out new_seconds);
 		}
 
 		SaleTimeRemaining = string.Format(Localization.Get("d_h_m_s") , new_days, new_hours, new_minutes, new_seconds);

@@ -1,6 +1,7 @@
 /*
  * The player's starter pack state, read from PlayerPrefs: whether it was bought, and whether its
- * offer time ran out. The game writes both keys.
+ * offer time ran out. ProductSaleManager writes both keys: the purchase, and the offer's end when
+ * it first turns the starter pack on.
  */
 using System;
 using UnityEngine;

@@ -25,11 +25,11 @@ public static class TimeUtil
 	//==========================================================================================
 
 	/// <summary>
-	/// How much later date_time is than reference_time (negative when it is earlier).
+	/// How long after date_time reference_time is (negative while date_time is still to come).
 	/// </summary>
 	public static TimeSpan get_difference_in_time(DateTime date_time, DateTime reference_time)
 	{
-		return date_time - reference_time;
+		return reference_time - date_time;
 	} // get_difference_in_time()
 
 	//==========================================================================================
