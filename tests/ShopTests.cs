@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using UnityEngine;
@@ -49,10 +50,6 @@ public class ShopTests
 		using (GameSession game = new GameSession())
 		{
 			data_dir = game.DataDir;
-			// The first start begins the starter pack's offer timer, a day long.
-			TimeSpan starter_pack_left = new DateTime(long.Parse(PlayerPrefs.GetString(ProfileManager.STARTER_PACK_TIMER_END_SAVE_KEY)), DateTimeKind.Utc) - DateTime.UtcNow;
-			Assert.InRange(starter_pack_left.TotalHours, 23.9, 24.0);
-
 			// The sale timer began two days and an hour ago: back in the app, the first sale is on and counts down.
 			PlayerPrefs.SetInt(GameSaveKeys.CURRENT_SALE_START_TIME, TimeUtil.date_time_to_time_stamp(DateTime.UtcNow.AddDays(-2).AddHours(-1)));
 			string shop = game.Run("resume", "click UI Root/Main/CoinShop", "wait 1", "show", "quit");
@@ -62,6 +59,9 @@ public class ShopTests
 		// At the next start the sale goes on.
 		string next = GameSession.RunProgram(data_dir, "click UI Root/Main/CoinShop", "wait 1", "show");
 		Assert.Matches("CoinShopScreen/SaleTimeRemaining: 0d 22h 5[89]m [0-9]+s", next);
+		// A start begins the starter pack's offer timer, a day long.
+		string end = Regex.Match(File.ReadAllText(Path.Combine(data_dir, "playerprefs.json")), "\"" + ProfileManager.STARTER_PACK_TIMER_END_SAVE_KEY + "\": \"(\\d+)\"").Groups[1].Value;
+		Assert.InRange((new DateTime(long.Parse(end), DateTimeKind.Utc) - DateTime.UtcNow).TotalHours, 23.9, 24.0);
 	}
 
 	[Fact]
