@@ -224,6 +224,8 @@ public class BonusSystem
         m_sound = sound;
 
         determine_version();
+        // Read already here for the regen values of the time-away grant, given before start()
+        load_all_bonus_levels();
         init_bonus_lookup_tables();
 
         GlobalEventDelegateList delegate_list = EventManager.get_global_event_delegate_list();

@@ -261,7 +261,7 @@ public class Main : MonoBehaviour
 		// DEBUG ^ BLOCK
 
 		// Reward coins to the player immediately after the save game is loaded
-		this.m_progression.give_idle_coin_rewards();
+		this.m_regen_manager.give_idle_coin_rewards();
 		this.m_item_handler.grant_magnet_interest_coins();
 
 		m_bonus_system.start(m_state);

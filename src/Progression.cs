@@ -51,11 +51,8 @@ public class Progression : MonoBehaviour
 	// ============================================================================
 
 	public static event System.Action<int, int> on_level_change_event;
-	public static event System.Action<int> on_idle_coin_reward_event;
 
 	public const string LAST_SAVE_TIME_SAVE_KEY = "Progression.LastSaveTime";
-	private const int IDLE_COINS_PER_HOUR = 10;
-	private const double MAX_IDLE_HOURS_REWARDED = 8.0;
 	public int Version { set { ms_version = value; } }
 
 	// ============================================================================
@@ -337,29 +334,6 @@ public class Progression : MonoBehaviour
 			s_loaded_xp = LoadedXp = true;
 
 			EventManager.get_global_event_delegate_list().fire_event_on_start_new_session_event();
-		}
-	}
-
-	// Rewards the coins earned while the game was closed, IDLE_COINS_PER_HOUR for each hour since
-	// the last save, up to MAX_IDLE_HOURS_REWARDED hours.
-	public void give_idle_coin_rewards()
-	{
-		System.DateTime last_save_time;
-		string last_save_time_text = PlayerPrefs.GetString(LAST_SAVE_TIME_SAVE_KEY, string.Empty);
-
-		if (!System.DateTime.TryParse(last_save_time_text, null, System.Globalization.DateTimeStyles.RoundtripKind, out last_save_time))
-		{
-			return;
-		}
-
-		double idle_hours = System.Math.Min((System.DateTime.UtcNow - last_save_time).TotalHours, MAX_IDLE_HOURS_REWARDED);
-		int idle_coins = (int)(idle_hours * IDLE_COINS_PER_HOUR);
-
-		PlayerPrefs.SetString(LAST_SAVE_TIME_SAVE_KEY, System.DateTime.UtcNow.ToString("o"));
-
-		if (idle_coins > 0 && on_idle_coin_reward_event != null)
-		{
-			on_idle_coin_reward_event(idle_coins);
 		}
 	}
 

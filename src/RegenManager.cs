@@ -56,11 +56,15 @@ public class RegenManager : MonoBehaviour
         LevelBonusManager.on_level_bonus_rewarded_event += on_level_bonus_rewarded_listener;
     }
 
-    // The saved game is loaded: the coins owed for the time away, then the regen timer runs.
-    private void on_main_init_listener(GameSpeed game_speed)
+    // The saved game is loaded: the coins owed for the time away.
+    public void give_idle_coin_rewards()
     {
         regen_for_time_away(m_seconds_away);
+    }
 
+    // The regen timer runs.
+    private void on_main_init_listener(GameSpeed game_speed)
+    {
         Config.cross_session_regen_timer_delay = m_bonus_system.CoinRegenRateOnlineSeconds;
         m_regen_timer.set_in_seconds(m_bonus_system.CoinRegenRateOnlineSeconds);
         m_regen_timer.start(true);

@@ -34,10 +34,10 @@ public class RegenTests
 		int[] below = Coins(GameSession.RunProgram(data_dir, "show", "wait 31", "show", "quit"));
 		Assert.Equal(new[] { 10, 11 }, below);
 
-		// A start an hour later: the coins owed for the time away, not past the limit.
+		// A start an hour later: the coins owed for the time away (one each 270 s offline), given once.
 		SetPrefs(data_dir, null, 3600);
 		int after_away = Coins(GameSession.RunProgram(data_dir, "show", "quit"))[0];
-		Assert.InRange(after_away, 12, 39);
+		Assert.Equal(11 + 3600 / 270, after_away);
 
 		// At the limit: no coin however long the game runs.
 		SetPrefs(data_dir, 40, 0);
