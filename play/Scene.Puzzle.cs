@@ -1,6 +1,6 @@
 // The puzzles: the puzzle manager's boards and their pieces, the puzzle piece prefab that spawns on the board,
 // the main board's lock (the carnival's) that a level opens, the board a full main board (or dozer dollars) unlocks, the pay dialogs
-// and the puzzle screen with each board's UI, and its locked indicator.
+// and the puzzle screen with each board's UI (and the second board's lock shown on its button), and its locked indicator.
 using UnityEngine;
 
 public static partial class Scene
@@ -91,7 +91,10 @@ public static partial class Scene
 		// back to the main board.
 		set(main_board.PuzzleUI, "m_sub_board_identifiers", new string[] { second_board.Identifier }, "m_sub_board_resource_ids", new ResourceManager.ResourceId[] { ResourceManager.ResourceId.UIPuzzleHorseFrenzy });
 		Resources.register(ResourceManager.ResourceId.UIPuzzleHorseFrenzy.ToString(), unlock_dialog);
-		puzzle_button(main_board.PuzzleUI.gameObject, "HorseFrenzyButton", second_board.BoardName, "sub_puzzle_clicked", new Vector3(0.3f, -0.7f, 0f));
+		GameObject sub_board_button = puzzle_button(main_board.PuzzleUI.gameObject, "HorseFrenzyButton", second_board.BoardName, "sub_puzzle_clicked", new Vector3(0.3f, -0.7f, 0f));
+		GameObject sub_board_lock = MainScreen.ui(sub_board_button, "Locked");
+		sub_board_lock.AddComponent<UILabel>().text = "Locked";
+		set(sub_board_lock.AddComponent<ValueVisibilityBinding>(), "m_named_value", "puzzle_locked_0");
 		GameObject second_board_ui = second_board.PuzzleUI.gameObject;
 		puzzle_button(second_board_ui, "SpawnPiece", "Spawn a piece", "spawn_piece_clicked", new Vector3(0.3f, -0.7f, 0f));
 		puzzle_button(second_board_ui, "Close", "Close", "close_clicked", new Vector3(-0.3f, -0.7f, 0f));
@@ -131,13 +134,14 @@ public static partial class Scene
 	} // puzzle_dialog()
 
 	// A button of a board's UI, which calls the board UI's callback.
-	private static void puzzle_button(GameObject board_ui, string name, string text, string callback, Vector3 position)
+	private static GameObject puzzle_button(GameObject board_ui, string name, string text, string callback, Vector3 position)
 	{
 		GameObject button = MainScreen.ui(board_ui, name);
 		button.transform.localPosition = position;
 		set(button.AddComponent<BoxCollider>(), "size", new Vector3(0.3f, 0.1f, 1f));
 		button.AddComponent<UILabel>().text = text;
 		set(button.AddComponent<OnClickUseCallbackRegistry>(), "m_callback_name", callback, "m_callback_parameter", 0, "m_callback_object", board_ui);
+		return button;
 	} // puzzle_button()
 
 	// The dialog's pay button.

@@ -43,13 +43,14 @@ public class PuzzleBoardSpawnTimer : MonoBehaviour
 		m_spawn_timer.set_in_seconds(m_spawn_interval_seconds);
 		m_spawn_timer.start(false);
 
-		s_spawn_timers.Add(this);
 		subscribe_puzzle_event_listeners();
 		m_cached_feature_lock.on_feature_lock_change_event += on_puzzle_lock_change_listener;
 	}
 
 	private void Start()
 	{
+		// Only a timer that has read its save writes it back
+		s_spawn_timers.Add(this);
 		load();
 	}
 
@@ -132,7 +133,7 @@ public class PuzzleBoardSpawnTimer : MonoBehaviour
 
 		// Global aggregate
 		float remaining_time = SpawnTimer.remaining_seconds;
-		if (remaining_time == 0 && SaveLoad.get_string(m_save_key_id.ToString(), PlayerPrefs.GetString(m_legacy_save_key_id.ToString(), "NULL")) == "NULL")
+		if (remaining_time == 0 && SaveLoad.has_key(m_save_key_id.ToString()) == false && PlayerPrefs.GetString(m_legacy_save_key_id.ToString(), "NULL") == "NULL")
 			SpawnTimer.set_remaining_time(Random.Range(0.0f, m_spawn_interval_seconds)); //add for first load
 	}
 

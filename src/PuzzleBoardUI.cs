@@ -113,6 +113,15 @@ public class PuzzleBoardUI : MonoBehaviour, IDialogCallbacks, ICallbackRegistry,
         {
             m_num_collected_pieces[i] = new SmartValue<int>(board.Pieces[i].IsCollected ? 1 : 0);
         }
+        // The lock of each sub board, as its feature lock changes
+        m_puzzle_locked = new SmartValue<bool>[m_sub_board_identifiers.Length];
+        for (int i = 0; i < m_puzzle_locked.Length; ++i)
+        {
+            PuzzleBoard sub_board;
+            s_puzzle_manager.get_puzzle_board(m_sub_board_identifiers[i], out sub_board);
+            SmartValue<bool> sub_board_locked = m_puzzle_locked[i] = new SmartValue<bool>(sub_board.IsUnlocked == false);
+            sub_board.GetComponent<FeatureLock>().on_feature_lock_change_event += (bool is_locked) => sub_board_locked.Value = is_locked;
+        }
         m_named_values.register_value(this, NamedValueRegistry.NameCreationRules.NVR_FIELD_NAMING);
         foreach (smart_value_to_display_specific_value display in GetComponentsInChildren<smart_value_to_display_specific_value>(true))
         {

@@ -116,7 +116,8 @@ public class Timer
 	/// </summary>
 	public void update()
 	{
-		if (m_is_paused || m_time_counter >= m_duration)
+		// A timer left at exactly its end (force_complete, or no time remaining) still runs out on this update
+		if (m_is_paused || m_time_counter > m_duration)
 		{
 			return;
 		}

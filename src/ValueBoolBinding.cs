@@ -201,10 +201,12 @@ public class ValueBoolBinding : MonoBehaviour, IDialogCallbacks
     
     private void set_value(bool bool_value)
     {
+        set_value(gameObject, bool_value);
     }
     
     private void set_value(GameObject game_object, bool bool_value)
     {
+        trigger_binding(game_object, bool_value);
     }
     
     protected virtual void trigger_binding(GameObject game_object, bool bool_value)
@@ -217,5 +219,33 @@ public class ValueBoolBinding : MonoBehaviour, IDialogCallbacks
     /// </summary>
     private void Update()
     {
+        // The value is found in the registry (the service's, else the nearest above) once it is registered there.
+        if (m_parameter == DialogParamType.Invalid && m_trigger_value_bool == null && m_trigger_value_int == null && m_trigger_value_float == null)
+        {
+            INamedValueRegistry[] registries = GetComponentsInParent<INamedValueRegistry>(true);
+            INamedValueRegistry registry = (m_value_registry != null) ? m_value_registry : (registries.Length > 0) ? registries[0] : null;
+            NamedValue value = (registry != null) ? registry.get_named_value(m_named_value) : null;
+            m_trigger_value_bool = value as SmartValue<bool>;
+            m_trigger_value_int = value as SmartValue<int>;
+            m_trigger_value_float = value as SmartValue<float>;
+            if (m_trigger_value_bool != null)
+            {
+                m_trigger_value_bool.on_changed_event += on_value_changed_listener_bool;
+                m_trigger_value_bool.on_disconnect_event += on_value_disconnect_listener_bool;
+                on_value_changed_listener_bool(m_trigger_value_bool);
+            }
+            else if (m_trigger_value_int != null)
+            {
+                m_trigger_value_int.on_changed_event += on_value_changed_listener_int;
+                m_trigger_value_int.on_disconnect_event += on_value_disconnect_listener_int;
+                on_value_changed_listener_int(m_trigger_value_int);
+            }
+            else if (m_trigger_value_float != null)
+            {
+                m_trigger_value_float.on_changed_event += on_value_changed_listener_float;
+                m_trigger_value_float.on_disconnect_event += on_value_disconnect_listener_float;
+                on_value_changed_listener_float(m_trigger_value_float);
+            }
+        }
     }
 }

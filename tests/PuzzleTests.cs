@@ -168,8 +168,9 @@ public class PuzzleTests
 			Assert.DoesNotContain("puzzle_screen_locked_dialog", screen);
 			Assert.Equal(ScreenType.Puzzle, Menus.CurrentScreen);
 
-			// The screen lists the board's pieces, and a piece collected shows there.
+			// The screen lists the board's pieces, and a piece collected shows there; the second board shows locked.
 			Assert.Contains("UI Root/Puzzle/CoinDozer/Piece1: 0", screen);
+			Assert.Contains("UI Root/Puzzle/CoinDozer/HorseFrenzyButton/Locked: Locked", screen);
 			PuzzleManager.instance.spawn_item();
 			string collected = game.Run("enter " + pieces(game).Single() + " Machine/Pan_Player", "wait 0.5", "show");
 			Assert.Contains("UI Root/Puzzle/CoinDozer/Piece1: 1", collected);
@@ -178,6 +179,7 @@ public class PuzzleTests
 			// The second board, unlocked and on show: its timer spawns its pieces.
 			PuzzleBoard second_board = board("HorseFrenzy");
 			second_board.GetComponent<FeatureUnlockWithDozerDollars>().unlock_feature();
+			Assert.DoesNotContain("HorseFrenzyButton/Locked", game.Run("show"));
 			PuzzleManager.instance.switch_to_board("HorseFrenzy");
 			game.Run("wait 0.5");
 			second_board.GetComponent<PuzzleBoardSpawnTimer>().SpawnTimer.set_remaining_time(2f);
@@ -197,6 +199,8 @@ public class PuzzleTests
 		SaveLoad.set_float(GameSaveKeys.Ids.HorseFrenzyPuzzleBoardTimer.ToString(), 123f);
 		PlayerPrefs.Save();
 		GameSession.RunProgram(data_dir, "click PuzzleButton", "wait 0.5", BOARD_BUTTON_TAP, "wait 0.5", "quit");
+		// A session that never opens the board leaves its countdown as it was saved.
+		GameSession.RunProgram(data_dir, "wait 0.5", "quit");
 
 		// Two minutes away from the save.
 		Runtime.reset();
@@ -208,6 +212,17 @@ public class PuzzleTests
 			Assert.Empty(pieces(game));
 			game.Run("wait 2");
 			Assert.Single(pieces(game));
+			game.Run("quit");
+		}
+
+		// A countdown that ran out while away spawns the next piece as the board opens.
+		Runtime.reset();
+		SaveLoad.set_string(GameSaveKeys.LAST_PLAY_TIME, DateTime.UtcNow.AddDays(-2).ToString());
+		PlayerPrefs.Save();
+		using (GameSession game = new GameSession(data_dir))
+		{
+			game.Run("click PuzzleButton", "wait 0.5", BOARD_BUTTON_TAP, "wait 0.5");
+			Assert.Equal(2, pieces(game).Length);
 		}
 	}
 
