@@ -77,5 +77,8 @@ public class OnClickPayToSpawnPuzzlePiece : MonoBehaviour, IDialogCallbacks
 		{
 			m_purchase_complete_callback();
 		}
+
+		// Paid: the dialogs above the puzzle board close
+		s_dialog_manager.close_up_to_dialog(TOP_LEVEL_PUZZLE_BOARD_DIALOG_NAME);
 	}
 }

@@ -145,8 +145,9 @@ public class PuzzleTests
 			Assert.Contains("UI Root/Main/DozerDollars: 0", paid);
 			Assert.Single(pieces(game));
 			Assert.Equal("HorseFrenzy", Object.FindObjectOfType<ItemCollectablePuzzle>().GroupId);
+			Assert.DoesNotContain("DialogPayToSpawnPuzzlePiece", paid);
 
-			string short_of_dollars = game.Run("click Game/DialogManager/DialogPayToSpawnPuzzlePiece/Pay", "wait 0.5", "show");
+			string short_of_dollars = game.Run(BOARD_BUTTON_TAP, "wait 0.5", "click Game/DialogManager/DialogPayToSpawnPuzzlePiece/Pay", "wait 0.5", "show");
 			Assert.Contains("UI Root/Main/DozerDollars: 0", short_of_dollars);
 			Assert.Single(pieces(game));
 		}
