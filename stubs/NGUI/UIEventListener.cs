@@ -1,4 +1,4 @@
-// Stand-in for NGUI's UIEventListener: hands the events NGUI sends to its object (press, click, hover, select)
+// Stand-in for NGUI's UIEventListener: hands the events NGUI sends to its object (press, click, select)
 // to delegates, with a parameter the owner keeps on it.
 using UnityEngine;
 
@@ -15,7 +15,6 @@ public class UIEventListener : MonoBehaviour
 	public BoolDelegate onSelect;
 
 	private void OnClick() { if (onClick != null) { onClick(gameObject); } }
-	private void OnHover(bool isOver) { if (onHover != null) { onHover(gameObject, isOver); } }
 	private void OnPress(bool isPressed) { if (onPress != null) { onPress(gameObject, isPressed); } }
 	private void OnSelect(bool selected) { if (onSelect != null) { onSelect(gameObject, selected); } }
 

@@ -33,8 +33,6 @@ namespace UnityEngine
 			get { return s_scheduled.Where(n => n.fireDate <= DateTime.Now).ToArray(); }
 		}
 
-		public static int localNotificationCount { get { return localNotifications.Length; } }
-
 		public static void ScheduleLocalNotification(LocalNotification notification)
 		{
 			s_scheduled.Add(notification);

@@ -1,4 +1,5 @@
-// Stand-in for Prime31's common code (P31, P31RestKit): the app's build number.
+// Stand-ins for Prime31's plug-ins: the common code (P31, P31RestKit), which gives the app's build number, and the
+// store (StoreKit), which lists the app's products and answers every purchase unpaid.
 namespace P31
 {
 	public static class ApplicationInfo
@@ -46,11 +47,6 @@ public static class StoreKitBinding
 		new[] { "remove_ads", "2.99" }, new[] { "starter_pack", "1.99" },
 	};
 
-	public static bool canMakePayments()
-	{
-		return true;
-	}
-
 	// Answers with the products among the asked ones that the store has.
 	public static void requestProductData(string[] productIdentifiers)
 	{
@@ -76,7 +72,6 @@ public static class StoreKitBinding
 public static class StoreKitManager
 {
 	public static System.Action<System.Collections.Generic.List<StoreKitProduct>> productListReceivedEvent;
-	public static System.Action<string> productListRequestFailedEvent;
 	public static System.Action<StoreKitTransaction> purchaseSuccessfulEvent;
 	public static System.Action<string> purchaseFailedEvent;
 	public static System.Action<string> purchaseCancelledEvent;

@@ -124,7 +124,6 @@ namespace UnityEngine
 		}
 		public static GameObject[] FindGameObjectsWithTag(string tag) { return Runtime.scene_objects().Where(g => g.tag == tag && g.activeInHierarchy).ToArray(); }
 		public static GameObject FindGameObjectWithTag(string tag) { return FindGameObjectsWithTag(tag).FirstOrDefault(); }
-		public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
 
 		public void SendMessage(string method) { SendMessage(method, null, SendMessageOptions.RequireReceiver); }
 		public void SendMessage(string method, object value) { SendMessage(method, value, SendMessageOptions.RequireReceiver); }
@@ -216,12 +215,8 @@ namespace UnityEngine
 		public void StopCoroutine(Coroutine routine) { Runtime.stop_coroutines(this, co => co == routine); }
 		public void StopAllCoroutines() { Runtime.stop_coroutines(this, co => true); }
 
-		public void Invoke(string method, float time) { Runtime.invoke(this, method, time, -1f); }
-		public void InvokeRepeating(string method, float time, float repeat_rate) { Runtime.invoke(this, method, time, repeat_rate); }
+		public void Invoke(string method, float time) { Runtime.invoke(this, method, time); }
 		public void CancelInvoke() { Runtime.cancel_invoke(this, null); }
 		public void CancelInvoke(string method) { Runtime.cancel_invoke(this, method); }
-		public bool IsInvoking(string method) { return Runtime.is_invoking(this, method); }
-
-		public static void print(object message) { Debug.Log(message); }
 	} // MonoBehaviour
 } // UnityEngine

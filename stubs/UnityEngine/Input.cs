@@ -23,22 +23,18 @@ namespace UnityEngine
 		internal static readonly HashSet<KeyCode> s_keys_down = new HashSet<KeyCode>();
 		internal static readonly HashSet<int> s_mouse_down = new HashSet<int>();
 		internal static readonly HashSet<int> s_mouse_up = new HashSet<int>();
-		internal static readonly HashSet<int> s_mouse_held = new HashSet<int>();
 
 		public static Vector3 acceleration { get; set; }
 		public static Vector3 mousePosition { get; set; }
 		public static bool multiTouchEnabled { get; set; }
 
 		public static int touchCount { get { return s_touches.Count; } }
-		public static Touch GetTouch(int index) { return s_touches[index]; }
 		public static Touch[] touches { get { return s_touches.ToArray(); } }
 
 		public static bool GetKeyDown(KeyCode key) { return s_keys_down.Contains(key); }
-		public static bool GetKey(KeyCode key) { return s_keys_down.Contains(key); }
 		public static bool anyKeyDown { get { return s_keys_down.Count > 0 || s_mouse_down.Count > 0; } }
 		public static bool GetMouseButtonDown(int button) { return s_mouse_down.Contains(button); }
 		public static bool GetMouseButtonUp(int button) { return s_mouse_up.Contains(button); }
-		public static bool GetMouseButton(int button) { return s_mouse_held.Contains(button); }
 
 		// What the start program's commands do for one frame.
 		public static void press_key(KeyCode key) { s_keys_down.Add(key); }
@@ -47,8 +43,8 @@ namespace UnityEngine
 		{
 			s_touches.Add(new Touch { fingerId = 0, position = point, phase = phase, tapCount = 1 });
 			mousePosition = point;
-			if (phase == TouchPhase.Began) { s_mouse_down.Add(0); s_mouse_held.Add(0); }
-			if (phase == TouchPhase.Ended) { s_mouse_up.Add(0); s_mouse_held.Remove(0); }
+			if (phase == TouchPhase.Began) { s_mouse_down.Add(0); }
+			if (phase == TouchPhase.Ended) { s_mouse_up.Add(0); }
 		}
 
 		public static void end_frame()

@@ -37,7 +37,6 @@ namespace UnityEngine
 		public static void Destroy(Object obj) { Runtime.destroy_later(obj, 0f); }
 		public static void Destroy(Object obj, float delay) { Runtime.destroy_later(obj, delay); }
 		public static void DestroyObject(Object obj) { Runtime.destroy_later(obj, 0f); }
-		public static void DestroyImmediate(Object obj) { Runtime.destroy_now(obj); }
 		public static void DontDestroyOnLoad(Object obj) { }
 
 		public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }

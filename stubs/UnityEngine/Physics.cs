@@ -52,21 +52,6 @@ namespace UnityEngine
 		public override Bounds bounds { get { return new Bounds(transform.TransformPoint(center), Vector3.Scale(size, transform.lossyScale)); } }
 	} // BoxCollider
 
-	public class SphereCollider : Collider
-	{
-		public Vector3 center;
-		public float radius = 0.5f;
-		public override Bounds bounds
-		{
-			get
-			{
-				Vector3 scale = transform.lossyScale;
-				float r = radius * Mathf.Max(Mathf.Abs(scale.x), Mathf.Max(Mathf.Abs(scale.y), Mathf.Abs(scale.z)));
-				return new Bounds(transform.TransformPoint(center), Vector3.one * (2f * r));
-			}
-		}
-	} // SphereCollider
-
 	public enum PhysicMaterialCombine { Average, Multiply, Minimum, Maximum }
 
 	public class PhysicMaterial : Object

@@ -112,7 +112,6 @@ namespace UnityEngine
 	{
 		public Texture2D() { }
 		public Texture2D(int width, int height) { this.width = width; this.height = height; }
-		public void LoadImage(byte[] data) { }
 	} // Texture2D
 
 	public class Font : Object { }
@@ -125,21 +124,9 @@ namespace UnityEngine
 		public float characterSize = 1f;
 	} // TextMesh
 
-	public class Mesh : Object
-	{
-		public Vector3[] vertices = new Vector3[0];
-		public Vector3[] normals = new Vector3[0];
-		public Vector4[] tangents = new Vector4[0];
-		public Vector2[] uv = new Vector2[0];
-		public int[] triangles = new int[0];
-		public int vertexCount { get { return vertices.Length; } }
-	} // Mesh
+	public class Mesh : Object { }
 
-	public class MeshFilter : Component
-	{
-		public Mesh mesh;
-		public Mesh sharedMesh { get { return mesh; } set { mesh = value; } }
-	} // MeshFilter
+	public class MeshFilter : Component { }
 
 	public class ParticleSystem : Component
 	{
@@ -154,17 +141,5 @@ namespace UnityEngine
 		public static T CreateInstance<T>() where T : ScriptableObject { return (T)Activator.CreateInstance(typeof(T), true); }
 	} // ScriptableObject
 
-	public struct Matrix4x4
-	{
-		public float m00, m01, m02, m03, m10, m11, m12, m13, m20, m21, m22, m23, m30, m31, m32, m33;
-
-		public Vector3 MultiplyPoint(Vector3 v)
-		{
-			return new Vector3(m00 * v.x + m01 * v.y + m02 * v.z + m03, m10 * v.x + m11 * v.y + m12 * v.z + m13, m20 * v.x + m21 * v.y + m22 * v.z + m23);
-		}
-		public Vector3 MultiplyVector(Vector3 v)
-		{
-			return new Vector3(m00 * v.x + m01 * v.y + m02 * v.z, m10 * v.x + m11 * v.y + m12 * v.z, m20 * v.x + m21 * v.y + m22 * v.z);
-		}
-	} // Matrix4x4
+	public struct Matrix4x4 { }
 } // UnityEngine

@@ -48,7 +48,6 @@ namespace UnityEngine
 			public MonoBehaviour owner;
 			public string method;
 			public float time;
-			public float repeat;
 		}
 
 		private static readonly List<GameObject> s_objects = new List<GameObject>();
@@ -246,8 +245,6 @@ namespace UnityEngine
 			}
 		}
 
-		public static void send_to_all(string message, object value = null) { broadcast(message, value); }
-
 		// ---- coroutines and Invoke
 
 		internal static Coroutine start_coroutine(MonoBehaviour owner, IEnumerator routine, string method)
@@ -320,9 +317,9 @@ namespace UnityEngine
 			}
 		}
 
-		internal static void invoke(MonoBehaviour owner, string method, float time, float repeat)
+		internal static void invoke(MonoBehaviour owner, string method, float time)
 		{
-			s_invocations.Add(new Invocation { owner = owner, method = method, time = Time.time + time, repeat = repeat });
+			s_invocations.Add(new Invocation { owner = owner, method = method, time = Time.time + time });
 		}
 
 		internal static void cancel_invoke(MonoBehaviour owner, string method)
@@ -330,18 +327,13 @@ namespace UnityEngine
 			s_invocations.RemoveAll(i => i.owner == (object)owner && (method == null || i.method == method));
 		}
 
-		internal static bool is_invoking(MonoBehaviour owner, string method)
-		{
-			return s_invocations.Any(i => i.owner == (object)owner && i.method == method);
-		}
-
 		private static void run_invocations()
 		{
 			foreach (Invocation due in s_invocations.Where(i => i.time <= Time.time).ToArray())
 			{
 				if (!s_invocations.Contains(due)) { continue; }
-				if (due.repeat > 0f) { due.time += due.repeat; } else { s_invocations.Remove(due); }
-				if (!due.owner) { s_invocations.Remove(due); continue; }
+				s_invocations.Remove(due);
+				if (!due.owner) { continue; }
 				call(due.owner, due.method);
 			}
 		}

@@ -84,9 +84,5 @@ namespace UnityEngine
 			Vector3 unrotated = Quaternion.Inverse(localRotation) * (local - localPosition);
 			return new Vector3(unrotated.x / localScale.x, unrotated.y / localScale.y, unrotated.z / localScale.z);
 		}
-		public Vector3 TransformDirection(Vector3 direction) { return rotation * direction; }
-
-		public void Translate(Vector3 translation) { position += rotation * translation; }
-		public void Rotate(Vector3 euler_angles) { localRotation = localRotation * Quaternion.Euler(euler_angles); }
 	} // Transform
 } // UnityEngine

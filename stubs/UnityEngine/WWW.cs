@@ -1,5 +1,5 @@
 // Stand-ins for the Unity engine's WWW, which reads local files (file://) and, with no network here, reports any
-// other address as failed, and for the on-screen keyboard, which holds the text it was opened with.
+// other address as failed, and for the on-screen keyboard's types, which the scripts name; nothing opens it.
 using System;
 using System.IO;
 
@@ -25,15 +25,5 @@ namespace UnityEngine
 
 	public enum TouchScreenKeyboardType { Default, ASCIICapable, NumbersAndPunctuation, URL, NumberPad, PhonePad, NamePhonePad, EmailAddress }
 
-	public class TouchScreenKeyboard
-	{
-		public string text;
-		public bool done;
-		public bool active;
-
-		public static TouchScreenKeyboard Open(string text, TouchScreenKeyboardType type = TouchScreenKeyboardType.Default)
-		{
-			return new TouchScreenKeyboard { text = text, active = true };
-		}
-	} // TouchScreenKeyboard
+	public class TouchScreenKeyboard { }
 } // UnityEngine
