@@ -98,7 +98,7 @@ public partial class AdMobScript : MonoBehaviour
     {
         bool application_purchased = PlayerPrefs.GetInt(IAPOfferActionRemoveAds.REMOVE_ADS_PURCHASED_PLAYER_PREF_KEY, 0) != 0;
         AndroidAdMobInterface.appendApplicationPurchasedInfo(application_purchased);
-    } // append_ad_manager_application_purchased_info_ext()
+    }
 
     IEnumerator init_and_create_banner_coroutine()
     {

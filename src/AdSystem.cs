@@ -292,7 +292,7 @@ public partial class AdSystem : MonoBehaviour {
         AreBannersTempDisabled                  = false;
 
         return;
-    } // reset_static_variables()
+    }
 
     /// <summary>
     /// Called by Main once the game is set up: players who bought remove-ads keep the banners
@@ -311,7 +311,7 @@ public partial class AdSystem : MonoBehaviour {
         }
 
         return;
-    } // initialize_ad_if_player_can_see_ads()
+    }
 
     /// <summary>
     /// Started on Android when a Chartboost request fails: on the next frame, if the failure is
@@ -327,7 +327,7 @@ public partial class AdSystem : MonoBehaviour {
                 show_playhaven_content(this.m_playhaven_placement_id);
             }
         }
-    } // show_playhaven_interstitial_callback()
+    }
 
     /// <summary>
     /// Stores the Machine and ShakeSystem, zeroes the idle counter and banner count, and subscribes

@@ -65,7 +65,7 @@ public class BonusItemButton : MonoBehaviour, ICallbackRegistry, INamedValueRegi
 	// Shows the cost that the server sent for the bonus item.
 	public void set_cost_from_slot(SmartValue<string> cost_slot) {
 		this.m_cost_text.Value = cost_slot.Value;
-	} // set_cost_from_slot()
+	}
 
 	public virtual void init() {
 		// amount_in_cents goes through Currency.get_amount and is formatted with commas;

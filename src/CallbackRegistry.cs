@@ -105,16 +105,16 @@ public class CallbackRegistry : ICallbackRegistry
         call("on_parameters", (param_list != null) ? param_list.Count : 0, null);
     }
 
-    public void on_create()     { call_callback_no_arg("on_create");     return; } // on_create()
-    public void on_destroy()    { call_callback_no_arg("on_destroy");    return; } // on_destroy()
-    public void on_enable()     { call_callback_no_arg("on_enable");     return; } // on_enable()
-    public void on_disable()    { call_callback_no_arg("on_disable");    return; } // on_disable()
-    public void on_showing()    { call_callback_no_arg("on_showing");    return; } // on_showing()
-    public void on_shown()      { call_callback_no_arg("on_shown");      return; } // on_shown()
-    public void on_covering()   { call_callback_no_arg("on_covering");   return; } // on_covering()
-    public void on_covered()    { call_callback_no_arg("on_covered");    return; } // on_covered()
-    public void on_uncovering() { call_callback_no_arg("on_uncovering"); return; } // on_uncovering()
-    public void on_uncovered()  { call_callback_no_arg("on_uncovered");  return; } // on_uncovered()
-    public void on_hiding()     { call_callback_no_arg("on_hiding");     return; } // on_hiding()
-    public void on_hidden()     { call_callback_no_arg("on_hidden");     return; } // on_hidden()
+    public void on_create()     { call_callback_no_arg("on_create"); }
+    public void on_destroy()    { call_callback_no_arg("on_destroy"); }
+    public void on_enable()     { call_callback_no_arg("on_enable"); }
+    public void on_disable()    { call_callback_no_arg("on_disable"); }
+    public void on_showing()    { call_callback_no_arg("on_showing"); }
+    public void on_shown()      { call_callback_no_arg("on_shown"); }
+    public void on_covering()   { call_callback_no_arg("on_covering"); }
+    public void on_covered()    { call_callback_no_arg("on_covered"); }
+    public void on_uncovering() { call_callback_no_arg("on_uncovering"); }
+    public void on_uncovered()  { call_callback_no_arg("on_uncovered"); }
+    public void on_hiding()     { call_callback_no_arg("on_hiding"); }
+    public void on_hidden()     { call_callback_no_arg("on_hidden"); }
 }

@@ -104,9 +104,7 @@ public class DebugMenu : MonoBehaviour
         m_first_selection_change = true;
         m_popup_list.eventReceiver = gameObject;
         set_main_menu();
-
-        return;
-    } // init()
+    }
 
     // The level bonus of the type, given now.
     private void give_level_bonus_debug(LevelBonus.Type bonus_type)
@@ -119,9 +117,7 @@ public class DebugMenu : MonoBehaviour
                 return;
             }
         }
-
-        return;
-    } // give_level_bonus_debug()
+    }
 	
     public void set_main_menu()
     {
@@ -140,9 +136,7 @@ public class DebugMenu : MonoBehaviour
 
         m_table_stack.Clear();
         set_menu(main_menu);
-
-        return;
-    } // set_main_menu()
+    }
 
 	/// <summary>
 	/// Public and taking the chosen item's text, the callback form NGUI popup lists use when they
@@ -151,7 +145,7 @@ public class DebugMenu : MonoBehaviour
 	public void OnSelectionChange(string selected_item_name)
 	{
         // The popup's first selection is the one it starts with; the default selection is the menu's title
-        if (m_first_selection_change == true)
+        if (m_first_selection_change)
         {
             m_first_selection_change = false;
             return;
@@ -166,16 +160,14 @@ public class DebugMenu : MonoBehaviour
         {
             navigate_back();
         }
-        else if (m_function_dictionary.ContainsKey(selected_item_name) == true)
+        else if (m_function_dictionary.ContainsKey(selected_item_name))
         {
             m_function_dictionary[selected_item_name]();
         }
 
         // Back to the title, so that the same entry can be chosen again
         m_popup_list.selection = m_default_selection;
-
-	    return;
-	} // OnSelectionChange()
+    }
 
     private void navigate_back()
 	{
@@ -183,9 +175,7 @@ public class DebugMenu : MonoBehaviour
         {
             set_menu((Dictionary<string, Action>)m_table_stack.Pop());
         }
-
-	    return;
-	} // navigate_back()
+    }
     
     /// <summary>
     /// Takes the table to show; the parameterless open_menu below is a separate overload, chosen
@@ -195,9 +185,7 @@ public class DebugMenu : MonoBehaviour
     {
         m_table_stack.Push(m_function_dictionary);
         set_menu(function_dictionary);
-
-        return;
-    } // open_menu()
+    }
 
     private void set_menu(Dictionary<string, Action> function_dictionary)
     {
@@ -210,24 +198,18 @@ public class DebugMenu : MonoBehaviour
         }
         m_popup_list.items = items;
         m_popup_list.selection = m_default_selection;
-
-        return;
-    } // set_menu()
+    }
 	
 	private void open_menu()
 	{
         m_popup_list.Open();
-
-	    return;
-	} // open_menu()
+	}
 	
 	public void close_menu()
 	{
         m_popup_list.Close();
         set_main_menu();
-
-	    return;
-	} // close_menu()
+	}
     
     private void ab_test_menu()
     {
@@ -235,17 +217,13 @@ public class DebugMenu : MonoBehaviour
         menu.Add("Bonus System Version 1", () => set_bonus_system_version(BonusSystem.BONUS_SYSTEM_VERSION_1));
         menu.Add("Bonus System Version 2", () => set_bonus_system_version(BonusSystem.BONUS_SYSTEM_VERSION_2));
         open_menu(menu);
-
-        return;
-    } // ab_test_menu()
+    }
 
     private void set_bonus_system_version(int version)
     {
         m_bonus_system.Version = version;
         m_bonus_system.debug_log_bonus_system_values();
-
-        return;
-    } // set_bonus_system_version()
+    }
 
     private void settings_menu()
     {
@@ -254,17 +232,13 @@ public class DebugMenu : MonoBehaviour
         menu.Add("Begin Input Logging", begin_input_logging);
         menu.Add("End Input Logging", end_input_logging);
         open_menu(menu);
-
-        return;
-    } // settings_menu()
+    }
 
     private void toggle_fps_counter()
     {
         m_fps_counter_visible = !m_fps_counter_visible;
         FindObjectOfType<DebugSystem>().FPSCounterVisible = m_fps_counter_visible;
-
-        return;
-    } // toggle_fps_counter()
+    }
 
     private void resources_menu()
     {
@@ -284,9 +258,7 @@ public class DebugMenu : MonoBehaviour
         menu.Add("Add 10 Gift Coins", add_10_gift_coins);
         menu.Add("Force 1 Gift Coin", force_1_gift_coin);
         open_menu(menu);
-
-        return;
-    } // resources_menu()
+    }
 
     private void effects_menu()
     {
@@ -303,18 +275,14 @@ public class DebugMenu : MonoBehaviour
         menu.Add("Gutter Field", gutter_field);
         menu.Add("Toggle Auto Coin Drop", toggle_auto_coin_drop);
         open_menu(menu);
-
-        return;
-    } // effects_menu()
+    }
 
     private void puzzle_menu()
     {
         Dictionary<string, Action> menu = new Dictionary<string, Action>();
         menu.Add("Increment Spawn Counters", () => increment_puzzle_spawn_counters_debug());
         open_menu(menu);
-
-        return;
-    } // puzzle_menu()
+    }
 
     private void gifts_menu()
     {
@@ -322,9 +290,7 @@ public class DebugMenu : MonoBehaviour
         menu.Add("Add Gift", add_gift);
         menu.Add("Unlimited Gifting", unlimited_gifting);
         open_menu(menu);
-
-        return;
-    } // gifts_menu()
+    }
 
     private void premium_items_menu()
     {
@@ -332,9 +298,7 @@ public class DebugMenu : MonoBehaviour
         menu.Add("Show Drill Button", () => show_bonus_button("Drill"));
         menu.Add("Show Magnet Button", () => show_bonus_button("Magnet"));
         open_menu(menu);
-
-        return;
-    } // premium_items_menu()
+    }
 
     private void iap_menu()
     {
@@ -346,9 +310,7 @@ public class DebugMenu : MonoBehaviour
         menu.Add("Activate Sale", () => m_product_sale_manager.activate_sale_now_debug());
         menu.Add("Deactivate Sales", () => m_product_sale_manager.deactivate_all_sales_now_debug());
         open_menu(menu);
-
-        return;
-    } // iap_menu()
+    }
 
     private void plugins_menu()
     {
@@ -364,9 +326,7 @@ public class DebugMenu : MonoBehaviour
         menu.Add("Offerwall Aarki", show_offerwall_aarki);
         menu.Add("Offerwall Tapjoy", show_offerwall_tapjoy);
         open_menu(menu);
-
-        return;
-    } // plugins_menu()
+    }
 
     private void system_menu()
     {
@@ -376,79 +336,57 @@ public class DebugMenu : MonoBehaviour
         menu.Add("Shake", () => m_shake_system.do_shake_effect(ShakeSystem.ShakeLevel.Medium));
         menu.Add("Earthquake", m_earthquake_system.do_earthquake_effect);
         open_menu(menu);
-
-        return;
-    } // system_menu()
+    }
 
     private void idle_interstitial()
     {
         AdSystem.instance.show_idle_interstitial_debug();
-
-        return;
-    } // idle_interstitial()
+    }
 
     private void init_admob()
     {
         FindObjectOfType<AdMobScript>().init_admob_debug();
-
-        return;
-    } // init_admob()
+    }
 
     private void create_banner()
     {
         AdMobScript.create_banner_debug();
-
-        return;
-    } // create_banner()
+    }
     
     private void add_1_coin()
     {
         add_coins_debug(1);
-
-        return;
-    } // add_1_coin()
+    }
     
     private void add_10_coins()
     {
         add_coins_debug(10);
-
-        return;
-    } // add_10_coins()
+    }
     
     private void add_100_coins()
     {
         add_coins_debug(100);
-
-        return;
-    } // add_100_coins()
+    }
     
     private void add_10000_coins()
     {
         add_coins_debug(10000);
-
-        return;
-    } // add_10000_coins()
+    }
 
     private void add_100_xp()
     {
         m_progression.add_xp(100, false);
-
-        return;
-    } // add_100_xp()
+    }
 
     private void increase_level_by_1()
     {
         increase_level_debug(1);
-
-        return;
-    } // increase_level_by_1()
+    }
 
     private void increase_level_by_10()
     {
         increase_level_debug(10);
-
-        return;
-    } // increase_level_by_10()
+    }
 
     // Each level in turn gets the XP its next level needs.
     private void increase_level_debug(int num_levels)
@@ -457,53 +395,39 @@ public class DebugMenu : MonoBehaviour
         {
             m_progression.add_xp(Progression.NextLevelXPRequirement - Progression.CurrentXP, false);
         }
-
-        return;
-    } // increase_level_debug()
+    }
 
     private void add_dozer_dollar()
     {
         add_dozer_dollars_debug(1);
-
-        return;
-    } // add_dozer_dollar()
+    }
 
     private void add_50_dozer_dollars()
     {
         add_dozer_dollars_debug(50);
-
-        return;
-    } // add_50_dozer_dollars()
+    }
 
     private void pulse_coin_counter()
     {
         DisplayValueManager.pulse_coin_counter();
-
-        return;
-    } // pulse_coin_counter()
+    }
 
     private void gutter_field()
     {
         m_item_handler.gutter_all_game_field_objects_debug();
-
-        return;
-    } // gutter_field()
+    }
 
     private void collect_field()
     {
         m_item_handler.collect_all_gameplay_objects_on_field_debug();
-
-        return;
-    } // collect_field()
+    }
 
     private void random_prize()
     {
         Collection[] collections = m_collections_manager.get_collections();
         Collection collection = collections[UnityEngine.Random.Range(0, collections.Length)];
         m_collections_manager.trinket_received(collection.spawn_trinket(CollectionsManager.PrizeSpawnType.DebugCheat));
-
-        return;
-    } // random_prize()
+    }
 
     private void random_coin()
     {
@@ -513,203 +437,147 @@ public class DebugMenu : MonoBehaviour
         coin._type = (Coin.Type)coin_types.GetValue(UnityEngine.Random.Range(1, coin_types.Length));
         coin.init(false);
         m_machine.getInventoryItemStorage().add_item_collectable(coin);
-
-        return;
-    } // random_coin()
+    }
     
     private void spawn_giant_coin()
     {
         give_level_bonus_debug(LevelBonus.Type.GiantCoin);
-
-        return;
-    } // spawn_giant_coin()
+    }
 
     private void coin_shower()
     {
         give_level_bonus_debug(LevelBonus.Type.CoinShower);
-
-        return;
-    } // coin_shower()
+    }
 
     private void force_1_coin()
     {
         m_item_handler.pop_up_coin_income(ItemHandler.CoinIncome - ItemStorage.coins_to_cents(1));
-
-        return;
-    } // force_1_coin()
+    }
 
     private void force_0_dozer_dollar()
     {
         add_dozer_dollars_debug(-DozerDollarManager.DozerDollars);
-
-        return;
-    } // force_0_dozer_dollar()
+    }
 
     private void toggle_auto_coin_drop()
     {
         m_auto_coin_drop_on = !m_auto_coin_drop_on;
         m_machine.IsAutodropOn = m_auto_coin_drop_on;
-
-        return;
-    } // toggle_auto_coin_drop()
+    }
 
     private void unlock_all_prize_tiers()
     {
         m_collections_manager.unlock_all_prize_tiers_debug();
-
-        return;
-    } // unlock_all_prize_tiers()
+    }
 
     private void add_1_all_prizes()
     {
         m_collections_manager.give_all_prizes_debug(1);
-
-        return;
-    } // add_1_all_prizes()
+    }
     
     private void play_haven_interstitial()
     {
         AdSystem.instance.show_playhaven_content_internal_debug();
-
-        return;
-    } // play_haven_interstitial()
+    }
 
     private void chartboost_interstitial()
     {
         AdSystem.instance.show_chartboost_interstitial_debug();
-
-        return;
-    } // chartboost_interstitial()
+    }
 
     private void refresh_internal_banner()
     {
         AdSystem.instance.goto_next_internal_ad();
-
-        return;
-    } // refresh_internal_banner()
+    }
 
     private void show_internal_banner()
     {
         AdSystem.instance.set_internal_ad_active(true);
-
-        return;
-    } // show_internal_banner()
+    }
 
     private void rate_us()
     {
         AdSystem.instance.show_rate_us_dialog();
-
-        return;
-    } // rate_us()
+    }
 
     private void coin_walls()
     {
         give_level_bonus_debug(LevelBonus.Type.CoinWall);
         m_machine.raise_walls();
-
-        return;
-    } // coin_walls()
+    }
 
     private void silver_burst_effect()
     {
         give_level_bonus_debug(LevelBonus.Type.SilverBurst);
-
-        return;
-    } // silver_burst_effect()
+    }
 
     private void gift_coin_effect()
     {
         give_level_bonus_debug(LevelBonus.Type.GiftCoin);
-
-        return;
-    } // gift_coin_effect()
+    }
 
     private void add_gift()
     {
         GiftManager.instance.add_gift_debug();
-
-        return;
-    } // add_gift()
+    }
 
     private void unlimited_gifting()
     {
         GiftManager.instance.enable_unlimited_gifting_debug();
-
-        return;
-    } // unlimited_gifting()
+    }
 
     private void force_1_gift_coin()
     {
         m_item_handler.subtract_gift_coin_from_player(ItemHandler.GiftCoinAmount - 1);
-
-        return;
-    } // force_1_gift_coin()
+    }
 
     private void add_1_gift_coin()
     {
         m_item_handler.add_gift_coin_to_player(1);
-
-        return;
-    } // add_1_gift_coin()
+    }
 
     private void add_10_gift_coins()
     {
         m_item_handler.add_gift_coin_to_player(10);
-
-        return;
-    } // add_10_gift_coins()
+    }
 
     private void purchase_remove_ads()
     {
         // Through the store, as the player buys it
         FindObjectOfType<IAPHelper>().on_remove_ads_button_click();
-
-        return;
-    } // purchase_remove_ads()
+    }
 
     private void reset_remove_ads_player_pref()
     {
         reset_remove_ads_player_pref_debug();
-
-        return;
-    } // reset_remove_ads_player_pref()
+    }
     
     private void show_offerwall_aarki()
     {
         m_offerwall_manager.set_default_provider(OfferWallProviders.Aarki);
         m_offerwall_manager.show_offerwall();
-
-        return;
-    } // show_offerwall_aarki()
+    }
 
     private void show_offerwall_tapjoy()
     {
         m_offerwall_manager.set_default_provider(OfferWallProviders.TapJoy);
         m_offerwall_manager.show_offerwall();
-
-        return;
-    } // show_offerwall_tapjoy()
+    }
 
     private void begin_input_logging()
     {
         InputLogger.begin_logging();
-
-        return;
-    } // begin_input_logging()
+    }
 
     private void end_input_logging()
     {
         InputLogger.end_logging();
-
-        return;
-    } // end_input_logging()
+    }
     
     public void add_dozer_dollars_debug(int dollars)
     {
         DozerDollarManager.instance.add_dozer_dollars(dollars, DozerDollarManager.EarnType.DebugCheat, "DebugMenu");
-
-        return;
-    } // add_dozer_dollars_debug()
+    }
 
     /// <summary>
     /// The int parameter caps a single grant at 2,147,483,647 coins.
@@ -717,9 +585,7 @@ public class DebugMenu : MonoBehaviour
     public void add_coins_debug(int coins)
     {
         m_item_handler.add_coin_to_player(ItemStorage.coins_to_cents(coins), "DebugMenu");
-
-        return;
-    } // add_coins_debug()
+    }
 
     /// <summary>
     /// Static, so it runs without a DebugMenu instance; from here only static state such as
@@ -730,39 +596,29 @@ public class DebugMenu : MonoBehaviour
         // The ads follow the remove ads purchase as saved
         IAPHelper.refresh_remove_ads_purchased_ui();
         IAPHelper.refresh_remove_ads_button_visibility();
-
-        return;
-    } // apply_remove_ads_effect_debug()
+    }
 
     public static void reset_remove_ads_player_pref_debug()
     {
         PlayerPrefs.DeleteKey(IAPOfferActionRemoveAds.REMOVE_ADS_PURCHASED_PLAYER_PREF_KEY);
         apply_remove_ads_effect_debug();
-
-        return;
-    } // reset_remove_ads_player_pref_debug()
+    }
     
     private void iap_show_starter_pack_a()
     {
         FindObjectOfType<IAPHelper>().on_starter_pack_button_click();
-
-        return;
-    } // iap_show_starter_pack_a()
+    }
 
     private void iap_show_starter_pack_b()
     {
         m_product_sale_manager.force_1_minute_sale();
         FindObjectOfType<IAPHelper>().on_starter_pack_button_click();
-
-        return;
-    } // iap_show_starter_pack_b()
+    }
 
     private void show_bonus_button(string button_identifier)
     {
         m_bonus_item_slide_in_buttons.show_bonus_button(button_identifier);
-
-        return;
-    } // show_bonus_button()
+    }
 
     /// <summary>
     /// Calls are dropped wherever DEBUG is undefined, so callers need no preprocessor guard around
@@ -775,7 +631,5 @@ public class DebugMenu : MonoBehaviour
         {
             counter.increment_debug();
         }
-
-        return;
-    } // increment_puzzle_spawn_counters_debug()
+    }
 }

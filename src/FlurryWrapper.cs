@@ -102,8 +102,6 @@ public class FlurryWrapper : Singleton<FlurryWrapper> {
 		}
 
 		events.save();
-
-		return;
 	}
 
 	private void show_ad() {

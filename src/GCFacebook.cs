@@ -96,8 +96,6 @@ public partial class GCFacebook : MonoBehaviour {
 		result.ErrorCode = FB.IsLoggedIn ? null : "Facebook login failed.";
 
 		on_authenticated(result);
-
-		return;
 	}
 
 	// A Facebook session has started: load the user (whose arrival raises the login succeeded
@@ -107,8 +105,6 @@ public partial class GCFacebook : MonoBehaviour {
 		load_friends();
 		load_installed_friends();
 		load_requests();
-
-		return;
 	}
 
 	public static void login() {
@@ -236,8 +232,6 @@ public partial class GCFacebook : MonoBehaviour {
 	// Sends the game's invite through Facebook's request dialog, where the player picks the friends.
 	public static void send_invite() {
 		send_request(s_instance.m_invite_request);
-
-		return;
 	}
 
 	public static void send_request(FacebookRequest request) {
@@ -287,8 +281,6 @@ public partial class GCFacebook : MonoBehaviour {
 	// Sends the request to its users through Facebook's request dialog.
 	private static void send_app_request(FacebookRequest request) {
 		FB.AppRequest(request.message, request.to.Split(','), request.data, request.title, on_app_request_sent);
-
-		return;
 	}
 
 	// The request at the front of the queue has been sent (request_id null: it was not), so
@@ -308,8 +300,6 @@ public partial class GCFacebook : MonoBehaviour {
 		}
 
 		send_pending_requests();
-
-		return;
 	}
 
 	private static void check_pending_requests(string result) {
@@ -499,8 +489,6 @@ public partial class GCFacebook : MonoBehaviour {
 
 			load_single_user_picture();
 		}, true);
-
-		return;
 	}
 
 	private static void set_user_picture(string user_id, Texture2D picture) {
@@ -521,8 +509,6 @@ public partial class GCFacebook : MonoBehaviour {
 		if (s_picture_loaded_events != null) {
 			s_picture_loaded_events(user_id);
 		}
-
-		return;
 	}
 
 	private static void login_failed_event(string error) {

@@ -41,8 +41,6 @@ public partial class GameTimeTracking : MonoBehaviour
 		GlobalEventDelegateList delegate_list = EventManager.get_global_event_delegate_list();
 		delegate_list.on_application_pause_event += on_application_pause_listener;
 		delegate_list.on_application_force_quit_event += on_application_quit_listener;
-
-		return;
 	}
 
 	[System.Diagnostics.Conditional("UNITY_EDITOR")]
@@ -52,8 +50,6 @@ public partial class GameTimeTracking : MonoBehaviour
 		{
 			Debug.LogError("GameTimeTracking.init(): no " + GAME_TIME_TRACKING_NAME + " object is in the scene");
 		}
-
-		return;
 	}
 
 	void Update()

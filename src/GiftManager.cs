@@ -92,23 +92,23 @@ public class GiftManager
             if (s_instance == null)
             {
                 s_instance = new GiftManager();
-            } // if
+            }
 
             return s_instance;
         }
-    } // instance
+    }
 
     // Coins collected in a row.
     public int combo_count
     {
         get { return m_combo_count; }
-    } // combo_count
+    }
 
     // True while gifts are waiting to fall; a gift is credited as it is given, so none waits.
     public bool falling_gift
     {
         get { return false; }
-    } // falling_gift
+    }
 
     public void increment_combo_count()
     {
@@ -116,23 +116,23 @@ public class GiftManager
         if (Mathf.Abs(Time.time - m_last_combo_time) > COMBO_SECONDS)
         {
             m_combo_count = 0;
-        } // if
+        }
 
         ++m_combo_count;
         m_last_combo_time = Time.time;
-    } // increment_combo_count()
+    }
 
     // Gives quantity gifts of the prize: dozer dollars are credited to the player's balance, which the game saves.
     public void add_gift(int quantity, GiftSaveKeys.Prizes prize)
     {
         DozerDollarManager.instance.add_dozer_dollars(quantity, DozerDollarManager.EarnType.Gift, prize.ToString());
-    } // add_gift()
+    }
 
     // True until the player has earned the whole dozer dollar collection.
     public bool collection_dozer_dollar_can_be_earned()
     {
         return get_prizes_earned(GiftSaveKeys.Prizes.dozer_dollar) < DOZER_DOLLAR_COLLECTION_SIZE;
-    } // collection_dozer_dollar_can_be_earned()
+    }
 
     // Earns one prize toward its collection and gives it as a gift.
     public void try_to_earn_prize(GiftSaveKeys.Prizes prize)
@@ -140,11 +140,11 @@ public class GiftManager
         if (prize == GiftSaveKeys.Prizes.dozer_dollar && !collection_dozer_dollar_can_be_earned())
         {
             return;
-        } // if
+        }
 
         PlayerPrefs.SetInt(PRIZES_EARNED_KEY + prize, get_prizes_earned(prize) + 1);
         add_gift(1, prize);
-    } // try_to_earn_prize()
+    }
 
     // After a short wait, gives amount dozer dollars as gifts.
     public IEnumerator delayed_give_and_graphic_dozer_dollar(int amount)
@@ -152,12 +152,12 @@ public class GiftManager
         yield return new WaitForSeconds(GIVE_DOZER_DOLLAR_DELAY_SECONDS);
 
         add_gift(amount, GiftSaveKeys.Prizes.dozer_dollar);
-    } // delayed_give_and_graphic_dozer_dollar()
+    }
 
     private int get_prizes_earned(GiftSaveKeys.Prizes prize)
     {
         return PlayerPrefs.GetInt(PRIZES_EARNED_KEY + prize, 0);
-    } // get_prizes_earned()
+    }
 
     /// <summary>
     /// Record that a gift has been received. Gifts are only redeemable during facebook connect sessions.

@@ -72,7 +72,7 @@ public class IAPHelper : MonoBehaviour
         refresh_remove_ads_purchased_ui();
         refresh_remove_ads_button_visibility();
         refresh_dozer_dollar_ui();
-    } // initialize()
+    }
 
     private void on_purchase_remove_ads()
     {
@@ -80,28 +80,28 @@ public class IAPHelper : MonoBehaviour
         refresh_remove_ads_purchased_ui();
         refresh_remove_ads_button_visibility();
         refresh_dozer_dollar_ui();
-    } // on_purchase_remove_ads()
+    }
 
     public static void refresh_remove_ads_purchased_ui()
     {
         RemoveAdsPurchased = PlayerPrefs.GetInt(IAPOfferActionRemoveAds.REMOVE_ADS_PURCHASED_PLAYER_PREF_KEY, 0) != 0;
-    } // refresh_remove_ads_purchased_ui()
+    }
 
     private void refresh_dozer_dollar_ui()
     {
         refresh_center_dozer_dollar_button();
-    } // refresh_dozer_dollar_ui()
+    }
 
     private void on_active_sale_changed_listener(IIAPSale old_sale, IIAPSale new_sale)
     {
         SaleActive = new_sale != null && new_sale.TimeLeft > 0;
-    } // on_active_sale_changed_listener()
+    }
 
     // The store did not take the payment: nothing was granted; the player is told.
     private void on_purchase_failed_listener(string reason)
     {
         Object.FindObjectOfType<Menus>().push_popup(reason);
-    } // on_purchase_failed_listener()
+    }
 
     /// <summary>
     /// Handles the main shop back button clicks logic: pressing it twice quickly dismisses 
@@ -111,7 +111,7 @@ public class IAPHelper : MonoBehaviour
     public void on_coin_shop_back_button_click()
     {
         Menus.set_screen(ScreenType.Main, false);
-    } // on_coin_shop_back_button_click()
+    }
 
     /// <summary>
     /// Shows the get dozer dollars screen (navigates UI forward)
@@ -119,7 +119,7 @@ public class IAPHelper : MonoBehaviour
     public void on_get_dozer_dollars_button_click()
     {
         DozerDollarShopScreenUI.get_instance().show();
-    } // on_get_dozer_dollars_button_click()
+    }
 
     /// <summary>
     /// Navigates UI forward
@@ -127,7 +127,7 @@ public class IAPHelper : MonoBehaviour
     public void on_tier_1_coins_button_click()
     {
         attempt_coin_purchase(new List<string> { COINS_TIER_1 });
-    } // on_tier_1_coins_button_click()
+    }
 
     /// <summary>
     /// Navigates UI forward
@@ -135,7 +135,7 @@ public class IAPHelper : MonoBehaviour
     public void on_tier_2_coins_button_click()
     {
         attempt_coin_purchase(new List<string> { COINS_TIER_2 });
-    } // on_tier_2_coins_button_click()
+    }
 
     /// <summary>
     /// Navigates UI forward
@@ -143,7 +143,7 @@ public class IAPHelper : MonoBehaviour
     public void on_tier_3_coins_button_click()
     {
         attempt_coin_purchase(new List<string> { COINS_TIER_3 });
-    } // on_tier_3_coins_button_click()
+    }
 
     /// <summary>
     /// Navigates UI forward
@@ -151,7 +151,7 @@ public class IAPHelper : MonoBehaviour
     public void on_tier_4_coins_button_click()
     {
         attempt_coin_purchase(new List<string> { COINS_TIER_4 });
-    } // on_tier_4_coins_button_click()
+    }
 
     /// <summary>
     /// Navigates UI forward
@@ -159,7 +159,7 @@ public class IAPHelper : MonoBehaviour
     public void on_tier_1_dozer_dollars_button_click()
     {
         attempt_dollar_purchase(DOZER_DOLLARS_TIER_1);
-    } // on_tier_1_dozer_dollars_button_click()
+    }
 
     /// <summary>
     /// Navigates UI forward
@@ -167,7 +167,7 @@ public class IAPHelper : MonoBehaviour
     public void on_tier_2_dozer_dollars_button_click()
     {
         attempt_dollar_purchase(DOZER_DOLLARS_TIER_2);
-    } // on_tier_2_dozer_dollars_button_click()
+    }
 
     /// <summary>
     /// Navigates UI forward
@@ -175,7 +175,7 @@ public class IAPHelper : MonoBehaviour
     public void on_tier_3_dozer_dollars_button_click()
     {
         attempt_dollar_purchase(DOZER_DOLLARS_TIER_3);
-    } // on_tier_3_dozer_dollars_button_click()
+    }
 
     // Buys the first of the offers that the store lists.
     private void attempt_coin_purchase(List<string> offer_names)
@@ -190,32 +190,32 @@ public class IAPHelper : MonoBehaviour
             }
         }
         Debug.LogError("No coin offer from the store: " + string.Join(", ", offer_names));
-    } // attempt_coin_purchase()
+    }
 
     private void attempt_dollar_purchase(string offer_name)
     {
         AppShell.instance.IAPManager.purchase(offer_name);
-    } // attempt_dollar_purchase()
+    }
 
     public void on_remove_ads_button_click()
     {
         AppShell.instance.IAPManager.purchase(REMOVE_ADS);
-    } // on_remove_ads_button_click()
+    }
 
     public void on_starter_pack_button_click()
     {
         AppShell.instance.IAPManager.purchase(IAPGroup.IAP_STARTER_PACK);
-    } // on_starter_pack_button_click()
+    }
 
     //Whether or not to use the larger center dozer dollar purchase button on the iap shop
     private static void refresh_center_dozer_dollar_button()
     {
         // The remove ads button gone, the dozer dollar button takes the middle.
         CenterDozerDollarButton = PlayerPrefs.GetInt(IAPOfferActionRemoveAds.REMOVE_ADS_PURCHASED_PLAYER_PREF_KEY, 0) != 0;
-    } // refresh_center_dozer_dollar_button()
+    }
 
     public static void refresh_remove_ads_button_visibility()
     {
         RemoveAdsButtonVisibility = PlayerPrefs.GetInt(IAPOfferActionRemoveAds.REMOVE_ADS_PURCHASED_PLAYER_PREF_KEY, 0) == 0;
-    } // refresh_remove_ads_button_visibility()
+    }
 }

@@ -227,7 +227,7 @@ public partial class ItemBomb : Saveable
 				physics_to_restore.game_object.rigidbody.drag = physics_to_restore.saved_drag;
 			}
 		}
-	} // WaitThenRestoreC()
+	}
 
 	//===========================================================
 	//

@@ -27,11 +27,8 @@ public class OfferWallManager
 	// Variables for determining what offer wall is being called.
 	private bool m_offer_wall_showing = false;
 
-	// Whether the ad network has an offer wall ad loaded (FlurryWrapper reports it).
-	private bool m_offerwall_ad_loaded = false;
-
-	// Whether the offer wall is shown through its own dialog instead of a provider; the game's
-	// configuration sets it.
+	// Whether the offer wall is shown through its own dialog instead of a provider; nothing sets
+	// it, so it stays false.
 	private bool m_pub_science_offerwall_active = false;
 
 	/// <summary>
@@ -142,20 +139,20 @@ public class OfferWallManager
 	// True from show_offerwall until offerwall_closed_handler.
 	public bool offer_wall_is_open() {
 		return this.m_offer_wall_showing;
-	} // offer_wall_is_open()
+	}
 
+	// FlurryWrapper reports whether an offer wall ad is loaded; nothing here depends on it.
 	public void offerwall_ad_loaded(bool is_loaded) {
-		this.m_offerwall_ad_loaded = is_loaded;
-	} // offerwall_ad_loaded()
+	}
 
 	public bool get_pub_science_offerwall_active() {
 		return this.m_pub_science_offerwall_active;
-	} // get_pub_science_offerwall_active()
+	}
 
 	// Opens the offer wall of the default provider as the offer-wall dialog.
 	public void show_pub_science_dialog() {
 		this.show_offerwall();
-	} // show_pub_science_dialog()
+	}
 
 	// Shows the offer wall for display_type unless one is already open; returns whether it was
 	// shown.
@@ -163,10 +160,10 @@ public class OfferWallManager
 		if (this.m_offer_wall_showing == true) {
 			Debug.Log("OfferWallManager.try_show_offerwall(): offer wall not shown for " + display_type);
 			return false;
-		} // if
+		}
 
 		this.show_offerwall();
 
 		return true;
-	} // try_show_offerwall()
+	}
 }

@@ -32,7 +32,7 @@ public class OriginalMachine : Machine
 		foreach (CoinWall wall in m_walls)
 		{
 			wall.init(barrier_duration);
-		} // foreach
+		}
 
 		// The drop zones the player taps to drop a coin
 		GetComponentInChildren<CoinDropButton>().init();
@@ -44,11 +44,11 @@ public class OriginalMachine : Machine
 		foreach (Pan_Player pan_player in GetComponentsInChildren<Pan_Player>())
 		{
 			pan_player.on_collider_event += (Collider collider) => on_collect_collider_event(collider);
-		} // foreach
+		}
 		foreach (Pan_Carnie pan_carnie in GetComponentsInChildren<Pan_Carnie>())
 		{
 			pan_carnie.on_collider_event += (Collider collider) => on_gutter_collider_event(collider);
-		} // foreach
+		}
 
 		return;
 	} // init
@@ -78,7 +78,7 @@ public class OriginalMachine : Machine
 		if (item_collectable != null)
 		{
 			item_collectable.prepare_for_deletion();
-		} // if
+		}
 
 		return;
 	} // prepare_for_deletion()
@@ -95,7 +95,7 @@ public class OriginalMachine : Machine
 		foreach (CoinWall wall in m_walls)
 		{
 			wall.raise();
-		} // foreach
+		}
 
 		return;
 	} // raise_walls()

@@ -19,8 +19,8 @@ public class PhysicMaterialSettingsInitializer : MonoBehaviour
 				{
 					m_data.apply(physic_material);
 					break;
-				} // if
-			} // foreach
+				}
+			}
 
 			return;
 		} // apply_if_affected()
@@ -68,7 +68,7 @@ public class PhysicMaterialSettingsInitializer : MonoBehaviour
 			foreach (ConfigDistributionPhysicMaterialSetting setting in m_settings_for_distributions)
 			{
 				setting.apply_if_affected(distribution, m_physic_material);
-			} // foreach
+			}
 
 			return;
 		} // apply_setting()
@@ -82,7 +82,7 @@ public class PhysicMaterialSettingsInitializer : MonoBehaviour
 		{
 			setter.validity_checks();
 			setter.apply_setting(PlatformFloat.s_current_distribution);
-		} // foreach
+		}
 
 		return;
 	} // init()

@@ -18,20 +18,20 @@ public class PlatformFloat
 	[SerializeField] private float m_amazon = INVALID_VALUE;
 
 	/// <summary>
-	/// The distribution the build runs as; the game sets it at start. Invalid reads the default value.
+	/// The distribution the build runs as. Nothing sets it, so it stays Invalid, which reads the default value.
 	/// </summary>
 	public static Config.DistributionType s_current_distribution = Config.DistributionType.Invalid;
 
 	public PlatformFloat()
 	{
-	} // PlatformFloat()
+	}
 
 	public PlatformFloat(float default_value, float ios_value, float android_value)
 	{
 		m_default = default_value;
 		m_ios = ios_value;
 		m_android = android_value;
-	} // PlatformFloat()
+	}
 
 	/// <summary>
 	/// The value for the current distribution: its own value when set, else the value of its
@@ -40,23 +40,23 @@ public class PlatformFloat
 	public float PlatformValue
 	{
 		get { return slot(); }
-	} // PlatformValue
+	}
 
 	public static implicit operator float(PlatformFloat platform_value)
 	{
 		return platform_value.PlatformValue;
-	} // operator float()
+	}
 
 	public static implicit operator PlatformFloat(float value)
 	{
 		return new PlatformFloat(value, INVALID_VALUE, INVALID_VALUE);
-	} // operator PlatformFloat()
+	}
 
 	private ref float slot()
 	{
 		return ref pick(INVALID_VALUE, ref m_default, ref m_ios, ref m_iphone, ref m_iphone_pro, ref m_ipad, ref m_ipad_pro,
 			ref m_android, ref m_google, ref m_amazon);
-	} // slot()
+	}
 
 	/// <summary>
 	/// The field for the current distribution: its own when set, else its operating system's when set, else
@@ -75,20 +75,20 @@ public class PlatformFloat
 			case Config.DistributionType.iPadPro: if (!comparer.Equals(ipad_pro, invalid)) { return ref ipad_pro; } break;
 			case Config.DistributionType.Google: if (!comparer.Equals(google, invalid)) { return ref google; } break;
 			case Config.DistributionType.Amazon: if (!comparer.Equals(amazon, invalid)) { return ref amazon; } break;
-		} // switch
+		}
 
 		if ((s_current_distribution & Config.DistributionType.iOS) != 0 && !comparer.Equals(ios, invalid))
 		{
 			return ref ios;
-		} // if
+		}
 
 		if ((s_current_distribution & Config.DistributionType.Android) != 0 && !comparer.Equals(android, invalid))
 		{
 			return ref android;
-		} // if
+		}
 
 		return ref default_value;
-	} // pick()
+	}
 } // PlatformFloat
 
 [System.Serializable]
@@ -110,14 +110,14 @@ public class PlatformInt
 
 	public PlatformInt()
 	{
-	} // PlatformInt()
+	}
 
 	public PlatformInt(int default_value, int ios_value, int android_value)
 	{
 		m_default = default_value;
 		m_ios = ios_value;
 		m_android = android_value;
-	} // PlatformInt()
+	}
 
 	/// <summary>
 	/// The value for the current distribution: its own value when set, else the value of its
@@ -127,26 +127,26 @@ public class PlatformInt
 	{
 		get { return slot(); }
 		set { slot() = value; }
-	} // Value
+	}
 
 	public static implicit operator int(PlatformInt platform_value)
 	{
 		return platform_value.Value;
-	} // operator int()
+	}
 
 	public static implicit operator PlatformInt(int value)
 	{
 		return new PlatformInt(value, INVALID_VALUE, INVALID_VALUE);
-	} // operator PlatformInt()
+	}
 
 	public bool has_valid_value()
 	{
 		return slot() != INVALID_VALUE;
-	} // has_valid_value()
+	}
 
 	private ref int slot()
 	{
 		return ref PlatformFloat.pick(INVALID_VALUE, ref m_default, ref m_ios, ref m_iphone, ref m_iphone_pro, ref m_ipad, ref m_ipad_pro,
 			ref m_android, ref m_google, ref m_amazon);
-	} // slot()
+	}
 } // PlatformInt

@@ -84,19 +84,17 @@ public class PopupManager : MonoBehaviour
 			if (found != null)
 			{
 				return found;
-			} // if
-		} // foreach
+			}
+		}
 
 		return null;
-	} // get_popup_prefab()
+	}
 
 	// Shows the popup at once, in front of the one showing.
 	public void activatePerfectDialog(ResourceManager.ResourceId popup_id)
 	{
 		request_popup(true, popup_id, PopupLocations.Center);
-
-		return;
-	} // activatePerfectDialog()
+	}
 
 	private void display_popup(PopupLocations location, GameObject popup)
 	{

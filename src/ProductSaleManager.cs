@@ -89,7 +89,7 @@ public partial class ProductSaleManager : MonoBehaviour
 			update_time_remaining_on_sale();
 			yield return new WaitForSeconds(SALE_TIME_REMAINING_UPDATE_INTERVAL);
 		}
-	} // update_sale_time_coroutine()
+	}
 	
 	private void setup_coin_sale_ab_tests()
 	{
@@ -341,7 +341,7 @@ public partial class ProductSaleManager : MonoBehaviour
 		double elapsed_days = (DateTime.UtcNow - start_time).TotalDays;
 
 		return elapsed_days >= 0 && elapsed_days < days_until_sale + SALE_DURATION_IN_DAYS;
-	} // is_sale_active_by_time_elapsed()
+	}
 
 	// ============================================================================
 
@@ -351,7 +351,7 @@ public partial class ProductSaleManager : MonoBehaviour
 	private void save_sale_number_and_dates(int sale_number)
 	{
 		save_sale_number_and_dates(sale_number, CurrSaleActivationDate);
-	} // save_sale_number_and_dates()
+	}
 
 	// ============================================================================
 
@@ -368,5 +368,5 @@ public partial class ProductSaleManager : MonoBehaviour
 		PlayerPrefs.SetInt(SALE_NUMBER_SAVE_KEY, sale_number);
 		PlayerPrefs.SetString(SALE_NUMBER_SAVE_KEY + ACTIVIATION_DATE_SAVE_KEY_SUFFIX, activation_date.Ticks.ToString());
 		PlayerPrefs.Save();
-	} // save_sale_number_and_dates()
+	}
 }

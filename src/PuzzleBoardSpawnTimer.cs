@@ -133,7 +133,7 @@ public class PuzzleBoardSpawnTimer : MonoBehaviour
 
 		// Global aggregate
 		float remaining_time = SpawnTimer.remaining_seconds;
-		if (remaining_time == 0 && SaveLoad.has_key(m_save_key_id.ToString()) == false && PlayerPrefs.GetString(m_legacy_save_key_id.ToString(), "NULL") == "NULL")
+		if (remaining_time == 0 && !SaveLoad.has_key(m_save_key_id.ToString()) && PlayerPrefs.GetString(m_legacy_save_key_id.ToString(), "NULL") == "NULL")
 			SpawnTimer.set_remaining_time(Random.Range(0.0f, m_spawn_interval_seconds)); //add for first load
 	}
 

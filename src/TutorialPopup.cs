@@ -250,19 +250,17 @@ public partial class TutorialPopup : MonoBehaviour, EZData.IPropertyAccessor {
 	public void set_animator(float num_seconds_delay) {
 		m_num_seconds_delay = num_seconds_delay;
 		m_pause_start = Time.realtimeSinceStartup;
-	} // set_animator()
+	}
 
 	// Waits out the delay of the tip, marks the tip shown and lets the machine play again.
 	public System.Collections.IEnumerator timer(string tip_save_key, Machine machine) {
 		while (Time.realtimeSinceStartup < m_pause_start + m_num_seconds_delay) {
 			yield return null;
-		} // while
+		}
 
 		SaveLoad.set_int(tip_save_key, TIP_INACTIVE_SAVE_VALUE);
 		machine.pause(false);
-
-		yield break;
-	} // timer()
+	}
 
 	// The FTUE section closed, finished or not: the tutorial is over for now.
 	private void ftue_tutorial_closed(DialogBase dialog_base) {
@@ -271,7 +269,7 @@ public partial class TutorialPopup : MonoBehaviour, EZData.IPropertyAccessor {
 		m_3d_overlay_camera_object.SetActive(false);
 		s_using_new_ftue_tutorial = false;
 		TutorialPopup.IsTutorialActive = false;
-	} // ftue_tutorial_closed()
+	}
 
 	// The coin shop section closed, finished or not: the tutorial is over for now.
 	private void coin_shop_tutorial_closed(DialogBase dialog_base) {
@@ -279,7 +277,7 @@ public partial class TutorialPopup : MonoBehaviour, EZData.IPropertyAccessor {
 
 		s_using_new_coin_shop_tutorial = false;
 		TutorialPopup.IsTutorialActive = false;
-	} // coin_shop_tutorial_closed()
+	}
 
 	public void ftue_tutorial_screen_complete() {
 		s_using_new_ftue_tutorial = false;

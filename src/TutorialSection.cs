@@ -216,17 +216,13 @@ public partial class TutorialSection : MonoBehaviour {
         }
 	}
 
-    //==========================================================================
     // Starts the section from its first tutorial screen.
     public void begin_section() {
         this.set_common_objects_active(true);
         this.m_current_tutorial_index = 0;
         this.activate_tutorial_in_section();
+    }
 
-        return;
-    } // begin_section()
-
-    //==========================================================================
     // A tap on the section dismisses the tutorial screen on show: the coins it gives are given, the game goes
     // back to its speed and, when asked, to the main screen; the next screen shows now or, when the one
     // dismissed waits for a coin to land or to be collected or for a prize, then. Past the last screen the
@@ -234,20 +230,20 @@ public partial class TutorialSection : MonoBehaviour {
     private void OnClick() {
         if (this.m_current_tutorial_index >= this.m_tutorial_objects.Length) {
             return;
-        } // if
+        }
 
         TutorialDescription current_tutorial = this.m_tutorial_objects[this.m_current_tutorial_index];
         current_tutorial.m_tutorial_screen_object.SetActive(false);
 
         if (current_tutorial.m_coins_gained_on_dismiss > 0) {
             s_item_handler.add_coin_to_player(ItemStorage.coins_to_cents(current_tutorial.m_coins_gained_on_dismiss), "Tutorial");
-        } // if
+        }
         if (current_tutorial.m_pause_while_active) {
             s_game_speed.resume_default_game_speed();
-        } // if
+        }
         if (current_tutorial.m_go_to_main_after_dismiss) {
             Menus.set_screen(ScreenType.Main, false);
-        } // if
+        }
 
         this.m_current_tutorial_index++;
         if (this.m_current_tutorial_index >= this.m_tutorial_objects.Length) {
@@ -258,14 +254,12 @@ public partial class TutorialSection : MonoBehaviour {
             }
             else {
                 this.m_tutorial_popup.ftue_tutorial_screen_complete();
-            } // if-else
+            }
         }
         else if (!current_tutorial.m_activate_after_coin_land && !current_tutorial.m_activate_after_coin_collected && !current_tutorial.m_activate_after_prize_collected) {
             this.activate_tutorial_in_section();
-        } // else if
-
-        return;
-    } // OnClick()
+        }
+    }
 
     private void coin_land_event_listener() {
         // Activate after coin land event
@@ -314,17 +308,14 @@ public partial class TutorialSection : MonoBehaviour {
         }
     }
 
-    //==========================================================================
     // No tutorial of the section closes on a coin drop any more.
     private void set_no_close_on_coin_drop_for_all_tutorials() {
         for (int i = 0; i < this.m_tutorial_objects.Length; i++) {
             this.m_tutorial_objects[i].m_close_after_coin_drop = false;
-        } // for
+        }
 
         s_coin_drop_system.on_all_coins_dropped_event -= this.coin_drop_event_listener;
-
-        return;
-    } // set_no_close_on_coin_drop_for_all_tutorials()
+    }
 
     private void set_common_objects_active(bool active) {
         for(int i = 0; i < this.m_common_objects.Length; i++) {

@@ -64,23 +64,23 @@ using Object = UnityEngine.Object;
                 if (child.name == child_name)
                 {
                     return child.gameObject;
-                } // if
+                }
 
                 GameObject found = get_child(child, child_name);
 
                 if (found != null)
                 {
                     return found;
-                } // if
-            } // foreach
+                }
+            }
 
             return null;
-        } // get_child()
+        }
 
         public static GameObject get_child(GameObject parent, string child_name)
         {
             return get_child(parent.transform, child_name);
-        } // get_child()
+        }
 
         /// <summary>
         /// Activates or deactivates the object and, when asked, each object under it as well.
@@ -94,9 +94,9 @@ using Object = UnityEngine.Object;
                 foreach (Transform child in game_object.transform)
                 {
                     set_active_and_propagate_to_children(child.gameObject, is_active, true);
-                } // foreach
-            } // if
-        } // set_active_and_propagate_to_children()
+                }
+            }
+        }
 
         /// <summary>
         /// Destroys the object when there is one.
@@ -106,22 +106,22 @@ using Object = UnityEngine.Object;
             if (object_to_kill != null)
             {
                 Object.Destroy(object_to_kill);
-            } // if
-        } // kill()
+            }
+        }
 
         public static void set_enable(this Renderer[] renderers, bool is_enabled)
         {
             foreach (Renderer renderer in renderers)
             {
                 renderer.enabled = is_enabled;
-            } // foreach
-        } // set_enable()
+            }
+        }
 
         public static void set_enable(this Behaviour[] behaviours, bool is_enabled)
         {
             foreach (Behaviour behaviour in behaviours)
             {
                 behaviour.enabled = is_enabled;
-            } // foreach
-        } // set_enable()
+            }
+        }
     } //UnityHelper
