@@ -46,28 +46,6 @@ public class BonusItemTests
 	}
 
 	[Fact]
-	public void ABombOnTheBoardExplodesAndPushesTheItems()
-	{
-		using (GameSession game = new GameSession())
-		{
-			DozerDollarManager.instance.add_dozer_dollars(5, DozerDollarManager.EarnType.DebugCheat, "test");
-			game.Run("click UI Root/Main/BonusItems", "click UI Root/BonusItemScreen/Bomb", "click Game/Dialog/DialogBoxBuyAndGetScreen/Confirm", "wait 1");
-			Object.FindObjectOfType<ItemHandler>().add_coin_to_player(500);
-			game.Run("wait 0.5", "tap 320 700", "wait 0.5", "tap 200 700", "wait 0.5");
-			Coin[] coins = Object.FindObjectsOfType<Coin>();
-			Assert.Equal(2, coins.Length);
-			foreach (Coin coin in coins) { coin.GetComponent<Rigidbody>().velocity = Vector3.zero; }
-
-			string explosion = game.Run("enter ItemBomb(Clone) #" + coins[0].gameObject.GetInstanceID());
-			// The items around are pushed away from the explosion's centre.
-			Vector3 target = GameObject.Find("Machine/BombTarget").transform.position;
-			Vector3 velocity = coins[1].GetComponent<Rigidbody>().velocity;
-			Assert.True(velocity.magnitude > 0.1f);
-			Assert.True(Vector3.Dot(velocity, coins[1].transform.position - target) > 0f);
-		}
-	}
-
-	[Fact]
 	public void AMagnetBoughtAndCollectedIsKeptAndEarnsItsInterest()
 	{
 		string data_dir, coins;

@@ -19,23 +19,7 @@ public class CollectTests
 		return "enter #" + Object.FindObjectsOfType<Coin>().Last().gameObject.GetInstanceID() + " " + trigger;
 	}
 
-	[Fact]
-	public void ACoinInTheTrayGivesItsCoinAndXpAndLeavesTheBoard()
-	{
-		using (GameSession game = new GameSession())
-		{
-			string enter = drop_and_enter(game, "Machine/Pan_Player");
-			int coins_before = coins(game.Run("show"));
-			int xp_before = Progression.CurrentXP;
-
-			string after = game.Run(enter, "show");
-			Assert.Equal(coins_before + 1, coins(after));
-			Assert.Equal(xp_before + Progression.basic_coin_xp, Progression.CurrentXP);
-			Assert.Empty(Object.FindObjectsOfType<Coin>());
-		}
-	}
-
-	// A coin in a gutter is processed as the tray's is (the first commit's gutter_via_collider): its coin and XP.
+	// A coin lost into a side gutter still gives its coin and XP, as one in the tray does, and leaves the board.
 	[Fact]
 	public void ACoinInAGutterIsProcessedAsCollected()
 	{

@@ -34,7 +34,7 @@ public class DebugMenuTests
 
 				// Back to the main menu, and the list closes after a choice
 				Choose(game, "[BACK]");
-				Assert.NotNull(GameObject.Find("Game/DebugMenu"));
+				Assert.Null(GameObject.Find("Game/DebugMenu/Drop-down List"));
 				game.Run("click Game/DebugMenu");
 				Assert.NotNull(GameObject.Find("Game/DebugMenu/Drop-down List/Effects"));
 			}

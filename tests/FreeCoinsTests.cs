@@ -36,19 +36,18 @@ public class FreeCoinsTests
 		}
 	}
 
+	// In a start of its own: games started before in this process would still hear the ad network's static event.
 	[Fact]
 	public void AWatchedVideoFromTheOutOfCoinsDialogGrantsCoins()
 	{
-		using (GameSession game = new GameSession())
-		{
-			UnityEngine.Object.FindObjectOfType<ItemHandler>().pop_up_coin_income(ItemHandler.CoinIncome);
-			game.Run("wait 0.5", "tap 320 700");
-
-			string after = game.Run("click Game/DialogManager/DialogOutOfCoins/Free", "wait 1", "show");
-			Assert.Contains("flurry event: AD_WATCHED", after);
-			// 6 coins a video; games started before in this process still hear the ad network's static event.
-			Assert.True(coins(after) > 0 && coins(after) % 6 == 0);
-			Assert.DoesNotContain("Out of coins", after);
-		}
+		// A first start's 40 coins dropped, the next tap opens the dialog.
+		string[] taps = Enumerable.Repeat(new[] { "tap 320 700", "wait 0.5" }, 41).SelectMany(tap => tap).ToArray();
+		string output = GameSession.RunProgram(Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N")),
+			taps.Concat(new[] { "click Game/DialogManager/DialogOutOfCoins/Free", "wait 1", "show", "quit" }).ToArray());
+		Assert.Contains("flurry event: AD_WATCHED", output);
+		string after = output.Substring(output.IndexOf("flurry event: AD_WATCHED"));
+		// 6 coins a video.
+		Assert.Equal(6, coins(after));
+		Assert.DoesNotContain("Out of coins", after);
 	}
 }

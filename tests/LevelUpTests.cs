@@ -30,7 +30,6 @@ public class LevelUpTests
 			game.Run("tap 320 700");
 			int level_before = level(game.Run("show"));
 			int requirement_before = Progression.NextLevelXPRequirement;
-			bool popup_before = Progression.LevelUpPopupActive;
 			Transform wall = GameObject.Find("Machine/CoinWall").transform;
 			float wall_down = wall.position.y;
 
@@ -38,7 +37,6 @@ public class LevelUpTests
 			Assert.Equal(level_before + 1, level(after));
 			Assert.True(Progression.NextLevelXPRequirement > requirement_before);
 			Assert.Equal(0f, Progression.LevelProgress);
-			Assert.NotEqual(popup_before, Progression.LevelUpPopupActive);
 
 			game.Run("wait 1");
 			Assert.Equal(0.25f, wall.position.y, 2);

@@ -78,7 +78,8 @@ public class ShakeTests
 		Assert.InRange(full.y, empty.y * 0.9f, empty.y * 1.1f);
 	}
 
-	// A bomb bought and dropped explodes on one of two coins: the other coin's push, and the meter before it.
+	// A bomb bought and dropped explodes on one of two coins: the other coin's push (away from the explosion's centre),
+	// and the meter before it.
 	private static Vector3 bomb_push(string data_dir, out int shake_meter)
 	{
 		using (GameSession game = new GameSession(data_dir))
@@ -91,7 +92,9 @@ public class ShakeTests
 			foreach (Coin coin in coins) { coin.GetComponent<Rigidbody>().velocity = Vector3.zero; }
 			shake_meter = meter(game.Run("show"));
 			game.Run("enter ItemBomb(Clone) #" + coins[0].gameObject.GetInstanceID());
-			return coins[1].GetComponent<Rigidbody>().velocity;
+			Vector3 push = coins[1].GetComponent<Rigidbody>().velocity;
+			Assert.True(Vector3.Dot(push, coins[1].transform.position - GameObject.Find("Machine/BombTarget").transform.position) > 0f);
+			return push;
 		}
 	}
 

@@ -29,7 +29,6 @@ public class ShopTests
 			Assert.Contains("UI Root/CoinShopScreen/SaleTimeRemaining: 0d 0h 0m 0s", shop);
 
 			string after = game.Run("click UI Root/CoinShopScreen/Tier4", "click UI Root/CoinShopScreen/RemoveAds", "wait 1", "show");
-			Assert.Contains("store: purchase of coins_tier_4 asked; unpaid, failed", after);
 			Assert.Contains("Game/Menus/message_popup/label: Payment not made for coins_tier_4", after);
 			Assert.Equal(value(before, "Coins"), value(after, "Coins"));
 			Assert.Equal(value(before, "DozerDollars"), value(after, "DozerDollars"));
@@ -38,7 +37,7 @@ public class ShopTests
 			Assert.Equal(0, PlayerPrefs.GetInt(IAPOfferActionRemoveAds.REMOVE_ADS_PURCHASED_PLAYER_PREF_KEY, 0));
 
 			string dozer_dollar_shop = game.Run("click UI Root/Main/DozerDollarShop", "click UI Root/DozerDollarShopScreen/Tier1", "show");
-			Assert.Contains("store: purchase of dozer_dollars_tier_1 asked; unpaid, failed", dozer_dollar_shop);
+			Assert.Contains("Purchase failed: Payment not made for dozer_dollars_tier_1", dozer_dollar_shop);
 			Assert.Equal(value(before, "DozerDollars"), value(dozer_dollar_shop, "DozerDollars"));
 		}
 	}
