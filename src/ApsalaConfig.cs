@@ -9,12 +9,6 @@ public class ApsalaConfig : MonoBehaviour
 
 	[SerializeField] private bool m_tracking_enabled = true;
 
-	public bool TrackingEnabled
-	{
-		get { return m_tracking_enabled; }
-		set { m_tracking_enabled = value; }
-	} // TrackingEnabled
-
 	private void Awake()
 	{
 		ApsalaConfig.Instance = this;

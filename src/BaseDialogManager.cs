@@ -1,7 +1,7 @@
 /*
- * The dialog manager behind IDialogManager: dialogs are looked up among the views the game
- * registered by type, and notifications go to its NotificationQueueManager. It also answers how
- * long ago a kind of dialog was last shown, from the times the game records.
+ * The dialog manager behind IDialogManager: dialogs are looked up among the views registered by
+ * type, and notifications go to its NotificationQueueManager. It also answers how long ago a kind
+ * of dialog was last shown.
  */
 using System;
 using System.Collections.Generic;
@@ -10,12 +10,12 @@ using UnityEngine;
 public class BaseDialogManager : IDialogManager
 {
 	/// <summary>
-	/// The view of each dialog type, set by the game.
+	/// The view of each dialog type; nothing adds one, so showDialog returns null.
 	/// </summary>
 	public readonly Dictionary<NotificationType, object> dialog_views = new Dictionary<NotificationType, object>();
 
 	/// <summary>
-	/// When each kind of dialog was last shown, set by the game.
+	/// When each kind of dialog was last shown; nothing records one, so none counts as shown.
 	/// </summary>
 	public readonly Dictionary<DialogType, DateTime> last_shown_times = new Dictionary<DialogType, DateTime>();
 

@@ -17,8 +17,6 @@ public class BonusItemsManager : MonoBehaviour
 	private PremiumItem[] m_available_items; 
 
 	[SerializeField] private ItemCollector m_collector;
-	private Machine m_machine;
-	private ItemHandler m_item_handler;
 
 	public ItemCollector Collector
 	{
@@ -27,8 +25,6 @@ public class BonusItemsManager : MonoBehaviour
 
 	public void init(Machine machine, ItemHandler item_handler)
 	{
-		m_machine = machine;
-		m_item_handler = item_handler;
 	}
 
 	// The available item of the identifier, or null.

@@ -49,10 +49,6 @@ public class BonusSystem
     private const string TOTAL_COINS_COLLECTED_SAVE_KEY = "BonusSystem.TotalCoinsCollected";
     private const string PRIZE_COINS_COLLECTED_SAVE_KEY = "BonusSystem.PrizeCoinsCollected";
 
-    private Machine m_machine;
-    private Spawner m_spawner;
-    private ItemHandler m_item_handler;
-    private Sound m_sound;
     private State m_state;
 
     // Bonus level of each bonus type, 0 when never set
@@ -218,11 +214,6 @@ public class BonusSystem
 
     public void init(Machine machine, Spawner spawner, ItemHandler item_handler, Sound sound)
     {
-        m_machine = machine;
-        m_spawner = spawner;
-        m_item_handler = item_handler;
-        m_sound = sound;
-
         determine_version();
         // Read already here for the regen values of the time-away grant, given before start()
         load_all_bonus_levels();

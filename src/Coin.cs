@@ -34,7 +34,6 @@ public class Coin : ItemCollectable
 	[SerializeField] private int m_value = 1;
 
 	private int m_id = 0;
-	private bool m_is_from_save = false;
 
 	//===========================================================
 	public int ID
@@ -53,8 +52,6 @@ public class Coin : ItemCollectable
 	//===========================================================
 	public void init(bool is_from_save)
 	{
-		m_is_from_save = is_from_save;
-
 		if (m_id == 0)
 		{
 			m_id = s_next_id;

@@ -1,14 +1,12 @@
 /*
- * Metrics of the game: it keeps the analytics sampler, the progression and the item handler it
- * reports on, and once initialized it records the highest level the player reaches.
+ * Metrics of the game: it keeps the analytics sampler it reports to, and once initialized it
+ * records the highest level the player reaches.
  */
 using UnityEngine;
 
 public class CoinDozerMetricsHandler : MonoBehaviour
 {
 	private AnalyticsSamplerCoinDozer m_analytics_sampler = null;
-	private Progression m_progression = null;
-	private ItemHandler m_item_handler = null;
 
 	private bool m_initialized = false;
 	private int m_highest_level_reached = 0;
@@ -29,9 +27,6 @@ public class CoinDozerMetricsHandler : MonoBehaviour
 
 	public void initialize_metrics(Progression progression, ItemHandler item_handler)
 	{
-		this.m_progression = progression;
-		this.m_item_handler = item_handler;
-
 		return;
 	} // initialize_metrics()
 

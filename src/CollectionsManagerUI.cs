@@ -46,8 +46,6 @@ public class CollectionsManagerUI : MonoBehaviour {
     [SerializeField] private GameObject m_unlock_tier_popup_dialog;
 
     private static DialogManager s_dialog_manager = null;
-    private FlurryWrapper m_flurry_wrapper;
-    private Progression m_progression;
     private int m_prizes_received_queue;
     private bool m_display_lists_setup;
 
@@ -92,8 +90,6 @@ public class CollectionsManagerUI : MonoBehaviour {
     }
 
     public void init(FlurryWrapper flurry_wrapper, Progression progression, CollectionsManager collections_manager) {
-        m_flurry_wrapper = flurry_wrapper;
-        m_progression = progression;
         s_collections_manager = collections_manager;
 
         validity_checks();

@@ -4,7 +4,7 @@
 
 public static class CommandCenter
 {
-	// Set by the game when free spins are won, and counted down as they are played.
+	// Nothing sets it, so it stays 0.
 	public static int free_spins_left = 0;
 
 	//==========================================================================

@@ -1,6 +1,6 @@
 /*
- * Keeps whether the device is connected to the network; listeners of on_connection_changed_event hear a
- * change, and should_send_network_request tells whether a network request may go out now (and why not).
+ * Whether the device is connected to the network: always, as nothing changes it.
+ * should_send_network_request tells whether a network request may go out now (and why not).
  */
 
 public static class ConnectionMonitor
@@ -10,7 +10,7 @@ public static class ConnectionMonitor
 	private static bool s_is_connected = true;
 
 	/// <summary>
-	/// Sent with the new state whenever the connection comes or goes.
+	/// Nothing raises it, as the connection never changes.
 	/// </summary>
 	public static event System.Action<bool> on_connection_changed_event;
 

@@ -56,7 +56,7 @@ public static class Data
 	} // DebugMenuSettings
 
 	/// <summary>
-	/// Relays bonus item purchase and cancellation events, by button identifier, to whoever listens.
+	/// Bonus item events by button identifier; only invoke_on_confirmation_cancelled_event raises one.
 	/// </summary>
 	public class BonusItemDelegateHolder
 	{
@@ -76,7 +76,7 @@ public static class Data
 	public static readonly LiveData liveData = new LiveData();
 
 	/// <summary>
-	/// Null outside debug builds; the debug menu sets it.
+	/// Nothing sets it, so it stays null.
 	/// </summary>
 	public static DebugMenuSettings debug_menu = null;
 

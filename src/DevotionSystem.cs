@@ -12,7 +12,7 @@ public static class DevotionSystem
 	private const string DAILY_FARMING_DAY_SAVE_KEY = "DevotionSystem::DailyFarmingDay";
 
 	/// <summary>
-	/// Set by the game when the player is placed in the devotion experiment.
+	/// Nothing sets it, so it stays false.
 	/// </summary>
 	public static bool enabled = false;
 

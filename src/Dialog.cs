@@ -1,6 +1,6 @@
 /*
  * Dialog boxes made from code: Dialog.instance creates a dialog box component with the screen
- * data it shows and the object that asked for it. Every dialog box derives from Dialog.
+ * data it shows. Every dialog box derives from Dialog.
  */
 using System.Collections.Generic;
 using UnityEngine;
@@ -9,22 +9,16 @@ public class Dialog : MonoBehaviour
 {
 	public static Dialog instance = null;
 
-	// Set by the game when the dialog was opened from the activity feed for a building.
+	// Nothing sets it, so get_building_dialog_from_activity_feed finds none.
 	public bool m_opened_from_activity_feed = false;
 
 	private object m_screen_data;
-	private GameObject m_owner;
 	private List<Dialog> m_open_dialogs = new List<Dialog>();
 
 	public object ScreenData
 	{
 		get { return m_screen_data; }
 	} // ScreenData
-
-	public GameObject Owner
-	{
-		get { return m_owner; }
-	} // Owner
 
 	//==========================================================================
 	protected virtual void Awake()
@@ -38,7 +32,7 @@ public class Dialog : MonoBehaviour
 	} // Awake()
 
 	//==========================================================================
-	// Creates the dialog box T, from its prefab of the type's name, showing the screen data for the owner.
+	// Creates the dialog box T, from its prefab of the type's name, showing the screen data.
 	public T G2U_CreateDialog<T>(object screen_data, GameObject owner = null) where T : Component
 	{
 		GameObject dialog_object = (GameObject)Instantiate(Resources.Load(typeof(T).Name, typeof(GameObject)));
@@ -54,7 +48,6 @@ public class Dialog : MonoBehaviour
 		if (dialog != null)
 		{
 			dialog.m_screen_data = screen_data;
-			dialog.m_owner = owner;
 			m_open_dialogs.RemoveAll((open_dialog) => open_dialog == null);
 			m_open_dialogs.Add(dialog);
 		} // if

@@ -37,8 +37,6 @@ public partial class DialogManager : MonoBehaviour, ICallbackRegistry {
 	[SerializeField] private BonusItemAwardables[] m_bonus_item_awardables = new BonusItemAwardables[0];
 	[SerializeField] private GameObject m_menu_dialog_prefab;
 
-	private Sound m_sound;
-	private State m_state;
 	private Dictionary<GameObject, Dictionary<DialogParamType, object>> m_dialog_parameters;
 	private Dictionary<GameObject, ClosedDialog> m_dialog_closed_types;
 	private Dictionary<GameObject, INamedValueRegistry> m_dialog_named_values;
@@ -165,8 +163,6 @@ public partial class DialogManager : MonoBehaviour, ICallbackRegistry {
 	}
 
 	public void init(Sound sound, State state) {
-		m_sound = sound;
-		m_state = state;
 		m_dialog_list = new List<DialogBase>();
 		m_callbacks = new CallbackRegistry(this, CallbackRegistry.NameCreationRules.CALLBACK_NAMING_CONVENTION_DEFAULT);
 		m_dialog_parameters = new Dictionary<GameObject, Dictionary<DialogParamType, object>>();

@@ -72,19 +72,7 @@ public partial class DisplayValueManager : MonoBehaviour {
 	[SerializeField]
 	private int m_coins_before_time_based_mode;
 	
-	private Progression m_progression;
-	private ItemHandler m_item_handler;
-	private BonusSystem m_bonus_system;
-	private AnalyticsSamplerCoinDozer m_analytics_sampler;
-	private Menus m_menus;
-
 	public void init(Progression progression, ItemHandler item_handler, BonusSystem bonus_system, AnalyticsSamplerCoinDozer analytics_sampler, Menus menus) {
-		m_progression = progression;
-		m_item_handler = item_handler;
-		m_bonus_system = bonus_system;
-		m_analytics_sampler = analytics_sampler;
-		m_menus = menus;
-
 		m_display_coin_coroutine_info = new IncrementCoroutineInfo(0, set_coin_display_value, () => _privateDisplayCoinsProperty.GetValue());
 		m_display_coin_coroutine_info.set_constants(m_time_step_coin_display, m_total_time_coin_display, m_time_between_pulses_coin_display, m_coins_before_time_based_mode);
 

@@ -1,8 +1,8 @@
 /*
  * FlurryWrapperCallbackHandler.cs - sits next to FlurryWrapper and talks to the Flurry ad spaces:
- * fetch_ad asks for an ad in a space to show, and the plug-in's messages about a space (ad available, ad
- * received, failed, opened, video completed) are passed on to FlurryWrapper's handlers; an opened
- * ad is passed on after the open-ad delay.
+ * fetch_ad asks for an ad in a space to show, and the plug-in's messages about a space (ad received,
+ * opened, video completed) are passed on to FlurryWrapper's handlers; an opened ad is passed on
+ * after the open-ad delay.
  */
 using System.Collections;
 using System.Collections.Generic;
@@ -45,44 +45,12 @@ public class FlurryWrapperCallbackHandler : MonoBehaviour
 	//===========================================================
 	// Messages of the plug-in, each naming an ad space.
 	//===========================================================
-	private void on_ad_available_for_space(string ad_space)
-	{
-		forward(ad_space, "ad_available_for_space_handler");
-
-		return;
-	} // on_ad_available_for_space()
-
-	//===========================================================
-	private void on_ad_not_available_for_space(string ad_space)
-	{
-		forward(ad_space, "ad_not_available_for_space_handler");
-
-		return;
-	} // on_ad_not_available_for_space()
-
-	//===========================================================
 	private void on_space_did_receive_ad(string ad_space)
 	{
 		forward(ad_space, "space_did_receive_ad_handler");
 
 		return;
 	} // on_space_did_receive_ad()
-
-	//===========================================================
-	private void on_space_did_fail_to_receive_ad(string ad_space)
-	{
-		forward(ad_space, "space_did_fail_to_receive_ad_handler");
-
-		return;
-	} // on_space_did_fail_to_receive_ad()
-
-	//===========================================================
-	private void on_space_did_fail_to_render(string ad_space)
-	{
-		gameObject.SendMessage("space_did_fail_to_render_handler", ad_space, SendMessageOptions.DontRequireReceiver);
-
-		return;
-	} // on_space_did_fail_to_render()
 
 	//===========================================================
 	private void on_ad_opened(string ad_space)

@@ -12,7 +12,7 @@ public class FreeSpinGame : MonoBehaviour
 	[SerializeField] protected int m_retriggers_remaining = 0;
 
 	/// <summary>
-	/// Set by the round when a spin lands a retrigger.
+	/// Nothing sets it, so it stays false.
 	/// </summary>
 	public bool retrigger_pending = false;
 

@@ -1,9 +1,8 @@
 /*
  * The state of the running game shared by the screens and dialogs: the dialog manager, the user
- * player, the feature unlock controller, screen switching and the puzzle menu state, the regen
- * time of the session, the darkened background behind the open dialog, the offerwall refresh
- * and the in-app purchase flag. One instance, reached through GameState.instance (also
- * GameState.game), set in Awake.
+ * player, the feature unlock controller, screen switching and the puzzle menu state, the darkened
+ * background behind the open dialog, the offerwall refresh and the in-app purchase flag. One
+ * instance, reached through GameState.instance (also GameState.game), set in Awake.
  */
 using System;
 using System.Collections.Generic;
@@ -49,23 +48,16 @@ public class GameState : MonoBehaviour
 	public OfferWallManager m_offer_wall_manager = null;
 	public readonly CrossPromoSlotUtility crossPromoSlotUtility = new CrossPromoSlotUtility();
 
-	public float m_session_regen_seconds = 0.0f;
 	public bool m_online_awaiting = false;
 	public ScreenType next_screen = ScreenType.Invalid;
 	public bool is_processing_iap_or_iap_sale_popup = false;
 
 	private DarkenedBackground m_darkened_background = null;
-	private float m_session_start_time = 0.0f;
 
 	public event Action on_puzzle_unlocked_event = delegate { };
 
 	public bool IsSwitchingScreens { get; set; }
 	public Puzzle PuzzleState { get; set; }
-
-	public float CurrentSessionSeconds
-	{
-		get { return Time.realtimeSinceStartup - this.m_session_start_time; }
-	}
 
 	public PlayerSettings player_data
 	{
@@ -77,7 +69,6 @@ public class GameState : MonoBehaviour
 	private void Awake()
 	{
 		GameState.instance = this;
-		this.m_session_start_time = Time.realtimeSinceStartup;
 		this.PuzzleState = Puzzle.None;
 
 		return;

@@ -1,8 +1,7 @@
 /*
  * A store sale. IIAPSale is what the shop screens read of it: the seconds it has left, by which
- * sales compare (so a SmartValue can hold one). IAPSale is the base of the sales themselves:
- * activate runs it until its end time and calls the sale's activate_internal, deactivate ends it
- * and calls deactivate_internal.
+ * sales compare (so a SmartValue can hold one). IAPSale is the base of the sales themselves; nothing
+ * starts one, so its TimeLeft is 0.
  */
 using System;
 using UnityEngine;
@@ -46,33 +45,6 @@ public abstract class IAPSale : MonoBehaviour, IIAPSale
 		}
 		return this.TimeLeft.CompareTo(other_sale.TimeLeft);
 	} // CompareTo()
-
-	//==============================================================================================
-
-	public void activate(DateTime end_time)
-	{
-		this.m_end_time = end_time;
-		if (!this.m_is_active)
-		{
-			this.m_is_active = true;
-			this.activate_internal();
-		}
-
-		return;
-	} // activate()
-
-	//==============================================================================================
-
-	public void deactivate()
-	{
-		if (this.m_is_active)
-		{
-			this.m_is_active = false;
-			this.deactivate_internal();
-		}
-
-		return;
-	} // deactivate()
 
 	//==============================================================================================
 

@@ -1,6 +1,6 @@
 /*
- * IMatchboxService.cs - the service that publishes offer-wall points: its publisher passes each
- * amount of points, with the provider that granted them, to every subscriber.
+ * IMatchboxService.cs - the service for offer-wall points: its publisher keeps the subscribers to
+ * the points, and nothing publishes any.
  */
 using System;
 

@@ -18,9 +18,6 @@ public class Machine : MonoBehaviour
 
 	private const float JAMMED_SPEED = 0.01f;
 
-	protected bool m_is_tutorial_active = false;
-	protected bool m_is_input_disabled = false;
-	protected int m_num_coins_collected = 0;
 	protected Queue<Transform> m_coin_dispenser_queue = new Queue<Transform>();
 
 	public Action<Collider> on_gutter_collider_event;
@@ -81,23 +78,20 @@ public class Machine : MonoBehaviour
 	//===========================================================
 	public virtual void set_tutorial_active(bool is_active)
 	{
-		m_is_tutorial_active = is_active;
 	}
 
 	//===========================================================
-	// The machine takes no more input from the player.
+	//
 	//===========================================================
 	public virtual void disable_input_entirely()
 	{
-		m_is_input_disabled = true;
 	}
 
 	//===========================================================
-	// Counts the coins the machine has given the player.
+	//
 	//===========================================================
 	public virtual void coin_collected_feedback(Coin coin_script)
 	{
-		m_num_coins_collected++;
 	}
 
 	//===========================================================

@@ -7,7 +7,6 @@ using UnityEngine;
 public class NGUIBlockingCollider : MonoBehaviour
 {
 	private static NGUIBlockingCollider s_instance = null;
-	private static ShakeSystem s_shake_system = null;
 
 	[SerializeField] private tk2dBaseSprite m_background;
 	[SerializeField] private tk2dBaseSprite m_collider;
@@ -38,8 +37,6 @@ public class NGUIBlockingCollider : MonoBehaviour
 	//==========================================================================
 	public static void set_handlers(ShakeSystem shake_system)
 	{
-		s_shake_system = shake_system;
-
 		return;
 	} // set_handlers()
 

@@ -15,14 +15,12 @@ public abstract class NguiCustomBoundsNumericBinding : NguiNumericBinding
 
     abstract protected void ApplyNewCustomBoundsValue(double val);
 
-    // One property per registration key; OnValidate sets each to the new range when Min or Max is
-    // edited, so their OnChange listeners run.
+    // One property per registration key, holding the range Max - Min when it was made.
     readonly System.Collections.Generic.Dictionary<int, Property<double>> _boundsChanges =
         new System.Collections.Generic.Dictionary<int, Property<double>>();
 
     /// <summary>
-    /// The property that reports changes of Min or Max for this key; calls with the same key share
-    /// it.
+    /// The property of this key, made on the first call; calls with the same key share it.
     /// </summary>
     protected Property<double> RegisterBoundsChanges(int key)
     {
@@ -34,14 +32,6 @@ public abstract class NguiCustomBoundsNumericBinding : NguiNumericBinding
         }
 
         return bounds;
-    }
-
-    void OnValidate()
-    {
-        foreach (Property<double> bounds in _boundsChanges.Values)
-        {
-            bounds.SetValue(Max - Min);
-        }
     }
 
     public override void Awake() {

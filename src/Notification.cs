@@ -10,11 +10,6 @@ public abstract class Notification : MonoBehaviour
 {
 	protected string m_audit_output_notification_text = string.Empty;
 
-	public string AuditOutputNotificationText
-	{
-		get { return m_audit_output_notification_text; }
-	}
-
 	public abstract void process_notification(Hashtable custom_data);
 
 	// Schedules the notification through the manager, when it is due; the game goes to the background.

@@ -1,6 +1,5 @@
 /*
- * Rewards (coins, prizes) earned by the player and not yet handed out, each with the position
- * where it was earned. add_reward() queues one.
+ * Rewards (coins, prizes) earned by the player and not yet handed out. add_reward() queues one.
  */
 using System.Collections.Generic;
 using UnityEngine;
@@ -15,13 +14,8 @@ public static class PendingRewards
 
 	public class Reward
 	{
-		public readonly RewardType type;
-		public readonly Vector3 position;
-
 		public Reward(RewardType reward_type, Vector3 reward_position)
 		{
-			this.type = reward_type;
-			this.position = reward_position;
 			return;
 		} // Reward()
 	} // Reward

@@ -1,6 +1,6 @@
 /*
  * Scene component of the power hour, found next to Main: the hour of the day the power hour begins
- * (local time) and how long it lasts.
+ * (local time).
  */
 using System;
 using UnityEngine;
@@ -8,7 +8,6 @@ using UnityEngine;
 public class PowerHourManager : MonoBehaviour
 {
 	[SerializeField] private int m_start_hour = 19;
-	[SerializeField] private int m_duration_minutes = 60;
 
 	//===========================================================
 	// The start of the next power hour: today's when it is still to come, else tomorrow's.
@@ -20,10 +19,5 @@ public class PowerHourManager : MonoBehaviour
 			DateTime start = DateTime.Now.Date.AddHours(m_start_hour);
 			return (start > DateTime.Now) ? start : start.AddDays(1);
 		}
-	}
-
-	public int DurationMinutes
-	{
-		get { return m_duration_minutes; }
 	}
 } // PowerHourManager

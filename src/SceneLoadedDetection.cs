@@ -3,7 +3,7 @@ using UnityEngine;
 public class SceneLoadedDetection : MonoBehaviour
 {
     /// <summary>
-    /// Name of the scene that was loaded last; the scene loading code sets it.
+    /// Name of the scene that was loaded last; nothing sets it, so it stays empty.
     /// </summary>
     public static string s_loaded_scene = "";
 

@@ -64,14 +64,6 @@ public class ScrollingPanel : MonoBehaviour, IDialogCallbacks
     private readonly Queue<ScrollingPanelValue> m_queued_values = new Queue<ScrollingPanelValue>();
 
     /// <summary>
-    /// Values waiting to be shown in the panel, oldest first.
-    /// </summary>
-    public int NumQueuedValues
-    {
-        get { return m_queued_values.Count; }
-    }
-
-    /// <summary>
     /// Queues the values to be shown in the panel after the ones already waiting.
     /// </summary>
     public void enqueue_objects(List<ScrollingPanelValue> values)

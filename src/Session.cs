@@ -4,6 +4,6 @@
 
 public static class Session
 {
-	// When the player last played; the game's session code sets it.
+	// When the player last played; nothing sets it, so it holds DateTime.Now at its first use.
 	public static System.DateTime LastPlayed = System.DateTime.Now;
 } // Session

@@ -31,13 +31,12 @@ public class SlotsPlayer
 	public readonly PreferencesBase prefs = new PreferencesBase();
 
 	/// <summary>
-	/// True while a purchase is being made; set by the purchase code and put back when a
-	/// confirmation is cancelled.
+	/// Nothing reads it; a bonus item button, when destroyed, sets it to its saved state.
 	/// </summary>
 	public bool purchase_already_in_progress = false;
 
 	/// <summary>
-	/// Set by the game from what it knows of the player's spending.
+	/// Nothing sets it, so it stays LOW.
 	/// </summary>
 	public PropensityToBuy propensity_to_buy = PropensityToBuy.LOW;
 

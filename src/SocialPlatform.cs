@@ -18,12 +18,10 @@ public class SocialPlatform
 
 	private static SocialPlatform s_instance = null;
 
-	// The platform the player uses; the game sets it.
+	// The platform the player uses; nothing sets it, so it stays Facebook.
 	public static PlatformType s_current_platform = PlatformType.FACEBOOK;
 
 	public string user_name = null;
-	public string user_id = null;
-	public Texture2D user_picture = null;
 	public bool is_logged_in = false;
 
 	//===========================================================
@@ -57,8 +55,6 @@ public class SocialPlatform
 	public void login_completed(string name, string id, Texture2D picture)
 	{
 		this.user_name = name;
-		this.user_id = id;
-		this.user_picture = picture;
 		this.is_logged_in = true;
 
 		return;
@@ -74,8 +70,6 @@ public class SocialPlatform
 		if (platform == s_current_platform)
 		{
 			this.user_name = null;
-			this.user_id = null;
-			this.user_picture = null;
 			this.is_logged_in = false;
 		} // if
 

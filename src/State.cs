@@ -1,6 +1,6 @@
 /*
- * The game's state as the systems started by Main see it: the game objects it was set up with, the
- * shared barrier duration, and the current state, which is the screen being shown.
+ * The game's state as the systems started by Main see it: the shared barrier duration, and the
+ * current state, which is the screen being shown.
  */
 using UnityEngine;
 
@@ -11,11 +11,6 @@ public class State : MonoBehaviour
 	/// </summary>
 	public readonly SmartValue<float> barrier_trigger_duration = new SmartValue<float>("barrier_trigger_duration", 0.0f);
 
-	private sGame m_s_game = null;
-	private Progression m_progression = null;
-	private ItemHandler m_item_handler = null;
-	private AnalyticsSamplerCoinDozer m_analytics_sampler = null;
-
 	//==========================================================================
 	public ScreenType CurrentState
 	{
@@ -25,11 +20,6 @@ public class State : MonoBehaviour
 	//==========================================================================
 	public void init(sGame s_game, Progression progression, ItemHandler item_handler, AnalyticsSamplerCoinDozer analytics_sampler)
 	{
-		m_s_game = s_game;
-		m_progression = progression;
-		m_item_handler = item_handler;
-		m_analytics_sampler = analytics_sampler;
-
 		return;
 	} // init()
 } // State

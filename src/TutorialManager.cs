@@ -10,7 +10,7 @@ public class TutorialManager : MonoBehaviour
 
 	public static TutorialManager instance = null;
 
-	// Set by the game when the maintenance tutorial starts.
+	// Nothing sets it, so it stays false.
 	public bool maintenance_started = false;
 
 	public event System.Action<string> on_tutorial_triggered_event = delegate {};

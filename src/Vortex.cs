@@ -7,13 +7,6 @@ public class Vortex : MonoBehaviour
 {
 	public static Vortex Instance = null;
 
-	private bool m_is_playing = true;
-
-	public bool IsPlaying
-	{
-		get { return m_is_playing; }
-	} // IsPlaying
-
 	private void Awake()
 	{
 		Vortex.Instance = this;
@@ -25,8 +18,6 @@ public class Vortex : MonoBehaviour
 
 	public void stop_playing()
 	{
-		m_is_playing = false;
-
 		AudioSource audio_source = GetComponent<AudioSource>();
 
 		if (audio_source != null)

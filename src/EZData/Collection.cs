@@ -74,7 +74,7 @@ namespace EZData
 	}
 
 	/// <summary>
-	///  A Collection of T items kept in a list. Add, Remove and MoveItem raise the matching events,
+	///  A Collection of T items kept in a list. Remove and MoveItem raise the matching events,
 	///  and the selection follows the items it points at; -1 means nothing is selected.
 	/// </summary>
 	public class Collection<T> : Collection where T : Context
@@ -125,13 +125,6 @@ namespace EZData
 				foreach (T item in _items)
 					yield return item;
 			}
-		}
-
-		public void Add(T item)
-		{
-			_items.Add(item);
-			ItemsCount = _items.Count;
-			InvokeOnItemInsert(_items.Count - 1, item);
 		}
 
 		public override Context GetBaseItem(int index)
