@@ -55,7 +55,7 @@ public class FreeSpinGame : MonoBehaviour
 public class Unique : FreeSpinGame
 {
 	/// <summary>
-	/// Set while the opening trigger animation plays.
+	/// Nothing sets it, so it stays false.
 	/// </summary>
 	public bool initial_trigger_animation_playing = false;
 
