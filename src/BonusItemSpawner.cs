@@ -64,9 +64,9 @@ public abstract partial class BonusItemSpawner : PremiumItem
 
 			time_elapsed = 0.0f;
 
-			// Takes a random unit direction and scales only its z part by the multiplier.
+			// Takes a random unit direction and scales it by the multiplier.
 			Vector3 spawn_force = Random.rotation*Vector3.forward;
-			spawn_force.z *= m_spawn_force_multiplier;
+			spawn_force *= m_spawn_force_multiplier;
 
 			apply_spawn_forces(item, spawn_force);
 
