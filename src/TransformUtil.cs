@@ -2,15 +2,11 @@ using UnityEngine;
 
 public static class TransformUtil {
 	public static void set_rot(Transform transform, Vector3 rotation) {
-		set_rot_index (transform, rotation.x, 0);
-		set_rot_index (transform, rotation.y, 1);
-		set_rot_index (transform, rotation.z, 2);
+		transform.eulerAngles = rotation;
 	}
 
 	public static void set_rot(Transform transform, float x, float y, float z) {
-		set_rot_index (transform, x, 0);
-		set_rot_index (transform, y, 1);
-		set_rot_index (transform, z, 2);
+		transform.eulerAngles = new Vector3(x, y, z);
 	}
 
 	private static void set_rot_index(Transform transform, float val, int index) {
