@@ -301,6 +301,7 @@ public partial class ItemStorage : Singleton<ItemStorage>
 				}
 				else
 				{
+					puzzle_saved_space_string = PuzzleData.bundle_key;
 					Debug.LogWarning("------ Save Exists - STATE - "+puzzle_saved_space_string);
 				}
 				
