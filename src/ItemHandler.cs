@@ -287,11 +287,11 @@ public partial class ItemHandler : MonoBehaviour
 		// set the status flag based on the save data
 		m_got_prize_once = SaveLoad.load_int(GameSaveKeys.Application, name, GOT_PRIZE_ONCE_SAVE_KEY, 0);
 		
-		// set the coin bonus requirement depending on the prize
-		set_bonus_count_requirement();
-		
 		// update the m_has_ever_spawned_prize from the save data
 		m_has_ever_spawned_prize = SaveLoad.load_int(GameSaveKeys.Application, name, SPAWNED_EVER_SAVE_KEY, m_has_ever_spawned_prize);
+		
+		// set the coin bonus requirement depending on the prize
+		set_bonus_count_requirement();
 		
 		// load coin income state
 		int coin_income = SaveLoad.load_int(PlayerProfile.instance.StorageKey, name, "coin_income", 0);
@@ -318,7 +318,7 @@ public partial class ItemHandler : MonoBehaviour
 	// will set the values used for the bonus status count
 	private void set_bonus_count_requirement()
 	{
-		if (m_got_prize_once == 0)
+		if (m_got_prize_once != 0)
 		{
 			m_bonus_count_requirement = COIN_BONUS_REQUIREMENT_AFTER_GOT_PRIZE_ONCE;
 		}

@@ -60,4 +60,20 @@ public class CollectTests
 			Assert.True(coins(after) > coins_before + 34);
 		}
 	}
+
+	// A new player's coins collected one at a time: the 49th pays the multi-coin bonus of 48 coins (3 coins).
+	[Fact]
+	public void ANewPlayersCoinsCollectedOneAtATimePayTheBonusAfter48()
+	{
+		using (GameSession game = new GameSession())
+		{
+			for (int i = 0; i < 48; i++)
+			{
+				game.Run(DROP_ZONE_TAP, "enter GoldCoin(Clone) Machine/Pan_Player", "wait 1.1");
+			}
+			int before = ItemHandler.CoinIncome;
+			game.Run(DROP_ZONE_TAP, "enter GoldCoin(Clone) Machine/Pan_Player");
+			Assert.Equal(before + ItemStorage.coins_to_cents(3), ItemHandler.CoinIncome);
+		}
+	}
 }
