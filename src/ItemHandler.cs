@@ -432,7 +432,7 @@ public partial class ItemHandler : MonoBehaviour
 	{
 		CoinIncome += amount;
 		
-		there_is_more_to_add_check(2, description);
+		there_is_more_to_add_check(0, description);
 	}
 	
 	//-----------------------------------------------------

@@ -43,4 +43,17 @@ public class RegenTests
 		SetPrefs(data_dir, 40, 0);
 		Assert.Equal(new[] { 40, 40 }, Coins(GameSession.RunProgram(data_dir, "show", "wait 61", "show", "quit")));
 	}
+
+	// A coin regenerated adds one coin to the player's coins, and no more.
+	[Fact]
+	public void ARegeneratedCoinAddsOneCoin()
+	{
+		using (GameSession game = new GameSession())
+		{
+			game.Run("tap 320 700", "wait 1");
+			int before = ItemHandler.CoinIncome;
+			game.Run("wait 30");
+			Assert.Equal(before + ItemStorage.coins_to_cents(1), ItemHandler.CoinIncome);
+		}
+	}
 }
