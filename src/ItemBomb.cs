@@ -116,7 +116,7 @@ public partial class ItemBomb : Saveable
 	public override void load_instance_data(int identifier)
 	{
 		m_exploded = SaveLoad.load_bool(m_instance_data_save_key, name, identifier + ".exploded", false);
-		m_layer = SaveLoad.load_int(m_instance_data_save_key, name, identifier + ".layer", 0);
+		m_layer = SaveLoad.load_int(m_instance_data_save_key, name, identifier + ".layer", gameObject.layer);
 		if (m_layer == 18)
 		{
 			m_layer = 22;
