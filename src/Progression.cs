@@ -144,7 +144,8 @@ public class Progression : MonoBehaviour
 
 			if (CurrentXP >= NextLevelXPRequirement)
 			{
-				level_up();
+				while (CurrentXP >= NextLevelXPRequirement)
+					level_up();
 			}
 			else
 			{

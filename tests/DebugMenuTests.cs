@@ -54,6 +54,28 @@ public class DebugMenuTests
 		}
 	}
 
+	// XP enough for two levels at once raises both, and the XP still counts afterwards (in a start of its own, as above)
+	[Fact]
+	public void XpThatReachesTwoLevelsAtOnceRaisesBoth()
+	{
+		Environment.SetEnvironmentVariable("GAME_DEBUG", "1");
+		try
+		{
+			string data_dir = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(data_dir);
+			string[] add_xp = { "click Game/DebugMenu", "click Game/DebugMenu/Drop-down List/Add 100 XP" };
+			string levels = GameSession.RunProgram(data_dir, new[] { "click Game/DebugMenu", "click Game/DebugMenu/Drop-down List/Resources" }
+				.Concat(add_xp).Concat(add_xp).Concat(add_xp).Concat(new[] { "show",
+				"click Game/DebugMenu", "click Game/DebugMenu/Drop-down List/Level +1", "show", "quit" }).ToArray());
+			Assert.Equal(new[] { 4, 5 }, Regex.Matches(levels, @"UI Root/Main/Level: (\d+)").Select(m => int.Parse(m.Groups[1].Value)));
+			Assert.DoesNotContain("exception", levels);
+		}
+		finally
+		{
+			Environment.SetEnvironmentVariable("GAME_DEBUG", null);
+		}
+	}
+
 	[Fact]
 	public void AutoCoinDropPutsCoinsOnTheBoardAndCollectFieldCollectsThem()
 	{
