@@ -178,18 +178,19 @@ public partial class Collection : MonoBehaviour {
 
     private void set_prize_count(int prize_index, int new_value) {
         DebugDispatch.assert(m_prize_counts[prize_index] != new_value, "You're setting a prize count to its current value, this may have unwanted behaviors due to the event being called when it's unchanged");
+        int old_value = m_prize_counts[prize_index];
         m_prize_counts[prize_index] = new_value;
 
         on_prize_count_changed_event();
 
-        // if the count is now equal to the tier, inform the
+        // if the count has now reached the tier or dropped below it, inform the
         // bonus system of the change in count
-        if (((m_prize_counts[prize_index] - 1) < m_tier) &&
+        if ((old_value < m_tier) &&
             m_prize_counts[prize_index] >= m_tier) // count went up to the tier
         {
             apply_collection_bonus(m_tier);
         } else if ((m_prize_counts[prize_index] < m_tier) &&
-                 (m_prize_counts[prize_index] + 1) >= m_tier) // count dropped below the tier
+                 old_value >= m_tier) // count dropped below the tier
         {
             apply_collection_bonus(m_tier - 1);
         }

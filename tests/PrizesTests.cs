@@ -40,6 +40,30 @@ public class PrizesTests
 
 	private const string DialogPath = "Game/DialogManager/CollectionsManagerDialog/";
 
+	// A trinket sold from two down to one, the tier, keeps the collection's bonus: one is still held.
+	[Fact]
+	public void SellingDownToTheTierKeepsTheCollectionBonus()
+	{
+		// A gem kept from an earlier game, with the bonus it gave.
+		string data_dir = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(data_dir);
+		File.WriteAllText(Path.Combine(data_dir, "playerprefs.json"), "{\"Gems_count_3\": 1, \"BonusSystem.Level.Coin_Trail_2\": 1}");
+
+		Environment.SetEnvironmentVariable("GAME_DEBUG", "1");
+		try
+		{
+			string sold = GameSession.RunProgram(data_dir, "enter Gems4_Collectable_PREFAB Pan_Player", "click PrizesButton", "click " + DialogPath + "Gems/Name",
+				"click SellButton", "show", "click Game/DebugMenu", "click Game/DebugMenu/Drop-down List/System", "click Game/DebugMenu",
+				"click Game/DebugMenu/Drop-down List/Log Bonus System", "quit");
+			Assert.Equal(1, Last(sold, "Gems/Count4"));
+			Assert.Contains("Bonus system level of Coin_Trail_2: 1\n", sold);
+		}
+		finally
+		{
+			Environment.SetEnvironmentVariable("GAME_DEBUG", null);
+		}
+	}
+
 	[Fact]
 	public void UpgradingWithTooFewDozerDollarsGoesToTheShopAndARewardBuysIt()
 	{
