@@ -73,7 +73,7 @@ public class OnClickUpgradePrizeTier : MonoBehaviour, IDialogCallbacks {
 
             GameObject dialog_obj =
                 (GameObject)GameObject.Instantiate(m_insufficient_dozer_dollars_dialog_prefab);
-            dialog_obj.transform.parent = dialog_obj.transform.parent;
+            dialog_obj.transform.parent = s_dialog_manager.transform;
             dialog_obj.transform.localPosition = new Vector3(0.0f, 0.0f, -2.0f);
             dialog_obj.transform.localScale = Vector3.one;
 

@@ -70,7 +70,7 @@ public class PrizesTests
 		using (GameSession game = new GameSession())
 		{
 			string output = game.Run("click PrizesButton", "click UpgradeButton", "show");
-			Assert.Contains("InsufficientDozerDollarsDialog(Clone)/Message", output);
+			Assert.Contains("Game/DialogManager/InsufficientDozerDollarsDialog(Clone)/Message", output);
 			Assert.Equal(DozerDollarsAtStart, Last(output, "UI Root/Main/DozerDollars"));
 			Assert.Equal(1, Last(output, "Gems/Tier"));
 
