@@ -257,14 +257,14 @@ public partial class CollectionsManager : MonoBehaviour {
                 if (trinket.Equals(m_prizes_in_play[i])) {
                     tmp = trinket;
                     m_prizes_in_play.RemoveAt(i);
-                    remove_from_collection(NGUITools.FindInParents<Collection>(tmp).Tier - 1, tmp.GetComponent<Prize>().m_item_index);
+                    remove_from_collection(System.Array.FindIndex(m_collections, collection => collection.name == tmp.GetComponent<Prize>().m_prize_line_type), tmp.GetComponent<Prize>().m_item_index);
                     m_prizes_in_play_data.RemoveAt(i);
                 }
             }
         } else {
             tmp = trinket;
             m_prizes_in_play.RemoveAt(0);
-            remove_from_collection(NGUITools.FindInParents<Collection>(tmp).Tier - 1, tmp.GetComponent<Prize>().m_item_index);
+            remove_from_collection(System.Array.FindIndex(m_collections, collection => collection.name == tmp.GetComponent<Prize>().m_prize_line_type), tmp.GetComponent<Prize>().m_item_index);
             m_prizes_in_play_data.RemoveAt(0);
         }
     }
