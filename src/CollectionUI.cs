@@ -143,12 +143,17 @@ public class CollectionUI : MonoBehaviour, ICallbackRegistry, INamedValueRegistr
     #region Private Methodss
 
     private void Awake() {
+        Collection.on_prize_bonus_level_changed_event += on_prize_bonus_level_changed_static_listener;
+
         if (s_static_init_done == false) {
-            Collection.on_prize_bonus_level_changed_event += on_prize_bonus_level_changed_static_listener;
             Collection.on_prize_sold_event += on_prize_sold_static_listener;
             Collection.on_prize_cannot_sell_event += on_prize_cannot_sell_static_listener;
             s_static_init_done = true;
         }
+    }
+
+    private void OnDestroy() {
+        Collection.on_prize_bonus_level_changed_event -= on_prize_bonus_level_changed_static_listener;
     }
 
     public void on_prize_bonus_level_changed_static_listener(string prize_line_name, int bonus_level_before, int bonus_level_now) {
