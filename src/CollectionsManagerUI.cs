@@ -124,7 +124,7 @@ public class CollectionsManagerUI : MonoBehaviour {
     }
 
     public void show_popup_for_bonus_button_hit(Collection collection) {
-        if (PlayerDataManager.getSettings().collections_manager_accessible.value && !s_dialog_manager.is_showing(PromptTypes.COLLECTION_MANAGER)) {
+        if (!PlayerDataManager.getSettings().collections_manager_accessible.value && !s_dialog_manager.is_showing(PromptTypes.COLLECTION_MANAGER)) {
             return;
         }
 
