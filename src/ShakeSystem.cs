@@ -215,9 +215,9 @@ public partial class ShakeSystem : MonoBehaviour
         check_accelerometer_for_shake();
         refill_shake_points();
         var shakeLevel = ShakeLevel.None;
-        if (CurrentShakePoints >= (SHAKE_MEDIUM + SHAKE_LARGE))
+        if (CurrentShakePoints >= SHAKE_LARGE)
             shakeLevel = ShakeLevel.Large;
-        else if (CurrentShakePoints >= SHAKE_LARGE)
+        else if (CurrentShakePoints >= SHAKE_MEDIUM)
             shakeLevel = ShakeLevel.Medium;
         else if (CurrentShakePoints >= SHAKE_SMALL)
             shakeLevel = ShakeLevel.Small;

@@ -35,19 +35,19 @@ public class ShakeTests
 	{
 		using (GameSession game = new GameSession())
 		{
-			// A small shake (1 to 19 points) costs 1, a medium one (20 to 29) 10, a large one (30 and more) 20.
+			// A small shake (1 to 9 points) costs 1, a medium one (10 to 19) 10, a large one (20 and more) 20.
 			string small = game.Run("tap 320 700", "wait 0.1", "show");
 			Rigidbody coin = Object.FindObjectOfType<Coin>().GetComponent<Rigidbody>();
-			Assert.InRange(meter(small), 1, 19);
+			Assert.InRange(meter(small), 1, 9);
 			Assert.InRange(meter(game.Run("click UI Root/Main/ShakeButton", "show")), meter(small) - 1, meter(small));
 			Assert.True(coin.velocity.y > 0f);
 
-			string medium = game.Run("wait 1", "show");
-			Assert.InRange(meter(medium), 20, 29);
+			string medium = game.Run("wait 0.5", "show");
+			Assert.InRange(meter(medium), 10, 19);
 			Assert.InRange(meter(game.Run("click UI Root/Main/ShakeButton", "show")), meter(medium) - 10, meter(medium) - 9);
 
-			string large = game.Run("wait 2", "show");
-			Assert.True(meter(large) >= 30);
+			string large = game.Run("wait 1", "show");
+			Assert.True(meter(large) >= 20);
 			Assert.InRange(meter(game.Run("click UI Root/Main/ShakeButton", "show")), meter(large) - 20, meter(large) - 19);
 		}
 	}
