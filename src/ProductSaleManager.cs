@@ -144,8 +144,8 @@ public partial class ProductSaleManager : MonoBehaviour
 					save_sale_number_and_dates(0, DateTime.MinValue);
 				}
 				
-				// Check if enough time elapsed for the second sale to become active
-				if (TimeUtil.get_difference_in_time(second_sale_activation_date, DateTime.UtcNow).TotalSeconds > 0)
+				// Check if enough time elapsed for the second sale, due after the first, to become active
+				if (second_sale_activation_date > first_sale_activation_date && TimeUtil.get_difference_in_time(second_sale_activation_date, DateTime.UtcNow).TotalSeconds > 0)
 				{
 					// Start the second sale
 					save_sale_number_and_dates(2, second_sale_activation_date);

@@ -53,6 +53,7 @@ public class ShopTests
 			PlayerPrefs.SetInt(GameSaveKeys.CURRENT_SALE_START_TIME, TimeUtil.date_time_to_time_stamp(DateTime.UtcNow.AddDays(-2).AddHours(-1)));
 			string shop = game.Run("resume", "click UI Root/Main/CoinShop", "wait 1", "show", "quit");
 			Assert.Matches("CoinShopScreen/SaleTimeRemaining: 0d 22h 59m [0-9]+s", shop);
+			Assert.True(ProductSaleManager.IsFirstSaleActive && !ProductSaleManager.IsSecondSaleActive);
 		}
 
 		// At the next start the sale goes on.
