@@ -72,7 +72,9 @@ public class DozerDollarManager : Singleton<DozerDollarManager> {
     public void set_dozer_dollars_locked(bool is_locked) {
         PlayerSettings settings = PlayerDataManager.getSettings();
 
-        if (!settings.dozer_dollars_unlocked) {
+        if (is_locked) {
+            settings.dozer_dollars_unlocked = false;
+        } else if (!settings.dozer_dollars_unlocked) {
             settings.dozer_dollars_unlocked = true;
 
             on_dozer_dollars_unlocked_event();
