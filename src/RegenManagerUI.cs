@@ -95,7 +95,7 @@ public class RegenManagerUI : MonoBehaviour
 
         GameState state = GameState.instance;
 
-        int coin_count = 0;
+        int coin_count = regened_coins;
         if (screen_switch_target != ScreenType.Invalid && Config.per_day_prizespawn_when_offline && GameState.instance.m_online_awaiting == false)
         {
             //if select screen, only show one receive screen at a time
