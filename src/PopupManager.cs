@@ -58,7 +58,7 @@ public class PopupManager : MonoBehaviour
 			return;
 		}
 
-		if (m_popup_stacks[(int)location].Count > 0)
+		if (m_popup_stacks[(int)location].Count > 0 || (m_current_popups[(int)location] != null && m_current_popups[(int)location].activeSelf))
 		{
 			m_popup_stacks[(int)location].Push(popup);
 		}

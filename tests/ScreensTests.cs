@@ -71,6 +71,22 @@ public class ScreensTests
 	}
 
 	[Fact]
+	public void APopupAskedForWhileOneShowsWaitsAndTheShownOneStays()
+	{
+		using (GameSession game = new GameSession())
+		{
+			PopupManager popups = UnityEngine.Object.FindObjectOfType<PopupManager>();
+			Transform location = GameObject.Find("UI Root/Popups").transform;
+			popups.request_popup(false, ResourceManager.ResourceId.PuzzleUnlockedPopup, PopupManager.PopupLocations.Center);
+			GameObject shown = location.GetChild(0).gameObject;
+			popups.request_popup(false, ResourceManager.ResourceId.PuzzleCompletedPopup, PopupManager.PopupLocations.Center);
+			game.Run("wait 0.1");
+			Assert.True(shown != null);
+			Assert.Equal(1, location.childCount);
+		}
+	}
+
+	[Fact]
 	public void TheVolumeSliderTurnsTheSoundOffAndItStaysOffOnTheNextStart()
 	{
 		string data_dir = new_data_dir();
