@@ -315,8 +315,9 @@ public partial class Menus : MonoBehaviour
 		{
 			this.m_quitting_timer_running = true;
 			float minimum_time_span_in_seconds_to_cancel_quit = 20f;
+			float quit_request_time = Time.timeSinceLevelLoad;
 
-			while (Time.timeSinceLevelLoad < minimum_time_span_in_seconds_to_cancel_quit && Menus.QuitOnInterstitial)
+			while (Time.timeSinceLevelLoad - quit_request_time < minimum_time_span_in_seconds_to_cancel_quit && Menus.QuitOnInterstitial)
 			{
 				yield return null;
 			} // while

@@ -87,6 +87,20 @@ public class ScreensTests
 	}
 
 	[Fact]
+	public void AQuitRequestLongAfterTheStartWaitsItsTwentySecondsBeforeTheMenuDialogComesBack()
+	{
+		using (GameSession game = new GameSession())
+		{
+			game.Run("wait 21");
+			UnityEngine.Object.FindObjectOfType<Menus>().user_is_quitting();
+			game.Run("wait 1");
+			Assert.Null(GameObject.Find("Game/DialogManager/menu_dialog_prefab"));
+			game.Run("wait 20");
+			Assert.NotNull(GameObject.Find("Game/DialogManager/menu_dialog_prefab"));
+		}
+	}
+
+	[Fact]
 	public void TheVolumeSliderTurnsTheSoundOffAndItStaysOffOnTheNextStart()
 	{
 		string data_dir = new_data_dir();
