@@ -25,8 +25,8 @@ public class BonusItemSlideInButton : BonusItemButton
 		init();
 		m_button.set_cost_from_slot(m_cost_text);
 		m_button.display();
-		StopCoroutine(hide_coroutine());
-		StartCoroutine(hide_coroutine());
+		StopCoroutine("hide_coroutine");
+		StartCoroutine("hide_coroutine");
 	}
 	
 	public virtual void hide()

@@ -46,6 +46,20 @@ public class BonusItemTests
 	}
 
 	[Fact]
+	public void ASlideInOfferShownAgainStaysItsFullTimeFromTheSecondShowing()
+	{
+		using (GameSession game = new GameSession())
+		{
+			BonusItemSlideInButtonsManager buttons = Object.FindObjectOfType<BonusItemSlideInButtonsManager>();
+			buttons.show_bonus_button("Magnet");
+			game.Run("wait 6");
+			buttons.show_bonus_button("Magnet");
+			Assert.Contains("Game/BonusItemButtons/Magnet/Toast/cost_label: 5", game.Run("wait 6", "show"));
+			Assert.DoesNotContain("Magnet/Toast", game.Run("wait 5", "show"));
+		}
+	}
+
+	[Fact]
 	public void AMagnetBoughtAndCollectedIsKeptAndEarnsItsInterest()
 	{
 		string data_dir, coins;
