@@ -8,6 +8,9 @@ public class DialogInitOnEnable : MonoBehaviour {
 	}
 	
 	void Start() {
+		if (s_dialog_manager == null) {
+			return;
+		}
 		s_dialog_manager.enable_dialog(gameObject);
 	}
 	

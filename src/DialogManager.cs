@@ -90,6 +90,10 @@ public partial class DialogManager : MonoBehaviour, ICallbackRegistry {
 			return;
 		}
 		
+		if (m_dialog_list.Contains(dialog_base)) {
+			return;
+		}
+
 		if (dialog_base.IsUnique) {
 			var dialogs = GameObject.FindSceneObjectsOfType(typeof(DialogBase));
 			foreach (DialogBase possible_duplicate in dialogs) {
