@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 public partial class DialogManager : MonoBehaviour, ICallbackRegistry {
@@ -73,7 +74,7 @@ public partial class DialogManager : MonoBehaviour, ICallbackRegistry {
 			foreach (var callback in dialog_base.GetComponents<IDialogCallbacks>()) {
 				callback.on_parameters(param_list);
 			}
-			foreach (var callback in dialog_base.GetComponentsInChildren<IDialogCallbacks>()) {
+			foreach (var callback in dialog_base.GetComponentsInChildren<IDialogCallbacks>().Except(dialog_base.GetComponents<IDialogCallbacks>())) {
 				callback.on_parameters(param_list);
 			}
 			return;
@@ -113,7 +114,7 @@ public partial class DialogManager : MonoBehaviour, ICallbackRegistry {
 		foreach (var callback in dialog_base.GetComponents<IDialogCallbacks>()) {
 			callback.on_create();
 		}
-		foreach (var callback in dialog_base.GetComponentsInChildren<IDialogCallbacks>()) {
+		foreach (var callback in dialog_base.GetComponentsInChildren<IDialogCallbacks>().Except(dialog_base.GetComponents<IDialogCallbacks>())) {
 			callback.on_create();
 		}
 
@@ -157,7 +158,7 @@ public partial class DialogManager : MonoBehaviour, ICallbackRegistry {
 		foreach (var callback in dialog_base.GetComponents<IDialogCallbacks>()) {
 			callback.on_destroy();
 		}
-		foreach (var callback in dialog_base.GetComponentsInChildren<IDialogCallbacks>()) {
+		foreach (var callback in dialog_base.GetComponentsInChildren<IDialogCallbacks>().Except(dialog_base.GetComponents<IDialogCallbacks>())) {
 			callback.on_destroy();
 		}
 		m_callbacks.trigger_callback ("on_dialog_destroyed", this, new CallbackRegistryParam<DialogBase>(dialog_base));
