@@ -87,10 +87,11 @@ public class DialogBase : MonoBehaviour, IDialogCallbacks {
 
 		m_additional_resource_instantiations = new GameObject[m_additional_prefab_resource_ids.Length];
 		for (int i = 0; i < m_additional_prefab_resource_ids.Length; ++i) {
+			int index = i;
 			ResourceLoader resource_loader = ResourceManager.get_resource(m_additional_prefab_resource_ids[i]);
 			resource_loader.LoadResource((resource) => {
-				m_additional_resource_instantiations[i] = (GameObject)Instantiate(resource);
-				m_additional_resource_instantiations[i].transform.parent = gameObject.transform;
+				m_additional_resource_instantiations[index] = (GameObject)Instantiate(resource);
+				m_additional_resource_instantiations[index].transform.parent = gameObject.transform;
 			});
 		}
     }
