@@ -141,6 +141,7 @@ public class ScreenResourceLoader : MonoBehaviour
                         DialogManager.initialize_dialog_reference_for_non_dialog(t, m_screen_resource_data[index].Screen);
                         screen_type = m_screen_resource_data[index].Screen;
                     }
+                    m_active_screens[screen_type] = res;
                     if (s_dialog_manager != null) // Do not (ever) want to crash, just leak memory or something..
                     {
                         s_dialog_manager.Dispatcher.Dispatch<ScreenType, ResourceLoader>(ScreenResourceLoadDispatcher.SCREEN_LOAD_COMPLETED, screen_type, res);
