@@ -171,7 +171,7 @@ public class DialogTransition : MonoBehaviour, IDialogCallbacks {
 		
 		start = (m_transition_mode == TransitionMode.Hiding ? 1.0f : 0.0f);
 		end = 1.0f - start;
-		diff = Mathf.Abs(end - start);
+		diff = end - start;
 		switch (transition_mode)  {
 		case TransitionMode.Showing:
 			StartCoroutine(scale_animation(start, end, diff, 1.0f));
@@ -206,7 +206,7 @@ public class DialogTransition : MonoBehaviour, IDialogCallbacks {
 				panel.alpha = next_scale;
 			}
 		}
-		next_scale = (((m_transition_mode == TransitionMode.Hiding || m_transition_mode==TransitionMode.Uncovering) || m_transition_type == TransitionType.None) ? MIN_SCALE : 1.0f);
+		next_scale = ((m_transition_mode == TransitionMode.Hiding || m_transition_mode==TransitionMode.Uncovering) ? MIN_SCALE : 1.0f);
 		var last_panel = GetComponent<UIPanel>();
 		if(last_panel != null) {
 			last_panel.alpha = next_scale;
