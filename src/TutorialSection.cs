@@ -135,7 +135,7 @@ public partial class TutorialSection : MonoBehaviour {
     /// </summary>
     private void deactivate_tutorials_in_section() {
         for (int i = 0; i < this.m_tutorial_objects.Length; i++) {
-            if (this.m_tutorial_objects[i].m_tutorial_screen_object.activeSelf) {
+            if (!ReferenceEquals(this.m_tutorial_objects[i].m_tutorial_screen_object, null) && this.m_tutorial_objects[i].m_tutorial_screen_object.activeSelf) {
                 this.m_tutorial_objects[i].m_tutorial_screen_object.SetActive(false);
                 if (this.m_tutorial_objects[i].m_pause_while_active) {
                     s_game_speed.resume_default_game_speed();
