@@ -178,7 +178,7 @@ public partial class TutorialPopup : MonoBehaviour, EZData.IPropertyAccessor {
 						}
 					}
 					
-					FXPlayerHelper fx_player_helper = obj.GetComponentInChildren<FXPlayerHelper>();
+					FXPlayerHelper fx_player_helper = new_obj.GetComponentInChildren<FXPlayerHelper>();
 					if (fx_player_helper != null) {
 						fx_player_helper.setupBase(fx_player_helper.fx_parent.gameObject, fx_player_helper.fx_parent.gameObject);
 						fx_player_helper.setParticleScale(fx_player_helper.fx_scale);
