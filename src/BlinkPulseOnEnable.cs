@@ -37,9 +37,9 @@ public class BlinkPulseOnEnable : MonoBehaviour {
 	public void restart() {
 		m_start_time = Time.time;
 		m_is_pulsing = true;
-		m_is_hidden = true;
+		m_is_hidden = false;
 		m_last_interval = false;
-		m_current_visible_state = true;
+		m_current_visible_state = false;
 	}
 
 	public void hide(bool should_hide) {
