@@ -84,8 +84,8 @@ public class NguiTextureBinding : NguiBinding
                 _uiTexture.height = Mathf.RoundToInt(_uiTexture.mainTexture.height * r);
                 break;
             case ALIGNMENT.SOURCE_SIZE:
-                // Sets both dimensions to 0, whereas STRETCH leaves the current size untouched.
-                _uiTexture.width = _uiTexture.height = 0;
+                // Takes the texture's own size, whereas STRETCH leaves the current size untouched.
+                _uiTexture.MakePixelPerfect();
                 break;
             default: // case ALIGNMENT.NONE:
                 _uiTexture.width = (int)width;
