@@ -24,8 +24,8 @@ public class NguiTextureBinding : NguiBinding
     /// <summary>
     /// Target box for UNIFORM_STRETCH and NONE. Both start at 0.
     /// </summary>
-    private float width = 0;
-    private float height = 0;
+    public float width = 0;
+    public float height = 0;
     
     public ALIGNMENT alignment = ALIGNMENT.SOURCE_SIZE;
     
