@@ -50,13 +50,14 @@ public abstract class NguiCustomBoundsNumericBinding : NguiNumericBinding
         if (val > Max)
             val = Max;
 
-        // For example, Min 2, Max 10 and val 7 give a range of 8, and 2 + 5 % 8 = 7. When Max is
-        // not above Min, the range becomes 1.
+        // For example, Min 2, Max 10 and val 7 give a range of 8, and 2 + 5 % 8 = 7; Max itself stays
+        // Max. When Max is not above Min, the range becomes 1.
         var range = Max - Min;
         if (range <= 0)
             range = 1; // Avoid division with 0
 
-        val = Min + (val - Min) % range; // Truncates a value that is either smaller or bigger then the custom bounds
+        if (val < Max)
+            val = Min + (val - Min) % range; // Truncates a value that is either smaller or bigger then the custom bounds
 
         base.SetNumericValue(val);
     }
