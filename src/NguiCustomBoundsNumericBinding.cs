@@ -36,8 +36,8 @@ public abstract class NguiCustomBoundsNumericBinding : NguiNumericBinding
 
     public override void Awake() {
         // Update whenever the min or max change
-        RegisterBoundsChanges(int.MaxValue).OnChange += () => SetCustomBoundsNumericValue(Min);
-        RegisterBoundsChanges(int.MaxValue).OnChange += () => SetCustomBoundsNumericValue(Max);
+        RegisterBoundsChanges(int.MaxValue).OnChange += () => SetCustomBoundsNumericValue(GetNumericValue());
+        RegisterBoundsChanges(int.MaxValue).OnChange += () => SetCustomBoundsNumericValue(GetNumericValue());
 
         base.Awake();
     }
