@@ -13,8 +13,8 @@ public class NguiFillAmountBinding : NguiCustomBoundsNumericBinding
 
     override public void Awake()
     {
-        base.Awake();
         _UiFilledSpriteReceiver = GetComponent<UIFilledSprite>();
+        base.Awake();
     }
 
     void Update()
