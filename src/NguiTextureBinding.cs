@@ -24,8 +24,8 @@ public class NguiTextureBinding : NguiBinding
     /// <summary>
     /// Target box for UNIFORM_STRETCH and NONE. Both start at 0.
     /// </summary>
-    private float width = 0;
-    private float height = 0;
+    public float width = 0;
+    public float height = 0;
     
     public ALIGNMENT alignment = ALIGNMENT.SOURCE_SIZE;
     
@@ -84,8 +84,8 @@ public class NguiTextureBinding : NguiBinding
                 _uiTexture.height = Mathf.RoundToInt(_uiTexture.mainTexture.height * r);
                 break;
             case ALIGNMENT.SOURCE_SIZE:
-                // Sets both dimensions to 0, whereas STRETCH leaves the current size untouched.
-                _uiTexture.width = _uiTexture.height = 0;
+                // Takes the texture's own size, whereas STRETCH leaves the current size untouched.
+                _uiTexture.MakePixelPerfect();
                 break;
             default: // case ALIGNMENT.NONE:
                 _uiTexture.width = (int)width;
