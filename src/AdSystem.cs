@@ -1000,9 +1000,9 @@ public partial class AdSystem : MonoBehaviour {
         
         for (int i = 0; i < internal_banners.Length; i++) {
             if (Enum.IsDefined(typeof(InternalAdType), internal_banners[i].name)) {
-                // Keys keep the banner's array index. With three correctly named banners the keys
-                // are 0, 1 and 2, and AdsRemoved is then added at key 3.
-                this.m_internal_ads.Add(i, (InternalAdType)Enum.Parse(typeof(InternalAdType), internal_banners[i].name));
+                // Keys count the correctly named banners. With three of them the keys are 0, 1 and
+                // 2, and AdsRemoved is then added at key 3.
+                this.m_internal_ads.Add(this.m_internal_ads.Count, (InternalAdType)Enum.Parse(typeof(InternalAdType), internal_banners[i].name));
             }
             else {
                 Debug.LogError("Internal Banner was named incorrectly and will not show up in the rotation: " + internal_banners[i].name);

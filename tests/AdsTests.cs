@@ -37,6 +37,13 @@ public class AdsTests
 			Assert.Contains("UI Root/Main/AdSpaceFiller/HorseFrenzy: [banner_HorseFrenzy]", first);
 			Assert.Contains("UI Root/Main/AdSpaceFiller/FrogToss: [banner_FrogToss]", next);
 			Assert.DoesNotContain("HorseFrenzy", next);
+
+			// A banner named for no app is left out, and the others still rotate.
+			Transform filler = GameObject.Find("UI Root/Main/AdSpaceFiller").transform;
+			filler.Find("HorseFrenzy").gameObject.name = "Horse Frenzy";
+			AdSystem.instance.internal_banner_setup(new[] { filler.Find("Horse Frenzy").gameObject, filler.Find("FrogToss").gameObject, filler.Find("PrizeClaw").gameObject });
+			string renamed = game.Run("wait 5", "click UI Root/Main/MenuButton", "click UI Root/Menu/Back", "wait 1", "show");
+			Assert.Contains("UI Root/Main/AdSpaceFiller/FrogToss: [banner_FrogToss]", renamed);
 		}
 	}
 }
