@@ -23,14 +23,18 @@ public class OfferWallManagerCoinDozer : OfferWallManager {
 	}
 
     /// <summary>
-    /// The base guards only provider setup, so every call here subscribes to the publisher again.
+    /// Subscribes to the publisher on the first call only, as the base sets up its providers.
     /// </summary>
     public override void activate(ItemHandler item_handler) {
+		bool was_activated = this.m_activated;
+
 		// If we haven't activated yet, finish initializing the ad providers.
         base.activate(item_handler);
 
 		// Register for callbacks.
-		Service.Get<IMatchboxService>().getPublisher().subscribe(this.points_changed_handler_coindozer);
+		if (!was_activated) {
+			Service.Get<IMatchboxService>().getPublisher().subscribe(this.points_changed_handler_coindozer);
+		}
 	}
 
 
