@@ -50,6 +50,7 @@ public class FlurryWrapper : Singleton<FlurryWrapper> {
 
 		if ((m_item_handler != null) && m_is_fetching_ad && ad_space.Equals(FlurryWrapperCallbackHandler.AD_VIDEO_REWARD)) {
 			m_item_handler.play_fallback_video_ad();
+			m_is_fetching_ad = false;
 			GetComponent<FlurryWrapperCallbackHandler>().fetch_ad(FlurryWrapperCallbackHandler.AD_VIDEO_REWARD);
 		}
 	}
