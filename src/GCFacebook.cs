@@ -335,7 +335,10 @@ public partial class GCFacebook : MonoBehaviour {
 			int num_invites_for_this_request = num_invites_remaining > MAX_USERS_PER_REQUEST ?
 				MAX_USERS_PER_REQUEST : num_invites_remaining;
 
-			FacebookRequest facebook_request = s_instance.m_invite_request;
+			FacebookRequest facebook_request = new FacebookRequest();
+			facebook_request.title = s_instance.m_invite_request.title;
+			facebook_request.message = s_instance.m_invite_request.message;
+			facebook_request.data = s_instance.m_invite_request.data;
 			facebook_request.to = string.Empty;
 
 			for (int j = 0; j < num_invites_for_this_request; ++j) {
