@@ -19,6 +19,7 @@ public partial class GCFacebook : MonoBehaviour {
 	private const string FACEBOOK_PUBLISHED_INSTALL_SAVE_KEY = "Social::FacebookPublishedInstall";
 
 	private static FacebookFriend s_current_user;
+	private static bool s_loading_current_user;
 	private static List<FacebookFriend> s_friends;
 	private static readonly object s_friends_lock = new object();
 	private static readonly object s_picture_lock = new object();
@@ -406,7 +407,7 @@ public partial class GCFacebook : MonoBehaviour {
 	}
 
 	private static void load_current_user() {
-
+		s_loading_current_user = true;
 		FB.API("/me?fields=name,picture", HttpMethod.GET, process_user, null);
 	}
 
@@ -545,11 +546,11 @@ public partial class GCFacebook : MonoBehaviour {
 			s_current_user = null;
 			load_current_user();
 
-			while (s_current_user == null) {
+			while (s_loading_current_user) {
 				yield return null;
 			}
 
-			if (FB.IsLoggedIn) {
+			if (s_current_user != null && FB.IsLoggedIn) {
 				load_friends();
 				break;
 			}
@@ -617,6 +618,8 @@ public partial class GCFacebook : MonoBehaviour {
 	}
 
 	private static void process_user(string error, object result) {
+		s_loading_current_user = false;
+
 		if (!string.IsNullOrEmpty(error)) {
 			SocialPlatform.Instance.login_failed(SocialPlatform.PlatformType.FACEBOOK);
 			Debug.Log("Facebook failure process_user: \n" + error + "\n" + result.ToString());
