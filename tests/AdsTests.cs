@@ -38,12 +38,13 @@ public class AdsTests
 			Assert.Contains("UI Root/Main/AdSpaceFiller/FrogToss: [banner_FrogToss]", next);
 			Assert.DoesNotContain("HorseFrenzy", next);
 
-			// A banner named for no app is left out, and the others still rotate.
+			// Set up again with the banner on show named for no app: it is left out, and the rotation starts over.
 			Transform filler = GameObject.Find("UI Root/Main/AdSpaceFiller").transform;
-			filler.Find("HorseFrenzy").gameObject.name = "Horse Frenzy";
-			AdSystem.instance.internal_banner_setup(new[] { filler.Find("Horse Frenzy").gameObject, filler.Find("FrogToss").gameObject, filler.Find("PrizeClaw").gameObject });
-			string renamed = game.Run("wait 5", "click UI Root/Main/MenuButton", "click UI Root/Menu/Back", "wait 1", "show");
-			Assert.Contains("UI Root/Main/AdSpaceFiller/FrogToss: [banner_FrogToss]", renamed);
+			filler.Find("FrogToss").gameObject.name = "Frog Toss";
+			AdSystem.instance.internal_banner_setup(new[] { filler.Find("HorseFrenzy").gameObject, filler.Find("Frog Toss").gameObject, filler.Find("PrizeClaw").gameObject });
+			string renamed = game.Run("show");
+			Assert.Contains("UI Root/Main/AdSpaceFiller/HorseFrenzy: [banner_HorseFrenzy]", renamed);
+			Assert.DoesNotContain("Frog Toss", renamed);
 		}
 	}
 }
