@@ -19,6 +19,7 @@ public partial class GCFacebook : MonoBehaviour {
 	private const string FACEBOOK_PUBLISHED_INSTALL_SAVE_KEY = "Social::FacebookPublishedInstall";
 
 	private static FacebookFriend s_current_user;
+	private static bool s_loading_current_user;
 	private static List<FacebookFriend> s_friends;
 	private static readonly object s_friends_lock = new object();
 	private static readonly object s_picture_lock = new object();
@@ -335,7 +336,10 @@ public partial class GCFacebook : MonoBehaviour {
 			int num_invites_for_this_request = num_invites_remaining > MAX_USERS_PER_REQUEST ?
 				MAX_USERS_PER_REQUEST : num_invites_remaining;
 
-			FacebookRequest facebook_request = s_instance.m_invite_request;
+			FacebookRequest facebook_request = new FacebookRequest();
+			facebook_request.title = s_instance.m_invite_request.title;
+			facebook_request.message = s_instance.m_invite_request.message;
+			facebook_request.data = s_instance.m_invite_request.data;
 			facebook_request.to = string.Empty;
 
 			for (int j = 0; j < num_invites_for_this_request; ++j) {
@@ -403,7 +407,7 @@ public partial class GCFacebook : MonoBehaviour {
 	}
 
 	private static void load_current_user() {
-
+		s_loading_current_user = true;
 		FB.API("/me?fields=name,picture", HttpMethod.GET, process_user, null);
 	}
 
@@ -542,11 +546,11 @@ public partial class GCFacebook : MonoBehaviour {
 			s_current_user = null;
 			load_current_user();
 
-			while (s_current_user == null) {
+			while (s_loading_current_user) {
 				yield return null;
 			}
 
-			if (FB.IsLoggedIn) {
+			if (s_current_user != null && FB.IsLoggedIn) {
 				load_friends();
 				break;
 			}
@@ -614,6 +618,8 @@ public partial class GCFacebook : MonoBehaviour {
 	}
 
 	private static void process_user(string error, object result) {
+		s_loading_current_user = false;
+
 		if (!string.IsNullOrEmpty(error)) {
 			SocialPlatform.Instance.login_failed(SocialPlatform.PlatformType.FACEBOOK);
 			Debug.Log("Facebook failure process_user: \n" + error + "\n" + result.ToString());

@@ -37,6 +37,14 @@ public class AdsTests
 			Assert.Contains("UI Root/Main/AdSpaceFiller/HorseFrenzy: [banner_HorseFrenzy]", first);
 			Assert.Contains("UI Root/Main/AdSpaceFiller/FrogToss: [banner_FrogToss]", next);
 			Assert.DoesNotContain("HorseFrenzy", next);
+
+			// Set up again with the banner on show named for no app: it is left out, and the rotation starts over.
+			Transform filler = GameObject.Find("UI Root/Main/AdSpaceFiller").transform;
+			filler.Find("FrogToss").gameObject.name = "Frog Toss";
+			AdSystem.instance.internal_banner_setup(new[] { filler.Find("HorseFrenzy").gameObject, filler.Find("Frog Toss").gameObject, filler.Find("PrizeClaw").gameObject });
+			string renamed = game.Run("show");
+			Assert.Contains("UI Root/Main/AdSpaceFiller/HorseFrenzy: [banner_HorseFrenzy]", renamed);
+			Assert.DoesNotContain("Frog Toss", renamed);
 		}
 	}
 }
