@@ -144,7 +144,7 @@ public class Progression : MonoBehaviour
 
 			if (CurrentXP >= NextLevelXPRequirement)
 			{
-				while (CurrentXP >= NextLevelXPRequirement)
+				while (CurrentXP >= NextLevelXPRequirement && CurrentLevel < GameUtilsShared.get_level_cap())
 					level_up();
 			}
 			else
