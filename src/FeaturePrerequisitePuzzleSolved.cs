@@ -25,6 +25,7 @@ public class FeaturePrerequisitePuzzleSolved : FeaturePrerequisite
 	protected override void init()
 	{
 		CoinDozerSessionManager.on_post_init_event += on_post_init_listener;
+		PuzzleBoard.add_on_puzzle_completed_event(on_puzzle_completed_event_listener);
 	}
 
 	private void on_puzzle_completed_event_listener(string board_name)

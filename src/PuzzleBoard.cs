@@ -112,6 +112,11 @@ public partial class PuzzleBoard : MonoBehaviour
 		m_percent_complete = new SmartValue<int>(m_identifier + "_percent_complete", 0);
 	}
 
+	public static void add_on_puzzle_completed_event(System.Action<string> listener)
+	{
+		s_on_puzzle_completed_event += listener;
+	}
+
 	public static void remove_on_puzzle_completed_event(System.Action<string> listener)
 	{
 		s_on_puzzle_completed_event -= listener;
