@@ -16,7 +16,6 @@ public partial class AdMobScript : MonoBehaviour
     private void Awake()
     {
         // Dispatcher setup
-        GlobalEventDelegateList delegate_list = EventManager.get_global_event_delegate_list();
         ConnectionMonitor.on_connection_changed_event += on_connection_changed_listener;
     }
 
