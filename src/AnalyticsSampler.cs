@@ -56,7 +56,7 @@ public class AnalyticsSampler {
                 UnityEngine.Debug.Assert(false, "Data fields didn't match header fields - some sample data is missing");
             }
         }
-        GJCommonFunctions.create_text_file_on_device("LevelProgress.csv", csv_string.ToString());
+        GJCommonFunctions.create_text_file_on_device(CSV_FILENAME, csv_string.ToString());
         CSVParser.createCSVFile(csv_string.ToString());
     }
 }
