@@ -51,15 +51,15 @@ public class BonusItemButton : MonoBehaviour, ICallbackRegistry, INamedValueRegi
 	}
 
 	bool ICallbackRegistry.call(string name, int index, GameObject game_object) {
-		return ((ICallbackRegistry)this.m_callbacks).call(name, index, game_object);
+		return this.m_callbacks.call(name, index, game_object);
 	}
 
 	NamedValue INamedValueRegistry.get_named_value(string name) {
-		return ((INamedValueRegistry)this.m_named_values).get_named_value(name);
+		return this.m_named_values.get_named_value(name);
 	}
 
 	T INamedValueRegistry.get_named_value<T>(string name) {
-		return ((INamedValueRegistry)this.m_named_values).get_named_value<T>(name);
+		return this.m_named_values.get_named_value<T>(name);
 	}
 
 	// Shows the cost that the server sent for the bonus item.
