@@ -51,12 +51,12 @@ public class BonusItemConfirmationDialog : MonoBehaviour, INamedValueRegistry
 
 	NamedValue INamedValueRegistry.get_named_value(string name)
 	{
-		return ((INamedValueRegistry)m_named_values).get_named_value(name);
+		return m_named_values.get_named_value(name);
 	}
 
 	T INamedValueRegistry.get_named_value<T>(string name)
 	{
-		return ((INamedValueRegistry)m_named_values).get_named_value<T>(name);
+		return m_named_values.get_named_value<T>(name);
 	}
 	
 	void Awake()
