@@ -162,9 +162,9 @@ public partial class CollectionsManager : MonoBehaviour {
         trinket_rigidbody.drag = original_drag;
 
         if (!MainMenu.s_test_configs.is_tablet) {
-            trinket_rigidbody.drag += (TRINKET_DRAG_BONUS_MULTIPLIER_ANDROID_AND_IPHONE * (float)m_bonus_system.get_bonus_level(BonusSystem.Type.Coin_Trail_1));
+            trinket_rigidbody.drag += (TRINKET_DRAG_BONUS_MULTIPLIER_ANDROID_AND_IPHONE * m_bonus_system.get_bonus_level(BonusSystem.Type.Coin_Trail_1));
         } else {
-            trinket_rigidbody.drag += (TRINKET_DRAG_BONUS_MULTIPLIER_IPAD * (float)m_bonus_system.get_bonus_level(BonusSystem.Type.Coin_Trail_1));
+            trinket_rigidbody.drag += (TRINKET_DRAG_BONUS_MULTIPLIER_IPAD * m_bonus_system.get_bonus_level(BonusSystem.Type.Coin_Trail_1));
         }
     }
 
