@@ -246,8 +246,6 @@ public partial class CollectionsManager : MonoBehaviour {
             DestroyObject(trinket);
         }
 
-        GameObject tmp = null;
-
         // possible edge-case: we've had prizes in the past that follow a different convention.
         // patch save data code tries to fix that, but just in case, revert to a slower, more guaranteed, search
         if ((m_prizes_in_play.Count != m_prizes_in_play_data.Count) ||
@@ -255,16 +253,14 @@ public partial class CollectionsManager : MonoBehaviour {
 
             for (int i = 0; i < m_prizes_in_play.Count; i++) {
                 if (trinket.Equals(m_prizes_in_play[i])) {
-                    tmp = trinket;
                     m_prizes_in_play.RemoveAt(i);
-                    remove_from_collection(System.Array.FindIndex(m_collections, collection => collection.name == tmp.GetComponent<Prize>().m_prize_line_type), tmp.GetComponent<Prize>().m_item_index);
+                    remove_from_collection(System.Array.FindIndex(m_collections, collection => collection.name == trinket.GetComponent<Prize>().m_prize_line_type), trinket.GetComponent<Prize>().m_item_index);
                     m_prizes_in_play_data.RemoveAt(i);
                 }
             }
         } else {
-            tmp = trinket;
             m_prizes_in_play.RemoveAt(0);
-            remove_from_collection(System.Array.FindIndex(m_collections, collection => collection.name == tmp.GetComponent<Prize>().m_prize_line_type), tmp.GetComponent<Prize>().m_item_index);
+            remove_from_collection(System.Array.FindIndex(m_collections, collection => collection.name == trinket.GetComponent<Prize>().m_prize_line_type), trinket.GetComponent<Prize>().m_item_index);
             m_prizes_in_play_data.RemoveAt(0);
         }
     }
