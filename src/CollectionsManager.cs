@@ -59,8 +59,8 @@ public partial class CollectionsManager : MonoBehaviour {
     private const float BEAR_AND_CAR_INDEX_SWAP_VERSION = 4.5f;
     private const float MAX_SCROLLING_MOMENTUM = 3.0f;
 
-    private const int PLAYER_HAS_SPAWNED_A_CAR_SAVE_VALUE = 1;
-    private const int PLAYER_HAS_NOT_SPAWNED_A_CAR_SAVE_VALUE = 0;
+    private const int PLAYER_HAS_SPAWNED_A_WATCH_SAVE_VALUE = 1;
+    private const int PLAYER_HAS_NOT_SPAWNED_A_WATCH_SAVE_VALUE = 0;
 
     private const float TRINKET_VELOCITY_Z_ADJUST = -1.15f;
     private const float TRINKET_RIGIDBODY_MASS = 0.05f;
@@ -372,8 +372,8 @@ public partial class CollectionsManager : MonoBehaviour {
         PrizeIndexData newest_prize = m_prizes_in_play_data[m_prizes_in_play_data.Count - 1];
 
         if (newest_prize.m_collection_name == FIRST_PRIZE_TYPE &&
-            PlayerPrefs.GetInt(HAS_PLAYER_SPAWNED_A_WATCH_SAVE_KEY, PLAYER_HAS_NOT_SPAWNED_A_CAR_SAVE_VALUE) == PLAYER_HAS_NOT_SPAWNED_A_CAR_SAVE_VALUE) {
-            PlayerPrefs.SetInt(HAS_PLAYER_SPAWNED_A_WATCH_SAVE_KEY, PLAYER_HAS_SPAWNED_A_CAR_SAVE_VALUE);
+            PlayerPrefs.GetInt(HAS_PLAYER_SPAWNED_A_WATCH_SAVE_KEY, PLAYER_HAS_NOT_SPAWNED_A_WATCH_SAVE_VALUE) == PLAYER_HAS_NOT_SPAWNED_A_WATCH_SAVE_VALUE) {
+            PlayerPrefs.SetInt(HAS_PLAYER_SPAWNED_A_WATCH_SAVE_KEY, PLAYER_HAS_SPAWNED_A_WATCH_SAVE_VALUE);
             PlayerPrefs.Save();
         }
     }
