@@ -59,8 +59,8 @@ public partial class CollectionsManager : MonoBehaviour {
     private const float BEAR_AND_CAR_INDEX_SWAP_VERSION = 4.5f;
     private const float MAX_SCROLLING_MOMENTUM = 3.0f;
 
-    private const int PLAYER_HAS_SPAWNED_A_CAR_SAVE_VALUE = 1;
-    private const int PLAYER_HAS_NOT_SPAWNED_A_CAR_SAVE_VALUE = 0;
+    private const int PLAYER_HAS_SPAWNED_A_WATCH_SAVE_VALUE = 1;
+    private const int PLAYER_HAS_NOT_SPAWNED_A_WATCH_SAVE_VALUE = 0;
 
     private const float TRINKET_VELOCITY_Z_ADJUST = -1.15f;
     private const float TRINKET_RIGIDBODY_MASS = 0.05f;
@@ -162,9 +162,9 @@ public partial class CollectionsManager : MonoBehaviour {
         trinket_rigidbody.drag = original_drag;
 
         if (!MainMenu.s_test_configs.is_tablet) {
-            trinket_rigidbody.drag += (TRINKET_DRAG_BONUS_MULTIPLIER_ANDROID_AND_IPHONE * (float)m_bonus_system.get_bonus_level(BonusSystem.Type.Coin_Trail_1));
+            trinket_rigidbody.drag += (TRINKET_DRAG_BONUS_MULTIPLIER_ANDROID_AND_IPHONE * m_bonus_system.get_bonus_level(BonusSystem.Type.Coin_Trail_1));
         } else {
-            trinket_rigidbody.drag += (TRINKET_DRAG_BONUS_MULTIPLIER_IPAD * (float)m_bonus_system.get_bonus_level(BonusSystem.Type.Coin_Trail_1));
+            trinket_rigidbody.drag += (TRINKET_DRAG_BONUS_MULTIPLIER_IPAD * m_bonus_system.get_bonus_level(BonusSystem.Type.Coin_Trail_1));
         }
     }
 
@@ -246,8 +246,6 @@ public partial class CollectionsManager : MonoBehaviour {
             DestroyObject(trinket);
         }
 
-        GameObject tmp = null;
-
         // possible edge-case: we've had prizes in the past that follow a different convention.
         // patch save data code tries to fix that, but just in case, revert to a slower, more guaranteed, search
         if ((m_prizes_in_play.Count != m_prizes_in_play_data.Count) ||
@@ -255,16 +253,14 @@ public partial class CollectionsManager : MonoBehaviour {
 
             for (int i = 0; i < m_prizes_in_play.Count; i++) {
                 if (trinket.Equals(m_prizes_in_play[i])) {
-                    tmp = trinket;
                     m_prizes_in_play.RemoveAt(i);
-                    remove_from_collection(System.Array.FindIndex(m_collections, collection => collection.name == tmp.GetComponent<Prize>().m_prize_line_type), tmp.GetComponent<Prize>().m_item_index);
+                    remove_from_collection(System.Array.FindIndex(m_collections, collection => collection.name == trinket.GetComponent<Prize>().m_prize_line_type), trinket.GetComponent<Prize>().m_item_index);
                     m_prizes_in_play_data.RemoveAt(i);
                 }
             }
         } else {
-            tmp = trinket;
             m_prizes_in_play.RemoveAt(0);
-            remove_from_collection(System.Array.FindIndex(m_collections, collection => collection.name == tmp.GetComponent<Prize>().m_prize_line_type), tmp.GetComponent<Prize>().m_item_index);
+            remove_from_collection(System.Array.FindIndex(m_collections, collection => collection.name == trinket.GetComponent<Prize>().m_prize_line_type), trinket.GetComponent<Prize>().m_item_index);
             m_prizes_in_play_data.RemoveAt(0);
         }
     }
@@ -376,8 +372,8 @@ public partial class CollectionsManager : MonoBehaviour {
         PrizeIndexData newest_prize = m_prizes_in_play_data[m_prizes_in_play_data.Count - 1];
 
         if (newest_prize.m_collection_name == FIRST_PRIZE_TYPE &&
-            PlayerPrefs.GetInt(HAS_PLAYER_SPAWNED_A_WATCH_SAVE_KEY, PLAYER_HAS_NOT_SPAWNED_A_CAR_SAVE_VALUE) == PLAYER_HAS_NOT_SPAWNED_A_CAR_SAVE_VALUE) {
-            PlayerPrefs.SetInt(HAS_PLAYER_SPAWNED_A_WATCH_SAVE_KEY, PLAYER_HAS_SPAWNED_A_CAR_SAVE_VALUE);
+            PlayerPrefs.GetInt(HAS_PLAYER_SPAWNED_A_WATCH_SAVE_KEY, PLAYER_HAS_NOT_SPAWNED_A_WATCH_SAVE_VALUE) == PLAYER_HAS_NOT_SPAWNED_A_WATCH_SAVE_VALUE) {
+            PlayerPrefs.SetInt(HAS_PLAYER_SPAWNED_A_WATCH_SAVE_KEY, PLAYER_HAS_SPAWNED_A_WATCH_SAVE_VALUE);
             PlayerPrefs.Save();
         }
     }
