@@ -5,7 +5,7 @@ using UnityEngine;
 public static partial class MainScreen
 {
 	// The layer of the NGUI objects, which the UI camera draws and sends its events to.
-	public const int NGUI_LAYER = 9;
+	public const int NGUI_LAYER = Layers.NGUI;
 
 	public static void build(GameObject game)
 	{
