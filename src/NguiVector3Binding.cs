@@ -9,7 +9,7 @@ using UnityEngine;
 
 [System.Serializable]
 public abstract class NguiVector3Binding : NguiBinding {
-	Property<Vector3>		_t2property;
+	Property<Vector3>		_vector3Property;
 	Vector3					_lastValue = Vector3.zero;
 	bool 					_ignoreChanges = false;
 
@@ -26,13 +26,13 @@ public abstract class NguiVector3Binding : NguiBinding {
 			return;
 		
 		// Always bind I suppose
-		if (_t2property != _valueProperty) {
-			if (_t2property != null)
-				_t2property.OnChange -= OnChange;
-			_t2property = _valueProperty.As<Vector3>();
+		if (_vector3Property != _valueProperty) {
+			if (_vector3Property != null)
+				_vector3Property.OnChange -= OnChange;
+			_vector3Property = _valueProperty.As<Vector3>();
 			
-			if (_t2property != null)
-				_t2property.OnChange += OnChange;
+			if (_vector3Property != null)
+				_vector3Property.OnChange += OnChange;
 		}
 	}
 	
@@ -55,8 +55,8 @@ public abstract class NguiVector3Binding : NguiBinding {
 	/// The bound property's vector; while nothing is bound, the vector last applied.
 	/// </summary>
 	protected Vector3 GetVector3Value() {
-		if (_t2property != null)
-			_lastValue = _t2property.Get();
+		if (_vector3Property != null)
+			_lastValue = _vector3Property.Get();
 
 		return _lastValue;
 	}
