@@ -42,7 +42,7 @@ public abstract class NguiPollingCustomBoundsNumericBinding : NguiCustomBoundsNu
         if (_valueProperty == null || !_inited)
             return;
         if (!Application.isPlaying) { // Edit mode
-            _prevValue = (double)GetNumericValue();
+            _prevValue = GetNumericValue();
             ApplyNewValue(GetValue());
             return;
         }

@@ -41,7 +41,7 @@ public abstract class NguiPollingNumericBinding : NguiNumericBinding {
 		if (_valueProperty == null || !_inited)
 			return;
 		if (!Application.isPlaying) { // Edit mode
-			_prevValue = (double)GetNumericValue();
+			_prevValue = GetNumericValue();
 			ApplyNewValue(GetValue());
 			return;
 		}
