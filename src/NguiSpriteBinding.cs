@@ -36,11 +36,10 @@ public class NguiSpriteBinding : NguiBinding
 
     public void OnChange()
     {
-        UISprite barSpriteComponent = _UiSpriteReceiver;
         // For example, initialSize 200x40 with fillAmount 0.5 gives 100x20. Width is kept at least
         // 1, while height may reach 0.
-        int spriteWidth = Mathf.Max(Mathf.FloorToInt(barSpriteComponent.initialSize.x * barSpriteComponent.fillAmount), 1);
-        int spriteHeight = Mathf.FloorToInt(barSpriteComponent.initialSize.y * barSpriteComponent.fillAmount);
-        barSpriteComponent.SetDimensions(spriteWidth, spriteHeight);
+        int spriteWidth = Mathf.Max(Mathf.FloorToInt(_UiSpriteReceiver.initialSize.x * _UiSpriteReceiver.fillAmount), 1);
+        int spriteHeight = Mathf.FloorToInt(_UiSpriteReceiver.initialSize.y * _UiSpriteReceiver.fillAmount);
+        _UiSpriteReceiver.SetDimensions(spriteWidth, spriteHeight);
     }
 }
