@@ -1,5 +1,5 @@
 /*
- * Syncs a UICheckbox with a bound bool property. In PropertyToControl mode, Update copies the
+ * Syncs a UICheckbox with a bound bool property. In ModelToViewOnly mode, Update copies the
  * property to the checkbox whenever it differs from the last seen state. Otherwise it pushes
  * checkbox changes to the property through ApplyNewValue, which applies _negate and _if before
  * setting it. _prevState records the last synced value, so each change is handled once.

@@ -1,8 +1,8 @@
 /*
  * Bounded numeric binding for controls that are read and written through the abstract GetValue and
- * SetValue. Awake syncs once. With UsePropertyValue it rebinds before re-applying the control
+ * SetValue. Awake syncs once. With TakeFromModel it rebinds before re-applying the control
  * value, and otherwise it does so after. Once Start has run, Update re-applies the control's own
- * value through the bounds in edit mode and rebinds each frame in PropertyToControl mode.
+ * value through the bounds in edit mode and rebinds each frame in ModelToViewOnly mode.
  */
 using EZData;
 using UnityEngine;

@@ -1,8 +1,8 @@
 /*
  * Unbounded numeric binding for controls exposed through GetValue and SetValue. Awake orders the
- * initial sync by InitialValue: with UsePropertyValue the binding is resolved before the control
+ * initial sync by InitialValue: with TakeFromModel the binding is resolved before the control
  * value is re-applied, and otherwise the control value goes first. Update waits for Start,
- * re-applies the control value in edit mode, and rebinds each frame in PropertyToControl mode.
+ * re-applies the control value in edit mode, and rebinds each frame in ModelToViewOnly mode.
  */
 using EZData;
 using UnityEngine;

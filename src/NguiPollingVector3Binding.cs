@@ -1,7 +1,7 @@
 /*
  * Vector3 counterpart of the polling numeric bindings. Awake syncs once in the order InitialValue
  * selects. Update waits for Start, re-applies the current vector in edit mode, and rebinds each
- * frame in PropertyToControl mode. Every applied vector reaches the subclass's SetValue.
+ * frame in ModelToViewOnly mode. Every applied vector reaches the subclass's SetValue.
  */
 using UnityEngine;
 
