@@ -71,31 +71,31 @@ public class Progression : MonoBehaviour
 
 	// We use SmartProperty's for View Binding.
 	private static readonly EZData.Property<int> _privateCurrentXPProperty = new EZData.Property<int>();
-    public static int CurrentXP { get { return (int)_privateCurrentXPProperty.Value; } private set { _privateCurrentXPProperty.Value = value; } }
+    public static int CurrentXP { get { return _privateCurrentXPProperty.Value; } private set { _privateCurrentXPProperty.Value = value; } }
 
 	private static readonly EZData.Property<string> _privateCurrentXPStringProperty = new EZData.Property<string>();
-    public static string CurrentXPString { get { return (string)_privateCurrentXPStringProperty.Value; } private set { _privateCurrentXPStringProperty.Value = value; } }
+    public static string CurrentXPString { get { return _privateCurrentXPStringProperty.Value; } private set { _privateCurrentXPStringProperty.Value = value; } }
 
 	private static readonly EZData.Property<int> _privateCurrentLevelProperty = new EZData.Property<int>();
-    public static int CurrentLevel { get { return (int)_privateCurrentLevelProperty.Value; } private set { _privateCurrentLevelProperty.Value = value; } }
+    public static int CurrentLevel { get { return _privateCurrentLevelProperty.Value; } private set { _privateCurrentLevelProperty.Value = value; } }
 
 	private static readonly EZData.Property<int> _privateNextLevelXPRequirementProperty = new EZData.Property<int>();
-    public static int NextLevelXPRequirement { get { return (int)_privateNextLevelXPRequirementProperty.Value; } private set { _privateNextLevelXPRequirementProperty.Value = value; } }
+    public static int NextLevelXPRequirement { get { return _privateNextLevelXPRequirementProperty.Value; } private set { _privateNextLevelXPRequirementProperty.Value = value; } }
 
 	private static readonly EZData.Property<float> _privateLevelProgressProperty = new EZData.Property<float>();
-    public static float LevelProgress { get { return (float)_privateLevelProgressProperty.Value; } private set { _privateLevelProgressProperty.Value = value; } }
+    public static float LevelProgress { get { return _privateLevelProgressProperty.Value; } private set { _privateLevelProgressProperty.Value = value; } }
 
 	private static readonly EZData.Property<int> _privateLevelProgressPercentageProperty = new EZData.Property<int>();
-    public static int LevelProgressPercentage { get { return (int)_privateLevelProgressPercentageProperty.Value; } private set { _privateLevelProgressPercentageProperty.Value = value; } }
+    public static int LevelProgressPercentage { get { return _privateLevelProgressPercentageProperty.Value; } private set { _privateLevelProgressPercentageProperty.Value = value; } }
 
 	private static readonly EZData.Property<string> _privateLevelBonusSpriteNameProperty = new EZData.Property<string>();
-    public static string LevelBonusSpriteName { get { return (string)_privateLevelBonusSpriteNameProperty.Value; } private set { _privateLevelBonusSpriteNameProperty.Value = value; } }
+    public static string LevelBonusSpriteName { get { return _privateLevelBonusSpriteNameProperty.Value; } private set { _privateLevelBonusSpriteNameProperty.Value = value; } }
 
 	private static readonly EZData.Property<bool> _privateLevelUpPopupActiveProperty = new EZData.Property<bool>();
-    public static bool LevelUpPopupActive { get { return (bool)_privateLevelUpPopupActiveProperty.Value; } private set { _privateLevelUpPopupActiveProperty.Value = value; } }
+    public static bool LevelUpPopupActive { get { return _privateLevelUpPopupActiveProperty.Value; } private set { _privateLevelUpPopupActiveProperty.Value = value; } }
 
 	private static readonly EZData.Property<bool> _privatePlusOneRegenPopupActiveProperty = new EZData.Property<bool>();
-    public static bool PlusOneRegenPopupActive { get { return (bool)_privatePlusOneRegenPopupActiveProperty.Value; } private set { _privatePlusOneRegenPopupActiveProperty.Value = value; } }
+    public static bool PlusOneRegenPopupActive { get { return _privatePlusOneRegenPopupActiveProperty.Value; } private set { _privatePlusOneRegenPopupActiveProperty.Value = value; } }
 	
 	static private bool s_loaded_xp = false;
 	public static bool LoadedXp { get; private set; }
@@ -317,7 +317,7 @@ public class Progression : MonoBehaviour
 	{
 		if (s_loaded_xp == false)
 		{
-			CurrentXP    = (int)SaveLoad.get_int(GameSaveKeys.TOTAL_XP);
+			CurrentXP    = SaveLoad.get_int(GameSaveKeys.TOTAL_XP);
 			NextLevelXPRequirement = m_previous_level_xp_requirement = 0;
 			CurrentLevel = 0;
 
