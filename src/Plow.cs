@@ -39,7 +39,7 @@ public class Plow : MonoBehaviour
 		{
 		case PlowState.Backward:
 		{
-			new_position.z += - (float)(this.m_speed * Time.fixedDeltaTime * Plow.SPEED_MULTIPLIER);
+			new_position.z += -(this.m_speed * Time.fixedDeltaTime * Plow.SPEED_MULTIPLIER);
 
 			if (new_position.z <= this.m_min_z)
 			{
@@ -49,7 +49,7 @@ public class Plow : MonoBehaviour
 		} break;
 		case PlowState.Forward:
 		{
-			new_position.z += (float)(this.m_speed * Time.fixedDeltaTime * Plow.SPEED_MULTIPLIER);
+			new_position.z += this.m_speed * Time.fixedDeltaTime * Plow.SPEED_MULTIPLIER;
 
 			if (new_position.z >= this.m_max_z)
 			{
