@@ -123,7 +123,7 @@ public class PuzzleBoardSpawnCounter : MonoBehaviour
 
 			var puzzle_pieces_remaining =					m_puzzle_board.num_uncollected_pieces;
 			var num_piece_remaining_factor = 				GameUtilsShared.get_flag_float(GameFlags.P_NUM_POPUP_POINT);
-			m_spawn_rate_modifier =							(int)(-(num_piece_remaining_factor * (float)puzzle_pieces_remaining));
+			m_spawn_rate_modifier =							(int)(-(num_piece_remaining_factor * puzzle_pieces_remaining));
 
 			var new_spawn_counter = legacy_spawn_rate_factor + legacy_randomized_spawn_counter + m_spawn_rate_modifier;
 			m_spawn_counter = new_spawn_counter;
