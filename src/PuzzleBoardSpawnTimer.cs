@@ -176,7 +176,7 @@ public class PuzzleBoardSpawnTimer : MonoBehaviour
 			if (SpawnTimer.tick())
 			{
 				SpawnTimer.reset_timer();
-				var item = s_puzzle_manager.spawn_item();
+				s_puzzle_manager.spawn_item();
 			}
 		}
 	}
