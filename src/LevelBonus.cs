@@ -147,9 +147,9 @@ public class LevelBonus : MonoBehaviour
 	// Where the bonus coins come in: the gift card bonus's spawn position.
 	private Vector3 bonus_coin_position()
 	{
-		return new Vector3((float)ConfigData.ms_instance.m_gift_card_bonus.spawn_position.x,
-						   (float)ConfigData.ms_instance.m_gift_card_bonus.spawn_position.y,
-						   (float)ConfigData.ms_instance.m_gift_card_bonus.spawn_position.z);
+		return new Vector3(ConfigData.ms_instance.m_gift_card_bonus.spawn_position.x,
+						   ConfigData.ms_instance.m_gift_card_bonus.spawn_position.y,
+						   ConfigData.ms_instance.m_gift_card_bonus.spawn_position.z);
 	} // bonus_coin_position()
 
 	private void do_regen_limit_bonus()
@@ -167,9 +167,9 @@ public class LevelBonus : MonoBehaviour
 			return;
 		} // if
 		
-		Vector3 gift_card_position = new Vector3((float)ConfigData.ms_instance.m_gift_card_bonus.spawn_position.x,
-												 (float)ConfigData.ms_instance.m_gift_card_bonus.spawn_position.y,
-												 (float)ConfigData.ms_instance.m_gift_card_bonus.spawn_position.z);
+		Vector3 gift_card_position = new Vector3(ConfigData.ms_instance.m_gift_card_bonus.spawn_position.x,
+												 ConfigData.ms_instance.m_gift_card_bonus.spawn_position.y,
+												 ConfigData.ms_instance.m_gift_card_bonus.spawn_position.z);
 
 		string giant_coin_name = ConfigData.ms_instance.m_gift_card_bonus.coin_type_initial + GiantCoiner.get_static_tag();
 
