@@ -314,10 +314,9 @@ public partial class Menus : MonoBehaviour
 		if (this.m_quitting_timer_running == false)
 		{
 			this.m_quitting_timer_running = true;
-			float minimum_time_span_in_seconds_to_cancel_quit = 20f;
 			float quit_request_time = Time.timeSinceLevelLoad;
 
-			while (Time.timeSinceLevelLoad - quit_request_time < minimum_time_span_in_seconds_to_cancel_quit && Menus.QuitOnInterstitial)
+			while (Time.timeSinceLevelLoad - quit_request_time < MIN_TIME_SPAN_IN_SECONDS_TO_CANCEL_QUIT && Menus.QuitOnInterstitial)
 			{
 				yield return null;
 			} // while
