@@ -145,9 +145,9 @@ public partial class ItemStorage : Singleton<ItemStorage>
 				ItemCollectable instance = PuzzleManager.create(item_id, saveable);
 				instance.load_from_index(m_machine_name, i);
 
-				instance.on_delete_event += item_id_group_id =>
+				instance.on_delete_event += deleted_item =>
 				{
-					remove_item_collectable(item_id_group_id);
+					remove_item_collectable(deleted_item);
 				};
 
 				if (collectable_within_bounds(instance))
