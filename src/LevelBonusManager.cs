@@ -6,7 +6,7 @@ public partial class LevelBonusManager : MonoBehaviour
 {
 	private const string LEGACY_REGEN_LIMIT_SYSTEM_PLAYER_PREF_KEY = "ABTest::MaxRegen";
 	private const int LEGACY_REGEN_LIMIT_SYSTEM_PLAYER_PREF_VALUE = 0;
-	private const int CURRENT_REGEN_SYSTEM_SYSTEM_PLAYER_PREF_VALUE = 1;
+	private const int CURRENT_REGEN_SYSTEM_PLAYER_PREF_VALUE = 1;
 
 	private LevelBonus[] m_level_bonuses_ordered;
 	private List<LevelBonus> m_all_level_bonuses;
@@ -115,7 +115,7 @@ public partial class LevelBonusManager : MonoBehaviour
 		if (LevelBonusManager.s_legacy_regen_limit_system_enabled.HasValue == false)
 		{
 			LevelBonusManager.s_legacy_regen_limit_system_enabled =
-				(PlayerPrefs.GetInt(LEGACY_REGEN_LIMIT_SYSTEM_PLAYER_PREF_KEY, CURRENT_REGEN_SYSTEM_SYSTEM_PLAYER_PREF_VALUE) == LEGACY_REGEN_LIMIT_SYSTEM_PLAYER_PREF_VALUE);
+				(PlayerPrefs.GetInt(LEGACY_REGEN_LIMIT_SYSTEM_PLAYER_PREF_KEY, CURRENT_REGEN_SYSTEM_PLAYER_PREF_VALUE) == LEGACY_REGEN_LIMIT_SYSTEM_PLAYER_PREF_VALUE);
 		} // if
 
 		return LevelBonusManager.s_legacy_regen_limit_system_enabled.Value;
