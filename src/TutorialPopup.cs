@@ -51,8 +51,8 @@ public partial class TutorialPopup : MonoBehaviour, EZData.IPropertyAccessor {
 		}
 	}
 
-	private bool s_using_new_ftue_tutorial;
-	private bool s_using_new_coin_shop_tutorial;
+	private bool m_using_new_ftue_tutorial;
+	private bool m_using_new_coin_shop_tutorial;
 
 	public static bool IsTutorialActive {
 		set {
@@ -62,13 +62,13 @@ public partial class TutorialPopup : MonoBehaviour, EZData.IPropertyAccessor {
 
 	public bool IsUsingNewFTUETutorial {
 		set {
-			s_using_new_ftue_tutorial = value;
+			m_using_new_ftue_tutorial = value;
 		}
 	}
 
 	public bool IsUsingNewCoinShopTutorial {
 		set {
-			s_using_new_coin_shop_tutorial = value;
+			m_using_new_coin_shop_tutorial = value;
 		}
 	}
 
@@ -105,8 +105,8 @@ public partial class TutorialPopup : MonoBehaviour, EZData.IPropertyAccessor {
 		m_got_coin_attack_once = SaveLoad.get_int (COIN_ATTACK_TIP_SAVE_KEY);
 
 		TutorialPopup.IsTutorialActive = false;
-		s_using_new_ftue_tutorial = false;
-		s_using_new_coin_shop_tutorial = false;
+		m_using_new_ftue_tutorial = false;
+		m_using_new_coin_shop_tutorial = false;
 
 		s_ignore_player_redirects = false;
 
@@ -133,7 +133,7 @@ public partial class TutorialPopup : MonoBehaviour, EZData.IPropertyAccessor {
 	}
 
 	public void play_ftue_tutorial() {
-		s_using_new_ftue_tutorial = true;
+		m_using_new_ftue_tutorial = true;
 		TutorialPopup.IsTutorialActive = true;
 		m_FTUE_tutorial_sections[m_gameplay_tutorial_section_index].LoadResource((resource_object) => {
 			var tutorial_object = m_dialog_manager.open_dialog(resource_object, DialogManager.ClosedDialog.Tutorial);
@@ -267,7 +267,7 @@ public partial class TutorialPopup : MonoBehaviour, EZData.IPropertyAccessor {
 		dialog_base.on_destroy_event -= ftue_tutorial_closed;
 
 		m_3d_overlay_camera_object.SetActive(false);
-		s_using_new_ftue_tutorial = false;
+		m_using_new_ftue_tutorial = false;
 		TutorialPopup.IsTutorialActive = false;
 	}
 
@@ -275,12 +275,12 @@ public partial class TutorialPopup : MonoBehaviour, EZData.IPropertyAccessor {
 	private void coin_shop_tutorial_closed(DialogBase dialog_base) {
 		dialog_base.on_destroy_event -= coin_shop_tutorial_closed;
 
-		s_using_new_coin_shop_tutorial = false;
+		m_using_new_coin_shop_tutorial = false;
 		TutorialPopup.IsTutorialActive = false;
 	}
 
 	public void ftue_tutorial_screen_complete() {
-		s_using_new_ftue_tutorial = false;
+		m_using_new_ftue_tutorial = false;
 		// The section's screens are done: the next section is the one to play, and its dialog closes
 		// whatever dialog lies on top of it
 		m_gameplay_tutorial_section_index = Mathf.Min(m_gameplay_tutorial_section_index + 1, NUMBER_OF_FTUE_TUTORIAL_SECTIONS);
@@ -291,7 +291,7 @@ public partial class TutorialPopup : MonoBehaviour, EZData.IPropertyAccessor {
 
 	public void play_coin_shop_tutorial() {
 		if (!SaveLoad.get_bool ("got_coin_shop")) {
-			s_using_new_coin_shop_tutorial = true;
+			m_using_new_coin_shop_tutorial = true;
 			TutorialPopup.IsTutorialActive = true;
 			m_coin_shop_tutorials [m_coin_shop_tutorial_popup_index].LoadResource ((resource_object) => {
 				var tutorial_object = m_dialog_manager.open_dialog (resource_object, DialogManager.ClosedDialog.Tutorial);
@@ -314,7 +314,7 @@ public partial class TutorialPopup : MonoBehaviour, EZData.IPropertyAccessor {
 	}
 	
 	public void coin_shop_tutorial_screen_complete() {
-		s_using_new_coin_shop_tutorial = false;
+		m_using_new_coin_shop_tutorial = false;
 		m_coin_shop_tutorial_popup_index = Mathf.Min(m_coin_shop_tutorial_popup_index + 1, NUMBER_OF_COIN_SHOP_TUTORIAL_SECTIONS);
 		SaveLoad.set_int(COIN_SHOP_TUTORIAL_SECTION_SAVE_KEY, m_coin_shop_tutorial_popup_index);
 		m_current_tutorial_section.GetComponent<DialogBase>().is_covered = false;
@@ -333,7 +333,7 @@ public partial class TutorialPopup : MonoBehaviour, EZData.IPropertyAccessor {
 	public void awake_tutorial_popup() {
 		if (SaveLoad.get_int (TUTORIAL_SECTION_SAVE_KEY, TUTORIAL_DEFAULT_INDEX) < NUMBER_OF_FTUE_TUTORIAL_SECTIONS &&
 				!s_ignore_player_redirects) {
-			if (!m_dialog_manager.has_dialog_type("Tutorial") && !s_using_new_ftue_tutorial) {	
+			if (!m_dialog_manager.has_dialog_type("Tutorial") && !m_using_new_ftue_tutorial) {	
 				// Switch to the current tutorial section and play it
 				int outstanding_tutorial_sections = NUMBER_OF_FTUE_TUTORIAL_SECTIONS - m_gameplay_tutorial_section_index;
 				if (outstanding_tutorial_sections >= 1) {
@@ -343,7 +343,7 @@ public partial class TutorialPopup : MonoBehaviour, EZData.IPropertyAccessor {
 		} else if (SaveLoad.get_int (COIN_SHOP_TUTORIAL_SECTION_SAVE_KEY, 0) < NUMBER_OF_COIN_SHOP_TUTORIAL_SECTIONS &&
 				!s_ignore_player_redirects && SaveLoad.get_int(TUTORIAL_SECTION_SAVE_KEY, TUTORIAL_DEFAULT_INDEX) >= NUMBER_OF_FTUE_TUTORIAL_SECTIONS) {	
 			if (SaveLoad.get_bool("got_coin_shop") && 
-			    !m_dialog_manager.has_dialog_type("Tutorial") && !s_using_new_coin_shop_tutorial) {	
+			    !m_dialog_manager.has_dialog_type("Tutorial") && !m_using_new_coin_shop_tutorial) {	
 				// Switch to the current tutorial section and play it
 				int outstanding_tutorial_sections = NUMBER_OF_COIN_SHOP_TUTORIAL_SECTIONS - m_coin_shop_tutorial_popup_index;
 				if (outstanding_tutorial_sections >= 1) {
