@@ -235,8 +235,8 @@ public class UIMultiPopupList : MonoBehaviour
 			mChild.transform.localRotation = Quaternion.identity;
 			mChild.transform.localScale = Vector3.one;
 
-			mBackground = NGUITools_AddSprite(mChild, backgroundSprite);
-			mHighlight = NGUITools_AddSprite(mChild, highlightSprite);
+			mBackground = AddSprite(mChild, backgroundSprite);
+			mHighlight = AddSprite(mChild, highlightSprite);
 
 			// One label a line, each sending its press and hover to the list, opening downwards or upwards
 			float line = lineHeight * textScale;
@@ -282,7 +282,7 @@ public class UIMultiPopupList : MonoBehaviour
 	}
 
 	// A sprite of the name on its own object under the parent.
-	UISprite NGUITools_AddSprite (GameObject parent, string sprite_name)
+	UISprite AddSprite (GameObject parent, string sprite_name)
 	{
 		GameObject go = new GameObject(sprite_name);
 		go.layer = parent.layer;
