@@ -340,7 +340,7 @@ public partial class TutorialPopup : MonoBehaviour, EZData.IPropertyAccessor {
 					play_ftue_tutorial();
 				}
 			}
-		} else if (SaveLoad.get_int (COIN_SHOP_TUTORIAL_SECTION_SAVE_KEY, 0) < NUMBER_OF_COIN_SHOP_TUTORIAL_SECTIONS &&
+		} else if (SaveLoad.get_int (COIN_SHOP_TUTORIAL_SECTION_SAVE_KEY, TUTORIAL_DEFAULT_INDEX) < NUMBER_OF_COIN_SHOP_TUTORIAL_SECTIONS &&
 				!s_ignore_player_redirects && SaveLoad.get_int(TUTORIAL_SECTION_SAVE_KEY, TUTORIAL_DEFAULT_INDEX) >= NUMBER_OF_FTUE_TUTORIAL_SECTIONS) {	
 			if (SaveLoad.get_bool("got_coin_shop") && 
 			    !m_dialog_manager.has_dialog_type("Tutorial") && !m_using_new_coin_shop_tutorial) {	
