@@ -689,32 +689,32 @@ public partial class GCFacebook : MonoBehaviour {
 			return;
 		}
 
-		Dictionary<string, object> dictionary = result as Dictionary<string, object>;
+		Dictionary<string, object> result_data = result as Dictionary<string, object>;
 
-		if (!dictionary.ContainsKey("friends")) {
+		if (!result_data.ContainsKey("friends")) {
 			Debug.Log("Facebook failure process_user: \n" + error + "\n" + result.ToString());
 			return;
 		}
 
-		Dictionary<string, object> dictionary2 = dictionary["friends"] as Dictionary<string, object>;
-		List<object> list = dictionary2["data"] as List<object>;
+		Dictionary<string, object> friends_data = result_data["friends"] as Dictionary<string, object>;
+		List<object> friend_list = friends_data["data"] as List<object>;
 
-		foreach (object obj in list) {
+		foreach (object friend_entry in friend_list) {
 			FacebookFriend facebook_friend = new FacebookFriend();
 
-			Dictionary<string, object> dictionary3 = obj as Dictionary<string, object>;
+			Dictionary<string, object> friend_data = friend_entry as Dictionary<string, object>;
 
-			if (!dictionary3.ContainsKey("id")) {
+			if (!friend_data.ContainsKey("id")) {
 				continue;
 			}
 
-			facebook_friend.id = dictionary3["id"] as string;
-			facebook_friend.name = dictionary3["name"] as string;
+			facebook_friend.id = friend_data["id"] as string;
+			facebook_friend.name = friend_data["name"] as string;
 
-			if (dictionary3.ContainsKey("picture") == true) {
-				Dictionary<string, object> value = dictionary3["picture"] as Dictionary<string, object>;
-				Dictionary<string, object> value2 = value["data"] as Dictionary<string, object>;
-				string url = value2["url"] as string;
+			if (friend_data.ContainsKey("picture") == true) {
+				Dictionary<string, object> picture_data = friend_data["picture"] as Dictionary<string, object>;
+				Dictionary<string, object> inner_picture_data = picture_data["data"] as Dictionary<string, object>;
+				string url = inner_picture_data["url"] as string;
 
 				GCWebCalls.load_texture(url, (WWW www) =>
 				{
@@ -745,33 +745,33 @@ public partial class GCFacebook : MonoBehaviour {
 			return;
 		}
 
-		Dictionary<string, object> dictionary = result as Dictionary<string, object>;
+		Dictionary<string, object> result_data = result as Dictionary<string, object>;
 
-		if (!dictionary.ContainsKey("friends")) {
+		if (!result_data.ContainsKey("friends")) {
 			Debug.Log("Facebook failure process_installed_friends: \n" + error + "\n" + result.ToString());
 			return;
 		}
 
-		Dictionary<string, object> dictionary2 = dictionary["friends"] as Dictionary<string, object>;
-		List<object> list = dictionary2["data"] as List<object>;
+		Dictionary<string, object> friends_data = result_data["friends"] as Dictionary<string, object>;
+		List<object> friend_list = friends_data["data"] as List<object>;
 
-		foreach (object obj in list) {
-			Dictionary<string, object> dictionary3 = obj as Dictionary<string, object>;
+		foreach (object friend_entry in friend_list) {
+			Dictionary<string, object> friend_data = friend_entry as Dictionary<string, object>;
 
-			if (!dictionary3.ContainsKey("id")) {
+			if (!friend_data.ContainsKey("id")) {
 				continue;
 			}
 
 			lock (s_friends_lock) {
-				FacebookFriend facebook_friend = s_friends.Find (x => x.id == (string)dictionary3 ["id"]);
+				FacebookFriend facebook_friend = s_friends.Find (x => x.id == (string)friend_data ["id"]);
 
 				if (facebook_friend != null) 
 				{
 					facebook_friend.installed = true;
 
-					if (dictionary3.ContainsKey ("score") == true) 
+					if (friend_data.ContainsKey ("score") == true) 
 					{
-						facebook_friend.score = (string)dictionary3 ["score"];
+						facebook_friend.score = (string)friend_data ["score"];
 					} 
 					else 
 					{
@@ -792,14 +792,14 @@ public partial class GCFacebook : MonoBehaviour {
 			return;
 		}
 
-		Dictionary<string, object> dictionary = result as Dictionary<string, object>;
+		Dictionary<string, object> result_data = result as Dictionary<string, object>;
 
-		if (dictionary.ContainsKey("data")) {
-			List<object> list = dictionary["data"] as List<object>;
+		if (result_data.ContainsKey("data")) {
+			List<object> request_list = result_data["data"] as List<object>;
 
 			// Valid requests: the required Level is met, or it's an invite
-			foreach (object obj in list) {
-				FacebookReceivedRequest facebook_received_request = new FacebookReceivedRequest(obj);
+			foreach (object request_data in request_list) {
+				FacebookReceivedRequest facebook_received_request = new FacebookReceivedRequest(request_data);
                 bool is_request_type_to_load = facebook_received_request.facebook_request_type == "GIFT" ||
 					facebook_received_request.facebook_request_type == REQUEST_TYPE_INVITE;
 
@@ -840,31 +840,31 @@ public partial class GCFacebook : MonoBehaviour {
 			return;
 		}
 
-		IDictionary<string, object> dictionary = result as IDictionary<string, object>;
+		IDictionary<string, object> result_data = result as IDictionary<string, object>;
 
-		if (!dictionary.ContainsKey("friends")) {
+		if (!result_data.ContainsKey("friends")) {
 			Debug.Log("Facebook failure process_installed_friends: \n" + error + "\n" + result.ToString());
 			return;
 		}
 
-		IDictionary<string, object> dictionary2 = dictionary["friends"] as IDictionary<string, object>;
-		List<object> list = dictionary2["data"] as List<object>;
+		IDictionary<string, object> friends_data = result_data["friends"] as IDictionary<string, object>;
+		List<object> friend_list = friends_data["data"] as List<object>;
 
-		foreach (object obj in list) {
-			IDictionary<string, object> dictionary3 = obj as IDictionary<string, object>;
+		foreach (object friend_entry in friend_list) {
+			IDictionary<string, object> friend_data = friend_entry as IDictionary<string, object>;
 
-			if (!dictionary3.ContainsKey("id")) {
+			if (!friend_data.ContainsKey("id")) {
 				continue;
 			}
 
 			lock (s_friends_lock) {
-				FacebookFriend facebook_friend = s_friends.Find(x => x.id == (string)dictionary3["id"]);
+				FacebookFriend facebook_friend = s_friends.Find(x => x.id == (string)friend_data["id"]);
 
 				if (facebook_friend != null) {
 					facebook_friend.installed = true;
 
-					if (dictionary3.ContainsKey("score") == true) {
-						facebook_friend.score = (string)dictionary3["score"];
+					if (friend_data.ContainsKey("score") == true) {
+						facebook_friend.score = (string)friend_data["score"];
 					} else {
 						Debug.LogWarning("Score not found, manual entry required.");
 					}
