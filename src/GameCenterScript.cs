@@ -8,8 +8,8 @@ public class GameCenterScript : MonoBehaviour
 	private static readonly EZData.Property<bool> _privateGameCenterEnabledProperty = new EZData.Property<bool>();
     public static bool GameCenterEnabled { get { return (bool)_privateGameCenterEnabledProperty.Value; } private set { _privateGameCenterEnabledProperty.Value = value; } }
 
-	// The drake type whose stats are reported; Main sets it.
-	private static DrillFacility.type s_drake_type_to_report;
+	// The drill type whose stats are reported; Main sets it.
+	private static DrillFacility.type s_drill_type_to_report;
 
 	private bool m_player_authenticated;
 	private BonusSystem m_bonus_system;
@@ -31,9 +31,9 @@ public class GameCenterScript : MonoBehaviour
 		toggle_game_center_enabled_state();
 	}
 
-	public static void set_drake_type_to_report( DrillFacility.type drake_type )
+	public static void set_drill_type_to_report( DrillFacility.type drill_type )
 	{
-		s_drake_type_to_report = drake_type;
+		s_drill_type_to_report = drill_type;
 	}
 
 	public void init( BonusSystem bonus_system, GameCenterItemHandler game_center_item_handler )
@@ -156,7 +156,7 @@ public class GameCenterScript : MonoBehaviour
 		GameCenterBinding.reportScore( ( long ) m_bonus_system.get_total_coins_stat_value_for_leaderboard_and_achievements(),
 									   m_game_center_item_handler.coins_leaderboard_id );
 		
-		Debug.Log("posted a score: " + s_drake_type_to_report);
+		Debug.Log("posted a score: " + s_drill_type_to_report);
 	}
 	
 	private void on_application_pause_listener( bool session_ending )

@@ -234,7 +234,7 @@ public class Main : MonoBehaviour
 		WelcomeScreen.init(m_regen_manager);
 		URLData.init();
 
-		GameCenterScript.set_drake_type_to_report(DrillFacility.type.Orange);
+		GameCenterScript.set_drill_type_to_report(DrillFacility.type.Orange);
 
 		this.m_s_game.start_new_session();
 		this.m_item_handler.ShopsCanBeAccessed = false;
