@@ -6,7 +6,7 @@ public class GameCenterScript : MonoBehaviour
 	private const string GAME_CENTER_ENABLED_PLAYER_PREF_KEY = "gc_on";
 
 	private static readonly EZData.Property<bool> _privateGameCenterEnabledProperty = new EZData.Property<bool>();
-    public static bool GameCenterEnabled { get { return (bool)_privateGameCenterEnabledProperty.Value; } private set { _privateGameCenterEnabledProperty.Value = value; } }
+    public static bool GameCenterEnabled { get { return _privateGameCenterEnabledProperty.Value; } private set { _privateGameCenterEnabledProperty.Value = value; } }
 
 	// The drill type whose stats are reported; Main sets it.
 	private static DrillFacility.type s_drill_type_to_report;
@@ -153,7 +153,7 @@ public class GameCenterScript : MonoBehaviour
 	{
 		set_ids();
 		
-		GameCenterBinding.reportScore( ( long ) m_bonus_system.get_total_coins_stat_value_for_leaderboard_and_achievements(),
+		GameCenterBinding.reportScore( m_bonus_system.get_total_coins_stat_value_for_leaderboard_and_achievements(),
 									   m_game_center_item_handler.coins_leaderboard_id );
 		
 		Debug.Log("posted a score: " + s_drill_type_to_report);
