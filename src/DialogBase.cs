@@ -103,7 +103,7 @@ public class DialogBase : MonoBehaviour, IDialogCallbacks {
 			parent_panel.depth = (int)(transform.position.z);
 			foreach (UIPanel panel in panels) {
 				if (panel != parent_panel) {
-					panel.depth = ((int)parent_panel.depth + (int)panel.transform.position.z);
+					panel.depth = (parent_panel.depth + (int)panel.transform.position.z);
 				}
 			}
 		}
