@@ -59,7 +59,7 @@ public partial class DialogManager : MonoBehaviour, ICallbackRegistry {
 	}
 
 	bool ICallbackRegistry.call(string name, int index, GameObject game_object) {
-		return ((ICallbackRegistry)m_callbacks).call(name, index, game_object);
+		return m_callbacks.call(name, index, game_object);
 	}
 
 	public void open_from_object(GameObject dialog_object) {
