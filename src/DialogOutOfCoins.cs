@@ -36,15 +36,15 @@ public class DialogOutOfCoins : MonoBehaviour, IDialogCallbacks, ICallbackRegist
 	}
 
 	bool ICallbackRegistry.call(string name, int index, GameObject game_object) {
-		return ((ICallbackRegistry)m_callbacks).call(name, index, game_object);
+		return m_callbacks.call(name, index, game_object);
 	}
 
 	NamedValue INamedValueRegistry.get_named_value(string name) {
-		return ((INamedValueRegistry)m_named_values).get_named_value(name);
+		return m_named_values.get_named_value(name);
 	}
 
 	T INamedValueRegistry.get_named_value<T>(string name) {
-		return ((INamedValueRegistry)m_named_values).get_named_value<T>(name);
+		return m_named_values.get_named_value<T>(name);
 	}
 
 	void IDialogCallbacks.on_parameters(Dictionary<DialogParamType, object> param_list) {}
