@@ -26,7 +26,7 @@ public class DebugHardwareButtons : MonoBehaviour, ICallbackRegistry
             return false;
         }
 
-        return ((ICallbackRegistry)m_callbacks).call(name, index, game_object);
+        return m_callbacks.call(name, index, game_object);
     }
 
     private void Awake()
